@@ -1,0 +1,4 @@
+public partial class ChangePassword
+{
+    protected global::System.Web.UI.WebControls.ChangePassword ChangePassword1;
+}

@@ -1,0 +1,4 @@
+public partial class CreateUser
+{
+    protected global::CreateUserForm CreateUserForm1;
+}

@@ -1,0 +1,5 @@
+public partial class ProductsList
+{
+    protected global::System.Web.UI.WebControls.GridView ProductsDataList;
+    protected global::System.Web.UI.WebControls.ObjectDataSource ProductsDataSource;
+}

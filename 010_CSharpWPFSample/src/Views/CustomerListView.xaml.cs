@@ -1,0 +1,39 @@
+using System.Windows.Input;
+using CSharpWPFSample.ViewModels;
+using Talmerex.VisualGuard.Security;
+using System.Windows;
+
+namespace CSharpWPFSample.Views
+{
+    /// <summary>
+    /// Interaction logic for customerlistview.xaml
+    /// </summary>
+    public partial class CustomerListView : Window, VGISecurable
+    {
+        public CustomerListView()
+        {
+            InitializeComponent();
+            // Permissions are applied before the view model is attached and the columns are
+            // generated.
+            VGSecurityManager.SetSecurity(this);
+
+            AllCustomersViewModel viewModel = AllCustomersViewModel.Instance;
+
+            // Columns are built by the view model instead of being declared in XAML.
+            lstviewCustomer.View = viewModel.GenerateGridView();
+
+            DataContext = viewModel;
+        }
+
+        private void lstviewCustomer_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            AllCustomersViewModel viewModel = this.DataContext as AllCustomersViewModel;
+
+            // A double-click edits only when a customer is selected and the command allows it;
+            // otherwise it does nothing.
+            if (viewModel.SelectedCustomerViewModel != null)
+                if (viewModel.EditCustomerCommand.CanExecute(null))
+                    viewModel.EditCustomerCommand.Execute(null);
+        }
+    }
+}

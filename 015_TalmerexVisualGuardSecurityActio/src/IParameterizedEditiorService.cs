@@ -1,0 +1,16 @@
+namespace Talmerex.VisualGuard.Security.Action.Design
+{
+    using Talmerex.VisualGuard.Security.Common;
+
+    /// <summary>
+    /// Edition service for VG action.
+    /// </summary>
+    internal interface IParameterizedEditiorService
+    {
+        /// <summary>
+        /// Get the current action.
+        /// </summary>
+        /// <returns>The current VG action transport class.</returns>
+        VGActionTransport GetCurrentAction();
+    }
+}

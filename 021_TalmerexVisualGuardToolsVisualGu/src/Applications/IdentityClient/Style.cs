@@ -1,0 +1,15 @@
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Authorization;
+
+namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.IdentityClient
+{
+    /// <summary>
+    /// Row styles; Header is the first value.
+    /// </summary>
+    internal enum Style{
+        Header,
+        Style1,
+        Style2
+    }
+
+}

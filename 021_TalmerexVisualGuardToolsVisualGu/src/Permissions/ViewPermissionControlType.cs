@@ -1,0 +1,14 @@
+namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
+{
+    /// <summary>
+    /// Editor that hosts the permission view control.
+    /// </summary>
+    internal enum ViewPermissionControlType
+    {
+        EditUserDialog,
+        GroupEditor,
+        RoleEditor,
+        PermissionSetEditor,
+        SharedRoleEditor
+    }
+}

@@ -1,0 +1,7 @@
+using Microsoft.AspNetCore.Authorization;
+namespace Talmerex.VisualGuard.Security.PowerServer.PolicyHandler
+{
+    public class VGPolicyRequirement : IAuthorizationRequirement
+    {
+    }
+}
