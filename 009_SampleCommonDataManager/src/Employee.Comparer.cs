@@ -3,20 +3,14 @@ using System.Collections.Generic;
 namespace Sample.Common.DataManager
 {
     /// <summary>
-    /// Compares EmployeeID ascending; equal IDs return 0, and null elements throw when their ID is
-    /// read.
+    /// Compares LastName ascending with string.Compare; a null name sorts first, and null elements
+    /// throw when their name is read.
     /// </summary>
     internal class Employee_SortByLastName_ASC : IComparer<Employee>
     {
         public int Compare(Employee x, Employee y)
         {
-            if (x.EmployeeID < y.EmployeeID)
-                return -1;
-
-            if (x.EmployeeID > y.EmployeeID)
-                return 1;
-
-            return 0;
+            return string.Compare(x.LastName, y.LastName);
         }
     }
 }

@@ -33,8 +33,7 @@ namespace Sample.Common.DataManager
         public override List<Employee> GetAll()
         {
             ValidateCache();
-            // The comparer orders by EmployeeID, not by its name's suggestion; the in-place sort
-            // persists in the cached list.
+            // The comparer orders by LastName; the in-place sort persists in the cached list.
             var comparer = new Employee_SortByLastName_ASC();
             _items.Sort(comparer);
 

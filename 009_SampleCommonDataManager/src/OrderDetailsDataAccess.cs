@@ -10,21 +10,21 @@ namespace Sample.Common.DataManager
         private string _cacheKey = "OrderDetails";
 
         /// <summary>
-        /// Builds a fresh list from the Orders table; ID columns are cast directly and throw on
+        /// Builds a fresh list from the OrderDetails table; ID columns are cast directly and throw on
         /// null, while other columns become null when the cell is null or of another type.
         /// </summary>
         private List<OrderDetails> GetItems()
         {
             var items =
-    (from data in dbContext.Orders.AsEnumerable()
+    (from data in dbContext.OrderDetails.AsEnumerable()
      select new OrderDetails
      {
          OrderID = (int)data["OrderID"],
          ProductID = (int)data["ProductID"],
          UnitPrice = data["UnitPrice"] as decimal?,
          Quantity = data["Quantity"] as Int16?,
-         Discount = data["Discount"] as decimal?,
-         ItemTotal = data["ItemTotal"] as int?,
+         Discount = (decimal?)(data["Discount"] as float?),
+         ItemTotal = (int?)(data["ItemTotal"] as decimal?),
          ProductName = data["ProductName"] as string,
 
      }).ToList();

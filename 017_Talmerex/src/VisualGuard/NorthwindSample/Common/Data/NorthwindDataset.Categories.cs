@@ -5,7 +5,7 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
 {
     public partial class NorthwindDataset
     {
-        public class CategoriesDataTable : DataTable
+        public class CategoriesDataTable : TypedTableBase<CategoriesRow>
         {
             public CategoriesDataTable()
             {

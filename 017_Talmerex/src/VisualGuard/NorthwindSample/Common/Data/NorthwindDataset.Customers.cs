@@ -5,7 +5,7 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
 {
     public partial class NorthwindDataset
     {
-        public class CustomersDataTable : DataTable
+        public class CustomersDataTable : TypedTableBase<CustomersRow>
         {
             public CustomersDataTable()
             {

@@ -5,7 +5,7 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
 {
     public partial class NorthwindDataset
     {
-        public class EmployeesDataTable : DataTable
+        public class EmployeesDataTable : TypedTableBase<EmployeesRow>
         {
             public EmployeesDataTable()
             {

@@ -5,7 +5,7 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
 {
     public partial class NorthwindDataset
     {
-        public class OrderDetailsDataTable : DataTable
+        public class OrderDetailsDataTable : TypedTableBase<OrderDetailsRow>
         {
             public OrderDetailsDataTable()
             {

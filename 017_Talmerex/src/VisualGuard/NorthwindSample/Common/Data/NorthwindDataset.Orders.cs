@@ -5,7 +5,7 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
 {
     public partial class NorthwindDataset
     {
-        public class OrdersDataTable : DataTable
+        public class OrdersDataTable : TypedTableBase<OrdersRow>
         {
             public OrdersDataTable()
             {

@@ -5,7 +5,7 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
 {
     public partial class NorthwindDataset
     {
-        public class ProductsDataTable : DataTable
+        public class ProductsDataTable : TypedTableBase<ProductsRow>
         {
             public ProductsDataTable()
             {
