@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Reflection;
+using Newtonsoft.Json;
+
+namespace Talmerex.VisualGuard.Security.Action
+{
+    /// <summary>
+    /// An action of a permission: when SetSecurity is called on an object of the target type (or of
+    /// a type derived from it), each property path (for example myCustomers.Visible) is set to its
+    /// value, converted to the property's type.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGSecurityAction
+    {
+        /// <summary>Full name of the type the action applies to.</summary>
+        [JsonProperty]
+        public string TargetType { get; set; }
+
+        /// <summary>Property paths and the values they receive.</summary>
+        [JsonProperty]
+        public Dictionary<string, string> Properties { get; set; } = new Dictionary<string, string>();
+
+        public bool AppliesTo(Type type)
+        {
+            for (Type current = type; current != null; current = current.BaseType)
+            {
+                if (current.FullName == TargetType)
+                {
+                    return true;
+                }
+            }
+            foreach (Type contract in type.GetInterfaces())
+            {
+                if (contract.FullName == TargetType)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Sets every property of the action on the target.</summary>
+        public void Apply(object target)
+        {
+            foreach (KeyValuePair<string, string> property in Properties)
+            {
+                SetPath(target, property.Key, property.Value);
+            }
+        }
+
+        private const BindingFlags MemberFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
+
+        private static void SetPath(object target, string path, string value)
+        {
+            string[] parts = path.Split('.');
+            object current = target;
+            for (int i = 0; i < parts.Length - 1; i++)
+            {
+                current = GetMember(current, parts[i]);
+                if (current == null)
+                {
+                    throw new InvalidOperationException("the member '" + parts[i] + "' of '" + path + "' is null");
+                }
+            }
+            string name = parts[parts.Length - 1];
+            PropertyInfo property = FindProperty(current.GetType(), name);
+            if (property != null)
+            {
+                property.SetValue(current, Convert(value, property.PropertyType), null);
+                return;
+            }
+            FieldInfo field = FindField(current.GetType(), name);
+            if (field == null)
+            {
+                throw new MissingMemberException(current.GetType().FullName, name);
+            }
+            field.SetValue(current, Convert(value, field.FieldType));
+        }
+
+        private static object GetMember(object target, string name)
+        {
+            PropertyInfo property = FindProperty(target.GetType(), name);
+            if (property != null)
+            {
+                return property.GetValue(target, null);
+            }
+            FieldInfo field = FindField(target.GetType(), name);
+            if (field == null)
+            {
+                throw new MissingMemberException(target.GetType().FullName, name);
+            }
+            return field.GetValue(target);
+        }
+
+        private static PropertyInfo FindProperty(Type type, string name)
+        {
+            for (Type current = type; current != null; current = current.BaseType)
+            {
+                PropertyInfo property = current.GetProperty(name, MemberFlags | BindingFlags.DeclaredOnly);
+                if (property != null && property.GetIndexParameters().Length == 0)
+                {
+                    return property;
+                }
+            }
+            return null;
+        }
+
+        private static FieldInfo FindField(Type type, string name)
+        {
+            for (Type current = type; current != null; current = current.BaseType)
+            {
+                FieldInfo field = current.GetField(name, MemberFlags | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    return field;
+                }
+            }
+            return null;
+        }
+
+        private static object Convert(string value, Type type)
+        {
+            if (type == typeof(string))
+            {
+                return value;
+            }
+            return TypeDescriptor.GetConverter(type).ConvertFromString(null, CultureInfo.InvariantCulture, value);
+        }
+    }
+}

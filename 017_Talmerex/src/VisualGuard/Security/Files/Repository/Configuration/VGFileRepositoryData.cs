@@ -1,0 +1,24 @@
+using System.Xml.Serialization;
+using Talmerex.VisualGuard.Security.Repository.Configuration;
+
+namespace Talmerex.VisualGuard.Security.Files.Repository.Configuration
+{
+    /// <summary>
+    /// A file repository in a configuration: the folder of its files. A relative path is taken from
+    /// the program's folder.
+    /// </summary>
+    public class VGFileRepositoryData : VGRepositoryData
+    {
+        public VGFileRepositoryData()
+        {
+        }
+
+        public VGFileRepositoryData(string name, string path) : base(name)
+        {
+            Path = path;
+        }
+
+        [XmlAttribute("path")]
+        public string Path { get; set; }
+    }
+}

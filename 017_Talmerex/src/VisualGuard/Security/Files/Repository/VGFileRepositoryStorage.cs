@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.Logging;
+using Talmerex.VisualGuard.Security.Membership;
+
+namespace Talmerex.VisualGuard.Security.Files.Repository
+{
+    /// <summary>
+    /// A file repository: a folder of JSON files written and read here.
+    /// repository.json (name, rules), applications.json, users.json (salted password hashes),
+    /// roles.json (members and granted permissions with their attribute values), permissions.json
+    /// (folders, attributes and actions), groups.json, and log.jsonl (one log entry a line).
+    /// </summary>
+    public class VGFileRepositoryStorage
+    {
+        public const string HeaderFileName = "repository.json";
+        public const string ApplicationsFileName = "applications.json";
+        public const string UsersFileName = "users.json";
+        public const string RolesFileName = "roles.json";
+        public const string PermissionsFileName = "permissions.json";
+        public const string GroupsFileName = "groups.json";
+        public const string LogFileName = "log.jsonl";
+
+        /// <summary>Name of the administration application created with every repository.</summary>
+        public const string ConsoleApplicationName = "Visual Guard Console";
+        public const string AdministratorRoleName = "Administrator";
+
+        private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
+        {
+            Formatting = Formatting.Indented,
+            NullValueHandling = NullValueHandling.Ignore,
+            ObjectCreationHandling = ObjectCreationHandling.Replace
+        };
+
+        private readonly object sync = new object();
+
+        private VGFileRepositoryStorage(string folder)
+        {
+            Folder = Path.GetFullPath(folder);
+        }
+
+        public string Folder { get; }
+        public VGFileRepositoryHeader Header { get; private set; }
+        public List<VGApplication> Applications { get; private set; } = new List<VGApplication>();
+        public List<VGMembershipUser> Users { get; private set; } = new List<VGMembershipUser>();
+        public List<VGRole> Roles { get; private set; } = new List<VGRole>();
+        public List<VGPermission> Permissions { get; private set; } = new List<VGPermission>();
+        public List<VGGroup> Groups { get; private set; } = new List<VGGroup>();
+
+        /// <summary>True when the folder holds a repository.json file.</summary>
+        public static bool Exists(string folder)
+        {
+            return !string.IsNullOrEmpty(folder) && File.Exists(Path.Combine(folder, HeaderFileName));
+        }
+
+        /// <summary>Reads the repository in the folder.</summary>
+        /// <exception cref="VGInvalidRepositoryException">the folder holds no repository.</exception>
+        public static VGFileRepositoryStorage Open(string folder)
+        {
+            if (!Exists(folder))
+            {
+                throw new VGInvalidRepositoryException("no file repository in '" + folder + "'");
+            }
+            VGFileRepositoryStorage storage = new VGFileRepositoryStorage(folder);
+            storage.Reload();
+            return storage;
+        }
+
+        /// <summary>
+        /// Creates a repository in the folder (created if needed, and which must not hold one
+        /// already), with its administration application and an administrator account.
+        /// </summary>
+        public static VGFileRepositoryStorage Create(string folder, string name, string administratorName, string administratorPassword)
+        {
+            if (string.IsNullOrEmpty(folder))
+            {
+                throw new ArgumentNullException("folder");
+            }
+            if (Exists(folder))
+            {
+                throw new InvalidOperationException("the folder '" + folder + "' already holds a repository");
+            }
+            if (string.IsNullOrEmpty(administratorName))
+            {
+                throw new ArgumentNullException("administratorName");
+            }
+            Directory.CreateDirectory(folder);
+            VGFileRepositoryStorage storage = new VGFileRepositoryStorage(folder);
+            storage.Header = new VGFileRepositoryHeader { Name = name };
+
+            VGApplication console = new VGApplication(ConsoleApplicationName) { IsMembershipManager = true, Description = "Administration of the repository" };
+            storage.Applications.Add(console);
+
+            VGMembershipUser administrator = new VGMembershipUser(administratorName);
+            administrator.SetPassword(administratorPassword);
+            storage.Users.Add(administrator);
+
+            VGRole role = new VGRole(AdministratorRoleName, console.RepositoryId) { Description = "Administrators of the repository" };
+            role.Members.Add(administrator.Id);
+            storage.Roles.Add(role);
+
+            storage.Save();
+            storage.MarkRoles();
+            return storage;
+        }
+
+        /// <summary>Reads every file again.</summary>
+        public void Reload()
+        {
+            lock (sync)
+            {
+                Header = Read<VGFileRepositoryHeader>(HeaderFileName) ?? new VGFileRepositoryHeader();
+                Applications = Read<List<VGApplication>>(ApplicationsFileName) ?? new List<VGApplication>();
+                Users = Read<List<VGMembershipUser>>(UsersFileName) ?? new List<VGMembershipUser>();
+                Roles = Read<List<VGRole>>(RolesFileName) ?? new List<VGRole>();
+                Permissions = Read<List<VGPermission>>(PermissionsFileName) ?? new List<VGPermission>();
+                Groups = Read<List<VGGroup>>(GroupsFileName) ?? new List<VGGroup>();
+                MarkRoles();
+            }
+        }
+
+        /// <summary>Writes every file (each through a temporary file, so a file is never half written).</summary>
+        public void Save()
+        {
+            lock (sync)
+            {
+                Write(HeaderFileName, Header);
+                Write(ApplicationsFileName, Applications);
+                Write(UsersFileName, Users);
+                Write(RolesFileName, Roles);
+                Write(PermissionsFileName, Permissions);
+                Write(GroupsFileName, Groups);
+                MarkRoles();
+            }
+        }
+
+        public VGApplication FindApplication(Guid id) => Applications.FirstOrDefault(a => a.RepositoryId == id);
+
+        public VGApplication FindApplication(string name) => Applications.FirstOrDefault(a => string.Equals(a.Name, name, StringComparison.OrdinalIgnoreCase));
+
+        public VGMembershipUser FindUser(string userName) => Users.FirstOrDefault(u => string.Equals(u.UserName, userName, StringComparison.OrdinalIgnoreCase));
+
+        public VGMembershipUser FindUser(Guid id) => Users.FirstOrDefault(u => u.Id == id);
+
+        public VGRole FindRole(Guid id) => Roles.FirstOrDefault(r => r.RepositoryId == id);
+
+        public VGPermission FindPermission(Guid id) => Permissions.FirstOrDefault(p => p.Id == id);
+
+        /// <summary>Adds an entry at the end of log.jsonl.</summary>
+        public void AppendLog(VGLogRecord record)
+        {
+            lock (sync)
+            {
+                File.AppendAllText(Path.Combine(Folder, LogFileName), JsonConvert.SerializeObject(record, Formatting.None) + "\n", Encoding.UTF8);
+            }
+        }
+
+        /// <summary>The log entries, oldest first.</summary>
+        public List<VGLogRecord> ReadLog()
+        {
+            List<VGLogRecord> records = new List<VGLogRecord>();
+            string path = Path.Combine(Folder, LogFileName);
+            if (!File.Exists(path))
+            {
+                return records;
+            }
+            foreach (string line in File.ReadAllLines(path, Encoding.UTF8))
+            {
+                if (line.Trim().Length > 0)
+                {
+                    records.Add(JsonConvert.DeserializeObject<VGLogRecord>(line));
+                }
+            }
+            return records;
+        }
+
+        /// <summary>Empties the log.</summary>
+        public void ClearLog()
+        {
+            lock (sync)
+            {
+                File.Delete(Path.Combine(Folder, LogFileName));
+            }
+        }
+
+        private void MarkRoles()
+        {
+            HashSet<Guid> managers = new HashSet<Guid>(Applications.Where(a => a.IsMembershipManager).Select(a => a.RepositoryId));
+            foreach (VGRole role in Roles)
+            {
+                role.IsMembershipManagerRole = managers.Contains(role.ApplicationId);
+            }
+        }
+
+        private T Read<T>(string fileName) where T : class
+        {
+            string path = Path.Combine(Folder, fileName);
+            if (!File.Exists(path))
+            {
+                return null;
+            }
+            return JsonConvert.DeserializeObject<T>(File.ReadAllText(path, Encoding.UTF8), Settings);
+        }
+
+        private void Write(string fileName, object value)
+        {
+            string path = Path.Combine(Folder, fileName);
+            string temporary = path + ".tmp";
+            File.WriteAllText(temporary, JsonConvert.SerializeObject(value, Settings), new UTF8Encoding(false));
+            if (File.Exists(path))
+            {
+                File.Delete(path);
+            }
+            File.Move(temporary, path);
+        }
+    }
+}

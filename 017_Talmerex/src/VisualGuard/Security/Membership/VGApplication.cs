@@ -1,0 +1,55 @@
+using System;
+using Newtonsoft.Json;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>
+    /// An application declared in the repository. Its roles and permissions carry its
+    /// <see cref="RepositoryId"/> as their ApplicationId.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGApplication
+    {
+        public VGApplication()
+        {
+            RepositoryId = Guid.NewGuid();
+        }
+
+        public VGApplication(string name) : this()
+        {
+            Name = name;
+        }
+
+        /// <summary>Identifier of the application in its repository.</summary>
+        [JsonProperty("Id")]
+        public Guid RepositoryId { get; set; }
+
+        public Guid Id => RepositoryId;
+
+        [JsonProperty]
+        public string Name { get; set; }
+
+        [JsonProperty]
+        public string Description { get; set; }
+
+        [JsonProperty]
+        public string Version { get; set; }
+
+        /// <summary>Role given to a user created through the membership of this application.</summary>
+        [JsonProperty]
+        public Guid DefaultRoleId { get; set; }
+
+        /// <summary>Role of an anonymous session, if any.</summary>
+        [JsonProperty]
+        public Guid AnonymousRoleId { get; set; }
+
+        /// <summary>True for the repository's own administration application (the console's).</summary>
+        [JsonProperty]
+        public bool IsMembershipManager { get; set; }
+
+        [JsonProperty]
+        public DateTime CreationDate { get; set; } = DateTime.Now;
+
+        public override string ToString() => Name;
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Talmerex.VisualGuard.Security.Files.Repository;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>The applications of the runtime's repository (VGSecurityRuntime.Application).</summary>
+    public class VGApplicationManager
+    {
+        private readonly VGSecurityRuntime runtime;
+
+        internal VGApplicationManager(VGSecurityRuntime runtime)
+        {
+            this.runtime = runtime;
+        }
+
+        private VGFileRepositoryStorage Storage => runtime.Storage;
+
+        /// <summary>The application the runtime is configured for.</summary>
+        public VGApplication GetCurrentApplication() => Storage.FindApplication(runtime.ApplicationId);
+
+        public VGApplication GetApplication(Guid applicationId) => Storage.FindApplication(applicationId);
+
+        public VGApplication GetApplication(string name) => Storage.FindApplication(name);
+
+        public List<VGApplication> GetAllApplications() => Storage.Applications.ToList();
+
+        public VGApplication CreateApplication(string name, string description)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                throw new ArgumentNullException("name");
+            }
+            if (Storage.FindApplication(name) != null)
+            {
+                throw new ArgumentException("an application named '" + name + "' already exists", "name");
+            }
+            VGApplication application = new VGApplication(name) { Description = description };
+            Storage.Applications.Add(application);
+            Storage.Save();
+            return application;
+        }
+
+        public void UpdateApplication(VGApplication application)
+        {
+            VGApplication stored = Storage.FindApplication(application.RepositoryId);
+            if (stored == null)
+            {
+                Storage.Applications.Add(application);
+            }
+            else if (!ReferenceEquals(stored, application))
+            {
+                Storage.Applications[Storage.Applications.IndexOf(stored)] = application;
+            }
+            Storage.Save();
+        }
+
+        /// <summary>Removes the application with its own roles and permissions.</summary>
+        public void DeleteApplication(VGApplication application)
+        {
+            Storage.Applications.RemoveAll(a => a.RepositoryId == application.RepositoryId);
+            Storage.Roles.RemoveAll(r => r.ApplicationId == application.RepositoryId && !r.IsSharedRole);
+            Storage.Permissions.RemoveAll(p => p.ApplicationId == application.RepositoryId);
+            Storage.Save();
+        }
+
+        public void SetDefaultRole(VGApplication application, VGRole role)
+        {
+            application.DefaultRoleId = role == null ? Guid.Empty : role.RepositoryId;
+            UpdateApplication(application);
+        }
+
+        public void SetAnonymousRole(VGApplication application, VGRole role)
+        {
+            application.AnonymousRoleId = role == null ? Guid.Empty : role.RepositoryId;
+            UpdateApplication(application);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>A group of accounts, within a tree of groups; its members receive its roles.</summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGGroup
+    {
+        public VGGroup()
+        {
+            Id = Guid.NewGuid();
+        }
+
+        public VGGroup(string name) : this()
+        {
+            Name = name;
+        }
+
+        [JsonProperty]
+        public Guid Id { get; set; }
+
+        [JsonProperty]
+        public string Name { get; set; }
+
+        [JsonProperty]
+        public string Description { get; set; }
+
+        /// <summary>Parent group; Guid.Empty for a root group.</summary>
+        [JsonProperty]
+        public Guid ParentId { get; set; }
+
+        [JsonProperty]
+        public List<Guid> Members { get; set; } = new List<Guid>();
+
+        [JsonProperty]
+        public List<Guid> RoleIds { get; set; } = new List<Guid>();
+
+        public override string ToString() => Name;
+    }
+}

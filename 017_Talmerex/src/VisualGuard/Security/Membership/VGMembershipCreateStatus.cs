@@ -1,0 +1,23 @@
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>Outcome of creating an account.</summary>
+    public enum VGMembershipCreateStatus
+    {
+        Success,
+        InvalidUserName,
+        InvalidPassword,
+        InvalidQuestion,
+        InvalidAnswer,
+        InvalidEmail,
+        DuplicateUserName,
+        DuplicateEmail,
+        UserRejected,
+        InvalidProviderUserKey,
+        DuplicateProviderUserKey,
+        ProviderError,
+        Rejected,
+        MaxUsersExceeded,
+        InvalidComment,
+        InvalidWindowsAccount
+    }
+}

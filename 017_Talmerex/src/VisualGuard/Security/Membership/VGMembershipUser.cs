@@ -1,0 +1,135 @@
+using System;
+using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.Common;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>
+    /// An account of the repository. The password is kept as a salted hash; changes are written
+    /// to the repository through <see cref="VGMembership"/> (or the runtime's Membership).
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGMembershipUser
+    {
+        public VGMembershipUser()
+        {
+            Id = Guid.NewGuid();
+        }
+
+        public VGMembershipUser(string userName) : this()
+        {
+            UserName = userName;
+        }
+
+        [JsonProperty]
+        public Guid Id { get; set; }
+
+        public object ProviderUserKey => Id;
+
+        [JsonProperty]
+        public string UserName { get; set; }
+
+        [JsonProperty]
+        public string FirstName { get; set; }
+
+        [JsonProperty]
+        public string LastName { get; set; }
+
+        [JsonProperty]
+        public string Email { get; set; }
+
+        [JsonProperty]
+        public string Comment { get; set; }
+
+        [JsonProperty]
+        public bool IsApproved { get; set; } = true;
+
+        [JsonProperty]
+        public bool IsLockedOut { get; set; }
+
+        [JsonProperty]
+        public VGAuthenticationMode AuthenticationMode { get; set; } = VGAuthenticationMode.VisualGuard;
+
+        [JsonProperty]
+        public DateTime CreationDate { get; set; } = DateTime.Now;
+
+        [JsonProperty]
+        public DateTime LastLoginDate { get; set; }
+
+        [JsonProperty]
+        public DateTime LastPasswordChangedDate { get; set; }
+
+        [JsonProperty]
+        public DateTime LastLockoutDate { get; set; }
+
+        /// <summary>Before this date the account cannot log on (none when null).</summary>
+        [JsonProperty]
+        public DateTime? ValidFrom { get; set; }
+
+        /// <summary>After this date the account has expired (none when null).</summary>
+        [JsonProperty]
+        public DateTime? ValidUntil { get; set; }
+
+        [JsonProperty]
+        public string PasswordQuestion { get; set; }
+
+        [JsonProperty]
+        public bool MustChangePasswordAtNextLogon { get; set; }
+
+        [JsonProperty]
+        public int FailedPasswordAttemptCount { get; set; }
+
+        [JsonProperty]
+        internal string PasswordHash { get; set; }
+
+        [JsonProperty]
+        internal string PasswordSalt { get; set; }
+
+        [JsonProperty]
+        internal string PasswordAnswerHash { get; set; }
+
+        /// <summary>The membership that read the user; null for a user not yet saved.</summary>
+        internal VGMembershipManager Owner { get; set; }
+
+        internal void SetPassword(string password)
+        {
+            PasswordSalt = VGPasswordHasher.CreateSalt();
+            PasswordHash = VGPasswordHasher.Hash(password, PasswordSalt);
+            LastPasswordChangedDate = DateTime.Now;
+        }
+
+        internal bool CheckPassword(string password)
+        {
+            return VGPasswordHasher.Verify(password, PasswordSalt, PasswordHash);
+        }
+
+        internal void SetPasswordAnswer(string answer)
+        {
+            PasswordAnswerHash = string.IsNullOrEmpty(answer) ? null : VGPasswordHasher.Hash(answer.Trim().ToLowerInvariant(), PasswordSalt);
+        }
+
+        /// <summary>Unlocks the account and writes it to the repository.</summary>
+        public bool UnlockUser()
+        {
+            IsLockedOut = false;
+            FailedPasswordAttemptCount = 0;
+            OwnerOrDefault.UpdateUser(this);
+            return true;
+        }
+
+        /// <summary>Gives the account a new random password, written to the repository, and returns it.</summary>
+        public string ResetPassword()
+        {
+            return OwnerOrDefault.ResetPassword(this);
+        }
+
+        public bool ChangePassword(string oldPassword, string newPassword)
+        {
+            return OwnerOrDefault.ChangePassword(UserName, oldPassword, newPassword);
+        }
+
+        private VGMembershipManager OwnerOrDefault => Owner ?? VGSecurityManager.Runtime.Membership;
+
+        public override string ToString() => UserName;
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.Action;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>
+    /// A permission of an application: a name in a folder (\Folder\Sub folder), attributes with
+    /// their default values, and the actions applied by SetSecurity to the objects it targets.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGPermission : VGIPermission
+    {
+        public VGPermission()
+        {
+            Id = Guid.NewGuid();
+        }
+
+        public VGPermission(string fullName, Guid applicationId) : this()
+        {
+            ApplicationId = applicationId;
+            FullName = fullName;
+        }
+
+        [JsonProperty]
+        public Guid Id { get; set; }
+
+        [JsonProperty]
+        public Guid ApplicationId { get; set; }
+
+        [JsonProperty]
+        public string Name { get; set; }
+
+        /// <summary>Folder of the permission, for example \Employees (empty at the root).</summary>
+        [JsonProperty]
+        public string Folder { get; set; } = string.Empty;
+
+        [JsonProperty]
+        public string Description { get; set; }
+
+        public string FullName
+        {
+            get { return (Folder ?? string.Empty).TrimEnd('\\') + "\\" + Name; }
+            set
+            {
+                string path = value ?? string.Empty;
+                if (!path.StartsWith("\\", StringComparison.Ordinal))
+                {
+                    path = "\\" + path;
+                }
+                int index = path.LastIndexOf('\\');
+                Folder = path.Substring(0, index);
+                Name = path.Substring(index + 1);
+            }
+        }
+
+        [JsonProperty]
+        public VGPermissionAttributeCollection Attributes { get; set; } = new VGPermissionAttributeCollection();
+
+        [JsonProperty]
+        public List<VGSecurityAction> Actions { get; set; } = new List<VGSecurityAction>();
+
+        public object this[string attributeName]
+        {
+            get
+            {
+                VGPermissionAttribute attribute = Attributes.GetAttributeByName(attributeName);
+                return attribute == null ? null : attribute.Value;
+            }
+        }
+
+        /// <summary>
+        /// A copy whose attribute values are those of the grant (the defaults where the grant has none).
+        /// </summary>
+        public VGPermission CloneForGrant(VGGrantedPermission grant)
+        {
+            VGPermission copy = (VGPermission)MemberwiseClone();
+            copy.Attributes = new VGPermissionAttributeCollection();
+            foreach (VGPermissionAttribute attribute in Attributes)
+            {
+                VGPermissionAttribute attributeCopy = attribute.Clone();
+                string value;
+                if (grant != null && grant.Attributes != null && grant.Attributes.TryGetValue(attribute.Name, out value))
+                {
+                    attributeCopy.Value = value;
+                }
+                copy.Attributes.Add(attributeCopy);
+            }
+            return copy;
+        }
+
+        public override string ToString() => FullName;
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.ObjectModel;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>The attributes of a permission, found by name (case-insensitive).</summary>
+    public class VGPermissionAttributeCollection : Collection<VGPermissionAttribute>
+    {
+        public VGPermissionAttribute GetAttributeByName(string name)
+        {
+            foreach (VGPermissionAttribute attribute in this)
+            {
+                if (string.Equals(attribute.Name, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return attribute;
+                }
+            }
+            return null;
+        }
+
+        public bool Contains(string name) => GetAttributeByName(name) != null;
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>
+    /// A role of an application (or shared by every application of the repository): its members
+    /// and the permissions granted to it, with the attribute values of each grant.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGRole
+    {
+        public VGRole()
+        {
+            RepositoryId = Guid.NewGuid();
+        }
+
+        public VGRole(string name, Guid applicationId) : this()
+        {
+            Name = name;
+            ApplicationId = applicationId;
+        }
+
+        /// <summary>Identifier of the role in its repository.</summary>
+        [JsonProperty("Id")]
+        public Guid RepositoryId { get; set; }
+
+        public Guid Id => RepositoryId;
+
+        [JsonProperty]
+        public string Name { get; set; }
+
+        [JsonProperty]
+        public string Description { get; set; }
+
+        /// <summary>Application the role belongs to; a shared role is offered to every application.</summary>
+        [JsonProperty]
+        public Guid ApplicationId { get; set; }
+
+        [JsonProperty("IsShared")]
+        public bool IsSharedRole { get; set; }
+
+        /// <summary>Identifiers of the users who hold the role.</summary>
+        [JsonProperty]
+        public List<Guid> Members { get; set; } = new List<Guid>();
+
+        /// <summary>The permissions granted to the role.</summary>
+        [JsonProperty]
+        public List<VGGrantedPermission> Permissions { get; set; } = new List<VGGrantedPermission>();
+
+        /// <summary>
+        /// True when the role belongs to the repository's administration application; set when the
+        /// role is read from its repository.
+        /// </summary>
+        public bool IsMembershipManagerRole { get; internal set; }
+
+        public override string ToString() => Name;
+    }
+}

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Talmerex.VisualGuard.Security.Files.Repository;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>The roles of the runtime's repository, their members and grants (VGSecurityRuntime.Roles).</summary>
+    public class VGRoleManager
+    {
+        private readonly VGSecurityRuntime runtime;
+
+        internal VGRoleManager(VGSecurityRuntime runtime)
+        {
+            this.runtime = runtime;
+        }
+
+        private VGFileRepositoryStorage Storage => runtime.Storage;
+
+        /// <summary>The default role of the application, or null when it has none.</summary>
+        public VGRole GetDefaultRole(VGApplication application)
+        {
+            if (application == null || application.DefaultRoleId == Guid.Empty)
+            {
+                return null;
+            }
+            return Storage.FindRole(application.DefaultRoleId);
+        }
+
+        /// <summary>Every role of the repository.</summary>
+        public VGRoleCollection GetAllRolesAsCollection() => new VGRoleCollection(Storage.Roles.ToList());
+
+        public VGRoleCollection GetAllSharedRolesAsCollection() => new VGRoleCollection(Storage.Roles.Where(r => r.IsSharedRole).ToList());
+
+        /// <summary>The roles an application may give: its own and the shared ones.</summary>
+        public VGRoleCollection GetRolesOfApplication(Guid applicationId)
+        {
+            return new VGRoleCollection(Storage.Roles.Where(r => r.ApplicationId == applicationId || r.IsSharedRole).ToList());
+        }
+
+        /// <summary>The role with this id, if it is a role of the application or a shared role.</summary>
+        public VGRole GetRole(Guid roleId, Guid applicationId)
+        {
+            VGRole role = Storage.FindRole(roleId);
+            if (role == null || (!role.IsSharedRole && role.ApplicationId != applicationId))
+            {
+                return null;
+            }
+            return role;
+        }
+
+        public VGRole GetRole(Guid roleId) => Storage.FindRole(roleId);
+
+        public VGRole CreateRole(string name, VGApplication application)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                throw new ArgumentNullException("name");
+            }
+            Guid applicationId = application == null ? Guid.Empty : application.RepositoryId;
+            if (Storage.Roles.Any(r => r.ApplicationId == applicationId && string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase)))
+            {
+                throw new ArgumentException("the application already has a role named '" + name + "'", "name");
+            }
+            VGRole role = new VGRole(name, applicationId);
+            Storage.Roles.Add(role);
+            Storage.Save();
+            return role;
+        }
+
+        public void UpdateRole(VGRole role)
+        {
+            if (Storage.FindRole(role.RepositoryId) == null)
+            {
+                Storage.Roles.Add(role);
+            }
+            Storage.Save();
+        }
+
+        public void DeleteRole(VGRole role)
+        {
+            Storage.Roles.RemoveAll(r => r.RepositoryId == role.RepositoryId);
+            foreach (VGGroup group in Storage.Groups)
+            {
+                group.RoleIds.Remove(role.RepositoryId);
+            }
+            Storage.Save();
+        }
+
+        /// <summary>Reads the repository files again.</summary>
+        public void Refresh() => Storage.Reload();
+
+        public bool IsUserInRole(VGMembershipUser user, VGRole role)
+        {
+            VGRole stored = role == null ? null : Storage.FindRole(role.RepositoryId);
+            return user != null && stored != null && stored.Members.Contains(user.Id);
+        }
+
+        /// <summary>Every role whose members include the user.</summary>
+        public VGRoleCollection GetRolesForUser(VGMembershipUser user) => GetRolesForUserById(user.Id);
+
+        public VGRoleCollection GetRolesForUserById(Guid userId)
+        {
+            return new VGRoleCollection(Storage.Roles.Where(r => r.Members.Contains(userId)).ToList());
+        }
+
+        public VGMembershipUserCollection GetUsersInRole(VGRole role)
+        {
+            VGMembershipUserCollection users = new VGMembershipUserCollection();
+            VGRole stored = Storage.FindRole(role.RepositoryId);
+            if (stored != null)
+            {
+                foreach (Guid id in stored.Members)
+                {
+                    VGMembershipUser user = Storage.FindUser(id);
+                    if (user != null)
+                    {
+                        users.Add(user);
+                    }
+                }
+            }
+            return users;
+        }
+
+        public void AddUserToRole(VGMembershipUser user, VGRole role)
+        {
+            AddMember(user, role);
+            Storage.Save();
+        }
+
+        public void AddUserToRoles(VGMembershipUser user, VGRoleCollection roles)
+        {
+            foreach (VGRole role in roles)
+            {
+                AddMember(user, role);
+            }
+            Storage.Save();
+        }
+
+        public void RemoveUserFromRole(VGMembershipUser user, VGRole role)
+        {
+            RemoveMember(user, role);
+            Storage.Save();
+        }
+
+        public void RemoveUsersFromRoles(VGMembershipUserCollection users, VGRoleCollection roles)
+        {
+            foreach (VGMembershipUser user in users)
+            {
+                foreach (VGRole role in roles)
+                {
+                    RemoveMember(user, role);
+                }
+            }
+            Storage.Save();
+        }
+
+        /// <summary>Grants the permission to the role (once), with the given attribute values.</summary>
+        public VGGrantedPermission GrantPermissionToRole(VGPermission permission, VGRole role)
+        {
+            VGRole stored = StoredRole(role);
+            VGGrantedPermission grant = stored.Permissions.FirstOrDefault(g => g.PermissionId == permission.Id);
+            if (grant == null)
+            {
+                grant = new VGGrantedPermission(permission.Id);
+                stored.Permissions.Add(grant);
+                Storage.Save();
+            }
+            return grant;
+        }
+
+        public void RevokePermissionFromRole(VGPermission permission, VGRole role)
+        {
+            StoredRole(role).Permissions.RemoveAll(g => g.PermissionId == permission.Id);
+            Storage.Save();
+        }
+
+        private VGRole StoredRole(VGRole role)
+        {
+            VGRole stored = role == null ? null : Storage.FindRole(role.RepositoryId);
+            if (stored == null)
+            {
+                throw new ArgumentException("the role is not in the repository", "role");
+            }
+            return stored;
+        }
+
+        private void AddMember(VGMembershipUser user, VGRole role)
+        {
+            VGRole stored = StoredRole(role);
+            if (!stored.Members.Contains(user.Id))
+            {
+                stored.Members.Add(user.Id);
+            }
+        }
+
+        private void RemoveMember(VGMembershipUser user, VGRole role)
+        {
+            StoredRole(role).Members.Remove(user.Id);
+        }
+    }
+}

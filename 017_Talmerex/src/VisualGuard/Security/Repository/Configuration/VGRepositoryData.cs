@@ -1,0 +1,40 @@
+using System;
+using System.Xml.Serialization;
+using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
+using Talmerex.VisualGuard.Security.Oracle.Repository.Configuration;
+using Talmerex.VisualGuard.Security.SQLServer.Repository.Configuration;
+
+namespace Talmerex.VisualGuard.Security.Repository.Configuration
+{
+    /// <summary>
+    /// One repository listed in a configuration file: its name, the application a program works
+    /// with in it, and (in the derived types) where the repository is.
+    /// </summary>
+    [XmlInclude(typeof(VGFileRepositoryData))]
+    [XmlInclude(typeof(VGSQLServerRepositoryData))]
+    [XmlInclude(typeof(VGOracleRepositoryData))]
+    public abstract class VGRepositoryData
+    {
+        protected VGRepositoryData()
+        {
+        }
+
+        protected VGRepositoryData(string name)
+        {
+            Name = name;
+        }
+
+        [XmlAttribute("name")]
+        public string Name { get; set; }
+
+        /// <summary>The application of the repository that the configured program is.</summary>
+        [XmlAttribute("applicationId")]
+        public Guid ApplicationId { get; set; }
+
+        /// <summary>Minutes the runtime keeps what it read before reading again (0: always read).</summary>
+        [XmlAttribute("cacheDuration")]
+        public int CacheDuration { get; set; }
+
+        public override string ToString() => Name;
+    }
+}

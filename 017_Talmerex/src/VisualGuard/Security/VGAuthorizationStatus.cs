@@ -1,0 +1,19 @@
+using System;
+
+namespace Talmerex.VisualGuard.Security
+{
+    /// <summary>Outcome flags of loading a principal's roles and permissions.</summary>
+    [Flags]
+    public enum VGAuthorizationStatus
+    {
+        Success = 0,
+        Failure = 1,
+        ProcessCanceled = 2,
+        Canceled = ProcessCanceled,
+        NoRolesFound = 4,
+        NoRoleAvailable = NoRolesFound,
+        UsingDefaultRole = 8,
+        MultipleRoleDefinitionFailure = 16,
+        UserRolesNotSelected = 32
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Security.Principal;
+using Talmerex.VisualGuard.Security.Membership;
+
+namespace Talmerex.VisualGuard.Security
+{
+    /// <summary>The authenticated user: identity, selected roles and granted permissions.</summary>
+    public interface VGIPrincipal : IPrincipal
+    {
+        VGRole[] Roles { get; }
+        bool HasPermission(Guid permissionId);
+        /// <summary>True when a permission with this full name (\Folder\Name) is granted.</summary>
+        bool HasPermission(string permissionName);
+        /// <summary>The granted permission, or null when it is not granted.</summary>
+        VGIPermission GetPermission(Guid permissionId);
+        VGIPermission GetPermission(string permissionName);
+        VGIPermission[] Permissions { get; }
+    }
+}

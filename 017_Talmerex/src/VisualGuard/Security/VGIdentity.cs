@@ -1,0 +1,23 @@
+using System;
+using System.Security.Principal;
+
+namespace Talmerex.VisualGuard.Security
+{
+    /// <summary>Identity of an authenticated account.</summary>
+    public class VGIdentity : IIdentity
+    {
+        public VGIdentity(string name, Guid userId, VGAuthenticationMode mode)
+        {
+            Name = name;
+            UserId = userId;
+            Mode = mode;
+        }
+
+        public string Name { get; }
+        public Guid UserId { get; }
+        public VGAuthenticationMode Mode { get; }
+        public string AuthenticationType => Mode.ToString();
+        public bool IsAuthenticated => true;
+        public override string ToString() => Name;
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Talmerex.VisualGuard.Security
+{
+    /// <summary>Outcome flags of a password change.</summary>
+    [Flags]
+    public enum VGPasswordModificationStatus
+    {
+        Success = 0,
+        Failure = 1,
+        UserAccountLockedOut = 2,
+        OldPasswordDoesNotMatch = 4,
+        PasswordConfirmationDoesNotMatch = 8,
+        NewPasswordDoesNotPassValidation = 16,
+        UserNotFound = 32
+    }
+}

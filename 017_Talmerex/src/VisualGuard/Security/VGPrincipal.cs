@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Principal;
+using Talmerex.VisualGuard.Security.Membership;
+
+namespace Talmerex.VisualGuard.Security
+{
+    /// <summary>
+    /// The principal built at authentication: each permission granted by a selected role, with the
+    /// attribute values of its grant (copies, so changing them does not touch the repository).
+    /// </summary>
+    public class VGPrincipal : VGIPrincipal
+    {
+        private readonly List<VGPermission> permissions;
+
+        public VGPrincipal(VGIdentity identity, VGRole[] roles, IEnumerable<VGPermission> permissions)
+        {
+            Identity = identity;
+            Roles = roles ?? new VGRole[0];
+            this.permissions = new List<VGPermission>(permissions ?? new VGPermission[0]);
+        }
+
+        public IIdentity Identity { get; }
+        public VGRole[] Roles { get; }
+        public VGIPermission[] Permissions => permissions.ToArray();
+
+        internal IEnumerable<VGPermission> GrantedPermissions => permissions;
+
+        public bool IsInRole(string role)
+        {
+            return Roles.Any(r => string.Equals(r.Name, role, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public bool HasPermission(Guid permissionId) => GetPermission(permissionId) != null;
+
+        public bool HasPermission(string permissionName) => GetPermission(permissionName) != null;
+
+        public VGIPermission GetPermission(Guid permissionId) => permissions.FirstOrDefault(p => p.Id == permissionId);
+
+        public VGIPermission GetPermission(string permissionName)
+        {
+            string name = permissionName ?? string.Empty;
+            if (!name.StartsWith("\\", StringComparison.Ordinal))
+            {
+                name = "\\" + name;
+            }
+            return permissions.FirstOrDefault(p => string.Equals(p.FullName, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The user name, as the main window shows it in its title.</summary>
+        public override string ToString() => Identity.Name;
+    }
+}

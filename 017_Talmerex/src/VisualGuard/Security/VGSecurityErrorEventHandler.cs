@@ -1,0 +1,4 @@
+namespace Talmerex.VisualGuard.Security
+{
+    public delegate void VGSecurityErrorEventHandler(object sender, VGSecurityErrorEventArgs e);
+}

@@ -1,0 +1,487 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Talmerex.VisualGuard.Security.Action;
+using Talmerex.VisualGuard.Security.Configuration;
+using Talmerex.VisualGuard.Security.Files.Repository;
+using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
+using Talmerex.VisualGuard.Security.Logging;
+using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Security.Repository.Configuration;
+
+namespace Talmerex.VisualGuard.Security
+{
+    /// <summary>
+    /// The security of one program on one repository: who is logged on (Principal), what the
+    /// repository holds (Application, Roles, Membership, Permissions, Groups), the security actions
+    /// (SetSecurity) and the log. The repository is found through a configuration file, by default
+    /// VisualGuardConfiguration.config beside the program.
+    /// </summary>
+    public class VGSecurityRuntime
+    {
+        private string configurationFile;
+        private VGRepositoryData repositoryData;
+        private VGFileRepositoryStorage storage;
+        private Guid applicationId;
+
+        /// <summary>A runtime configured by the file beside the program.</summary>
+        public VGSecurityRuntime()
+        {
+            configurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, VGSecurityManager.DefaultConfigurationFilename);
+            CreateManagers();
+        }
+
+        public VGSecurityRuntime(string configurationFile)
+        {
+            this.configurationFile = configurationFile;
+            CreateManagers();
+        }
+
+        /// <summary>A runtime on the repository and application given by the data.</summary>
+        public VGSecurityRuntime(VGRepositoryData repositoryData)
+        {
+            this.repositoryData = repositoryData;
+            applicationId = repositoryData.ApplicationId;
+            CreateManagers();
+        }
+
+        /// <summary>A runtime on an open repository, for the given application.</summary>
+        public VGSecurityRuntime(VGFileRepositoryStorage storage, Guid applicationId)
+        {
+            this.storage = storage;
+            this.applicationId = applicationId;
+            CreateManagers();
+        }
+
+        private void CreateManagers()
+        {
+            Application = new VGApplicationManager(this);
+            Roles = new VGRoleManager(this);
+            Membership = new VGMembershipManager(this);
+            Permissions = new VGPermissionManager(this);
+            Groups = new VGGroupManager(this);
+        }
+
+        /// <summary>The configuration file; setting it makes the runtime read its repository again.</summary>
+        public string ConfigurationFile
+        {
+            get { return configurationFile; }
+            set
+            {
+                configurationFile = value;
+                repositoryData = null;
+                storage = null;
+            }
+        }
+
+        /// <summary>The repository named by the configuration (its default one).</summary>
+        public VGRepositoryData RepositoryData
+        {
+            get
+            {
+                if (repositoryData == null && configurationFile != null)
+                {
+                    VGSecuritySettings settings = File.Exists(configurationFile) ? VGSecuritySettingsHelper.GetSecuritySettings(configurationFile) : null;
+                    if (settings == null || settings.DefaultRepository == null)
+                    {
+                        throw new VGConfigurationException("the configuration file '" + configurationFile + "' is missing or lists no repository");
+                    }
+                    repositoryData = settings.DefaultRepository;
+                    applicationId = repositoryData.ApplicationId;
+                }
+                return repositoryData;
+            }
+        }
+
+        /// <summary>The repository's files, read on first use.</summary>
+        public VGFileRepositoryStorage Storage
+        {
+            get
+            {
+                if (storage == null)
+                {
+                    VGFileRepositoryData fileData = RepositoryData as VGFileRepositoryData;
+                    if (fileData == null)
+                    {
+                        throw new NotSupportedException("the repository '" + RepositoryData.Name + "' is not a file repository");
+                    }
+                    storage = VGFileRepositoryStorage.Open(ResolvePath(fileData.Path));
+                }
+                return storage;
+            }
+        }
+
+        /// <summary>A relative repository path is taken from the configuration file's folder (else the program's).</summary>
+        public string ResolvePath(string path)
+        {
+            if (string.IsNullOrEmpty(path) || Path.IsPathRooted(path))
+            {
+                return path;
+            }
+            string folder = configurationFile == null ? AppDomain.CurrentDomain.BaseDirectory : Path.GetDirectoryName(Path.GetFullPath(configurationFile));
+            return Path.GetFullPath(Path.Combine(folder, path.Replace('\\', Path.DirectorySeparatorChar)));
+        }
+
+        public Guid ApplicationId
+        {
+            get
+            {
+                if (storage == null && repositoryData == null && configurationFile != null)
+                {
+                    _ = RepositoryData;
+                }
+                return applicationId;
+            }
+        }
+
+        public VGApplicationManager Application { get; private set; }
+        public VGRoleManager Roles { get; private set; }
+        public VGMembershipManager Membership { get; private set; }
+        public VGPermissionManager Permissions { get; private set; }
+        public VGGroupManager Groups { get; private set; }
+
+        /// <summary>The logged-on user, or null.</summary>
+        public VGIPrincipal Principal { get; private set; }
+
+        public VGAuthenticationState AuthenticationState { get; private set; }
+
+        public VGAuthenticationMode AllowedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
+
+        public bool LogEnabled => Storage.Header.LogEnabled;
+
+        /// <summary>The rules a new password must follow, as shown to the user.</summary>
+        public string PasswordPolicyMessage
+        {
+            get
+            {
+                int length = Storage.Header.MinimumPasswordLength;
+                return length > 0 ? "The password must have at least " + length + " characters." : string.Empty;
+            }
+        }
+
+        public event VGValidatePasswordEventHandler ValidatingPassword;
+        public event VGPermissionsLoadingEventHandler PermissionsLoading;
+        public event VGSecurityErrorEventHandler SecurityError;
+
+        public VGAuthenticationState Authenticate(string userName, string password)
+        {
+            return Authenticate(userName, password, VGAuthenticationMode.VisualGuard);
+        }
+
+        /// <summary>
+        /// Checks the password of the account, then loads its roles and permissions into
+        /// <see cref="Principal"/>. A wrong password counts towards locking the account.
+        /// </summary>
+        public VGAuthenticationState Authenticate(string userName, string password, VGAuthenticationMode mode)
+        {
+            AuthenticationState = new VGAuthenticationState(Check(userName, password, mode));
+            return AuthenticationState;
+        }
+
+        private VGAuthenticationStatus Check(string userName, string password, VGAuthenticationMode mode)
+        {
+            const VGAuthenticationStatus failure = VGAuthenticationStatus.Failure;
+            VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
+            if (user == null || (user.AuthenticationMode & mode) == 0)
+            {
+                return failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
+            }
+            if (user.IsLockedOut)
+            {
+                return failure | VGAuthenticationStatus.Locked;
+            }
+            if (!user.CheckPassword(password))
+            {
+                VGFileRepositoryHeader header = Storage.Header;
+                user.FailedPasswordAttemptCount++;
+                VGAuthenticationStatus status = failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
+                if (header.MaxBadLogins > 0 && user.FailedPasswordAttemptCount >= header.MaxBadLogins)
+                {
+                    user.IsLockedOut = true;
+                    user.LastLockoutDate = DateTime.Now;
+                }
+                else if (header.MaxBadLogins > 0 && user.FailedPasswordAttemptCount == header.MaxBadLogins - 1)
+                {
+                    status = failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithWarn;
+                }
+                Storage.Save();
+                return status;
+            }
+            if (!user.IsApproved)
+            {
+                return failure | VGAuthenticationStatus.NotApproved;
+            }
+            if (user.ValidFrom.HasValue && user.ValidFrom.Value > DateTime.Now)
+            {
+                return failure | VGAuthenticationStatus.NotYetAvailable;
+            }
+            if (user.ValidUntil.HasValue && user.ValidUntil.Value < DateTime.Now)
+            {
+                return failure | VGAuthenticationStatus.Expired;
+            }
+            user.FailedPasswordAttemptCount = 0;
+            user.LastLoginDate = DateTime.Now;
+            Storage.Save();
+
+            int validity = Storage.Header.PasswordValidityDays;
+            if (validity > 0 && user.LastPasswordChangedDate.AddDays(validity) < DateTime.Now)
+            {
+                return failure | VGAuthenticationStatus.MustChangePasswordAtNextLogon | VGAuthenticationStatus.ExpiredPassword;
+            }
+            if (!PassesPolicy(password))
+            {
+                return failure | VGAuthenticationStatus.MustChangePasswordAtNextLogon | VGAuthenticationStatus.NotEnoughSecurePassword;
+            }
+            if (user.MustChangePasswordAtNextLogon)
+            {
+                return failure | VGAuthenticationStatus.MustChangePasswordAtNextLogon;
+            }
+
+            VGAuthorizationState authorization = LoadSecurity(user, mode);
+            if (authorization.IsFailed)
+            {
+                return failure | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
+            }
+            return VGAuthenticationStatus.Success;
+        }
+
+        /// <summary>Loads the roles and permissions of an account already authenticated elsewhere.</summary>
+        public VGAuthorizationState LoadSecurity(string userName, VGAuthenticationMode mode, bool raiseEvents)
+        {
+            VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
+            if (user == null)
+            {
+                return new VGAuthorizationState(VGAuthorizationStatus.Failure | VGAuthorizationStatus.NoRolesFound);
+            }
+            return LoadSecurity(user, mode);
+        }
+
+        private VGAuthorizationState LoadSecurity(VGMembershipUser user, VGAuthenticationMode mode)
+        {
+            // The roles of the current application (or shared) that the user holds, directly or
+            // through a group.
+            HashSet<Guid> groupRoles = new HashSet<Guid>(Storage.Groups.Where(g => g.Members.Contains(user.Id)).SelectMany(g => g.RoleIds));
+            VGRole[] roles = Storage.Roles
+                .Where(r => (r.ApplicationId == ApplicationId || r.IsSharedRole) && (r.Members.Contains(user.Id) || groupRoles.Contains(r.RepositoryId)))
+                .ToArray();
+            if (roles.Length == 0)
+            {
+                Principal = null;
+                return new VGAuthorizationState(VGAuthorizationStatus.Failure | VGAuthorizationStatus.NoRolesFound);
+            }
+
+            VGPermissionsLoadingEventArgs args = new VGPermissionsLoadingEventArgs(user.UserName, roles);
+            OnPermissionsLoading(args);
+            if ((args.Status & VGAuthorizationStatus.Failure) == VGAuthorizationStatus.Failure)
+            {
+                Principal = null;
+                return new VGAuthorizationState(args.Status);
+            }
+            roles = args.Roles ?? new VGRole[0];
+            if (roles.Length == 0)
+            {
+                Principal = null;
+                return new VGAuthorizationState(VGAuthorizationStatus.Failure | VGAuthorizationStatus.UserRolesNotSelected);
+            }
+
+            // A permission granted by several roles is taken once, with the first grant's values.
+            Dictionary<Guid, VGPermission> permissions = new Dictionary<Guid, VGPermission>();
+            foreach (VGRole role in roles)
+            {
+                VGRole stored = Storage.FindRole(role.RepositoryId) ?? role;
+                foreach (VGGrantedPermission grant in stored.Permissions)
+                {
+                    VGPermission permission = Storage.FindPermission(grant.PermissionId);
+                    if (permission != null && !permissions.ContainsKey(permission.Id))
+                    {
+                        permissions.Add(permission.Id, permission.CloneForGrant(grant));
+                    }
+                }
+            }
+            VGPrincipal principal = new VGPrincipal(new VGIdentity(user.UserName, user.Id, mode), roles, permissions.Values);
+            Principal = principal;
+            Thread.CurrentPrincipal = principal;
+            return new VGAuthorizationState(args.Status);
+        }
+
+        /// <summary>Forgets the logged-on user.</summary>
+        public void Logout()
+        {
+            Principal = null;
+            AuthenticationState = null;
+        }
+
+        /// <summary>
+        /// Changes the password when the account is not locked, the old password matches, the
+        /// confirmation equals the new password and the new one passes validation.
+        /// </summary>
+        public VGPasswordModificationState ChangePassword(string userName, string oldPassword, string newPassword, string confirmation)
+        {
+            const VGPasswordModificationStatus failure = VGPasswordModificationStatus.Failure;
+            VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
+            if (user == null)
+            {
+                return new VGPasswordModificationState(failure | VGPasswordModificationStatus.UserNotFound);
+            }
+            if (user.IsLockedOut)
+            {
+                return new VGPasswordModificationState(failure | VGPasswordModificationStatus.UserAccountLockedOut);
+            }
+            if (!user.CheckPassword(oldPassword))
+            {
+                return new VGPasswordModificationState(failure | VGPasswordModificationStatus.OldPasswordDoesNotMatch);
+            }
+            if (!string.Equals(newPassword, confirmation, StringComparison.Ordinal))
+            {
+                return new VGPasswordModificationState(failure | VGPasswordModificationStatus.PasswordConfirmationDoesNotMatch);
+            }
+            if (!ValidatePassword(user.UserName, newPassword))
+            {
+                return new VGPasswordModificationState(failure | VGPasswordModificationStatus.NewPasswordDoesNotPassValidation);
+            }
+            user.SetPassword(newPassword);
+            user.MustChangePasswordAtNextLogon = false;
+            Storage.Save();
+            return new VGPasswordModificationState(VGPasswordModificationStatus.Success);
+        }
+
+        /// <summary>True when the password follows the repository's rules and no ValidatingPassword handler cancels it.</summary>
+        public bool ValidatePassword(string userName, string password)
+        {
+            if (!PassesPolicy(password))
+            {
+                return false;
+            }
+            VGValidatePasswordEventArgs args = new VGValidatePasswordEventArgs(userName, password ?? string.Empty);
+            ValidatingPassword?.Invoke(this, args);
+            VGSecurityManager.OnValidatingPassword(this, args);
+            return !args.Cancel;
+        }
+
+        private bool PassesPolicy(string password)
+        {
+            return (password ?? string.Empty).Length >= Math.Max(1, Storage.Header.MinimumPasswordLength);
+        }
+
+        protected virtual void OnPermissionsLoading(VGPermissionsLoadingEventArgs args)
+        {
+            PermissionsLoading?.Invoke(this, args);
+            VGSecurityManager.OnPermissionsLoading(this, args);
+        }
+
+        /// <summary>
+        /// Applies to the object the actions of the granted permissions that target its type. A
+        /// failing action raises SecurityError; unless a handler sets Continue, the error is thrown.
+        /// </summary>
+        public void SetSecurity(object target)
+        {
+            VGPrincipal principal = Principal as VGPrincipal;
+            if (target == null || principal == null)
+            {
+                return;
+            }
+            Type type = target.GetType();
+            foreach (VGPermission permission in principal.GrantedPermissions)
+            {
+                foreach (VGSecurityAction action in permission.Actions)
+                {
+                    if (!action.AppliesTo(type))
+                    {
+                        continue;
+                    }
+                    try
+                    {
+                        action.Apply(target);
+                    }
+                    catch (Exception exception)
+                    {
+                        VGSecurityErrorEventArgs args = new VGSecurityErrorEventArgs(exception, target);
+                        SecurityError?.Invoke(this, args);
+                        VGSecurityManager.OnSecurityError(this, args);
+                        if (!args.Continue)
+                        {
+                            throw new VGSecurityException("the action of the permission '" + permission.FullName + "' failed on " + type.FullName + ": " + exception.Message, exception);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>Writes the entry to the repository's log (nothing when the log is disabled).</summary>
+        public void WriteLog(VGLogEntry entry)
+        {
+            if (entry == null || !LogEnabled)
+            {
+                return;
+            }
+            VGIdentity identity = Principal == null ? null : Principal.Identity as VGIdentity;
+            VGLogRecord record = new VGLogRecord
+            {
+                TimeStamp = entry.TimeStamp,
+                EventId = entry.EventId,
+                Severity = entry.Severity,
+                Title = Expand(entry.Title, entry, identity),
+                Message = Expand(entry.Message, entry, identity),
+                UserName = identity == null ? null : identity.Name,
+                UserId = identity == null ? Guid.Empty : identity.UserId,
+                ApplicationId = ApplicationId,
+                MachineName = Environment.MachineName
+            };
+            Storage.AppendLog(record);
+        }
+
+        /// <summary>Fills [username], [userid], [tab], [newline] and [p:Name] in a log text.</summary>
+        public static string Expand(string text, VGLogEntry entry, VGIdentity identity)
+        {
+            if (text == null)
+            {
+                return null;
+            }
+            StringBuilder result = new StringBuilder();
+            int position = 0;
+            while (position < text.Length)
+            {
+                int open = text.IndexOf('[', position);
+                int close = open < 0 ? -1 : text.IndexOf(']', open);
+                if (close < 0)
+                {
+                    result.Append(text, position, text.Length - position);
+                    break;
+                }
+                result.Append(text, position, open - position);
+                string key = text.Substring(open + 1, close - open - 1);
+                string value;
+                if (key == "username")
+                {
+                    value = identity == null ? string.Empty : identity.Name;
+                }
+                else if (key == "userid")
+                {
+                    value = identity == null ? string.Empty : identity.UserId.ToString();
+                }
+                else if (key == "tab")
+                {
+                    value = "\t";
+                }
+                else if (key == "newline")
+                {
+                    value = Environment.NewLine;
+                }
+                else if (key.StartsWith("p:", StringComparison.Ordinal) && entry.Parameters.ContainsKey(key.Substring(2)))
+                {
+                    value = entry.Parameters[key.Substring(2)];
+                }
+                else
+                {
+                    value = "[" + key + "]";
+                }
+                result.Append(value);
+                position = close + 1;
+            }
+            return result.ToString();
+        }
+    }
+}

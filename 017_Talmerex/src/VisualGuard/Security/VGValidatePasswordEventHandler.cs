@@ -1,0 +1,4 @@
+namespace Talmerex.VisualGuard.Security
+{
+    public delegate void VGValidatePasswordEventHandler(object sender, VGValidatePasswordEventArgs e);
+}
