@@ -35,6 +35,12 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
         [XmlAttribute("cacheDuration")]
         public int CacheDuration { get; set; }
 
+        /// <summary>Assembly-qualified name of the console node type that shows this kind of repository.</summary>
+        [XmlIgnore]
+        public abstract string TypeName { get; }
+
+        public VGRepositoryData Clone() => (VGRepositoryData)MemberwiseClone();
+
         public override string ToString() => Name;
     }
 }

@@ -18,6 +18,24 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
             return -1;
         }
 
+        /// <summary>The repository of that name (null when absent); setting replaces it, or adds it when absent.</summary>
+        public VGRepositoryData this[string name]
+        {
+            get { return Get(name); }
+            set
+            {
+                int index = IndexOf(name);
+                if (index < 0)
+                {
+                    Add(value);
+                }
+                else
+                {
+                    this[index] = value;
+                }
+            }
+        }
+
         public bool Contains(string name) => IndexOf(name) >= 0;
 
         public VGRepositoryData Get(string name)

@@ -20,5 +20,7 @@ namespace Talmerex.VisualGuard.Security.Files.Repository.Configuration
 
         [XmlAttribute("path")]
         public string Path { get; set; }
+
+        public override string TypeName => "Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.File.FileRepositoryNode, VisualGuardConsole";
     }
 }

@@ -31,5 +31,7 @@ namespace Talmerex.VisualGuard.Security.Oracle.Repository.Configuration
 
         [XmlAttribute("encrypted")]
         public bool Encrypted { get; set; }
+
+        public override string TypeName => "Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.Database.Oracle.OracleRepositoryNode, VisualGuardConsole";
     }
 }

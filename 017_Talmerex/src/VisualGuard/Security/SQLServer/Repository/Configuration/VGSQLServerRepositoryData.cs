@@ -27,5 +27,7 @@ namespace Talmerex.VisualGuard.Security.SQLServer.Repository.Configuration
 
         [XmlAttribute("encrypted")]
         public bool Encrypted { get; set; }
+
+        public override string TypeName => "Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.Database.SQLServer.SQLServerRepositoryNode, VisualGuardConsole";
     }
 }

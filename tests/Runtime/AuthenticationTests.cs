@@ -1,0 +1,106 @@
+using System;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Logging;
+using Talmerex.VisualGuard.Security.Membership;
+using Xunit;
+
+namespace Program.Tests.Runtime
+{
+    public class AuthenticationTests
+    {
+        [Fact]
+        public void GoodPasswordLogsOnWithTheGrantedPermissions()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGAuthenticationState state = f.Runtime.Authenticate("clerk", "clerkpwd");
+
+                Assert.False(state.IsFailed);
+                Assert.Equal("clerk", f.Runtime.Principal.ToString());
+                Assert.True(f.Runtime.Principal.HasPermission(RuntimeFixture.CountryPermissionId));
+                // The grant's value replaces the permission's default.
+                Assert.Equal("UK", f.Runtime.Principal.GetPermission(RuntimeFixture.CountryPermissionId)["Country"]);
+                Assert.Null(f.Runtime.Principal.GetPermission(@"\Samples\Allow to call restricted method"));
+            }
+        }
+
+        [Theory]
+        [InlineData("clerk", "wrong")]
+        [InlineData("clerk", "")]
+        [InlineData("nobody", "clerkpwd")]
+        public void WrongOrEmptyPasswordIsRefused(string user, string password)
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGAuthenticationState state = f.Runtime.Authenticate(user, password);
+
+                Assert.True(state.IsFailed);
+                Assert.True(state.IsCredentialInvalid);
+                Assert.Null(f.Runtime.Principal);
+            }
+        }
+
+        [Fact]
+        public void RepeatedBadPasswordsWarnThenLockTheAccount()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.False(f.Runtime.Authenticate("clerk", "bad").IsLastBadLogin);
+                }
+                Assert.True(f.Runtime.Authenticate("clerk", "bad").IsLastBadLogin);
+                f.Runtime.Authenticate("clerk", "bad");
+
+                // Locked, even with the right password, and the lock is in the files.
+                Assert.True(f.Reopen().Authenticate("clerk", "clerkpwd").IsUserAccountLockedOut);
+            }
+        }
+
+        [Fact]
+        public void UserWithoutRoleInTheApplicationIsNotAuthorized()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                // admin only holds the console's Administrator role.
+                VGAuthenticationState state = f.Runtime.Authenticate("admin", "adminpwd");
+
+                Assert.True(state.IsFailed);
+                Assert.True(state.IsUserNotAuthorized);
+            }
+        }
+
+        [Fact]
+        public void ChangePasswordChecksOldConfirmationAndValidation()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.ValidatingPassword += (s, e) => e.Cancel = e.Password.Contains(e.UserName);
+
+                Assert.True(f.Runtime.ChangePassword("clerk", "nope", "n3w", "n3w").OldPasswordDoesNotMatch);
+                Assert.True(f.Runtime.ChangePassword("clerk", "clerkpwd", "n3w", "other").PasswordConfirmationDoesNotMatch);
+                Assert.True(f.Runtime.ChangePassword("clerk", "clerkpwd", "myclerk", "myclerk").NewPasswordDoesNotPassValidation);
+                Assert.False(f.Runtime.ChangePassword("clerk", "clerkpwd", "n3w", "n3w").IsFailed);
+
+                Assert.False(f.Reopen().Authenticate("clerk", "n3w").IsFailed);
+            }
+        }
+
+        [Fact]
+        public void WriteLogFillsThePlaceholders()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.Authenticate("clerk", "clerkpwd");
+                System.Collections.Specialized.StringDictionary parameters = new System.Collections.Specialized.StringDictionary();
+                parameters.Add("myproperty", "my value");
+
+                f.Runtime.WriteLog(new VGLogEntry(1, "My title", "[username] has [p:myproperty]", System.Diagnostics.TraceEventType.Error, parameters));
+
+                VGLogRecord record = f.Storage.ReadLog()[0];
+                Assert.Equal("clerk has my value", record.Message);
+                Assert.Equal(f.Clerk.Id, record.UserId);
+            }
+        }
+    }
+}

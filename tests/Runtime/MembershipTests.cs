@@ -1,0 +1,60 @@
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Membership;
+using Xunit;
+
+namespace Program.Tests.Runtime
+{
+    public class MembershipTests
+    {
+        [Fact]
+        public void NewUserAndItsRolesArePersisted()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGMembershipCreateStatus status = VGMembershipCreateStatus.ProviderError;
+                VGMembershipUser user = f.Runtime.Membership.CreateUser("mary", "marypwd", "mary@example.com", null, null, true, "new", ref status);
+                f.Runtime.Roles.RemoveUserFromRole(user, f.Sales);
+                f.Runtime.Roles.AddUserToRole(user, f.Administrator);
+                user.Email = "mary@example.org";
+                f.Runtime.Membership.UpdateUser(user);
+
+                VGSecurityRuntime reopened = f.Reopen();
+                VGMembershipUser read = reopened.Membership.GetUser("mary");
+                Assert.Equal(VGMembershipCreateStatus.Success, status);
+                Assert.Equal("mary@example.org", read.Email);
+                Assert.Equal(new[] { "Administrator" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(reopened.Roles.GetRolesForUser(read), r => r.Name)));
+                Assert.False(reopened.Authenticate("mary", "marypwd").IsFailed);
+                // The password itself is not in the files.
+                Assert.DoesNotContain("marypwd", System.IO.File.ReadAllText(System.IO.Path.Combine(f.Folder, "users.json")));
+            }
+        }
+
+        [Fact]
+        public void CreateUserRefusesDuplicatesAndInvalidPasswords()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGMembershipCreateStatus status = VGMembershipCreateStatus.Success;
+                f.Runtime.ValidatingPassword += (s, e) => e.Cancel = e.Password == "password";
+
+                Assert.Null(f.Runtime.Membership.CreateUser("JSMITH", "x1", null, null, null, true, null, ref status));
+                Assert.Equal(VGMembershipCreateStatus.DuplicateUserName, status);
+                Assert.Null(f.Runtime.Membership.CreateUser("bob", "password", null, null, null, true, null, ref status));
+                Assert.Equal(VGMembershipCreateStatus.InvalidPassword, status);
+            }
+        }
+
+        [Fact]
+        public void DeletingAUserOfAnotherApplicationIsRefused()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                Assert.Throws<VGIsMemberOfAnotherApplicationException>(() => f.Runtime.Membership.DeleteUser("admin"));
+
+                Assert.True(f.Runtime.Membership.DeleteUser("clerk"));
+                Assert.Null(f.Reopen().Membership.GetUser("clerk"));
+                Assert.DoesNotContain(f.Clerk.Id, f.Reopen().Roles.GetRole(f.Sales.RepositoryId).Members);
+            }
+        }
+    }
+}

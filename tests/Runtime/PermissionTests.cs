@@ -1,0 +1,93 @@
+using System.Linq;
+using System.Security;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Action;
+using Talmerex.VisualGuard.Security.Membership;
+using Xunit;
+
+namespace Program.Tests.Runtime
+{
+    public class PermissionTests
+    {
+        public class Screen
+        {
+            public class Item
+            {
+                public bool Visible { get; set; } = true;
+            }
+
+            private Item usersMenuItem = new Item();
+            public Item UsersMenuItem => usersMenuItem;
+        }
+
+        [Fact]
+        public void SeveralRolesAreOfferedAndTheChosenOneIsLoaded()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                // jsmith holds Sales (the default role) and Administrator.
+                string[] offered = null;
+                f.Runtime.PermissionsLoading += (s, e) =>
+                {
+                    offered = e.Roles.Select(r => r.Name).OrderBy(n => n).ToArray();
+                    e.Roles = e.Roles.Where(r => r.Name == "Administrator").ToArray();
+                };
+
+                Assert.False(f.Runtime.Authenticate("jsmith", "pwd").IsFailed);
+
+                Assert.Equal(new[] { "Administrator", "Sales" }, offered);
+                Assert.True(f.Runtime.Principal.HasPermission(@"\Samples\Allow to call restricted method"));
+                Assert.False(f.Runtime.Principal.HasPermission(RuntimeFixture.CountryPermissionId));
+            }
+        }
+
+        [Fact]
+        public void CancelledRoleChoiceFailsTheLogOn()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.PermissionsLoading += (s, e) => e.Status = VGAuthorizationStatus.Failure | VGAuthorizationStatus.ProcessCanceled;
+
+                VGAuthenticationState state = f.Runtime.Authenticate("jsmith", "pwd");
+
+                Assert.True(state.IsFailed);
+                Assert.True(state.IsCanceled);
+                Assert.Null(f.Runtime.Principal);
+            }
+        }
+
+        [Fact]
+        public void PrincipalPermissionUnionIsMetByEitherPart()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGSecurityManager.DefaultRuntime = f.Runtime;
+                f.Runtime.Authenticate("clerk", "clerkpwd");
+                VGPrincipalPermission right = new VGPrincipalPermission(@"\Samples\Allow to call restricted method", VGPermissionType.Right);
+                VGPrincipalPermission sales = new VGPrincipalPermission("#Sales", VGPermissionType.Identity);
+
+                Assert.Throws<SecurityException>(() => right.Demand());
+                right.Union(sales).Demand();
+            }
+        }
+
+        [Fact]
+        public void SetSecurityAppliesTheActionsOfGrantedPermissions()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGSecurityAction action = new VGSecurityAction { TargetType = typeof(Screen).FullName };
+                action.Properties["usersMenuItem.Visible"] = "false";
+                f.Restricted.Actions.Add(action);
+                f.Runtime.Permissions.UpdatePermission(f.Restricted);
+                f.Runtime.PermissionsLoading += (s, e) => e.Roles = e.Roles.Where(r => r.Name == "Administrator").ToArray();
+                f.Runtime.Authenticate("jsmith", "pwd");
+                Screen screen = new Screen();
+
+                f.Runtime.SetSecurity(screen);
+
+                Assert.False(screen.UsersMenuItem.Visible);
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Configuration;
+using Talmerex.VisualGuard.Security.Files.Repository;
+using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
+using Xunit;
+
+namespace Program.Tests.Runtime
+{
+    public class RepositoryConfigurationTests
+    {
+        [Fact]
+        public void ConfigurationBesideTheProgramLeadsToTheRepository()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                string configuration = Path.Combine(f.Folder, "program", VGSecurityManager.DefaultConfigurationFilename);
+                VGSecuritySettings settings = new VGSecuritySettings { DefaultRepositoryProviderName = "Northwind" };
+                settings.Repositories.Add(new VGFileRepositoryData("Other", "elsewhere"));
+                settings.Repositories.Add(new VGFileRepositoryData("Northwind", "..") { ApplicationId = f.Application.RepositoryId });
+                VGSecuritySettingsHelper.SetSecuritySettings(configuration, settings);
+
+                VGSecurityRuntime runtime = new VGSecurityRuntime(configuration);
+
+                Assert.Equal(f.Application.RepositoryId, runtime.ApplicationId);
+                Assert.Equal("Northwind sample", runtime.Application.GetCurrentApplication().Name);
+                Assert.False(runtime.Authenticate("clerk", "clerkpwd").IsFailed);
+            }
+        }
+
+        [Fact]
+        public void SettingsAreReadBackWithTheirRepositoryTypes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "vgconf-" + Guid.NewGuid().ToString("N") + ".config");
+            try
+            {
+                VGSecuritySettings settings = new VGSecuritySettings { DefaultRepositoryProviderName = "B" };
+                settings.Repositories.Add(new VGFileRepositoryData("A", @"C:\a"));
+                settings.Repositories["B"] = new VGFileRepositoryData("B", "b");
+                settings.Repositories["A"] = new VGFileRepositoryData("A", "a2");
+                VGSecuritySettingsHelper.SetSecuritySettings(file, settings);
+
+                VGSecuritySettings read = VGSecuritySettingsHelper.GetSecuritySettings(file);
+
+                Assert.Equal(2, read.Repositories.Count);
+                Assert.Equal("a2", ((VGFileRepositoryData)read.Repositories["a"]).Path);
+                Assert.Equal("B", read.DefaultRepository.Name);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MissingConfigurationOrRepositoryIsReported()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vgmissing-" + Guid.NewGuid().ToString("N"));
+
+            Assert.Throws<VGConfigurationException>(() => new VGSecurityRuntime(Path.Combine(folder, "none.config")).Authenticate("a", "b"));
+            Assert.Throws<VGInvalidRepositoryException>(() => VGFileRepositoryStorage.Open(folder));
+        }
+
+        [Fact]
+        public void CreatingOverAnExistingRepositoryIsRefusedAndItReopens()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                Assert.Throws<InvalidOperationException>(() => VGFileRepositoryStorage.Create(f.Folder, "Again", "admin", "x"));
+
+                VGFileRepositoryStorage reopened = VGFileRepositoryStorage.Open(f.Folder);
+                Assert.Equal("Test", reopened.Header.Name);
+                Assert.True(reopened.Roles.Find(r => r.Name == "Administrator" && r.IsMembershipManagerRole) != null);
+            }
+        }
+
+        [Fact]
+        public void ApplicationStorageKeepsTheTypeOfValues()
+        {
+            string previous = VGApplicationStorage.FileName;
+            VGApplicationStorage.FileName = Path.Combine(Path.GetTempPath(), "vgstore-" + Guid.NewGuid().ToString("N") + ".json");
+            try
+            {
+                VGApplicationStorage.SetValue("UILANGUAGE", 1036);
+                VGApplicationStorage.SetValue("mode", VGAuthenticationMode.Windows);
+
+                Assert.IsType<int>(VGApplicationStorage.GetValue("UILANGUAGE"));
+                Assert.Equal(VGAuthenticationMode.Windows, VGApplicationStorage.GetValue("mode", VGAuthenticationMode.None));
+                VGApplicationStorage.DeleteValue("UILANGUAGE");
+                Assert.Null(VGApplicationStorage.GetValue("UILANGUAGE"));
+            }
+            finally
+            {
+                File.Delete(VGApplicationStorage.FileName);
+                VGApplicationStorage.FileName = previous;
+            }
+        }
+    }
+}
