@@ -1,0 +1,99 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Talmerex.VisualGuard.Common.UI.Nodes
+{
+    /// <summary>
+    /// Asks the user to confirm a deletion: the question names what is deleted, a warning message
+    /// tells what else goes with it. OK confirms, Cancel (the default) refuses.
+    /// </summary>
+    public class DeleteNodeConfirmationForm : Form
+    {
+        private readonly PictureBox iconPictureBox;
+        private readonly Label questionLabel;
+        private readonly Label warningLabel;
+        private readonly Button okButton;
+        private readonly Button cancelButton;
+        private string nodeName;
+
+        public DeleteNodeConfirmationForm()
+            : this(string.Empty, string.Empty)
+        {
+        }
+
+        public DeleteNodeConfirmationForm(string nodeName)
+            : this(string.Empty, nodeName)
+        {
+        }
+
+        public DeleteNodeConfirmationForm(string warningMessage, string nodeName)
+        {
+            this.Text = Properties.Resources.DeleteConfirmationCaption;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.ShowInTaskbar = false;
+            this.ClientSize = new Size(420, 150);
+
+            this.iconPictureBox = new PictureBox();
+            this.iconPictureBox.Image = SystemIcons.Warning.ToBitmap();
+            this.iconPictureBox.SizeMode = PictureBoxSizeMode.AutoSize;
+            this.iconPictureBox.Location = new Point(12, 12);
+
+            this.questionLabel = new Label();
+            this.questionLabel.Location = new Point(60, 12);
+            this.questionLabel.Size = new Size(348, 36);
+            this.questionLabel.Font = new Font(this.Font, FontStyle.Bold);
+
+            this.warningLabel = new Label();
+            this.warningLabel.Location = new Point(60, 50);
+            this.warningLabel.Size = new Size(348, 52);
+
+            this.okButton = new Button();
+            this.okButton.Text = Properties.Resources.OkButtonText;
+            this.okButton.DialogResult = DialogResult.OK;
+            this.okButton.Location = new Point(252, 112);
+            this.okButton.Size = new Size(75, 25);
+
+            this.cancelButton = new Button();
+            this.cancelButton.Text = Properties.Resources.CancelButtonText;
+            this.cancelButton.DialogResult = DialogResult.Cancel;
+            this.cancelButton.Location = new Point(333, 112);
+            this.cancelButton.Size = new Size(75, 25);
+
+            this.Controls.AddRange(new Control[] { this.iconPictureBox, this.questionLabel, this.warningLabel, this.okButton, this.cancelButton });
+            this.AcceptButton = this.okButton;
+            this.CancelButton = this.cancelButton;
+            this.ActiveControl = this.cancelButton;
+
+            this.NodeName = nodeName;
+            this.WarningMessage = warningMessage;
+        }
+
+        /// <summary>
+        /// The name of what is deleted, shown in the question.
+        /// </summary>
+        public string NodeName
+        {
+            get { return this.nodeName; }
+            set
+            {
+                this.nodeName = value ?? string.Empty;
+                this.questionLabel.Text = this.nodeName.Length == 0
+                    ? Properties.Resources.DeleteQuestion
+                    : string.Format(Properties.Resources.DeleteNodeQuestion, this.nodeName);
+            }
+        }
+
+        /// <summary>
+        /// The warning shown under the question.
+        /// </summary>
+        public string WarningMessage
+        {
+            get { return this.warningLabel.Text; }
+            set { this.warningLabel.Text = value ?? string.Empty; }
+        }
+    }
+}

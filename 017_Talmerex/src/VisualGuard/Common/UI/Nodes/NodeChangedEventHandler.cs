@@ -1,0 +1,4 @@
+namespace Talmerex.VisualGuard.Common.UI.Nodes
+{
+    public delegate void NodeChangedEventHandler(object sender, NodeChangedEventArgs e);
+}

@@ -1,0 +1,29 @@
+namespace Talmerex.VisualGuard.Common.UI.Properties
+{
+    /// <summary>
+    /// Texts of the framework's own menus and dialogs.
+    /// </summary>
+    internal static class Resources
+    {
+        internal const string GoToDefinitionMenuText = "Go to definition";
+        internal const string GoToDefinitionStatusBarText = "Selects the item this one refers to.";
+        internal const string RenameMenuText = "Rename";
+        internal const string RenameStatusBarText = "Renames the selected item.";
+        internal const string RemoveMenuText = "Remove";
+        internal const string RemoveStatusBarText = "Removes the selected item.";
+        internal const string GenerateDocMenuText = "Generate documentation";
+        internal const string GenerateDocStatusBarText = "Generates the documentation of the selected item.";
+        internal const string EmptyNameError = "The name can't be empty.";
+        internal const string NameTooLongError = "The name can't be longer than {0} characters.";
+        internal const string InvalidCharsInNameError = "The name can't contain any of these characters: {0}";
+        internal const string NameAlreadyExistsError = "The name '{0}' is already used.";
+        internal const string DeleteConfirmationCaption = "Confirm deletion";
+        internal const string DeleteQuestion = "Do you want to delete this item?";
+        internal const string DeleteNodeQuestion = "Do you want to delete '{0}'?";
+        internal const string OkButtonText = "OK";
+        internal const string CancelButtonText = "Cancel";
+        internal const string BackButtonText = "< &Back";
+        internal const string NextButtonText = "&Next >";
+        internal const string FinishButtonText = "&Finish";
+    }
+}
