@@ -87,6 +87,22 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void ServiceAcceptsTheTokenOfTheLoggedOnUserOnly()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.Authenticate("clerk", "clerkpwd");
+                string token = f.Runtime.CreateAuthenticationToken(f.Runtime.Principal);
+
+                VGSecurityRuntime service = f.Reopen();
+                Assert.True(service.AuthenticateWithToken("jsmith", token).IsFailed);
+                Assert.True(service.AuthenticateWithToken("clerk", token.Substring(0, token.Length - 2) + "xx").IsFailed);
+                Assert.False(service.AuthenticateWithToken("clerk", token).IsFailed);
+                Assert.Equal("clerk", service.Principal.Identity.Name);
+            }
+        }
+
+        [Fact]
         public void WriteLogFillsThePlaceholders()
         {
             using (RuntimeFixture f = new RuntimeFixture())

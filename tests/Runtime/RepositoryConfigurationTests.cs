@@ -1,7 +1,12 @@
 using System;
 using System.IO;
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Authentication;
+using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Configuration;
+using Talmerex.VisualGuard.Security.Repository;
+using Talmerex.VisualGuard.Security.Repository.Configuration;
+using Talmerex.VisualGuard.Security.Repository.RepositoryData.Information;
 using Talmerex.VisualGuard.Security.Files.Repository;
 using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
 using Xunit;
@@ -72,6 +77,37 @@ namespace Program.Tests.Runtime
                 VGFileRepositoryStorage reopened = VGFileRepositoryStorage.Open(f.Folder);
                 Assert.Equal("Test", reopened.Header.Name);
                 Assert.True(reopened.Roles.Find(r => r.Name == "Administrator" && r.IsMembershipManagerRole) != null);
+            }
+        }
+
+        [Fact]
+        public void NewRepositoryLetsItsAdministratorLogOnToTheConsole()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vgnew-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                VGRepositoryData data = VGRepositoryManager.CreateRepositoryDataForFile(VGAuthenticationMode.VisualGuard, folder);
+                data.Name = "Fresh";
+                Assert.Equal(VGConnectionStorageStatus.StorageDoesNotExist, VGRepositoryManager.CheckConnectionOnStorage(data));
+
+                Assert.Equal(RepositoryState.Valid, new VGRepositoryManager(data).Create(new VGNamePasswordCredential("admin", "secret")));
+                VGRepositoryManager again = new VGRepositoryManager(data);
+                Assert.Equal(RepositoryState.Failed, again.Create(new VGNamePasswordCredential("admin", "secret")));
+                Assert.IsType<VGInvalidOperationException>(again.Exception);
+
+                // The console's runtime has no application of its own: it works as the administration application.
+                VGSecurityRuntime console = new VGSecurityRuntime(data);
+                Assert.True(console.Authenticate("admin", "wrong", VGAuthenticationMode.VisualGuard).IsFailed);
+                Assert.False(console.Authenticate("admin", "secret", VGAuthenticationMode.VisualGuard).IsFailed);
+                Assert.True(console.Administration.CanReadAllUsers);
+                Assert.Equal("Fresh", console.Repository.GetCurrentRepository().RepositoryName);
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
             }
         }
 

@@ -5,11 +5,14 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using Talmerex.VisualGuard.Security.Action;
+using Talmerex.VisualGuard.Security.Authentication;
+using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Configuration;
 using Talmerex.VisualGuard.Security.Files.Repository;
 using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
 using Talmerex.VisualGuard.Security.Logging;
 using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Security.Repository;
 using Talmerex.VisualGuard.Security.Repository.Configuration;
 
 namespace Talmerex.VisualGuard.Security
@@ -20,7 +23,7 @@ namespace Talmerex.VisualGuard.Security
     /// (SetSecurity) and the log. The repository is found through a configuration file, by default
     /// VisualGuardConfiguration.config beside the program.
     /// </summary>
-    public class VGSecurityRuntime
+    public class VGSecurityRuntime : IDisposable
     {
         private string configurationFile;
         private VGRepositoryData repositoryData;
@@ -63,6 +66,8 @@ namespace Talmerex.VisualGuard.Security
             Membership = new VGMembershipManager(this);
             Permissions = new VGPermissionManager(this);
             Groups = new VGGroupManager(this);
+            Repository = new VGRepositoryAccess(this);
+            Administration = new VGAdministration(this);
         }
 
         /// <summary>The configuration file; setting it makes the runtime read its repository again.</summary>
@@ -125,6 +130,10 @@ namespace Talmerex.VisualGuard.Security
             return Path.GetFullPath(Path.Combine(folder, path.Replace('\\', Path.DirectorySeparatorChar)));
         }
 
+        /// <summary>
+        /// The application the runtime works for; when none is configured, the repository's
+        /// administration application (the console's).
+        /// </summary>
         public Guid ApplicationId
         {
             get
@@ -133,8 +142,137 @@ namespace Talmerex.VisualGuard.Security
                 {
                     _ = RepositoryData;
                 }
+                if (applicationId == Guid.Empty)
+                {
+                    VGApplication manager = Storage.Applications.FirstOrDefault(a => a.IsMembershipManager);
+                    return manager == null ? Guid.Empty : manager.RepositoryId;
+                }
                 return applicationId;
             }
+        }
+
+        public VGRepositoryAccess Repository { get; private set; }
+        public VGAdministration Administration { get; private set; }
+
+        public event VGRepositoryConnectionErrorEventHandler RepositoryConnectionError;
+        public event VGRepositoryLostConnectionEventHandler RepositoryLostConnection;
+
+        /// <summary>
+        /// Checks that the repository can be read (reading it again when reload is true); on failure
+        /// raises RepositoryConnectionError and throws.
+        /// </summary>
+        public void CheckContext(bool reload)
+        {
+            bool wasOpen = storage != null;
+            try
+            {
+                if (reload && storage != null)
+                {
+                    storage.Reload();
+                }
+                _ = Storage;
+            }
+            catch (Exception exception)
+            {
+                if (wasOpen)
+                {
+                    RepositoryLostConnection?.Invoke(this, new VGRepositoryLostConnectionEventArgs(exception));
+                }
+                else
+                {
+                    RepositoryConnectionError?.Invoke(this, new VGRepositoryConnectionErrorEventArgs(exception));
+                }
+                throw;
+            }
+        }
+
+        /// <summary>Authenticates a credential (a name and password, or the current Windows account).</summary>
+        public VGAuthenticationResult Authenticate(VGICredential credential)
+        {
+            if (credential == null)
+            {
+                return new VGAuthenticationResult(new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError));
+            }
+            VGNamePasswordCredential namePassword = credential as VGNamePasswordCredential;
+            if (namePassword != null)
+            {
+                return new VGAuthenticationResult(Authenticate(namePassword.UserName, namePassword.Password, VGAuthenticationMode.VisualGuard));
+            }
+            if (credential is VGWindowsCredential)
+            {
+                VGMembershipUser user = Storage.FindUser(credential.UserName);
+                if (user == null || user.AuthenticationMode != VGAuthenticationMode.Windows)
+                {
+                    AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError);
+                }
+                else
+                {
+                    VGAuthorizationState authorization = LoadSecurity(user, VGAuthenticationMode.Windows);
+                    AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
+                }
+                return new VGAuthenticationResult(AuthenticationState);
+            }
+            AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.FailedUserAuthenticationModeIsNotValid);
+            return new VGAuthenticationResult(AuthenticationState);
+        }
+
+        /// <summary>
+        /// A token, valid for an hour, that a service on the same repository accepts as the
+        /// principal's password (see <see cref="AuthenticateWithToken"/>).
+        /// </summary>
+        public string CreateAuthenticationToken(VGIPrincipal principal)
+        {
+            VGIdentity identity = principal == null ? null : principal.Identity as VGIdentity;
+            if (identity == null)
+            {
+                throw new ArgumentException("the principal is not an authenticated user of the repository", "principal");
+            }
+            VGFileRepositoryHeader header = Storage.Header;
+            if (string.IsNullOrEmpty(header.TokenKey))
+            {
+                byte[] key = new byte[32];
+                using (System.Security.Cryptography.RandomNumberGenerator random = System.Security.Cryptography.RandomNumberGenerator.Create())
+                {
+                    random.GetBytes(key);
+                }
+                header.TokenKey = Convert.ToBase64String(key);
+                Storage.Save();
+            }
+            return VGAuthenticationToken.Create(identity.UserId, DateTime.UtcNow.AddHours(1), header.TokenKey);
+        }
+
+        /// <summary>Authenticates with a password or with a token made by <see cref="CreateAuthenticationToken"/>.</summary>
+        public VGAuthenticationState AuthenticateWithToken(string userName, string passwordOrToken)
+        {
+            if (!VGAuthenticationToken.IsToken(passwordOrToken))
+            {
+                return Authenticate(userName, passwordOrToken);
+            }
+            VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
+            if (user == null || !VGAuthenticationToken.Verify(passwordOrToken, user.Id, Storage.Header.TokenKey))
+            {
+                AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError);
+            }
+            else if (user.IsLockedOut)
+            {
+                AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.Locked);
+            }
+            else
+            {
+                VGAuthorizationState authorization = LoadSecurity(user, user.AuthenticationMode);
+                AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
+            }
+            return AuthenticationState;
+        }
+
+        /// <summary>Logs the user off.</summary>
+        public void SignOut() => Logout();
+
+        /// <summary>Logs off and forgets the repository read so far.</summary>
+        public void Dispose()
+        {
+            Logout();
+            storage = null;
         }
 
         public VGApplicationManager Application { get; private set; }
@@ -153,12 +291,16 @@ namespace Talmerex.VisualGuard.Security
         public bool LogEnabled => Storage.Header.LogEnabled;
 
         /// <summary>The rules a new password must follow, as shown to the user.</summary>
-        public string PasswordPolicyMessage
+        public string PasswordPolicyMessage => PasswordPolicy.PasswordPolicyMessage;
+
+        /// <summary>The password and lock-out rules of the repository.</summary>
+        public VGPasswordPolicy PasswordPolicy
         {
             get
             {
-                int length = Storage.Header.MinimumPasswordLength;
-                return length > 0 ? "The password must have at least " + length + " characters." : string.Empty;
+                VGPasswordPolicy policy = Storage.Header.PasswordPolicy;
+                policy.Runtime = this;
+                return policy;
             }
         }
 
@@ -189,21 +331,27 @@ namespace Talmerex.VisualGuard.Security
             {
                 return failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
             }
+            VGPasswordPolicy policy = PasswordPolicy;
+            if (user.IsLockedOut && policy.AutoUnlockBlockedAccountAfterDelayInMinutes > 0 && user.LastLockoutDate.AddMinutes(policy.AutoUnlockBlockedAccountAfterDelayInMinutes) < DateTime.Now)
+            {
+                user.IsLockedOut = false;
+                user.FailedPasswordAttemptCount = 0;
+            }
             if (user.IsLockedOut)
             {
                 return failure | VGAuthenticationStatus.Locked;
             }
             if (!user.CheckPassword(password))
             {
-                VGFileRepositoryHeader header = Storage.Header;
+                int allowed = policy.ConsecutiveBadLoginsAllowed;
                 user.FailedPasswordAttemptCount++;
                 VGAuthenticationStatus status = failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
-                if (header.MaxBadLogins > 0 && user.FailedPasswordAttemptCount >= header.MaxBadLogins)
+                if (allowed > 0 && user.FailedPasswordAttemptCount >= allowed)
                 {
                     user.IsLockedOut = true;
                     user.LastLockoutDate = DateTime.Now;
                 }
-                else if (header.MaxBadLogins > 0 && user.FailedPasswordAttemptCount == header.MaxBadLogins - 1)
+                else if (allowed > 0 && user.FailedPasswordAttemptCount == allowed - 1)
                 {
                     status = failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithWarn;
                 }
@@ -226,12 +374,11 @@ namespace Talmerex.VisualGuard.Security
             user.LastLoginDate = DateTime.Now;
             Storage.Save();
 
-            int validity = Storage.Header.PasswordValidityDays;
-            if (validity > 0 && user.LastPasswordChangedDate.AddDays(validity) < DateTime.Now)
+            if (policy.MaxAge != long.MaxValue && policy.MaxAge > 0 && DateTime.Now - user.LastPasswordChangedDate > new TimeSpan(policy.MaxAge))
             {
                 return failure | VGAuthenticationStatus.MustChangePasswordAtNextLogon | VGAuthenticationStatus.ExpiredPassword;
             }
-            if (!PassesPolicy(password))
+            if (!policy.CheckNewPassword(password))
             {
                 return failure | VGAuthenticationStatus.MustChangePasswordAtNextLogon | VGAuthenticationStatus.NotEnoughSecurePassword;
             }
@@ -338,7 +485,7 @@ namespace Talmerex.VisualGuard.Security
             {
                 return new VGPasswordModificationState(failure | VGPasswordModificationStatus.PasswordConfirmationDoesNotMatch);
             }
-            if (!ValidatePassword(user.UserName, newPassword))
+            if (!ValidatePassword(user.UserName, newPassword) || user.WasRecentPassword(newPassword, PasswordPolicy.HistoryLength))
             {
                 return new VGPasswordModificationState(failure | VGPasswordModificationStatus.NewPasswordDoesNotPassValidation);
             }
@@ -351,7 +498,7 @@ namespace Talmerex.VisualGuard.Security
         /// <summary>True when the password follows the repository's rules and no ValidatingPassword handler cancels it.</summary>
         public bool ValidatePassword(string userName, string password)
         {
-            if (!PassesPolicy(password))
+            if (!PasswordPolicy.CheckNewPassword(password))
             {
                 return false;
             }
@@ -359,11 +506,6 @@ namespace Talmerex.VisualGuard.Security
             ValidatingPassword?.Invoke(this, args);
             VGSecurityManager.OnValidatingPassword(this, args);
             return !args.Cancel;
-        }
-
-        private bool PassesPolicy(string password)
-        {
-            return (password ?? string.Empty).Length >= Math.Max(1, Storage.Header.MinimumPasswordLength);
         }
 
         protected virtual void OnPermissionsLoading(VGPermissionsLoadingEventArgs args)

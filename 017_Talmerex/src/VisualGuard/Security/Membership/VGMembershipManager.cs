@@ -19,9 +19,9 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         private VGFileRepositoryStorage Storage => runtime.Storage;
 
-        public bool RequiresUniqueEmail => Storage.Header.RequiresUniqueEmail;
-        public bool RequiresQuestionAndAnswer => Storage.Header.RequiresQuestionAndAnswer;
-        public bool EnablePasswordReset => Storage.Header.EnablePasswordReset;
+        public bool RequiresUniqueEmail => Storage.Header.PasswordPolicy.RequiresUniqueEmail;
+        public bool RequiresQuestionAndAnswer => Storage.Header.PasswordPolicy.RequiresQuestionAndAnswer;
+        public bool EnablePasswordReset => Storage.Header.PasswordPolicy.EnablePasswordReset;
         public int MaxUsers => Storage.Header.MaxUsers;
         public int Count => Storage.Users.Count;
 

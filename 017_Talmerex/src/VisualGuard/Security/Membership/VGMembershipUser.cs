@@ -91,8 +91,41 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>The membership that read the user; null for a user not yet saved.</summary>
         internal VGMembershipManager Owner { get; set; }
 
+        /// <summary>Former salts and hashes, newest first.</summary>
+        [JsonProperty]
+        internal System.Collections.Generic.List<string> PasswordHistory { get; set; } = new System.Collections.Generic.List<string>();
+
+        internal bool WasRecentPassword(string password, int historyLength)
+        {
+            if (historyLength <= 0)
+            {
+                return false;
+            }
+            if (CheckPassword(password))
+            {
+                return true;
+            }
+            for (int i = 0; i < PasswordHistory.Count && i < historyLength - 1; i++)
+            {
+                string[] parts = PasswordHistory[i].Split(':');
+                if (parts.Length == 2 && VGPasswordHasher.Verify(password, parts[0], parts[1]))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         internal void SetPassword(string password)
         {
+            if (!string.IsNullOrEmpty(PasswordHash))
+            {
+                PasswordHistory.Insert(0, PasswordSalt + ":" + PasswordHash);
+                if (PasswordHistory.Count > 24)
+                {
+                    PasswordHistory.RemoveRange(24, PasswordHistory.Count - 24);
+                }
+            }
             PasswordSalt = VGPasswordHasher.CreateSalt();
             PasswordHash = VGPasswordHasher.Hash(password, PasswordSalt);
             LastPasswordChangedDate = DateTime.Now;

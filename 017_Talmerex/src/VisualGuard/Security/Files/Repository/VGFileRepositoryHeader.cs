@@ -1,5 +1,6 @@
 using System;
 using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.Authentication;
 
 namespace Talmerex.VisualGuard.Security.Files.Repository
 {
@@ -24,26 +25,19 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public bool LogEnabled { get; set; } = true;
 
-        /// <summary>Passwords shorter than this are refused (0: no rule).</summary>
         [JsonProperty]
-        public int MinimumPasswordLength { get; set; }
+        public string Description { get; set; }
 
-        /// <summary>Wrong passwords in a row that lock an account (0: never locked).</summary>
+        /// <summary>How accounts of the repository may log on.</summary>
         [JsonProperty]
-        public int MaxBadLogins { get; set; } = 5;
-
-        /// <summary>Days a password stays valid (0: never expires).</summary>
-        [JsonProperty]
-        public int PasswordValidityDays { get; set; }
+        public VGAuthenticationMode SupportedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
 
         [JsonProperty]
-        public bool RequiresUniqueEmail { get; set; }
+        public VGPasswordPolicy PasswordPolicy { get; set; } = new VGPasswordPolicy();
 
+        /// <summary>Secret key (Base64) that signs the tokens standing for a logged-on user's password.</summary>
         [JsonProperty]
-        public bool RequiresQuestionAndAnswer { get; set; }
-
-        [JsonProperty]
-        public bool EnablePasswordReset { get; set; } = true;
+        public string TokenKey { get; set; }
 
         /// <summary>Largest number of accounts the repository accepts.</summary>
         [JsonProperty]

@@ -1,0 +1,4 @@
+namespace Talmerex.VisualGuard.Security.Repository.RepositoryData.Information
+{
+    public delegate void MigrateStorageDelegate(StorageMigrationArgs arg);
+}

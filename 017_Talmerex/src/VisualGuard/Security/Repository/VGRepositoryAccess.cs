@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Talmerex.VisualGuard.Security.Membership;
+
+namespace Talmerex.VisualGuard.Security.Repository
+{
+    /// <summary>The repository itself, as a whole (VGSecurityRuntime.Repository).</summary>
+    public class VGRepositoryAccess
+    {
+        private readonly VGSecurityRuntime runtime;
+
+        internal VGRepositoryAccess(VGSecurityRuntime runtime)
+        {
+            this.runtime = runtime;
+        }
+
+        /// <summary>Reads the repository's description.</summary>
+        public VGRepository GetCurrentRepository() => new VGRepository(runtime, runtime.Storage.Header);
+
+        /// <summary>Writes the repository's description.</summary>
+        public void UpdateRepository(VGRepository repository)
+        {
+            repository.CopyTo(runtime.Storage.Header);
+            runtime.Storage.Save();
+        }
+
+        /// <summary>Database logins of the repository: none for a file repository.</summary>
+        public List<VGDBUser> GetAllDBUsers() => new List<VGDBUser>();
+
+        /// <summary>The repository's clock (the machine's, for a file repository).</summary>
+        public DateTime GetStorageTime() => DateTime.Now;
+
+        /// <summary>Deletes the repository's files (the folder too when nothing else is left in it).</summary>
+        public void DeleteRepository()
+        {
+            string folder = runtime.Storage.Folder;
+            foreach (string name in new[] { "repository.json", "applications.json", "users.json", "roles.json", "permissions.json", "groups.json", "log.jsonl" })
+            {
+                string path = Path.Combine(folder, name);
+                if (File.Exists(path))
+                {
+                    File.Delete(path);
+                }
+            }
+            if (Directory.GetFileSystemEntries(folder).Length == 0)
+            {
+                Directory.Delete(folder);
+            }
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Talmerex.VisualGuard.Security.Repository
+{
+    public delegate void VGRepositoryConnectionErrorEventHandler(object sender, VGRepositoryConnectionErrorEventArgs e);
+}

@@ -1,0 +1,215 @@
+using System;
+using System.IO;
+using Talmerex.VisualGuard.Security.Authentication;
+using Talmerex.VisualGuard.Security.Common;
+using Talmerex.VisualGuard.Security.Files.Repository;
+using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
+using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Security.Oracle.Repository.Configuration;
+using Talmerex.VisualGuard.Security.Repository.Configuration;
+using Talmerex.VisualGuard.Security.Repository.RepositoryData.Information;
+using Talmerex.VisualGuard.Security.SQLServer.Repository.Configuration;
+
+namespace Talmerex.VisualGuard.Security.Repository
+{
+    /// <summary>
+    /// Creates, checks and migrates the storage of a repository. File repositories are handled
+    /// here; a database repository needs its server, which answers ConnectionError when absent.
+    /// </summary>
+    public class VGRepositoryManager
+    {
+        private readonly VGRepositoryData data;
+        private readonly VGProgressReporter progress = new VGProgressReporter();
+
+        public VGRepositoryManager(VGRepositoryData data)
+        {
+            VGArgumentValidation.CheckForNullReference(data, "data");
+            this.data = data;
+        }
+
+        public VGRepositoryData RepositoryData => data;
+
+        public VGIProgressReporter ProgressReporter => progress;
+
+        /// <summary>The error of the last Create or MigrateDatabase, if it failed.</summary>
+        public Exception Exception { get; private set; }
+
+        /// <summary>Raised before a database is created, to let the user refuse it.</summary>
+        public event CreateStorageDelegate CanCreateStorage;
+
+        /// <summary>Raised before a repository is migrated, to let the user refuse it.</summary>
+        public event MigrateStorageDelegate CanMigrateStorage;
+
+        public static VGRepositoryData CreateRepositoryDataForFile(VGAuthenticationMode supportedModes, string path)
+        {
+            return new VGFileRepositoryData(string.Empty, path);
+        }
+
+        public static VGRepositoryData CreateRepositoryDataForSQLServer(VGAuthenticationMode supportedModes, string connectionString)
+        {
+            return new VGSQLServerRepositoryData(string.Empty, supportedModes, false, Guid.Empty, connectionString);
+        }
+
+        public static VGRepositoryData CreateRepositoryDataForOracle(VGAuthenticationMode supportedModes, string connectionString, string schema)
+        {
+            return new VGOracleRepositoryData(string.Empty, schema, supportedModes, false, Guid.Empty, connectionString);
+        }
+
+        /// <summary>The folder of a file repository, a relative path taken from the program's folder.</summary>
+        public static string GetFileRepositoryFolder(VGFileRepositoryData fileData)
+        {
+            if (string.IsNullOrEmpty(fileData.Path))
+            {
+                throw new VGInvalidOperationException("the folder of the repository is not given");
+            }
+            string path = fileData.Path.Replace('\\', Path.DirectorySeparatorChar);
+            return Path.IsPathRooted(path) ? path : Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path));
+        }
+
+        /// <summary>What is found where the repository is expected.</summary>
+        public static VGConnectionStorageStatus CheckConnectionOnStorage(VGRepositoryData data)
+        {
+            VGFileRepositoryData fileData = data as VGFileRepositoryData;
+            if (fileData == null)
+            {
+                return VGConnectionStorageStatus.ConnectionError;
+            }
+            string folder = GetFileRepositoryFolder(fileData);
+            if (!Directory.Exists(folder))
+            {
+                return VGConnectionStorageStatus.StorageDoesNotExist;
+            }
+            if (!VGFileRepositoryStorage.Exists(folder))
+            {
+                return VGConnectionStorageStatus.RepositoryDoesNotExist;
+            }
+            try
+            {
+                VGFileRepositoryStorage.Open(folder);
+                return VGConnectionStorageStatus.OK;
+            }
+            catch (Exception exception)
+            {
+                VGTrace.TraceExceptionIf(VGTrace.TraceWarning, exception);
+                return VGConnectionStorageStatus.BadSchema;
+            }
+        }
+
+        /// <summary>A copy of the data named after the repository when it has no name yet.</summary>
+        public VGRepositoryData GetUpdatedRepositoryData()
+        {
+            VGRepositoryData updated = data.Clone();
+            if (string.IsNullOrEmpty(updated.Name) && data is VGFileRepositoryData)
+            {
+                updated.Name = VGFileRepositoryStorage.Open(GetFileRepositoryFolder((VGFileRepositoryData)data)).Header.Name;
+            }
+            return updated;
+        }
+
+        /// <summary>
+        /// Creates the repository with an administrator: for a file repository, the folder's files,
+        /// the administration application, and the credential's account in its Administrator role.
+        /// </summary>
+        public RepositoryState Create(VGICredential credential)
+        {
+            Exception = null;
+            try
+            {
+                VGFileRepositoryData fileData = data as VGFileRepositoryData;
+                if (fileData == null)
+                {
+                    throw new VGInvalidOperationException("the server of the repository '" + data.Name + "' cannot be reached");
+                }
+                string folder = GetFileRepositoryFolder(fileData);
+                if (VGFileRepositoryStorage.Exists(folder))
+                {
+                    throw new VGInvalidOperationException("the folder '" + folder + "' already holds a repository");
+                }
+                progress.Primary.SetProgress(1, 3, "Creating the repository...");
+                VGFileRepositoryStorage storage;
+                VGNamePasswordCredential namePassword = credential as VGNamePasswordCredential;
+                if (namePassword != null)
+                {
+                    if (string.IsNullOrEmpty(namePassword.UserName) || string.IsNullOrEmpty(namePassword.Password))
+                    {
+                        throw new VGInvalidOperationException("the administrator needs a name and a password");
+                    }
+                    storage = VGFileRepositoryStorage.Create(folder, string.IsNullOrEmpty(data.Name) ? Path.GetFileName(folder) : data.Name, namePassword.UserName, namePassword.Password);
+                }
+                else if (credential is VGWindowsCredential)
+                {
+                    storage = VGFileRepositoryStorage.Create(folder, string.IsNullOrEmpty(data.Name) ? Path.GetFileName(folder) : data.Name, credential.UserName, null);
+                    VGMembershipUser administrator = storage.FindUser(credential.UserName);
+                    administrator.AuthenticationMode = VGAuthenticationMode.Windows;
+                    storage.Save();
+                }
+                else
+                {
+                    throw new VGInvalidOperationException("a file repository has no database accounts");
+                }
+                progress.Primary.SetProgress(2, 3, "Writing the repository...");
+                storage.Save();
+                progress.Primary.SetProgress(3, 3, "The repository is created.");
+                return RepositoryState.Valid;
+            }
+            catch (Exception exception)
+            {
+                Exception = exception;
+                return RepositoryState.Failed;
+            }
+        }
+
+        public bool NeedToMigrate(bool checkVersion)
+        {
+            VGRepositoryUpgradeAction action;
+            return NeedToMigrate(checkVersion, out action);
+        }
+
+        /// <summary>True when the repository's files are of an older format than this runtime writes.</summary>
+        public bool NeedToMigrate(bool checkVersion, out VGRepositoryUpgradeAction action)
+        {
+            action = VGRepositoryUpgradeAction.RepositoryMustBeUpToDate;
+            VGFileRepositoryData fileData = data as VGFileRepositoryData;
+            if (fileData == null)
+            {
+                return false;
+            }
+            VGFileRepositoryStorage storage = VGFileRepositoryStorage.Open(GetFileRepositoryFolder(fileData));
+            if (storage.Header.FormatVersion < new VGFileRepositoryHeader().FormatVersion)
+            {
+                action = VGRepositoryUpgradeAction.RequiredToUpgradeSchema;
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>Rewrites the repository's files in the current format, if the user agrees.</summary>
+        public RepositoryState MigrateDatabase(string migrationCode)
+        {
+            Exception = null;
+            try
+            {
+                StorageMigrationArgs args = new StorageMigrationArgs { CanMigrateStorage = true };
+                CanMigrateStorage?.Invoke(args);
+                if (!args.CanMigrateStorage)
+                {
+                    return RepositoryState.NotFound;
+                }
+                VGFileRepositoryData fileData = data as VGFileRepositoryData;
+                if (fileData == null)
+                {
+                    throw new VGInvalidOperationException("only file repositories can be migrated here");
+                }
+                VGFileRepositoryStorage storage = VGFileRepositoryStorage.Open(GetFileRepositoryFolder(fileData));
+                storage.Header.FormatVersion = new VGFileRepositoryHeader().FormatVersion;
+                storage.Save();
+                return RepositoryState.Success;
+            }
+            catch (Exception exception)
+            {
+                Exception = exception;
+                return RepositoryState.Failed;
+            }
+        }
+    }
+}
