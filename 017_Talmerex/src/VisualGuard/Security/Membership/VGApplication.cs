@@ -26,6 +26,8 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public Guid Id => RepositoryId;
 
+        public Guid ApplicationId => RepositoryId;
+
         [JsonProperty]
         public string Name { get; set; }
 

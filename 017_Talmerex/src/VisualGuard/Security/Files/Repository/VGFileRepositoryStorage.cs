@@ -29,6 +29,9 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public const string ConsoleApplicationName = "Visual Guard Console";
         public const string AdministratorRoleName = "Administrator";
 
+        /// <summary>Identifier of the administration application in every repository (the console's application).</summary>
+        public static readonly Guid ConsoleApplicationId = new Guid("a9efce21-c32a-47d5-a49b-b0953f2888b9");
+
         private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
         {
             Formatting = Formatting.Indented,
@@ -92,7 +95,7 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
             VGFileRepositoryStorage storage = new VGFileRepositoryStorage(folder);
             storage.Header = new VGFileRepositoryHeader { Name = name };
 
-            VGApplication console = new VGApplication(ConsoleApplicationName) { IsMembershipManager = true, Description = "Administration of the repository" };
+            VGApplication console = new VGApplication(ConsoleApplicationName) { RepositoryId = ConsoleApplicationId, IsMembershipManager = true, Description = "Administration of the repository" };
             storage.Applications.Add(console);
 
             VGMembershipUser administrator = new VGMembershipUser(administratorName);
