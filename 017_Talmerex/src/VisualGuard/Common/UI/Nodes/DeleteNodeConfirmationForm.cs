@@ -15,7 +15,9 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         private readonly Label warningLabel;
         private readonly Button okButton;
         private readonly Button cancelButton;
+        private readonly TextBox codeTextBox;
         private string nodeName;
+        private string confirmationCode;
 
         public DeleteNodeConfirmationForm()
             : this(string.Empty, string.Empty)
@@ -63,7 +65,13 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             this.cancelButton.Location = new Point(333, 112);
             this.cancelButton.Size = new Size(75, 25);
 
-            this.Controls.AddRange(new Control[] { this.iconPictureBox, this.questionLabel, this.warningLabel, this.okButton, this.cancelButton });
+            this.codeTextBox = new TextBox();
+            this.codeTextBox.Location = new Point(60, 112);
+            this.codeTextBox.Size = new Size(80, 20);
+            this.codeTextBox.Visible = false;
+            this.codeTextBox.TextChanged += (sender, e) => UpdateOkButton();
+
+            this.Controls.AddRange(new Control[] { this.iconPictureBox, this.questionLabel, this.warningLabel, this.codeTextBox, this.okButton, this.cancelButton });
             this.AcceptButton = this.okButton;
             this.CancelButton = this.cancelButton;
             this.ActiveControl = this.cancelButton;
@@ -85,6 +93,31 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                     ? Properties.Resources.DeleteQuestion
                     : string.Format(Properties.Resources.DeleteNodeQuestion, this.nodeName);
             }
+        }
+
+        /// <summary>
+        /// When set, the user must type this code before OK is enabled.
+        /// </summary>
+        public string ConfirmationCode
+        {
+            get { return this.confirmationCode; }
+            set
+            {
+                this.confirmationCode = string.IsNullOrEmpty(value) ? null : value;
+                this.codeTextBox.Visible = this.confirmationCode != null;
+                this.codeTextBox.Text = string.Empty;
+                if (this.confirmationCode != null)
+                {
+                    this.WarningMessage = (this.WarningMessage.Length == 0 ? string.Empty : this.WarningMessage + "\n")
+                        + string.Format(Properties.Resources.TypeCodeToConfirm, this.confirmationCode);
+                }
+                UpdateOkButton();
+            }
+        }
+
+        private void UpdateOkButton()
+        {
+            this.okButton.Enabled = this.confirmationCode == null || this.codeTextBox.Text.Trim() == this.confirmationCode;
         }
 
         /// <summary>

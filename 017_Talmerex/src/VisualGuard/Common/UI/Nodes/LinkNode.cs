@@ -8,26 +8,56 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
     /// image, "go to definition" selects the linked node, and it goes away when the linked node is
     /// removed.
     /// </summary>
-    public abstract class LinkNode : Node
+    public class LinkNode : Node
     {
         private Node linkedNode;
 
-        protected LinkNode(Node linkedNode)
-            : this(linkedNode, string.Empty)
+        public LinkNode(Node linkedNode)
+            : this(linkedNode, true)
         {
         }
 
-        protected LinkNode(Node linkedNode, string internalPrefix)
-            : base(internalPrefix)
+        /// <summary>
+        /// A link; displayImageAsShortCut draws the link arrow over the linked node's image.
+        /// </summary>
+        public LinkNode(Node linkedNode, bool displayImageAsShortCut)
         {
-            if (linkedNode == null)
+            this.DisplayImageAsShortCut = displayImageAsShortCut;
+            SetLinkNode(linkedNode);
+        }
+
+        /// <summary>
+        /// Points the link at another node.
+        /// </summary>
+        protected void SetLinkNode(Node node)
+        {
+            if (node == null)
             {
-                throw new ArgumentNullException("linkedNode");
+                throw new ArgumentNullException("node");
             }
-            this.linkedNode = linkedNode;
+            if (this.linkedNode == node)
+            {
+                return;
+            }
+            Unlink();
+            this.linkedNode = node;
             this.linkedNode.Renamed += new NodeChangedEventHandler(OnLinkedNodeRenamed);
             this.linkedNode.Changed += new NodeChangedEventHandler(OnLinkedNodeChanged);
             this.linkedNode.AddLink(this);
+            if (!this.IsDisposed && this.Parent != null)
+            {
+                OnChanged(new NodeChangedEventArgs(NodeChangedAction.DisplayChanged, this, this.Parent, false));
+            }
+        }
+
+        private void Unlink()
+        {
+            if (this.linkedNode != null)
+            {
+                this.linkedNode.Renamed -= new NodeChangedEventHandler(OnLinkedNodeRenamed);
+                this.linkedNode.Changed -= new NodeChangedEventHandler(OnLinkedNodeChanged);
+                this.linkedNode.RemoveLink(this);
+            }
         }
 
         [Browsable(false)]
@@ -60,7 +90,14 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
 
         public override NamedImage Image
         {
-            get { return this.linkedNode == null ? base.Image : NamedImage.CreateImage(this.linkedNode.Image, NamedImage.SubIcons.Link); }
+            get
+            {
+                if (this.linkedNode == null)
+                {
+                    return base.Image;
+                }
+                return this.DisplayImageAsShortCut ? NamedImage.CreateImage(this.linkedNode.Image, NamedImage.SubIcons.Link) : this.linkedNode.Image;
+            }
         }
 
         /// <summary>
@@ -91,11 +128,9 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && this.linkedNode != null)
+            if (disposing)
             {
-                this.linkedNode.Renamed -= new NodeChangedEventHandler(OnLinkedNodeRenamed);
-                this.linkedNode.Changed -= new NodeChangedEventHandler(OnLinkedNodeChanged);
-                this.linkedNode.RemoveLink(this);
+                Unlink();
             }
             base.Dispose(disposing);
         }

@@ -6,6 +6,9 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Editor;
+using Talmerex.VisualGuard.Common.UI.Metadata;
+using Talmerex.VisualGuard.Security.Tools.Documentation;
+using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
 
 namespace Talmerex.VisualGuard.Common.UI.Nodes
 {
@@ -47,6 +50,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         private bool menuItemsLoaded;
         private string defaultAction = GoToReferenceAction;
         private DesignerVerbCollection verbs;
+        private bool isRemoving;
+        private readonly object syncRoot = new object();
 
         protected Node()
             : this(string.Empty)
@@ -290,7 +295,45 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         [Browsable(false)]
         public virtual NamedImage Image
         {
-            get { return NamedImage.CreateImage(GetType()); }
+            get
+            {
+                UINodeAttribute description = (UINodeAttribute)Attribute.GetCustomAttribute(GetType(), typeof(UINodeAttribute), false);
+                if (description != null && !string.IsNullOrEmpty(description.Icon))
+                {
+                    return NamedImage.CreateImage(GetType(), description.Icon);
+                }
+                return NamedImage.CreateImage(GetType());
+            }
+        }
+
+        /// <summary>
+        /// When true, the node's image carries the shortcut arrow.
+        /// </summary>
+        [Browsable(false)]
+        public bool DisplayImageAsShortCut { get; set; }
+
+        /// <summary>
+        /// When true, removing the node asks the user to type a code shown in the confirmation.
+        /// </summary>
+        [Browsable(false)]
+        public bool AskCodeConfirmationBeforeDelete { get; set; }
+
+        /// <summary>
+        /// True while the node is being removed.
+        /// </summary>
+        [Browsable(false)]
+        public bool IsRemoving
+        {
+            get { return this.isRemoving; }
+        }
+
+        /// <summary>
+        /// The object to lock on while the node is used from another thread.
+        /// </summary>
+        [Browsable(false)]
+        public object SyncRoot
+        {
+            get { return this.syncRoot; }
         }
 
         [Browsable(false)]
@@ -319,6 +362,26 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         public NodeCollection Nodes
         {
             get { return this.nodes; }
+        }
+
+        [Browsable(false)]
+        public NodeCollection ChildNodes
+        {
+            get { return this.nodes; }
+        }
+
+        [Browsable(false)]
+        public int ChildCount
+        {
+            get { return this.nodes.Count; }
+        }
+
+        /// <summary>
+        /// The internal name a node of this kind would have with the given name.
+        /// </summary>
+        protected string CalculateInternalName(string name)
+        {
+            return this.internalPrefix + name;
         }
 
         /// <summary>
@@ -400,10 +463,11 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         /// </summary>
         protected virtual void RemoveNode(bool notifyParent, bool saveData)
         {
-            if (this.isDisposed)
+            if (this.isDisposed || this.isRemoving)
             {
                 return;
             }
+            this.isRemoving = true;
             foreach (Node child in this.nodes.ToArray())
             {
                 child.RemoveNode(false, false);
@@ -469,6 +533,10 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         {
             using (DeleteNodeConfirmationForm form = CreateDeletionConfirmationForm())
             {
+                if (this.AskCodeConfirmationBeforeDelete)
+                {
+                    form.ConfirmationCode = new Random().Next(1000, 10000).ToString();
+                }
                 IShowDialog showDialog = GetService<IShowDialog>();
                 DialogResult result = showDialog != null ? showDialog.ShowDialog(form) : form.ShowDialog();
                 return result == DialogResult.OK || result == DialogResult.Yes;
@@ -848,10 +916,89 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             }
         }
 
-        protected DialogResult ShowMessage(string text)
+        #endregion
+
+        #region Dialogs
+
+        /// <summary>
+        /// Shows a message owned by the window of the tree.
+        /// </summary>
+        public DialogResult ShowMessage(string text)
+        {
+            return ShowMessage(text, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+        }
+
+        public DialogResult ShowMessage(string text, string caption)
+        {
+            return ShowMessage(text, caption, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+        }
+
+        public DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons)
+        {
+            return ShowMessage(text, caption, buttons, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+        }
+
+        public DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return ShowMessage(text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
+        }
+
+        public DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
             IShowDialog showDialog = GetService<IShowDialog>();
-            return showDialog != null ? showDialog.ShowMessage(text) : MessageBox.Show(text);
+            if (showDialog != null)
+            {
+                return showDialog.ShowMessage(text, caption, buttons, icon, defaultButton);
+            }
+            return MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        }
+
+        /// <summary>
+        /// Shows a dialog owned by the window of the tree.
+        /// </summary>
+        public DialogResult ShowDialog(Form form)
+        {
+            IShowDialog showDialog = GetService<IShowDialog>();
+            return showDialog != null ? showDialog.ShowDialog(form) : form.ShowDialog();
+        }
+
+        public DialogResult ShowDialog(CommonDialog dialog)
+        {
+            IShowDialog showDialog = GetService<IShowDialog>();
+            return showDialog != null ? showDialog.ShowDialog(dialog) : dialog.ShowDialog();
+        }
+
+        /// <summary>
+        /// The window of the tree, to own dialogs; null without one.
+        /// </summary>
+        public IWin32Window GetOwner()
+        {
+            IShowDialog showDialog = GetService<IShowDialog>();
+            return showDialog == null ? null : showDialog.GetOwner();
+        }
+
+        /// <summary>
+        /// Runs the work while a waiting window shows the message; without a window, runs it directly.
+        /// </summary>
+        public void ShowWaitingFor(WaitingForDelegate start, string message)
+        {
+            IShowDialog showDialog = GetService<IShowDialog>();
+            if (showDialog != null)
+            {
+                showDialog.ShowWaitingFor(start, message);
+            }
+            else
+            {
+                start();
+            }
+        }
+
+        /// <summary>
+        /// Shows an error with its details.
+        /// </summary>
+        public DialogResult ShowException(Exception e, bool allowsToQuit, bool allowsToContinue, string message)
+        {
+            return UnhandledExceptionForm.ShowException(GetOwner(), e, allowsToQuit, allowsToContinue, message, null);
         }
 
         #endregion
@@ -1055,7 +1202,16 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             return true;
         }
 
+        public virtual bool CanReceiveDragDrop(DraggedUsers draggedUsers, DragEventArgs e)
+        {
+            return false;
+        }
+
         public virtual void DragDropAction(DraggedItem dragItem, DragDropEffects effect)
+        {
+        }
+
+        public virtual void DragDropAction(DraggedUsers users, DragDropEffects effect)
         {
         }
 
@@ -1065,6 +1221,19 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             {
                 DragDropAction(item, effect);
             }
+        }
+
+        #endregion
+
+        #region Documentation
+
+        /// <summary>
+        /// Writes the documentation of the node (and what it holds) to filepath; the nodes that can
+        /// be printed write it.
+        /// </summary>
+        public virtual void GenerateDocumentationUsingAPI(string filepath, PageSize Pagesize, VGDocumentationItem DocumentationOptions)
+        {
+            throw new NotSupportedException(string.Format(Properties.Resources.NoDocumentationError, this.DisplayName));
         }
 
         #endregion

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using Talmerex.VisualGuard.Common.UI.Metadata;
 using Talmerex.VisualGuard.Common.UI.PropertyGrid;
 
 namespace Talmerex.VisualGuard.Common.UI.Nodes
@@ -47,7 +48,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             SortedList list = new SortedList(props.Count);
             foreach (PropertyDescriptor descriptor in props)
             {
-                if (!descriptor.IsBrowsable)
+                UINodePropertyAttribute nodeProperty = descriptor.Attributes[typeof(UINodePropertyAttribute)] as UINodePropertyAttribute;
+                if (!descriptor.IsBrowsable || (nodeProperty != null && !nodeProperty.Visible))
                 {
                     continue;
                 }

@@ -297,8 +297,10 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             }
             DraggedItem item = e.Data.GetData(typeof(DraggedItem)) as DraggedItem;
             DraggedItemList items = e.Data.GetData(typeof(DraggedItemList)) as DraggedItemList;
+            DraggedUsers users = e.Data.GetData(typeof(DraggedUsers)) as DraggedUsers;
             bool accepted = item != null ? item.Node != target && target.CanReceiveDragDrop(item, e)
-                : items != null && target.CanReceiveDragDrop(items, e);
+                : items != null ? target.CanReceiveDragDrop(items, e)
+                : users != null && target.CanReceiveDragDrop(users, e);
             if (accepted)
             {
                 e.Effect = (e.KeyState & 8) != 0 && (e.AllowedEffect & DragDropEffects.Copy) != 0 ? DragDropEffects.Copy : DragDropEffects.Move;
@@ -315,6 +317,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             }
             DraggedItem item = e.Data.GetData(typeof(DraggedItem)) as DraggedItem;
             DraggedItemList items = e.Data.GetData(typeof(DraggedItemList)) as DraggedItemList;
+            DraggedUsers users = e.Data.GetData(typeof(DraggedUsers)) as DraggedUsers;
             if (item != null)
             {
                 target.DragDropAction(item, e.Effect);
@@ -322,6 +325,10 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             else if (items != null)
             {
                 target.DragDropAction(items, e.Effect);
+            }
+            else if (users != null)
+            {
+                target.DragDropAction(users, e.Effect);
             }
         }
 

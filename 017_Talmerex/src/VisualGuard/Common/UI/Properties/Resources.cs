@@ -20,7 +20,13 @@ namespace Talmerex.VisualGuard.Common.UI.Properties
         internal const string DeleteConfirmationCaption = "Confirm deletion";
         internal const string DeleteQuestion = "Do you want to delete this item?";
         internal const string DeleteNodeQuestion = "Do you want to delete '{0}'?";
+        internal const string TypeCodeToConfirm = "Type {0} to confirm.";
+        internal const string NoDocumentationError = "No documentation can be generated for '{0}'.";
         internal const string OkButtonText = "OK";
+        internal const string ErrorCaption = "Error";
+        internal const string DetailsButtonText = "&Details";
+        internal const string ContinueButtonText = "&Continue";
+        internal const string QuitButtonText = "&Quit";
         internal const string CancelButtonText = "Cancel";
         internal const string BackButtonText = "< &Back";
         internal const string NextButtonText = "&Next >";

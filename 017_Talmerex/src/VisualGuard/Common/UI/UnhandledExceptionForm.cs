@@ -1,0 +1,149 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Talmerex.VisualGuard.Common.UI
+{
+    /// <summary>
+    /// Shows an error: a message, and on demand the details of the exception. Continue (when
+    /// allowed) goes on, Quit (when allowed) ends the program; otherwise OK closes the window.
+    /// </summary>
+    public class UnhandledExceptionForm : Form
+    {
+        private readonly Exception exception;
+        private readonly Label messageLabel;
+        private readonly TextBox detailsTextBox;
+        private readonly Button detailsButton;
+        private readonly Button continueButton;
+        private readonly Button quitButton;
+        private bool allowsToQuit;
+        private bool allowsToContinue;
+
+        public UnhandledExceptionForm(Exception exception, bool allowsToContinue)
+        {
+            this.exception = exception;
+            this.Text = Properties.Resources.ErrorCaption;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.ShowInTaskbar = false;
+            this.ClientSize = new Size(460, 150);
+
+            PictureBox icon = new PictureBox();
+            icon.Image = SystemIcons.Error.ToBitmap();
+            icon.SizeMode = PictureBoxSizeMode.AutoSize;
+            icon.Location = new Point(12, 12);
+
+            this.messageLabel = new Label();
+            this.messageLabel.Location = new Point(60, 12);
+            this.messageLabel.Size = new Size(388, 84);
+            this.messageLabel.Text = exception == null ? string.Empty : exception.Message;
+
+            this.detailsTextBox = new TextBox();
+            this.detailsTextBox.Multiline = true;
+            this.detailsTextBox.ReadOnly = true;
+            this.detailsTextBox.ScrollBars = ScrollBars.Both;
+            this.detailsTextBox.Location = new Point(12, 150);
+            this.detailsTextBox.Size = new Size(436, 180);
+            this.detailsTextBox.Text = exception == null ? string.Empty : exception.ToString();
+            this.detailsTextBox.Visible = false;
+
+            this.detailsButton = MakeButton(Properties.Resources.DetailsButtonText, new Point(12, 112), DialogResult.None);
+            this.detailsButton.Click += (sender, e) => ToggleDetails();
+            this.continueButton = MakeButton(Properties.Resources.ContinueButtonText, new Point(292, 112), DialogResult.OK);
+            this.quitButton = MakeButton(Properties.Resources.QuitButtonText, new Point(373, 112), DialogResult.Abort);
+
+            this.Controls.AddRange(new Control[] { icon, this.messageLabel, this.detailsTextBox, this.detailsButton, this.continueButton, this.quitButton });
+            this.AllowsToContinue = allowsToContinue;
+            this.AllowsToQuit = true;
+        }
+
+        private static Button MakeButton(string text, Point location, DialogResult result)
+        {
+            Button button = new Button();
+            button.Text = text;
+            button.Location = location;
+            button.Size = new Size(75, 25);
+            button.DialogResult = result;
+            return button;
+        }
+
+        public Exception Exception
+        {
+            get { return this.exception; }
+        }
+
+        /// <summary>
+        /// The message shown above the details (the exception's message unless set).
+        /// </summary>
+        public string MessageText
+        {
+            get { return this.messageLabel.Text; }
+            set { this.messageLabel.Text = value ?? string.Empty; }
+        }
+
+        public bool AllowsToQuit
+        {
+            get { return this.allowsToQuit; }
+            set
+            {
+                this.allowsToQuit = value;
+                UpdateButtons();
+            }
+        }
+
+        public bool AllowsToContinue
+        {
+            get { return this.allowsToContinue; }
+            set
+            {
+                this.allowsToContinue = value;
+                UpdateButtons();
+            }
+        }
+
+        /// <summary>
+        /// Continue reads OK when the error can only be acknowledged.
+        /// </summary>
+        private void UpdateButtons()
+        {
+            this.quitButton.Visible = this.allowsToQuit;
+            this.continueButton.Text = this.allowsToContinue ? Properties.Resources.ContinueButtonText : Properties.Resources.OkButtonText;
+            this.continueButton.Visible = this.allowsToContinue || !this.allowsToQuit;
+            this.AcceptButton = this.continueButton.Visible ? this.continueButton : this.quitButton;
+            this.CancelButton = this.AcceptButton;
+        }
+
+        private void ToggleDetails()
+        {
+            this.detailsTextBox.Visible = !this.detailsTextBox.Visible;
+            this.ClientSize = new Size(460, this.detailsTextBox.Visible ? 342 : 150);
+        }
+
+        /// <summary>
+        /// Shows the error owned by owner; Quit ends the program.
+        /// </summary>
+        public static DialogResult ShowException(IWin32Window owner, Exception e, bool allowsToQuit, bool allowsToContinue, string message, string caption)
+        {
+            using (UnhandledExceptionForm form = new UnhandledExceptionForm(e, allowsToContinue))
+            {
+                form.AllowsToQuit = allowsToQuit;
+                if (!string.IsNullOrEmpty(message))
+                {
+                    form.MessageText = message;
+                }
+                if (!string.IsNullOrEmpty(caption))
+                {
+                    form.Text = caption;
+                }
+                DialogResult result = owner == null ? form.ShowDialog() : form.ShowDialog(owner);
+                if (result == DialogResult.Abort)
+                {
+                    Application.Exit();
+                }
+                return result;
+            }
+        }
+    }
+}
