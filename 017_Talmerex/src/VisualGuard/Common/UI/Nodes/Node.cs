@@ -51,6 +51,11 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         private string defaultAction = GoToReferenceAction;
         private DesignerVerbCollection verbs;
         private bool isRemoving;
+        private bool isRenamable = true;
+        private bool isVisible = true;
+        private bool isBuiltIn;
+        private char[] invalidCharsForName = new char[0];
+        private int maxLengthForName;
         private readonly object syncRoot = new object();
 
         protected Node()
@@ -225,7 +230,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         [Browsable(false)]
         public virtual bool IsRenamable
         {
-            get { return !this.IsReadOnly; }
+            get { return this.isRenamable && !this.IsReadOnly; }
+            set { this.isRenamable = value; }
         }
 
         [Browsable(false)]
@@ -244,13 +250,26 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         [Browsable(false)]
         public virtual bool IsVisible
         {
-            get { return true; }
+            get { return this.isVisible; }
+            set
+            {
+                if (this.isVisible == value)
+                {
+                    return;
+                }
+                this.isVisible = value;
+                if (!this.isDisposed)
+                {
+                    OnChanged(new NodeChangedEventArgs(NodeChangedAction.UI, this, this.parent, false));
+                }
+            }
         }
 
         [Browsable(false)]
         public virtual bool IsBuiltIn
         {
-            get { return false; }
+            get { return this.isBuiltIn; }
+            set { this.isBuiltIn = value; }
         }
 
         /// <summary>
@@ -339,13 +358,15 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         [Browsable(false)]
         public virtual char[] InvalidCharsForName
         {
-            get { return new char[0]; }
+            get { return this.invalidCharsForName; }
+            set { this.invalidCharsForName = value ?? new char[0]; }
         }
 
         [Browsable(false)]
         public virtual int MaxLengthForName
         {
-            get { return 0; }
+            get { return this.maxLengthForName; }
+            set { this.maxLengthForName = value; }
         }
 
         #endregion

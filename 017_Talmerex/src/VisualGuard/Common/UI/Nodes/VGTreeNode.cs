@@ -12,14 +12,30 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
     {
         private Node node;
         private bool childNodesLoaded;
+        private bool registered;
 
         public VGTreeNode(Node node)
         {
             this.node = node;
             UpdateDisplay();
-            node.Changed += new NodeChangedEventHandler(OnNodeChanged);
-            node.Removed += new NodeChangedEventHandler(OnNodeRemoved);
+            RegisterEventHandlers();
+            this.registered = true;
             LoadChildNodes();
+        }
+
+        /// <summary>
+        /// Follows the node's changes (children added and removed, renames, display) and removal.
+        /// </summary>
+        protected virtual void RegisterEventHandlers()
+        {
+            this.node.Changed += new NodeChangedEventHandler(OnNodeChanged);
+            this.node.Removed += new NodeChangedEventHandler(OnNodeRemoved);
+        }
+
+        protected virtual void UnRegisterEventHandlers()
+        {
+            this.node.Changed -= new NodeChangedEventHandler(OnNodeChanged);
+            this.node.Removed -= new NodeChangedEventHandler(OnNodeRemoved);
         }
 
         public Node Node
@@ -163,10 +179,10 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         /// </summary>
         internal void Detach()
         {
-            if (this.node != null)
+            if (this.node != null && this.registered)
             {
-                this.node.Changed -= new NodeChangedEventHandler(OnNodeChanged);
-                this.node.Removed -= new NodeChangedEventHandler(OnNodeRemoved);
+                this.registered = false;
+                UnRegisterEventHandlers();
             }
             foreach (TreeNode child in this.Nodes)
             {
