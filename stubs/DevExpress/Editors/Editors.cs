@@ -1,0 +1,805 @@
+// Stand-in for the DevExpress.XtraEditors controls: each editor wraps a Windows Forms control and
+// keeps its value (EditValue, Text, Checked, IsOn) with the events the callers handle.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public enum ShowNullValuePromptOptions { Default = 0, NullValue = 1, EmptyValue = 2, EditorFocused = 4, EditorReadOnly = 8 }
+    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
+    public enum DropDownArrowStyle { Default, SplitButton, Show, Hide, ShowFocus }
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum NavigatorButtonsTextLocation { None, Center, End }
+    public enum EditValueChangedFiringMode { Default, Buffered }
+    public enum PopupFilterMode { Default, StartsWith, Contains }
+
+    /// <summary>Base of the stand-in's controls: look-and-feel and tooltip settings.</summary>
+    public class BaseControl : Control
+    {
+        public BaseControl() { }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public string ToolTip { get; set; }
+        public string ToolTipTitle { get; set; }
+        public ToolTipIconType ToolTipIconType { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public BorderStyles BorderStyle { get; set; }
+        public bool IsDesignMode => DesignMode;
+        public bool AutoSizeInLayoutControl { get; set; }
+    }
+
+    public class BaseStyleControl : BaseControl
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>An editor that hosts one Windows Forms control and holds an edit value.</summary>
+    public abstract class BaseEdit : BaseControl
+    {
+        protected object editValue;
+        private bool settingValue;
+
+        protected BaseEdit() { SetStyle(ControlStyles.Selectable, true); }
+
+        public RepositoryItem Properties => PropertiesCore;
+        protected abstract RepositoryItem PropertiesCore { get; }
+        protected abstract Control Inner { get; }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+        public event EventHandler Modified;
+
+        public bool IsModified { get; set; }
+        public string ErrorText { get; set; }
+        public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
+        public string EditorTypeName => Properties.EditorTypeName;
+        public virtual bool IsEditorActive => Inner != null && Inner.Focused;
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance => Properties.Appearance;
+
+        public virtual object EditValue
+        {
+            get => editValue;
+            set
+            {
+                if (Equals(editValue, value) && (value == null || editValue?.GetType() == value.GetType())) return;
+                if (!settingValue && !OnEditValueChanging(editValue, value)) return;
+                editValue = value;
+                settingValue = true;
+                try { ShowValue(); } finally { settingValue = false; }
+                OnEditValueChanged();
+            }
+        }
+
+        public object OldEditValue { get; private set; }
+
+        protected bool OnEditValueChanging(object oldValue, object newValue)
+        {
+            if (EditValueChanging != null)
+            {
+                var e = new ChangingEventArgs(oldValue, newValue);
+                EditValueChanging(this, e);
+                if (e.Cancel) return false;
+            }
+            return Properties.RaiseEditValueChanging(this, oldValue, newValue);
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            IsModified = true;
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            Properties.RaiseEditValueChanged(this);
+            Modified?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Called by the hosted control when the user changed the value.</summary>
+        protected void SetValueFromInner(object value)
+        {
+            if (settingValue) return;
+            if (Equals(editValue, value)) return;
+            if (!OnEditValueChanging(editValue, value)) { settingValue = true; try { ShowValue(); } finally { settingValue = false; } return; }
+            OldEditValue = editValue;
+            editValue = value;
+            OnEditValueChanged();
+        }
+
+        protected bool SettingValue => settingValue;
+
+        /// <summary>Shows the edit value in the hosted control.</summary>
+        protected abstract void ShowValue();
+
+        protected void HostInner(Control inner)
+        {
+            inner.Dock = DockStyle.Fill;
+            Controls.Add(inner);
+            inner.KeyDown += (s, e) => OnKeyDown(e);
+            inner.KeyUp += (s, e) => OnKeyUp(e);
+            inner.KeyPress += (s, e) => OnKeyPress(e);
+            inner.MouseDown += (s, e) => OnMouseDown(e);
+            inner.MouseUp += (s, e) => OnMouseUp(e);
+            inner.MouseClick += (s, e) => OnMouseClick(e);
+            inner.Click += (s, e) => OnClick(e);
+            inner.DoubleClick += (s, e) => OnDoubleClick(e);
+            inner.MouseEnter += (s, e) => OnMouseEnter(e);
+            inner.MouseLeave += (s, e) => OnMouseLeave(e);
+            inner.MouseMove += (s, e) => OnMouseMove(e);
+            inner.Enter += (s, e) => OnEnter(e);
+            inner.Leave += (s, e) => OnLeave(e);
+            inner.GotFocus += (s, e) => OnGotFocus(e);
+            inner.LostFocus += (s, e) => OnLostFocus(e);
+            inner.Validating += (s, e) => OnValidating(e);
+            inner.Validated += (s, e) => OnValidated(e);
+            Properties.PropertiesChanged += (s, e) => ApplyProperties();
+        }
+
+        protected virtual void ApplyProperties() { if (Inner != null) Inner.Enabled = Enabled; }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (Inner != null && !Inner.Focused && Inner.CanFocus) Inner.Focus();
+        }
+
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (Inner != null) Inner.BackColor = BackColor; }
+        protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); if (Inner != null) Inner.ForeColor = ForeColor; }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (Inner != null) Inner.Font = Font; }
+
+        public bool DoValidate() => Validate();
+        public new bool Validate() { var e = new CancelEventArgs(); OnValidating(e); if (!e.Cancel) OnValidated(EventArgs.Empty); return !e.Cancel; }
+        public virtual void SelectAll() { }
+        public virtual void Reset() => EditValue = null;
+        public void SendKey(Keys key) { }
+        public void ClosePopup() { }
+        public void ShowPopup() { }
+        public void RefreshEditValue() => ShowValue();
+    }
+
+    // ------------------------------------------------------------------ text editors
+    public class TextEdit : BaseEdit
+    {
+        private readonly RepositoryItemTextEdit properties;
+        internal readonly TextBox Box;
+        private readonly Label prompt;
+
+        public TextEdit() : this(new RepositoryItemTextEdit()) { }
+
+        protected TextEdit(RepositoryItemTextEdit properties)
+        {
+            this.properties = properties;
+            Box = CreateBox();
+            Box.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            HostInner(Box);
+            Box.TextChanged += (s, e) => { if (!SettingValue) { SetValueFromInner(Box.Text); } OnTextChanged(e); UpdatePrompt(); };
+            prompt = new Label { ForeColor = SystemColors.GrayText, BackColor = Color.Transparent, AutoSize = true, Location = new Point(3, 3), Visible = false };
+            prompt.Click += (s, e) => Box.Focus();
+            Box.Controls.Add(prompt);
+            Size = new Size(100, 20);
+            editValue = "";
+            ApplyProperties();
+        }
+
+        protected virtual TextBox CreateBox() => new TextBox();
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemTextEdit Properties => properties;
+        protected override Control Inner => Box;
+
+        public override string Text
+        {
+            get => Box == null ? base.Text : Box.Text;
+            set { if (Box == null) { base.Text = value; return; } EditValue = value; }
+        }
+
+        public override object EditValue
+        {
+            get => editValue;
+            set => base.EditValue = value;
+        }
+
+        protected override void ShowValue()
+        {
+            string s = editValue == null || editValue == DBNull.Value ? "" : properties.DisplayFormat.FormatType != FormatType.None && !Focused ? properties.DisplayFormat.GetDisplayText(editValue) : Convert.ToString(editValue);
+            if (Box.Text != s) Box.Text = s;
+            UpdatePrompt();
+        }
+
+        private void UpdatePrompt()
+        {
+            if (prompt == null) return;
+            prompt.Text = properties.NullValuePrompt ?? "";
+            prompt.Visible = !string.IsNullOrEmpty(prompt.Text) && Box.TextLength == 0 && (properties.NullValuePromptShowForEmptyValue || (properties.ShowNullValuePrompt & ShowNullValuePromptOptions.EditorFocused) != 0 || !Box.Focused);
+        }
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            if (Box == null) return;
+            Box.MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
+            Box.PasswordChar = properties.PasswordChar;
+            Box.UseSystemPasswordChar = properties.UseSystemPasswordChar;
+            Box.ReadOnly = properties.ReadOnly;
+            Box.CharacterCasing = properties.CharacterCasing;
+            Box.HideSelection = properties.HideSelection;
+            UpdatePrompt();
+        }
+
+        public int SelectionStart { get => Box.SelectionStart; set => Box.SelectionStart = value; }
+        public int SelectionLength { get => Box.SelectionLength; set => Box.SelectionLength = value; }
+        public string SelectedText { get => Box.SelectedText; set => Box.SelectedText = value; }
+        public int TextLength => Box.TextLength;
+        public override void SelectAll() => Box.SelectAll();
+        public void Select(int start, int length) => Box.Select(start, length);
+        public void DeselectAll() => Box.DeselectAll();
+        public void Copy() => Box.Copy();
+        public void Paste() => Box.Paste();
+        public void Cut() => Box.Cut();
+        public void ScrollToCaret() => Box.ScrollToCaret();
+        public void AppendText(string text) => Box.AppendText(text);
+        public int MaxLength { get => properties.MaxLength; set => properties.MaxLength = value; }
+        public AutoCompleteMode AutoCompleteMode { get => Box.AutoCompleteMode; set => Box.AutoCompleteMode = value; }
+        public AutoCompleteSource AutoCompleteSource { get => Box.AutoCompleteSource; set => Box.AutoCompleteSource = value; }
+        public AutoCompleteStringCollection AutoCompleteCustomSource { get => Box.AutoCompleteCustomSource; set => Box.AutoCompleteCustomSource = value; }
+    }
+
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit() : base(new RepositoryItemMemoEdit())
+        {
+            Box.Multiline = true;
+            Box.AcceptsReturn = true;
+            Box.ScrollBars = ScrollBars.Vertical;
+            Box.WordWrap = true;
+            Size = new Size(100, 96);
+        }
+
+        public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+        public string[] Lines { get => Box.Lines; set => Box.Lines = value; }
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            if (Box == null || !(base.Properties is RepositoryItemMemoEdit p)) return;
+            Box.ScrollBars = p.ScrollBars;
+            Box.WordWrap = p.WordWrap;
+            Box.AcceptsReturn = p.AcceptsReturn;
+            Box.AcceptsTab = p.AcceptsTab;
+        }
+    }
+
+    /// <summary>A text editor with buttons beside the text (raises ButtonClick).</summary>
+    public class ButtonEdit : TextEdit
+    {
+        private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
+
+        public ButtonEdit() : this(new RepositoryItemButtonEdit()) { }
+        protected ButtonEdit(RepositoryItemButtonEdit p) : base(p)
+        {
+            Controls.Add(buttonPanel);
+            buttonPanel.SendToBack();
+            Box.BringToFront();
+            BuildButtons();
+            p.PropertiesChanged += (s, e) => BuildButtons();
+        }
+
+        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
+        public event ButtonPressedEventHandler ButtonClick;
+
+        protected virtual void OnButtonClick(EditorButton button)
+        {
+            ButtonClick?.Invoke(this, new ButtonPressedEventArgs(button));
+            Properties.RaiseButtonClick(this, button);
+        }
+
+        private int builtFor = -1;
+
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); BuildButtons(); }
+
+        internal void BuildButtons()
+        {
+            if (buttonPanel == null) return;
+            var p = (RepositoryItemButtonEdit)base.Properties;
+            int key = p.Buttons.Count;
+            if (builtFor == key && buttonPanel.Controls.Count == p.Buttons.Count(b => b.Visible)) return;
+            builtFor = key;
+            buttonPanel.Controls.Clear();
+            foreach (var b in p.Buttons.Where(b => b.Visible))
+            {
+                var eb = b;
+                var btn = new Button { Width = b.Width > 0 ? b.Width : string.IsNullOrEmpty(b.Caption) ? 20 : 10 + TextRenderer.MeasureText(b.Caption, Font).Width, Height = Math.Max(18, Height), Margin = Padding.Empty, Text = b.ImageOptions.Image != null ? "" : (string.IsNullOrEmpty(b.Caption) ? EditorButton.GlyphText(b.Kind) : b.Caption), Image = b.ImageOptions.Image, Enabled = b.Enabled, FlatStyle = FlatStyle.System };
+                btn.Click += (s, e) => OnButtonClick(eb);
+                buttonPanel.Controls.Add(btn);
+            }
+            Box.ReadOnly = p.ReadOnly || p.TextEditStyle != TextEditStyles.Standard;
+            Box.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
+        }
+
+        public void PerformClick(EditorButton button) => OnButtonClick(button);
+    }
+
+    public class HyperLinkEdit : TextEdit
+    {
+        public HyperLinkEdit() : base(new RepositoryItemHyperLinkEdit()) { Box.ReadOnly = true; Box.ForeColor = Color.Blue; Box.Cursor = Cursors.Hand; Box.Click += (s, e) => OpenLink(); }
+        public new RepositoryItemHyperLinkEdit Properties => (RepositoryItemHyperLinkEdit)base.Properties;
+        public event OpenLinkEventHandler OpenLinkEvent;
+        private void OpenLink() { var e = new OpenLinkEventArgs(EditValue); OpenLinkEvent?.Invoke(this, e); }
+    }
+
+    // ------------------------------------------------------------------ combo editors
+    /// <summary>A drop-down list editor over a ComboBox; its items are Properties.Items.</summary>
+    public class ComboBoxEdit : BaseEdit
+    {
+        private readonly RepositoryItemComboBox properties;
+        internal readonly ComboBox Combo = new ComboBox();
+        private bool filling;
+
+        public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
+
+        protected ComboBoxEdit(RepositoryItemComboBox p)
+        {
+            properties = p;
+            HostInner(Combo);
+            Combo.SelectedIndexChanged += (s, e) =>
+            {
+                if (filling) return;
+                if (!SettingValue) SetValueFromInner(Combo.SelectedIndex >= 0 ? ItemValue(Combo.SelectedIndex) : Combo.Text);
+                SelectedIndexChanged?.Invoke(this, e);
+                SelectedValueChanged?.Invoke(this, e);
+                properties.RaiseSelectedIndexChanged(this);
+            };
+            Combo.TextChanged += (s, e) =>
+            {
+                if (filling) return;
+                if (!SettingValue && Combo.DropDownStyle == ComboBoxStyle.DropDown && Combo.SelectedIndex < 0) SetValueFromInner(Combo.Text);
+                OnTextChanged(e);
+            };
+            Combo.DropDown += (s, e) => QueryPopUp?.Invoke(this, new CancelEventArgs());
+            Combo.DropDownClosed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
+            Size = new Size(100, 20);
+            ApplyProperties();
+        }
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemComboBox Properties => properties;
+        protected override Control Inner => Combo;
+
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+        public event CancelEventHandler QueryPopUp;
+        public event EventHandler Closed;
+
+        protected virtual IList Items => properties.Items;
+        protected virtual object ItemValue(int index) => Items[index];
+
+        public int SelectedIndex
+        {
+            get => Combo.SelectedIndex;
+            set { if (value < Items.Count) { Combo.SelectedIndex = value; EditValue = value < 0 ? null : ItemValue(value); } }
+        }
+
+        public object SelectedItem
+        {
+            get => Combo.SelectedIndex >= 0 ? Items[Combo.SelectedIndex] : null;
+            set => SelectedIndex = value == null ? -1 : Items.IndexOf(value);
+        }
+
+        public override string Text
+        {
+            get => Combo == null ? base.Text : Combo.Text;
+            set { if (Combo == null) { base.Text = value; return; } int i = Combo.FindStringExact(value); if (i >= 0) SelectedIndex = i; else { Combo.Text = value; if (Combo.DropDownStyle == ComboBoxStyle.DropDown) EditValue = value; } }
+        }
+
+        protected override void ShowValue()
+        {
+            RefillIfNeeded();
+            int i = -1;
+            for (int k = 0; k < Items.Count; k++) if (Equals(ItemValue(k), editValue)) { i = k; break; }
+            filling = true;
+            try
+            {
+                if (Combo.SelectedIndex != i) Combo.SelectedIndex = i;
+                if (i < 0 && Combo.DropDownStyle == ComboBoxStyle.DropDown) Combo.Text = Convert.ToString(editValue);
+            }
+            finally { filling = false; }
+        }
+
+        private int filledCount = -1;
+
+        private void RefillIfNeeded()
+        {
+            var items = Items;
+            if (filledCount == items.Count && Combo.Items.Count == items.Count) return;
+            Refill();
+        }
+
+        protected void Refill()
+        {
+            filling = true;
+            try
+            {
+                var items = Items;
+                Combo.BeginUpdate();
+                Combo.Items.Clear();
+                foreach (var o in items) Combo.Items.Add(DisplayOf(o));
+                Combo.EndUpdate();
+                filledCount = items.Count;
+                int i = -1;
+                for (int k = 0; k < items.Count; k++) if (Equals(ItemValue(k), editValue)) { i = k; break; }
+                Combo.SelectedIndex = i;
+            }
+            finally { filling = false; }
+        }
+
+        protected virtual object DisplayOf(object item) => item;
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            if (Combo == null || properties == null) return;
+            Combo.DropDownStyle = properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            Combo.MaxDropDownItems = Math.Max(1, properties.DropDownRows);
+            Combo.Enabled = Enabled && !properties.ReadOnly;
+            Refill();
+        }
+
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Combo.Enabled = Enabled && !properties.ReadOnly; }
+    }
+
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        public ImageComboBoxEdit() : base(new RepositoryItemImageComboBox()) { }
+        public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
+        protected override IList Items => Properties.Items;
+        protected override object ItemValue(int index) => Properties.Items[index].Value;
+        protected override object DisplayOf(object item) => ((ImageComboBoxItem)item).Description;
+    }
+
+    /// <summary>A drop-down over a data source: shows DisplayMember, holds ValueMember.</summary>
+    public class LookUpEdit : ComboBoxEdit
+    {
+        private readonly RepositoryItemLookUpEdit lookUp = new RepositoryItemLookUpEdit();
+
+        public LookUpEdit() : base(new RepositoryItemComboBox { TextEditStyle = TextEditStyles.DisableTextEditor })
+        {
+            lookUp.PropertiesChanged += (s, e) => Refill();
+        }
+
+        public new RepositoryItemLookUpEdit Properties => lookUp;
+        protected override IList Items => lookUp.List;
+        protected override object ItemValue(int index) => lookUp.ValueOf(lookUp.List[index]);
+        protected override object DisplayOf(object item) => lookUp.TextOf(item);
+        public object GetSelectedDataRow() => SelectedIndex >= 0 ? lookUp.List[SelectedIndex] : null;
+        public object GetColumnValue(string fieldName) { var row = GetSelectedDataRow(); return row == null ? null : TypeDescriptor.GetProperties(row).Find(fieldName, true)?.GetValue(row); }
+        public string GetDisplayText(object value) => lookUp.GetDisplayText(value);
+    }
+
+    /// <summary>A drop-down of check boxes; EditValue holds the checked values joined by the separator.
+    /// The drop-down is a PopupContainerForm with OK and Cancel buttons; OK applies the checks.</summary>
+    public class CheckedComboBoxEdit : BaseEdit, DevExpress.Utils.Win.IPopupControl
+    {
+        private readonly RepositoryItemCheckedComboBoxEdit properties = new RepositoryItemCheckedComboBoxEdit();
+        private readonly TextBox box = new TextBox { ReadOnly = true, BackColor = SystemColors.Window };
+        private readonly Button arrow = new Button { Dock = DockStyle.Right, Width = 20, Text = "\u25BE", FlatStyle = FlatStyle.System };
+        private DevExpress.XtraEditors.Popup.PopupContainerForm popup;
+        private object loadedSource;
+
+        public CheckedComboBoxEdit()
+        {
+            HostInner(box);
+            Controls.Add(arrow);
+            arrow.Click += (s, e) => ShowPopup();
+            box.Click += (s, e) => ShowPopup();
+            properties.Items.Changed += (s, e) => ShowText();
+            properties.PropertiesChanged += (s, e) => LoadDataSource();
+            Size = new Size(100, 20);
+            editValue = "";
+        }
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemCheckedComboBoxEdit Properties => properties;
+        protected override Control Inner => box;
+        public Control PopupWindow => popup;
+        public bool IsPopupOpen => popup != null && popup.Visible;
+        public event EventHandler Popup;
+        public event EventHandler Closed;
+        public override string Text { get => box == null ? base.Text : box.Text; set { if (box == null) base.Text = value; else EditValue = value; } }
+
+        private void LoadDataSource()
+        {
+            if (properties.DataSource == null || ReferenceEquals(loadedSource, properties.DataSource)) return;
+            loadedSource = properties.DataSource;
+            var rows = ListBindingHelper.GetList(properties.DataSource) as IEnumerable;
+            properties.Items.Clear();
+            if (rows == null) return;
+            foreach (var row in rows)
+            {
+                var pdv = string.IsNullOrEmpty(properties.ValueMember) ? null : TypeDescriptor.GetProperties(row).Find(properties.ValueMember, true);
+                var pdd = string.IsNullOrEmpty(properties.DisplayMember) ? null : TypeDescriptor.GetProperties(row).Find(properties.DisplayMember, true);
+                properties.Items.Add(new CheckedListBoxItem(pdv != null ? pdv.GetValue(row) : row, pdd != null ? Convert.ToString(pdd.GetValue(row)) : row.ToString()));
+            }
+        }
+
+        /// <summary>Opens the check list under the editor.</summary>
+        public new void ShowPopup()
+        {
+            if (!Enabled || properties.ReadOnly) return;
+            LoadDataSource();
+            ClosePopupForm();
+            popup = new DevExpress.XtraEditors.Popup.PopupContainerForm(properties, Math.Max(Width, 160));
+            popup.Applied += (s, e) => UpdateValueFromItems();
+            popup.FormClosed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
+            Popup?.Invoke(this, EventArgs.Empty);
+            popup.Location = PointToScreen(new Point(0, Height));
+            popup.Show(FindForm());
+        }
+
+        private void ClosePopupForm()
+        {
+            if (popup != null && !popup.IsDisposed) popup.Close();
+            popup = null;
+        }
+
+        public new void ClosePopup() => ClosePopupForm();
+
+        private void UpdateValueFromItems()
+        {
+            string value = string.Join(properties.SeparatorChar + " ", properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => Convert.ToString(i.Value)));
+            SetValueFromInner(value);
+            ShowText();
+        }
+
+        protected override void ShowValue()
+        {
+            LoadDataSource();
+            var values = Convert.ToString(editValue ?? "").Split(new[] { properties.SeparatorChar }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).ToList();
+            foreach (var item in properties.Items) item.CheckState = values.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
+            ShowText();
+        }
+
+        private void ShowText()
+        {
+            if (box == null) return;
+            box.Text = string.Join(properties.SeparatorChar + " ", properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
+        }
+
+        public void CheckAll() { foreach (var i in properties.Items) i.CheckState = CheckState.Checked; UpdateValueFromItems(); }
+        public void UnCheckAll() { foreach (var i in properties.Items) i.CheckState = CheckState.Unchecked; UpdateValueFromItems(); }
+        public void SetEditValue(object value) => EditValue = value;
+        public new void RefreshEditValue() => ShowValue();
+    }
+
+    // ------------------------------------------------------------------ check editors
+    public class CheckEdit : BaseEdit
+    {
+        private readonly RepositoryItemCheckEdit properties;
+        internal readonly CheckBox Box = new CheckBox { AutoSize = false };
+
+        public CheckEdit() : this(new RepositoryItemCheckEdit()) { }
+
+        protected CheckEdit(RepositoryItemCheckEdit p)
+        {
+            properties = p;
+            editValue = false;
+            HostInner(Box);
+            Box.CheckStateChanged += (s, e) =>
+            {
+                if (SettingValue) return;
+                SetValueFromInner(Box.CheckState == CheckState.Checked ? properties.ValueChecked : Box.CheckState == CheckState.Indeterminate ? properties.ValueGrayed : properties.ValueUnchecked);
+            };
+            Size = new Size(75, 19);
+            ApplyProperties();
+        }
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemCheckEdit Properties => properties;
+        protected override Control Inner => Box;
+
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+
+        public bool Checked
+        {
+            get => properties.StateOf(editValue) == CheckState.Checked;
+            set => EditValue = value ? properties.ValueChecked : properties.ValueUnchecked;
+        }
+
+        public CheckState CheckState
+        {
+            get => properties.StateOf(editValue);
+            set => EditValue = value == CheckState.Checked ? properties.ValueChecked : value == CheckState.Indeterminate ? properties.ValueGrayed : properties.ValueUnchecked;
+        }
+
+        public override string Text { get => properties == null ? base.Text : properties.Caption; set { if (properties == null) { base.Text = value; return; } properties.Caption = value; ApplyProperties(); } }
+
+        protected override void ShowValue() => Box.CheckState = properties.StateOf(editValue);
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            CheckedChanged?.Invoke(this, EventArgs.Empty);
+            CheckStateChanged?.Invoke(this, EventArgs.Empty);
+            properties.RaiseCheckedChanged(this);
+        }
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            if (Box == null || properties == null) return;
+            Box.Text = properties.Caption;
+            Box.ThreeState = properties.AllowGrayed;
+            Box.AutoCheck = !properties.ReadOnly;
+            Box.CheckAlign = properties.GlyphAlignment == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
+            if (properties.GlyphAlignment == HorzAlignment.Center && string.IsNullOrEmpty(properties.Caption)) Box.CheckAlign = ContentAlignment.MiddleCenter;
+        }
+
+        public void Toggle() => Checked = !Checked;
+    }
+
+    /// <summary>An on/off switch: IsOn, Toggled, OnText/OffText.</summary>
+    public class ToggleSwitch : BaseEdit
+    {
+        private readonly RepositoryItemToggleSwitch properties = new RepositoryItemToggleSwitch();
+        private readonly SwitchPanel panel;
+
+        private class SwitchPanel : Control
+        {
+            private readonly ToggleSwitch owner;
+            public SwitchPanel(ToggleSwitch owner)
+            {
+                this.owner = owner;
+                SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.Selectable, true);
+                Cursor = Cursors.Hand;
+            }
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                e.Graphics.Clear(owner.BackColor.IsEmpty ? SystemColors.Control : owner.BackColor);
+                var sw = new Rectangle(2, (Height - 16) / 2, 36, 16);
+                ToggleSwitchPainter.Paint(e.Graphics, sw, owner.IsOn, owner.Enabled && !owner.properties.ReadOnly);
+                if (owner.properties.ShowText)
+                    TextRenderer.DrawText(e.Graphics, owner.IsOn ? owner.properties.OnText : owner.properties.OffText, Font,
+                        new Rectangle(sw.Right + 6, 0, Math.Max(0, Width - sw.Right - 6), Height), owner.Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+                if (Focused) ControlPaint.DrawFocusRectangle(e.Graphics, new Rectangle(0, 0, Width, Height));
+            }
+            protected override void OnClick(EventArgs e) { Focus(); if (owner.Enabled && !owner.properties.ReadOnly) owner.Toggle(); base.OnClick(e); }
+            protected override void OnKeyDown(KeyEventArgs e) { if (e.KeyCode == Keys.Space && !owner.properties.ReadOnly) owner.Toggle(); base.OnKeyDown(e); }
+            protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }
+            protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); Invalidate(); }
+        }
+
+        public ToggleSwitch()
+        {
+            editValue = false;
+            panel = new SwitchPanel(this);
+            HostInner(panel);
+            Size = new Size(95, 24);
+        }
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemToggleSwitch Properties => properties;
+        protected override Control Inner => panel;
+
+        public event EventHandler Toggled;
+
+        public bool IsOn
+        {
+            get => properties.StateOf(editValue) == CheckState.Checked;
+            set => EditValue = value ? properties.ValueChecked : properties.ValueUnchecked;
+        }
+
+        public void Toggle() => IsOn = !IsOn;
+
+        protected override void ShowValue() => panel?.Invalidate();
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            Toggled?.Invoke(this, EventArgs.Empty);
+            properties.RaiseToggled(this);
+            panel?.Invalidate();
+        }
+
+        protected override void ApplyProperties() { base.ApplyProperties(); panel?.Invalidate(); }
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); panel?.Invalidate(); }
+    }
+
+    // ------------------------------------------------------------------ pictures and dates
+    public class PictureEdit : BaseEdit
+    {
+        private readonly RepositoryItemPictureEdit properties = new RepositoryItemPictureEdit();
+        private readonly PictureBox box = new PictureBox { SizeMode = PictureBoxSizeMode.CenterImage };
+
+        public PictureEdit() { HostInner(box); ApplyProperties(); }
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemPictureEdit Properties => properties;
+        protected override Control Inner => box;
+
+        public Image Image { get => box.Image; set => EditValue = value; }
+
+        protected override void ShowValue() => box.Image = RepositoryItemPictureEdit.ImageOf(editValue);
+
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            if (box == null) return;
+            box.SizeMode = properties.SizeMode == PictureSizeMode.Clip ? PictureBoxSizeMode.CenterImage : properties.SizeMode == PictureSizeMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Zoom;
+        }
+    }
+
+    public class DateEdit : BaseEdit
+    {
+        private readonly RepositoryItemDateEdit properties = new RepositoryItemDateEdit();
+        private readonly DateTimePicker picker = new DateTimePicker { Format = DateTimePickerFormat.Short, ShowCheckBox = false };
+
+        public DateEdit()
+        {
+            HostInner(picker);
+            picker.ValueChanged += (s, e) => { if (!SettingValue) SetValueFromInner(picker.Value); };
+            Size = new Size(100, 20);
+        }
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemDateEdit Properties => properties;
+        protected override Control Inner => picker;
+
+        public DateTime DateTime { get => editValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
+
+        protected override void ShowValue()
+        {
+            if (editValue is DateTime d && d >= picker.MinDate && d <= picker.MaxDate) picker.Value = d;
+            if (!string.IsNullOrEmpty(properties.Mask.EditMask)) { picker.Format = DateTimePickerFormat.Custom; picker.CustomFormat = properties.Mask.EditMask; }
+        }
+    }
+
+    public class TimeEdit : BaseEdit
+    {
+        private readonly RepositoryItemTimeEdit properties = new RepositoryItemTimeEdit();
+        private readonly DateTimePicker picker = new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true };
+
+        public TimeEdit()
+        {
+            HostInner(picker);
+            picker.ValueChanged += (s, e) => { if (!SettingValue) SetValueFromInner(picker.Value); };
+        }
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemTimeEdit Properties => properties;
+        protected override Control Inner => picker;
+        public DateTime Time { get => editValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
+        protected override void ShowValue() { if (editValue is DateTime d && d >= picker.MinDate && d <= picker.MaxDate) picker.Value = d; }
+    }
+
+    public class SpinEdit : BaseEdit
+    {
+        private readonly RepositoryItemSpinEdit properties = new RepositoryItemSpinEdit();
+        private readonly NumericUpDown box = new NumericUpDown();
+
+        public SpinEdit()
+        {
+            HostInner(box);
+            box.ValueChanged += (s, e) => { if (!SettingValue) SetValueFromInner(box.Value); };
+            editValue = 0m;
+        }
+
+        protected override RepositoryItem PropertiesCore => properties;
+        public new RepositoryItemSpinEdit Properties => properties;
+        protected override Control Inner => box;
+        public decimal Value { get => Convert.ToDecimal(editValue ?? 0m); set => EditValue = value; }
+        protected override void ShowValue()
+        {
+            box.Minimum = properties.MinValue; box.Maximum = Math.Max(properties.MaxValue, properties.MinValue); box.Increment = properties.Increment;
+            var v = Convert.ToDecimal(editValue ?? 0m);
+            box.Value = Math.Min(box.Maximum, Math.Max(box.Minimum, v));
+        }
+    }
+}

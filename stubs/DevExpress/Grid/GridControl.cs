@@ -1,0 +1,160 @@
+// Stand-in for DevExpress.XtraGrid.GridControl: a control that hosts a Windows Forms DataGridView
+// and shows the rows of its DataSource through its MainView (a GridView).
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid
+{
+    public class GridControl : UserControl, ISupportInitialize
+    {
+        public const int InvalidRowHandle = -2147483648;
+        public const int NewItemRowHandle = -2147483647;
+        public const int AutoFilterRowHandle = -2147483646;
+
+        private object dataSource;
+        private string dataMember = "";
+        private BaseView mainView;
+
+        internal readonly DataGridView Grid;
+
+        public GridControl()
+        {
+            Grid = new GridDataGridView { Dock = DockStyle.Fill };
+            Controls.Add(Grid);
+            Grid.MouseDown += (s, e) => OnMouseDown(e);
+            Grid.MouseUp += (s, e) => OnMouseUp(e);
+            Grid.MouseMove += (s, e) => OnMouseMove(e);
+            Grid.MouseClick += (s, e) => OnMouseClick(e);
+            Grid.DoubleClick += (s, e) => OnDoubleClick(e);
+            Grid.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+            Grid.KeyDown += (s, e) => OnKeyDown(e);
+            Grid.KeyPress += (s, e) => OnKeyPress(e);
+            Grid.KeyUp += (s, e) => OnKeyUp(e);
+            Grid.MouseEnter += (s, e) => OnMouseEnter(e);
+            Grid.MouseLeave += (s, e) => OnMouseLeave(e);
+            Grid.GotFocus += (s, e) => OnGotFocus(e);
+        }
+
+        /// <summary>A DataGridView whose double buffering is on, as the painted rows flicker without it.</summary>
+        private class GridDataGridView : DataGridView
+        {
+            public GridDataGridView() { DoubleBuffered = true; }
+        }
+
+        public object DataSource
+        {
+            get => dataSource;
+            set { dataSource = value; RefreshDataSource(); }
+        }
+
+        public string DataMember
+        {
+            get => dataMember;
+            set { dataMember = value ?? ""; RefreshDataSource(); }
+        }
+
+        internal BaseView MainViewField => mainView;
+
+        /// <summary>The view that shows the rows; a grid made in code gets a GridView of its own.</summary>
+        public BaseView MainView
+        {
+            get
+            {
+                if (mainView == null) MainView = new DevExpress.XtraGrid.Views.Grid.GridView();
+                return mainView;
+            }
+            set
+            {
+                if (mainView == value) return;
+                mainView?.Detach();
+                mainView = value;
+                if (mainView != null)
+                {
+                    if (!ViewCollection.Contains(mainView)) ViewCollection.Add(mainView);
+                    mainView.Attach(this);
+                }
+            }
+        }
+
+        public BaseView DefaultView => mainView;
+        public BaseView FocusedView { get => mainView; set { } }
+
+        public List<BaseView> ViewCollection { get; } = new List<BaseView>();
+        public List<BaseView> Views => ViewCollection;
+
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+
+        public GridLevelNode LevelTree { get; } = new GridLevelNode();
+
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public ToolTipController ToolTipController { get; set; }
+
+        public bool UseEmbeddedNavigator { get; set; }
+        public bool EnableBestView { get; set; }
+        public bool ShowOnlyPredefinedDetails { get; set; }
+        public DevExpress.XtraEditors.ControlNavigator EmbeddedNavigator { get; } = new DevExpress.XtraEditors.ControlNavigator();
+
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+
+        private int updateCount;
+
+        public void BeginUpdate() { updateCount++; Grid.SuspendLayout(); }
+
+        public void EndUpdate()
+        {
+            if (updateCount > 0) updateCount--;
+            Grid.ResumeLayout();
+            if (updateCount == 0) RefreshDataSource();
+        }
+
+        internal bool IsUpdateLocked => updateCount > 0 || initializing;
+
+        /// <summary>Reads the data source again and redraws the rows.</summary>
+        public void RefreshDataSource()
+        {
+            if (IsUpdateLocked) return;
+            mainView?.LoadData();
+        }
+
+        public void ForceInitialize() => RefreshDataSource();
+
+        public void ShowPrintPreview() => mainView?.ShowPrintPreview();
+        public void Print() => mainView?.Print();
+        public void ExportToXls(string path) => ExportToXlsx(path);
+        public void ExportToXlsx(string path) => (MainView as DevExpress.XtraGrid.Views.Grid.GridView)?.ExportToXlsx(path);
+        public void ExportToXlsx(string path, DevExpress.XtraPrinting.XlsxExportOptions options) => (MainView as DevExpress.XtraGrid.Views.Grid.GridView)?.ExportToXlsx(path, options);
+        public void ExportToPdf(string path) => (MainView as DevExpress.XtraGrid.Views.Grid.GridView)?.ExportToPdf(path);
+        public void ExportToCsv(string path) => mainView?.ExportToText(path, ",");
+        public void ExportToText(string path) => mainView?.ExportToText(path, "\t");
+
+        private bool initializing;
+        public void BeginInit() { initializing = true; }
+        public void EndInit() { initializing = false; RefreshDataSource(); }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (mainView != null && !mainView.IsLoaded) RefreshDataSource();
+        }
+    }
+
+    public class GridLevelNode
+    {
+        public string RelationName { get; set; }
+        public BaseView LevelTemplate { get; set; }
+        public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
+    }
+
+    public class GridLevelNodeCollection : List<GridLevelNode> { }
+
+    public enum ColumnFilterMode { Value, DisplayText }
+    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+}

@@ -1,0 +1,952 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView: shows the view's rows in the grid
+// control's DataGridView (virtual mode), paints cells by their in-place editor, raises the
+// row, cell, focus, selection and custom-draw events, sorts on header clicks, filters through an
+// auto filter row and shows group rows.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Drawing;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridView : ColumnView
+    {
+        private DataGridView dgv;
+        private List<GridColumn> shownColumns = new List<GridColumn>();
+        private int lastFocusedHandle = GridControl.InvalidRowHandle;
+        private bool loading;
+
+        public GridView() { }
+        public GridView(GridControl grid) { GridControl = grid; }
+
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+        public GridOptionsHint OptionsHint { get; } = new GridOptionsHint();
+        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public int RowHeight { get; set; } = -1;
+        public int GroupRowHeight { get; set; } = -1;
+        public int ViewCaptionHeight { get; set; } = -1;
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public int ColumnPanelRowHeight { get; set; } = -1;
+        public int IndicatorWidth { get; set; } = -1;
+        public int LevelIndent { get; set; } = -1;
+        public int HorzScrollStep { get; set; }
+        public ScrollVisibility VertScrollVisibility { get; set; }
+        public ScrollVisibility HorzScrollVisibility { get; set; }
+        public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
+        public string NewItemRowText { get; set; }
+        public DevExpress.XtraGrid.Views.Grid.GridViewInfo ViewInfo => new GridViewInfo(this);
+
+        public event RowClickEventHandler RowClick;
+        public event RowCellClickEventHandler RowCellClick;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
+        public event CustomDrawEventHandler CustomDrawEmptyForeground;
+        public event RowStyleEventHandler RowStyle;
+        public event RowCellStyleEventHandler RowCellStyle;
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+        public event RowAllowEventHandler GroupRowCollapsing;
+        public event RowAllowEventHandler GroupRowExpanding;
+        public event RowEventHandler GroupRowCollapsed;
+        public event RowEventHandler GroupRowExpanded;
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+        public event EventHandler EndSorting;
+        public event EventHandler StartSorting;
+        public event EventHandler EndGrouping;
+        public event CustomColumnSortEventHandler CustomColumnSort;
+
+        // ----------------------------------------------------------------- wiring
+        protected override void OnAttached()
+        {
+            dgv = GridControl.Grid;
+            dgv.VirtualMode = true;
+            dgv.AllowUserToAddRows = false;
+            dgv.AllowUserToDeleteRows = false;
+            dgv.AllowUserToResizeRows = false;
+            dgv.AllowUserToOrderColumns = false;
+            dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgv.BackgroundColor = SystemColors.Window;
+            dgv.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            dgv.RowHeadersWidth = 24;
+            dgv.EditMode = DataGridViewEditMode.EditOnEnter;
+            dgv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            dgv.ColumnHeadersHeight = 24;
+            dgv.CellValueNeeded += Dgv_CellValueNeeded;
+            dgv.CellValuePushed += Dgv_CellValuePushed;
+            dgv.CellPainting += Dgv_CellPainting;
+            dgv.RowPrePaint += Dgv_RowPrePaint;
+            dgv.RowPostPaint += Dgv_RowPostPaint;
+            dgv.CellMouseClick += Dgv_CellMouseClick;
+            dgv.CellMouseDoubleClick += Dgv_CellMouseDoubleClick;
+            dgv.CellBeginEdit += Dgv_CellBeginEdit;
+            dgv.CurrentCellChanged += Dgv_CurrentCellChanged;
+            dgv.SelectionChanged += Dgv_SelectionChanged;
+            dgv.ColumnHeaderMouseClick += Dgv_ColumnHeaderMouseClick;
+            dgv.ColumnWidthChanged += Dgv_ColumnWidthChanged;
+            dgv.DataError += (s, e) => e.ThrowException = false;
+            dgv.Paint += Dgv_Paint;
+            dgv.MouseDown += Dgv_MouseDown;
+            dgv.MouseUp += (s, e) => RaiseMouseUp(e);
+            dgv.MouseMove += (s, e) => RaiseMouseMove(e);
+            dgv.MouseEnter += (s, e) => RaiseMouseEnter(e);
+            dgv.MouseLeave += (s, e) => RaiseMouseLeave(e);
+            dgv.Click += (s, e) => RaiseClick(e);
+            dgv.DoubleClick += (s, e) => RaiseDoubleClick(e);
+            dgv.KeyDown += Dgv_KeyDown;
+            dgv.KeyUp += (s, e) => RaiseKeyUp(e);
+            dgv.KeyPress += (s, e) => RaiseKeyPress(e);
+            dgv.GotFocus += (s, e) => RaiseGotFocus(e);
+            dgv.LostFocus += (s, e) => RaiseLostFocus(e);
+            if (GridControl.DataSource != null) LoadData();
+        }
+
+        protected override void OnDetached()
+        {
+            if (dgv == null) return;
+            dgv.CellValueNeeded -= Dgv_CellValueNeeded;
+            dgv.CellValuePushed -= Dgv_CellValuePushed;
+            dgv.CellPainting -= Dgv_CellPainting;
+            dgv.RowPrePaint -= Dgv_RowPrePaint;
+            dgv.RowPostPaint -= Dgv_RowPostPaint;
+            dgv.CellMouseClick -= Dgv_CellMouseClick;
+            dgv.CellMouseDoubleClick -= Dgv_CellMouseDoubleClick;
+            dgv.CellBeginEdit -= Dgv_CellBeginEdit;
+            dgv.CurrentCellChanged -= Dgv_CurrentCellChanged;
+            dgv.SelectionChanged -= Dgv_SelectionChanged;
+            dgv.ColumnHeaderMouseClick -= Dgv_ColumnHeaderMouseClick;
+            dgv.Paint -= Dgv_Paint;
+            dgv = null;
+        }
+
+        private bool ShowFilterRow => OptionsView.ShowAutoFilterRow;
+        private int FirstLineRow => ShowFilterRow ? 1 : 0;
+
+        internal override void LoadData()
+        {
+            if (dgv == null) return;
+            object focused = GetFocusedRow();
+            loading = true;
+            try
+            {
+                if (dgv.IsCurrentCellInEditMode) dgv.CancelEdit();
+                ReadSource();
+                if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns) PopulateColumns();
+                BuildGridColumns();
+                FillRows();
+            }
+            finally { loading = false; }
+            int h = focused == null ? GridControl.InvalidRowHandle : FindRow(focused);
+            if (h == GridControl.InvalidRowHandle && RowCount > 0) h = lines.Count > 0 ? lines[0].Handle : 0;
+            SetFocus(h, true);
+        }
+
+        /// <summary>Lines of the DataGridView again, after the rows were filtered, sorted or grouped.</summary>
+        private void FillRows()
+        {
+            dgv.RowCount = 0;
+            dgv.RowCount = lines.Count + FirstLineRow;
+            if (ShowFilterRow && dgv.RowCount > 0) dgv.Rows[0].Frozen = true;
+            dgv.Invalidate();
+        }
+
+        internal override void OnSortChanged()
+        {
+            if (dgv == null || GridControl == null || GridControl.IsUpdateLocked || loading) return;
+            object focused = GetFocusedRow();
+            loading = true;
+            try
+            {
+                StartSorting?.Invoke(this, EventArgs.Empty);
+                BuildRows();
+                BuildGridColumns();
+                FillRows();
+            }
+            finally { loading = false; }
+            int h = focused == null ? GridControl.InvalidRowHandle : FindRow(focused);
+            SetFocus(h == GridControl.InvalidRowHandle && RowCount > 0 ? 0 : h, true);
+            EndSorting?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal override void OnColumnsChanged()
+        {
+            if (dgv == null || GridControl == null || GridControl.IsUpdateLocked || loading || !IsLoaded) return;
+            OnSortChanged();
+        }
+
+        public void PopulateColumns()
+        {
+            int i = 0;
+            foreach (PropertyDescriptor pd in sourceProperties)
+            {
+                if (!pd.IsBrowsable) continue;
+                var c = new GridColumn { FieldName = pd.Name, Name = "col" + pd.Name, Caption = pd.DisplayName };
+                c.view = this;
+                Columns.Insert(Columns.Count, c);
+                c.VisibleIndex = i++;
+            }
+        }
+
+        private void BuildGridColumns()
+        {
+            var wanted = Columns.VisibleColumns;
+            if (wanted.SequenceEqual(shownColumns) && dgv.ColumnCount == wanted.Count)
+            {
+                for (int i = 0; i < wanted.Count; i++) UpdateGridColumn(dgv.Columns[i], wanted[i]);
+                return;
+            }
+            shownColumns = wanted;
+            dgv.Columns.Clear();
+            foreach (var c in wanted)
+            {
+                var gc = new DataGridViewTextBoxColumn { Name = c.Name ?? c.FieldName, SortMode = DataGridViewColumnSortMode.Programmatic };
+                UpdateGridColumn(gc, c);
+                dgv.Columns.Add(gc);
+            }
+            dgv.RowHeadersVisible = OptionsView.ShowIndicator;
+            dgv.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
+            dgv.MultiSelect = OptionsSelection.MultiSelect;
+            dgv.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            dgv.CellBorderStyle = OptionsView.ShowVerticalLines ? DataGridViewCellBorderStyle.Single : DataGridViewCellBorderStyle.SingleHorizontal;
+        }
+
+        private void UpdateGridColumn(DataGridViewColumn gc, GridColumn c)
+        {
+            gc.HeaderText = c.GetCaption();
+            gc.ToolTipText = c.ToolTip;
+            if (OptionsView.ColumnAutoWidth) gc.FillWeight = Math.Max(1, c.Width);
+            else gc.Width = Math.Max(5, c.Width);
+            gc.ReadOnly = !CanEdit(c);
+            gc.Frozen = c.Fixed == FixedStyle.Left;
+            gc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+            var ha = c.AppearanceCell.TextOptions.HAlignment;
+            gc.DefaultCellStyle.Alignment = ha == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : ha == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
+            var hh = c.AppearanceHeader.TextOptions.HAlignment;
+            gc.HeaderCell.Style.Alignment = hh == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : hh == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
+        }
+
+        private bool CanEdit(GridColumn c) => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
+
+        private void Dgv_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (loading || OptionsView.ColumnAutoWidth) return;
+            int i = e.Column.Index;
+            if (i >= 0 && i < shownColumns.Count) shownColumns[i].Width = e.Column.Width;
+        }
+
+        // ----------------------------------------------------------------- rows
+        private ViewRow LineAt(int gridRow)
+        {
+            int i = gridRow - FirstLineRow;
+            return i >= 0 && i < lines.Count ? lines[i] : null;
+        }
+
+        private int GridRowOf(int rowHandle)
+        {
+            for (int i = 0; i < lines.Count; i++) if (lines[i].Handle == rowHandle) return i + FirstLineRow;
+            return -1;
+        }
+
+        private GridColumn ColumnAt(int gridColumn) => gridColumn >= 0 && gridColumn < shownColumns.Count ? shownColumns[gridColumn] : null;
+
+        private bool IsFilterRow(int gridRow) => ShowFilterRow && gridRow == 0;
+
+        internal RepositoryItem EditorFor(int rowHandle, GridColumn column)
+        {
+            var item = column.ColumnEdit;
+            if (CustomRowCellEdit != null && rowHandle >= 0)
+            {
+                var e = new CustomRowCellEditEventArgs(rowHandle, column, item);
+                CustomRowCellEdit(this, e);
+                item = e.RepositoryItem;
+            }
+            return item;
+        }
+
+        private void Dgv_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null) return;
+            if (IsFilterRow(e.RowIndex)) { e.Value = col.FilterText; return; }
+            var line = LineAt(e.RowIndex);
+            if (line == null || line.IsGroup) { e.Value = null; return; }
+            e.Value = GetDisplayText(line.Handle, col, GetListValue(line.SourceIndex, col));
+        }
+
+        private void Dgv_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null) return;
+            if (IsFilterRow(e.RowIndex))
+            {
+                col.FilterText = e.Value as string;
+                dgv.BeginInvoke(new Action(() => { OnSortChanged(); RaiseColumnFilterChanged(); }));
+                return;
+            }
+            var line = LineAt(e.RowIndex);
+            if (line == null || line.IsGroup) return;
+            OnCellValueChanging(line.Handle, col, e.Value);
+            SetRowCellValue(line.Handle, col, e.Value);
+        }
+
+        private void Dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null) { e.Cancel = true; return; }
+            if (IsFilterRow(e.RowIndex)) { e.Cancel = !col.OptionsFilter.AllowAutoFilter || !col.OptionsFilter.AllowFilter; return; }
+            var line = LineAt(e.RowIndex);
+            var item = line == null ? null : EditorFor(line.Handle, col);
+            e.Cancel = line == null || line.IsGroup || !CanEdit(col) || (item != null && (item.ReadOnly || !(item.IsTextEditor))) || !OnShowingEditor();
+        }
+
+        protected override void RefreshRow(int rowHandle)
+        {
+            int r = dgv == null ? -1 : GridRowOf(rowHandle);
+            if (r >= 0) dgv.InvalidateRow(r);
+        }
+
+        public void RefreshRow(int rowHandle, bool unused) => RefreshRow(rowHandle);
+
+        // ----------------------------------------------------------------- painting
+        private AppearanceObject RowAppearance(int gridRow, ViewRow line, DataGridViewElementStates state)
+        {
+            var a = new AppearanceObject();
+            a.Assign(Appearance.Row);
+            int dataPos = gridRow - FirstLineRow;
+            if (OptionsView.EnableAppearanceEvenRow && dataPos % 2 == 0 && Appearance.EvenRow.Options.UseBackColor) a.BackColor = Appearance.EvenRow.BackColor;
+            if (OptionsView.EnableAppearanceOddRow && dataPos % 2 == 1 && Appearance.OddRow.Options.UseBackColor) a.BackColor = Appearance.OddRow.BackColor;
+            bool selected = (state & DataGridViewElementStates.Selected) != 0;
+            bool focused = dgv.CurrentCell != null && dgv.CurrentCell.RowIndex == gridRow;
+            if (selected)
+            {
+                var sel = !dgv.ContainsFocus && OptionsSelection.EnableAppearanceHideSelection ? Appearance.HideSelectionRow
+                        : focused && OptionsSelection.EnableAppearanceFocusedRow ? Appearance.FocusedRow : Appearance.SelectedRow;
+                a.BackColor = sel.Options.UseBackColor && !sel.BackColor.IsEmpty ? sel.BackColor : SystemColors.Highlight;
+                a.ForeColor = sel.Options.UseForeColor && !sel.ForeColor.IsEmpty ? sel.ForeColor : (sel == Appearance.HideSelectionRow ? SystemColors.ControlText : SystemColors.HighlightText);
+            }
+            if (RowStyle != null && line != null && !line.IsGroup)
+            {
+                var e = new RowStyleEventArgs(line.Handle, a, selected ? GridRowCellState.Selected : GridRowCellState.Default);
+                RowStyle(this, e);
+            }
+            return a;
+        }
+
+        private void Dgv_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+        {
+            var line = LineAt(e.RowIndex);
+            if (line != null && line.IsGroup) e.PaintParts &= ~(DataGridViewPaintParts.ContentForeground | DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground | DataGridViewPaintParts.Border);
+        }
+
+        private void Dgv_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            var line = LineAt(e.RowIndex);
+            if (line == null || !line.IsGroup) return;
+            int left = dgv.RowHeadersVisible ? dgv.RowHeadersWidth : 0;
+            var bounds = new Rectangle(left, e.RowBounds.Top, Math.Max(e.RowBounds.Width, dgv.DisplayRectangle.Width) - left, e.RowBounds.Height);
+            var info = new GridGroupRowInfo(this, line, bounds, e.Graphics, GroupText(line));
+            info.Expanded = GetRowExpanded(line.Handle);
+            info.Selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            var args = new RowObjectCustomDrawEventArgs(e.Graphics, bounds, info, line.Handle, new GridGroupRowPainter());
+            CustomDrawGroupRow?.Invoke(this, args);
+            if (!args.Handled)
+            {
+                GridGroupRowElementPainter.DrawGroupRowBackground(info);
+                GridGroupRowElementPainter.DrawObjectCore(info);
+            }
+        }
+
+        private string GroupText(ViewRow line)
+        {
+            var col = line.GroupColumn;
+            string value = col.GroupFormat.FormatType != FormatType.None ? col.GroupFormat.GetDisplayText(line.GroupValue) : col.ColumnEdit != null ? col.ColumnEdit.GetDisplayText(line.GroupValue) : col.DisplayFormat.GetDisplayText(line.GroupValue);
+            return string.Format("{0}: {1} ({2})", col.GetCaption(), value, line.DataRowCount);
+        }
+
+        private void Dgv_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0)
+            {
+                if (CustomDrawColumnHeader != null && e.ColumnIndex >= 0)
+                {
+                    var a = new ColumnHeaderCustomDrawEventArgs(e.Graphics, e.CellBounds, ColumnAt(e.ColumnIndex));
+                    CustomDrawColumnHeader(this, a);
+                    e.Handled = a.Handled;
+                }
+                return;
+            }
+            if (e.ColumnIndex < 0) return;
+            var line = LineAt(e.RowIndex);
+            if (IsFilterRow(e.RowIndex))
+            {
+                e.CellStyle.BackColor = Color.FromArgb(245, 245, 245);
+                e.CellStyle.SelectionBackColor = e.CellStyle.BackColor;
+                e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
+                return;
+            }
+            if (line == null) return;
+            if (line.IsGroup) { e.Handled = true; return; }
+            var col = ColumnAt(e.ColumnIndex);
+            var appearance = RowAppearance(e.RowIndex, line, e.State);
+            if (col.AppearanceCell.Options.UseBackColor && (e.State & DataGridViewElementStates.Selected) == 0) appearance.BackColor = col.AppearanceCell.BackColor;
+            if (col.AppearanceCell.Options.UseForeColor && (e.State & DataGridViewElementStates.Selected) == 0) appearance.ForeColor = col.AppearanceCell.ForeColor;
+            if (col.AppearanceCell.Options.UseFont) appearance.Font = col.AppearanceCell.Font;
+            appearance.TextOptions.HAlignment = col.AppearanceCell.TextOptions.HAlignment;
+            object value = GetListValue(line.SourceIndex, col);
+            string text = GetDisplayText(line.Handle, col, value);
+            var item = EditorFor(line.Handle, col);
+            if (RowCellStyle != null)
+                RowCellStyle(this, new RowCellStyleEventArgs(line.Handle, col, appearance));
+            var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, line.Handle, col, value, text);
+            args.DefaultDrawAction = () => PaintCell(e.Graphics, e.CellBounds, args.Appearance, item, value, args.DisplayText, e);
+            CustomDrawCell?.Invoke(this, args);
+            if (!args.Handled && !args.DefaultDrawn) args.DefaultDraw();
+            e.Handled = true;
+        }
+
+        /// <summary>Paints one cell: background, then the value as its editor shows it.</summary>
+        private void PaintCell(Graphics g, Rectangle bounds, AppearanceObject a, RepositoryItem item, object value, string text, DataGridViewCellPaintingEventArgs e)
+        {
+            var back = a.BackColor.IsEmpty ? dgv.DefaultCellStyle.BackColor : a.BackColor;
+            using (var b = new SolidBrush(back)) g.FillRectangle(b, bounds);
+            using (var p = new Pen(dgv.GridColor))
+            {
+                if (OptionsView.ShowHorizontalLines) g.DrawLine(p, bounds.Left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
+                if (OptionsView.ShowVerticalLines) g.DrawLine(p, bounds.Right - 1, bounds.Top, bounds.Right - 1, bounds.Bottom - 1);
+            }
+            var inner = Rectangle.Inflate(bounds, -2, -1);
+            var fore = a.ForeColor.IsEmpty ? dgv.DefaultCellStyle.ForeColor : a.ForeColor;
+            if (item != null)
+            {
+                item.PaintValue(g, inner, value, text, a.Font, fore, a.TextOptions.HAlignment);
+                return;
+            }
+            if (value is Image img)
+            {
+                RepositoryItem.DrawImageCentered(g, inner, img);
+                return;
+            }
+            using (var sf = a.TextOptions.GetStringFormat())
+            using (var b = new SolidBrush(fore))
+                g.DrawString(text ?? "", a.Font ?? dgv.Font, b, inner, sf);
+        }
+
+        private void Dgv_Paint(object sender, PaintEventArgs e)
+        {
+            if (CustomDrawEmptyForeground == null || RowCount > 0) return;
+            var top = dgv.ColumnHeadersVisible ? dgv.ColumnHeadersHeight : 0;
+            if (ShowFilterRow && dgv.RowCount > 0) top += dgv.Rows[0].Height;
+            var bounds = new Rectangle(0, top, dgv.Width, dgv.Height - top);
+            CustomDrawEmptyForeground(this, new CustomDrawEventArgs(e.Graphics, bounds, new AppearanceObject()));
+        }
+
+        // ----------------------------------------------------------------- mouse and keys
+        private void Dgv_MouseDown(object sender, MouseEventArgs e)
+        {
+            var hit = CalcHitInfo(e.Location);
+            // A right click focuses the row under the mouse, as a context menu acts on it.
+            if (e.Button == MouseButtons.Right && hit.InRow && !IsRowSelected(hit.RowHandle))
+                SetFocus(hit.RowHandle, true);
+            RaiseMouseDown(e);
+            if (e.Button == MouseButtons.Right && PopupMenuShowing != null)
+                PopupMenuShowing(this, new PopupMenuShowingEventArgs(hit, e.Location));
+        }
+
+        private void Dgv_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            var line = LineAt(e.RowIndex);
+            if (line == null) return;
+            var hit = CalcHitInfo(dgv.PointToClient(Cursor.Position));
+            if (line.IsGroup)
+            {
+                if (e.Button == MouseButtons.Left) SetRowExpanded(line.Handle, !GetRowExpanded(line.Handle));
+                RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, hit));
+                return;
+            }
+            var col = ColumnAt(e.ColumnIndex);
+            if (col != null && e.Button == MouseButtons.Left)
+            {
+                var item = EditorFor(line.Handle, col);
+                if (item != null && CanEdit(col) && !item.ReadOnly && item.ToggleOnClick(out var next, GetListValue(line.SourceIndex, col)))
+                {
+                    if (OnShowingEditor()) { OnCellValueChanging(line.Handle, col, next); SetRowCellValue(line.Handle, col, next); }
+                }
+                else if (item != null)
+                {
+                    var cellRect = dgv.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                    item.OnCellClick(this, line.Handle, col, GetListValue(line.SourceIndex, col), new Point(e.X + cellRect.X, e.Y + cellRect.Y), cellRect);
+                }
+            }
+            var args = new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, col, col == null ? null : GetListValue(line.SourceIndex, col));
+            if (col != null) RowCellClick?.Invoke(this, args);
+            RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, hit));
+        }
+
+        private void Dgv_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            var line = LineAt(e.RowIndex);
+            if (line == null || line.IsGroup) return;
+            var hit = CalcHitInfo(dgv.PointToClient(Cursor.Position));
+            RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, 2, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, hit));
+        }
+
+        private void Dgv_KeyDown(object sender, KeyEventArgs e)
+        {
+            RaiseKeyDown(e);
+            if (e.Handled) return;
+            var line = dgv.CurrentCell == null ? null : LineAt(dgv.CurrentCell.RowIndex);
+            if (line != null && line.IsGroup && (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Add || e.KeyCode == Keys.Subtract))
+            {
+                SetRowExpanded(line.Handle, e.KeyCode == Keys.Right || e.KeyCode == Keys.Add);
+                e.Handled = true;
+            }
+        }
+
+        private void Dgv_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null || e.Button != MouseButtons.Left) return;
+            if (!OptionsCustomization.AllowSort || col.OptionsColumn.AllowSort == DefaultBoolean.False) return;
+            var order = col.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            bool keepOthers = (Control.ModifierKeys & Keys.Shift) != 0;
+            loading = true;
+            if (!keepOthers) foreach (var c in Columns) if (c != col && c.GroupIndex < 0) { c.sortOrder = ColumnSortOrder.None; c.sortIndex = -1; }
+            loading = false;
+            col.SortOrder = order;
+        }
+
+        // ----------------------------------------------------------------- focus and selection
+        public override int FocusedRowHandle
+        {
+            get
+            {
+                if (dgv == null || dgv.CurrentCell == null) return lastFocusedHandle;
+                if (IsFilterRow(dgv.CurrentCell.RowIndex)) return GridControl.AutoFilterRowHandle;
+                var line = LineAt(dgv.CurrentCell.RowIndex);
+                return line == null ? GridControl.InvalidRowHandle : line.Handle;
+            }
+            set => SetFocus(value, true);
+        }
+
+        private void SetFocus(int rowHandle, bool select)
+        {
+            if (dgv == null) { lastFocusedHandle = rowHandle; return; }
+            int r = rowHandle == GridControl.AutoFilterRowHandle && ShowFilterRow ? 0 : GridRowOf(rowHandle);
+            if (r < 0 || dgv.ColumnCount == 0)
+            {
+                if (rowHandle == GridControl.InvalidRowHandle || RowCount == 0)
+                {
+                    int prev = lastFocusedHandle;
+                    try { dgv.CurrentCell = null; } catch (InvalidOperationException) { }
+                    dgv.ClearSelection();
+                    lastFocusedHandle = GridControl.InvalidRowHandle;
+                    if (prev != lastFocusedHandle && !loading) RaiseFocusedRowChanged(prev, lastFocusedHandle);
+                }
+                return;
+            }
+            int colIndex = dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : 0;
+            if (colIndex < 0 || colIndex >= dgv.ColumnCount) colIndex = 0;
+            try { dgv.CurrentCell = dgv.Rows[r].Cells[colIndex]; } catch (InvalidOperationException) { }
+            if (select)
+            {
+                if (!OptionsSelection.MultiSelect || (Control.ModifierKeys & (Keys.Control | Keys.Shift)) == 0) dgv.ClearSelection();
+                dgv.Rows[r].Selected = true;
+            }
+            CheckFocusChanged();
+        }
+
+        private void Dgv_CurrentCellChanged(object sender, EventArgs e) => CheckFocusChanged();
+
+        private void CheckFocusChanged()
+        {
+            if (dgv == null || dgv.CurrentCell == null) return;
+            int now = FocusedRowHandle;
+            if (dgv.CurrentCell.ColumnIndex >= 0) FocusedColumn = ColumnAt(dgv.CurrentCell.ColumnIndex);
+            if (now == lastFocusedHandle) return;
+            int prev = lastFocusedHandle;
+            lastFocusedHandle = now;
+            RaiseFocusedRowChanged(prev, now);
+        }
+
+        private void Dgv_SelectionChanged(object sender, EventArgs e)
+        {
+            if (loading) return;
+            RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
+        }
+
+        public override int[] GetSelectedRows()
+        {
+            if (dgv == null) return new int[0];
+            var result = new List<int>();
+            foreach (DataGridViewRow r in dgv.SelectedRows)
+            {
+                var line = LineAt(r.Index);
+                if (line != null) result.Add(line.Handle);
+            }
+            if (result.Count == 0 && !OptionsSelection.MultiSelect && IsValidRowHandle(FocusedRowHandle)) result.Add(FocusedRowHandle);
+            return result.OrderBy(h => GridRowOf(h)).ToArray();
+        }
+
+        public override void SelectRow(int rowHandle)
+        {
+            int r = dgv == null ? -1 : GridRowOf(rowHandle);
+            if (r < 0) return;
+            if (!OptionsSelection.MultiSelect) { SetFocus(rowHandle, true); return; }
+            dgv.Rows[r].Selected = true;
+        }
+
+        public void SelectRows(int startRowHandle, int endRowHandle)
+        {
+            for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h);
+        }
+
+        public override void UnselectRow(int rowHandle)
+        {
+            int r = dgv == null ? -1 : GridRowOf(rowHandle);
+            if (r >= 0) dgv.Rows[r].Selected = false;
+        }
+
+        public override bool IsRowSelected(int rowHandle)
+        {
+            int r = dgv == null ? -1 : GridRowOf(rowHandle);
+            return r >= 0 && dgv.Rows[r].Selected;
+        }
+
+        public override void ClearSelection() => dgv?.ClearSelection();
+
+        public override void SelectAll()
+        {
+            if (dgv == null) return;
+            if (OptionsSelection.MultiSelect) { dgv.SelectAll(); if (ShowFilterRow && dgv.RowCount > 0) dgv.Rows[0].Selected = false; }
+        }
+
+        public bool IsRowVisible(int rowHandle) => GridRowOf(rowHandle) >= 0;
+        public int TopRowIndex
+        {
+            get => dgv == null ? 0 : Math.Max(0, dgv.FirstDisplayedScrollingRowIndex - FirstLineRow);
+            set { if (dgv != null && value + FirstLineRow < dgv.RowCount && value >= 0) dgv.FirstDisplayedScrollingRowIndex = value + FirstLineRow; }
+        }
+
+        public void MakeRowVisible(int rowHandle)
+        {
+            int r = dgv == null ? -1 : GridRowOf(rowHandle);
+            if (r >= 0 && !dgv.Rows[r].Displayed) try { dgv.FirstDisplayedScrollingRowIndex = r; } catch (InvalidOperationException) { }
+        }
+
+        public void MakeRowVisible(int rowHandle, bool invalidate) => MakeRowVisible(rowHandle);
+
+        public void FocusInvalidRow() => SetFocus(GridControl.InvalidRowHandle, false);
+
+        public override bool PostEditor()
+        {
+            if (dgv != null && dgv.IsCurrentCellInEditMode) return dgv.EndEdit();
+            return true;
+        }
+
+        public override void CloseEditor() => PostEditor();
+        public override void ShowEditor() { if (dgv != null && dgv.CurrentCell != null) dgv.BeginEdit(true); }
+        public override void HideEditor() { if (dgv != null && dgv.IsCurrentCellInEditMode) dgv.CancelEdit(); }
+
+        // ----------------------------------------------------------------- groups
+        /// <summary>How many columns group the rows; setting it drops the grouping of the columns beyond that count.</summary>
+        public int GroupCount
+        {
+            get => Columns.Count(c => c.GroupIndex >= 0);
+            set
+            {
+                foreach (var c in Columns.Where(c => c.GroupIndex >= value).ToList()) c.groupIndex = -1;
+                OnSortChanged();
+            }
+        }
+        public List<GridColumn> GroupedColumns => Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList();
+
+        public bool IsGroupRow(int rowHandle) => groupRows.ContainsKey(rowHandle);
+
+        public int GetRowLevel(int rowHandle)
+        {
+            if (groupRows.TryGetValue(rowHandle, out var g)) return g.GroupLevel;
+            return GroupCount;
+        }
+
+        public bool GetRowExpanded(int rowHandle) => groupRows.TryGetValue(rowHandle, out var g) && !collapsedGroups.Contains(GroupPath(g));
+
+        public void SetRowExpanded(int rowHandle, bool expanded) => SetRowExpanded(rowHandle, expanded, false);
+
+        public void SetRowExpanded(int rowHandle, bool expanded, bool recursive)
+        {
+            if (!groupRows.TryGetValue(rowHandle, out var g)) return;
+            if (GetRowExpanded(rowHandle) == expanded) return;
+            var allow = new RowAllowEventArgs(rowHandle, true);
+            (expanded ? GroupRowExpanding : GroupRowCollapsing)?.Invoke(this, allow);
+            if (!allow.Allow) return;
+            string path = GroupPath(g);
+            if (expanded) collapsedGroups.Remove(path); else collapsedGroups.Add(path);
+            RegroupKeepingFocus(rowHandle, g);
+            (expanded ? GroupRowExpanded : GroupRowCollapsed)?.Invoke(this, new RowEventArgs(rowHandle));
+        }
+
+        private void RegroupKeepingFocus(int rowHandle, ViewRow g)
+        {
+            if (dgv == null) { BuildRows(); return; }
+            string path = GroupPath(g);
+            loading = true;
+            try { BuildRows(); FillRows(); }
+            finally { loading = false; }
+            var same = groupRows.Values.FirstOrDefault(x => x.GroupLevel == g.GroupLevel && GroupPath(x) == path);
+            if (same != null) SetFocus(same.Handle, true);
+        }
+
+        public void ExpandGroupRow(int rowHandle) => SetRowExpanded(rowHandle, true);
+        public void CollapseGroupRow(int rowHandle) => SetRowExpanded(rowHandle, false);
+
+        public void ExpandAllGroups()
+        {
+            collapsedGroups.Clear();
+            if (dgv != null) { loading = true; try { BuildRows(); FillRows(); } finally { loading = false; } }
+        }
+
+        public void CollapseAllGroups()
+        {
+            // Collapse the outermost groups: their rows and the inner groups are hidden.
+            BuildRowsExpanded();
+            foreach (var g in groupRows.Values.Where(x => x.GroupLevel == 0).ToList()) collapsedGroups.Add(GroupPath(g));
+            if (dgv != null) { loading = true; try { BuildRows(); FillRows(); } finally { loading = false; } }
+        }
+
+        private void BuildRowsExpanded() { collapsedGroups.Clear(); BuildRows(); }
+
+        public int GetParentRowHandle(int rowHandle)
+        {
+            int level = GetRowLevel(rowHandle) - 1;
+            int i = lines.FindIndex(l => l.Handle == rowHandle);
+            for (int k = i - 1; k >= 0; k--)
+                if (lines[k].IsGroup && lines[k].GroupLevel == level) return lines[k].Handle;
+            return GridControl.InvalidRowHandle;
+        }
+
+        public int GetChildRowCount(int rowHandle) => groupRows.TryGetValue(rowHandle, out var g) ? g.DataRowCount : 0;
+
+        public int GetChildRowHandle(int rowHandle, int childIndex) =>
+            groupRows.TryGetValue(rowHandle, out var g) && childIndex < g.DataRowCount ? g.FirstDataRow + childIndex : GridControl.InvalidRowHandle;
+
+        public int GetVisibleIndex(int rowHandle) => Math.Max(-1, GridRowOf(rowHandle) - FirstLineRow);
+        public int GetVisibleRowHandle(int visibleIndex) => visibleIndex >= 0 && visibleIndex < lines.Count ? lines[visibleIndex].Handle : GridControl.InvalidRowHandle;
+
+        // ----------------------------------------------------------------- hit test
+        public GridHitInfo CalcHitInfo(Point pt)
+        {
+            var hit = new GridHitInfo { HitPoint = pt, View = this };
+            if (dgv == null) return hit;
+            var h = dgv.HitTest(pt.X, pt.Y);
+            switch (h.Type)
+            {
+                case DataGridViewHitTestType.Cell:
+                case DataGridViewHitTestType.RowHeader:
+                    if (IsFilterRow(h.RowIndex)) { hit.RowHandle = GridControl.AutoFilterRowHandle; hit.Column = ColumnAt(h.ColumnIndex); hit.HitTest = GridHitTest.RowCell; break; }
+                    var line = LineAt(h.RowIndex);
+                    if (line == null) break;
+                    hit.RowHandle = line.Handle;
+                    if (line.IsGroup) { hit.HitTest = GridHitTest.RowGroupButton; hit.Column = line.GroupColumn; break; }
+                    hit.Column = ColumnAt(h.ColumnIndex);
+                    hit.HitTest = h.Type == DataGridViewHitTestType.RowHeader ? GridHitTest.RowIndicator : GridHitTest.RowCell;
+                    break;
+                case DataGridViewHitTestType.ColumnHeader:
+                    hit.Column = ColumnAt(h.ColumnIndex);
+                    hit.HitTest = GridHitTest.Column;
+                    break;
+                case DataGridViewHitTestType.TopLeftHeader:
+                    hit.HitTest = GridHitTest.ColumnPanel;
+                    break;
+                case DataGridViewHitTestType.HorizontalScrollBar:
+                    hit.HitTest = GridHitTest.HScrollBar; break;
+                case DataGridViewHitTestType.VerticalScrollBar:
+                    hit.HitTest = GridHitTest.VScrollBar; break;
+                default:
+                    hit.HitTest = GridHitTest.EmptyRow;
+                    break;
+            }
+            return hit;
+        }
+
+        internal Rectangle CellBounds(int rowHandle, GridColumn column)
+        {
+            int r = GridRowOf(rowHandle), c = shownColumns.IndexOf(column);
+            return r < 0 || c < 0 || dgv == null ? Rectangle.Empty : dgv.GetCellDisplayRectangle(c, r, false);
+        }
+
+        internal Rectangle RowBounds(int rowHandle)
+        {
+            int r = GridRowOf(rowHandle);
+            return r < 0 || dgv == null ? Rectangle.Empty : dgv.GetRowDisplayRectangle(r, false);
+        }
+
+        // ----------------------------------------------------------------- sizes, print
+        public void BestFitColumns()
+        {
+            if (dgv == null) return;
+            loading = true;
+            try
+            {
+                var mode = dgv.AutoSizeColumnsMode;
+                dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+                dgv.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+                for (int i = 0; i < shownColumns.Count; i++) shownColumns[i].Width = dgv.Columns[i].Width;
+                if (OptionsView.ColumnAutoWidth)
+                {
+                    for (int i = 0; i < shownColumns.Count; i++) dgv.Columns[i].FillWeight = Math.Max(1, dgv.Columns[i].Width);
+                    dgv.AutoSizeColumnsMode = mode;
+                }
+            }
+            finally { loading = false; }
+        }
+
+        public void BestFitColumns(bool unused) => BestFitColumns();
+
+        internal override void BestFitColumn(GridColumn c)
+        {
+            int i = shownColumns.IndexOf(c);
+            if (dgv == null || i < 0) return;
+            dgv.AutoResizeColumn(i, DataGridViewAutoSizeColumnMode.AllCells);
+            c.Width = dgv.Columns[i].Width;
+        }
+
+        internal override void ShowPrintPreview() => new DevExpress.XtraPrinting.GridPrinter(this).ShowPreview();
+        internal override void Print() => new DevExpress.XtraPrinting.GridPrinter(this).Print();
+        public void ShowPrintPreviewDialog() => ShowPrintPreview();
+        public void ExportToXls(string path) => ExportToXlsx(path);
+        public void ExportToXlsx(string path) => ExportToXlsx(path, new DevExpress.XtraPrinting.XlsxExportOptions());
+        public void ExportToCsv(string path) => ExportToText(path, ",");
+
+        private (List<string> header, List<IList<string>> rows) Table()
+        {
+            var cols = Columns.VisibleColumns;
+            var header = cols.Select(c => c.GetCaption()).ToList();
+            var rows = new List<IList<string>>();
+            for (int h = 0; h < RowCount; h++) rows.Add(cols.Select(c => GetRowCellDisplayText(h, c)).ToList());
+            return (header, rows);
+        }
+
+        /// <summary>Writes the visible columns of the rows that pass the filter, in the shown order.</summary>
+        public void ExportToXlsx(string path, DevExpress.XtraPrinting.XlsxExportOptions options)
+        {
+            PrepareForExport();
+            var (header, rows) = Table();
+            DevExpress.XtraPrinting.XlsxWriter.Write(path, options?.SheetName, header, rows);
+        }
+
+        public void ExportToPdf(string path)
+        {
+            PrepareForExport();
+            var (header, rows) = Table();
+            DevExpress.XtraPrinting.PdfWriter.WriteTable(path, header, rows);
+        }
+
+        /// <summary>A view not shown yet (a grid made only to export) reads its data source first.</summary>
+        private void PrepareForExport()
+        {
+            if (GridControl == null) return;
+            if (dgv == null || !IsLoaded) { ReadSource(); if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns) PopulateColumns(); BuildRows(); }
+        }
+
+        /// <summary>Copies another view's columns and options (not its rows).</summary>
+        public void Assign(BaseView source, bool copyEvents)
+        {
+            if (!(source is GridView v)) return;
+            loading = true;
+            try
+            {
+                Columns.Clear();
+                foreach (var c in v.Columns)
+                {
+                    var n = new GridColumn
+                    {
+                        Name = c.Name, FieldName = c.FieldName, Caption = c.Caption, Width = c.Width, ColumnEdit = c.ColumnEdit,
+                        UnboundType = c.UnboundType, SortMode = c.SortMode, FilterMode = c.FilterMode, Tag = c.Tag, ToolTip = c.ToolTip
+                    };
+                    n.DisplayFormat.FormatType = c.DisplayFormat.FormatType;
+                    n.DisplayFormat.FormatString = c.DisplayFormat.FormatString;
+                    n.AppearanceCell.Assign(c.AppearanceCell);
+                    n.AppearanceHeader.Assign(c.AppearanceHeader);
+                    n.view = this;
+                    Columns.Insert(Columns.Count, n);
+                    n.VisibleIndex = c.VisibleIndex;
+                    n.sortOrder = c.sortOrder; n.sortIndex = c.sortIndex; n.groupIndex = c.groupIndex;
+                }
+                OptionsView.ShowGroupPanel = v.OptionsView.ShowGroupPanel;
+                OptionsView.ShowAutoFilterRow = v.OptionsView.ShowAutoFilterRow;
+                OptionsView.ShowIndicator = v.OptionsView.ShowIndicator;
+                OptionsView.ColumnAutoWidth = v.OptionsView.ColumnAutoWidth;
+                OptionsView.EnableAppearanceEvenRow = v.OptionsView.EnableAppearanceEvenRow;
+                OptionsView.EnableAppearanceOddRow = v.OptionsView.EnableAppearanceOddRow;
+                OptionsBehavior.Editable = v.OptionsBehavior.Editable;
+                OptionsBehavior.ReadOnly = v.OptionsBehavior.ReadOnly;
+                OptionsSelection.MultiSelect = v.OptionsSelection.MultiSelect;
+                OptionsSelection.MultiSelectMode = v.OptionsSelection.MultiSelectMode;
+                Appearance.EvenRow.Assign(v.Appearance.EvenRow);
+                Appearance.OddRow.Assign(v.Appearance.OddRow);
+                Appearance.FocusedRow.Assign(v.Appearance.FocusedRow);
+                Appearance.SelectedRow.Assign(v.Appearance.SelectedRow);
+                Appearance.GroupRow.Assign(v.Appearance.GroupRow);
+            }
+            finally { loading = false; }
+            OnColumnsChanged();
+        }
+
+        public void CopyToClipboard()
+        {
+            var cols = Columns.VisibleColumns;
+            var sb = new System.Text.StringBuilder();
+            if (OptionsBehavior.CopyToClipboardWithColumnHeaders) sb.AppendLine(string.Join("\t", cols.Select(c => c.GetCaption())));
+            foreach (var h in GetSelectedRows().Where(IsDataRow)) sb.AppendLine(string.Join("\t", cols.Select(c => GetRowCellDisplayText(h, c))));
+            if (sb.Length > 0) Clipboard.SetText(sb.ToString());
+        }
+
+        internal DataGridView Grid => dgv;
+        internal List<GridColumn> ShownColumns => shownColumns;
+    }
+
+    public enum ScrollVisibility { Auto, Always, Never }
+
+    /// <summary>Geometry of a grid view, as the callers ask for it.</summary>
+    public class GridViewInfo
+    {
+        private readonly GridView view;
+        internal GridViewInfo(GridView view) { this.view = view; }
+        public Rectangle Bounds => view.GridControl?.ClientRectangle ?? Rectangle.Empty;
+        public GridHitInfo CalcHitInfo(Point pt) => view.CalcHitInfo(pt);
+        public GridViewRects ViewRects => new GridViewRects(view);
+    }
+
+    public class GridViewRects
+    {
+        private readonly GridView view;
+        internal GridViewRects(GridView view) { this.view = view; }
+        public Rectangle Rows => view.Grid == null ? Rectangle.Empty : view.Grid.DisplayRectangle;
+        public Rectangle Bounds => view.GridControl?.ClientRectangle ?? Rectangle.Empty;
+        public int IndicatorWidth => view.Grid != null && view.Grid.RowHeadersVisible ? view.Grid.RowHeadersWidth : 0;
+    }
+}

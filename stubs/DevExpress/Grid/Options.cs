@@ -1,0 +1,185 @@
+// Stand-in for the DevExpress grid view option and appearance groups (OptionsView, OptionsBehavior,
+// OptionsSelection, ... and GridViewAppearances). The grid reads the ones that change behaviour.
+using DevExpress.Utils;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum GroupFooterShowMode { Hidden, VisibleIfExpanded, VisibleAlways }
+    public enum GroupDrawMode { Default, Standard, Office2003, Office }
+    public enum GridBestFitMode { Default, Fast, Full }
+    public enum NewItemRowPosition { None, Top, Bottom }
+    public enum  ShowFilterPanelMode { Default, ShowAlways, Never }
+
+    public class GridOptionsView
+    {
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowIndicator { get; set; } = true;
+        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowHorizontalLines { get; set; } = true;
+        public bool ShowVerticalLines { get; set; } = true;
+        public DefaultBoolean ShowHorizontalLinesDefault { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
+        public bool ShowViewCaption { get; set; }
+        public bool ShowGroupedColumns { get; set; }
+        public bool ShowDetailButtons { get; set; } = true;
+        public bool ColumnAutoWidth { get; set; } = true;
+        public bool RowAutoHeight { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public GridBestFitMode BestFitMode { get; set; }
+        public int BestFitMaxRowCount { get; set; } = -1;
+        public GroupFooterShowMode GroupFooterShowMode { get; set; }
+        public GroupDrawMode GroupDrawMode { get; set; }
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public bool ShowPreview { get; set; }
+        public bool AllowCellMerge { get; set; }
+        public bool ShowButtonMode { get; set; }
+        public bool ShowErrorPanel { get; set; }
+        public bool ShowEmptyPriorityImage { get; set; }
+        public bool ColumnHeaderAutoHeight { get; set; }
+    }
+
+    public class GridOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public bool AutoExpandAllGroups { get; set; }
+        public bool AutoSelectAllInEditor { get; set; } = true;
+        public DefaultBoolean AllowFixedGroups { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; }
+        public bool AllowDeleteRows { get; set; }
+        public bool AutoPopulateColumns { get; set; } = true;
+        public bool AllowIncrementalSearch { get; set; }
+        public bool ImmediateUpdateRowPosition { get; set; } = true;
+        public bool KeepFocusedRowOnUpdate { get; set; } = true;
+        public bool SmartVertScrollBar { get; set; } = true;
+        public EditorShowMode EditorShowMode { get; set; }
+        public bool FocusLeaveOnTab { get; set; }
+        public bool AutoUpdateTotalSummary { get; set; } = true;
+        public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
+    }
+
+    public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+
+    public class GridOptionsSelection
+    {
+        public bool MultiSelect { get; set; }
+        public GridMultiSelectMode MultiSelectMode { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+        public bool EnableAppearanceHideSelection { get; set; } = true;
+        public bool InvertSelection { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
+        public bool UseIndicatorForSelection { get; set; } = true;
+        public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
+        public bool CheckBoxSelectorColumnWidth { get; set; }
+    }
+
+    public class GridOptionsFilter
+    {
+        public bool AllowFilterEditor { get; set; } = true;
+        public bool AllowColumnMRUFilterList { get; set; } = true;
+        public bool AllowMRUFilterList { get; set; } = true;
+        public bool AllowFilterIncrementalSearch { get; set; } = true;
+        public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
+        public bool UseNewCustomFilterDialog { get; set; }
+        public DefaultBoolean ShowCustomFunctions { get; set; }
+    }
+
+    public class GridOptionsCustomization
+    {
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowColumnResizing { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowGroup { get; set; } = true;
+        public bool AllowQuickHideColumns { get; set; } = true;
+        public bool AllowRowSizing { get; set; }
+    }
+
+    public class GridOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; } = true;
+        public bool EnableGroupPanelMenu { get; set; } = true;
+        public bool EnableFooterMenu { get; set; } = true;
+        public bool ShowAutoFilterRowItem { get; set; } = true;
+        public bool ShowGroupSortSummaryItems { get; set; } = true;
+    }
+
+    public class GridOptionsFind
+    {
+        public bool AllowFindPanel { get; set; } = true;
+        public bool AlwaysVisible { get; set; }
+        public bool ShowCloseButton { get; set; } = true;
+        public bool ShowFindButton { get; set; } = true;
+        public bool ShowClearButton { get; set; } = true;
+        public int FindDelay { get; set; } = 1000;
+        public string FindNullPrompt { get; set; }
+    }
+
+    public class GridOptionsPrint
+    {
+        public bool PrintHeader { get; set; } = true;
+        public bool PrintHorzLines { get; set; } = true;
+        public bool PrintVertLines { get; set; } = true;
+        public bool AutoWidth { get; set; } = true;
+        public bool UsePrintStyles { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool ExpandAllGroups { get; set; } = true;
+    }
+
+    public class GridOptionsDetail
+    {
+        public bool EnableMasterViewMode { get; set; } = true;
+        public bool ShowDetailTabs { get; set; } = true;
+        public bool AllowExpandEmptyDetails { get; set; }
+    }
+
+    public class GridOptionsHint
+    {
+        public bool ShowCellHints { get; set; } = true;
+        public bool ShowColumnHeaderHints { get; set; } = true;
+    }
+
+    public class GridOptionsNavigation
+    {
+        public bool AutoFocusNewRow { get; set; }
+        public bool EnterMoveNextColumn { get; set; }
+        public bool UseTabKey { get; set; } = true;
+    }
+
+    public class GridViewAppearances
+    {
+        public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject EvenRow { get; } = new AppearanceObject();
+        public AppearanceObject OddRow { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject GroupRow { get; } = new AppearanceObject();
+        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
+        public AppearanceObject GroupButton { get; } = new AppearanceObject();
+        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+        public AppearanceObject ColumnFilterButton { get; } = new AppearanceObject();
+        public AppearanceObject ColumnFilterButtonActive { get; } = new AppearanceObject();
+        public AppearanceObject FixedLine { get; } = new AppearanceObject();
+        public AppearanceObject ViewCaption { get; } = new AppearanceObject();
+        public AppearanceObject Empty { get; } = new AppearanceObject();
+        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
+        public AppearanceObject GroupFooter { get; } = new AppearanceObject();
+        public AppearanceObject HorzLine { get; } = new AppearanceObject();
+        public AppearanceObject VertLine { get; } = new AppearanceObject();
+        public AppearanceObject Preview { get; } = new AppearanceObject();
+        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
+        public AppearanceObject FilterPanel { get; } = new AppearanceObject();
+        public AppearanceObject DetailTip { get; } = new AppearanceObject();
+        public AppearanceObject SelectedCell { get; } = new AppearanceObject();
+    }
+}
