@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.ClientAdmin;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using System.Text.RegularExpressions;

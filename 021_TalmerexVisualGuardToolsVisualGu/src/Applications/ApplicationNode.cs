@@ -28,7 +28,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.PBComponentMapp
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.ResourcesFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Helpers;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring;
@@ -55,10 +54,8 @@ using Talmerex.VisualGuard.Security.Scripting;
 using Talmerex.VisualGuard.Security.Security;
 using Talmerex.VisualGuard.Security.Serialization;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.OwnAuthenticationAppStore;
 using Talmerex.VisualGuard.Security.File.Repository;
 using Talmerex.VisualGuard.Security.SQLServer.Repository.Configuration;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Exceptions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicationLoader;
 using Talmerex.VisualGuard.Security.Tools.Documentation;
 
@@ -67,7 +64,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
     /// <summary>
     /// Represents an Application node that is contained within a repository.
     /// </summary>
-    public class ApplicationNode : Talmerex.VisualGuard.Tools.VisualGuardConsole.Nodes.SRNode, Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.IRepositoryContainedNode, Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders.IContainerFolder
+    public class ApplicationNode : Talmerex.VisualGuard.Common.UI.Nodes.SRNode, Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.IRepositoryContainedNode, Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders.IContainerFolder
     {
 
 

@@ -57,14 +57,10 @@ using Talmerex.VisualGuard.Security.Tools.Documentation;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
 using Talmerex.VisualGuard.Security.UserProfile;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper.ResourceFiles;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Nodes.NodeUIEvents;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions.FilterPermissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionMatrix;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.UserMonitoring;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.UserMonitoring.Repository;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Utility;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.VGExplorerTree.Nodes;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper
 {

@@ -1,6 +1,5 @@
 using Talmerex.VisualGuard.Security.Membership;
 using System.Drawing;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Resources ;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 {

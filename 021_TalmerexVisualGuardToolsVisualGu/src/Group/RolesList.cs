@@ -5,7 +5,6 @@ using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Resources;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 {

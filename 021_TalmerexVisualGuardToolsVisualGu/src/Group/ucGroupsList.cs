@@ -11,8 +11,6 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Common.UI;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Localization;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 

@@ -2,8 +2,6 @@ using System.ComponentModel;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Common.UI.Nodes;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Events;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Plugin;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings.ResourceFiles;
 

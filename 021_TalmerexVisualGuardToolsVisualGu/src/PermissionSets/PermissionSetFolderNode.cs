@@ -5,7 +5,6 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Tools.Documentation;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Providers;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;

@@ -27,11 +27,9 @@ using Talmerex.VisualGuard.Security.Tools.Documentation;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
 using Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.Condition;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicationLoader;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.ArboViews;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions.ResourceFiles;
@@ -39,7 +37,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Properties;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Workbench;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
 {

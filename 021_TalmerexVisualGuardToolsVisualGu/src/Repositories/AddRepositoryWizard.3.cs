@@ -24,8 +24,6 @@ using Talmerex.VisualGuard.Security.Application;
 using Talmerex.VisualGuard.Common.UI.Dialogs;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.ResourceFiles;
 using Talmerex.VisualGuard.Security.Authentication;
-using IMSCRepositorySelection;
-using IMSAdapter;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security.Repository.PasswordStorageModule.IMSRepository;
 using Talmerex.VisualGuard.Security.Federation;

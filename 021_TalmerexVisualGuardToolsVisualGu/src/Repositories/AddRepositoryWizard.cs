@@ -9,25 +9,18 @@ using Talmerex.VisualGuard.Security.Common.Logging;
 using Talmerex.VisualGuard.Security.EntLib.Configuration;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.AssemblyLoader;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.File;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
 using Talmerex.VisualGuard.Tools.Common;
 using Talmerex.VisualGuard.Tools.Common.UI.MessageBox;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Nodes;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.SQLServer;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.VGServer;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Oracle;
 using Talmerex.VisualGuard.Security.Action.Design.Wizard;
 using Talmerex.VisualGuard.Security.Repository;
 using Talmerex.VisualGuard.Security.Repository.Configuration;
 using Talmerex.VisualGuard.Security.WebService;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.VGIdentityServer;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.WebService;
 using System;
 using System.ComponentModel;
 using System.Net.Mime;
 using System.Windows.Forms;
-using VisualGuardConsole.Nodes;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {

@@ -11,7 +11,6 @@ using Talmerex.VisualGuard.Security.Repository.License;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Security.WinForm.Event;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.BusinessRules;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;
 using System;
 using System.Collections.Generic;

@@ -16,7 +16,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.ConnectionTimerInformation;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.CustomUser;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Windows;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories

@@ -26,8 +26,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Modules;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.ADFS;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Database;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Windows;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories

@@ -49,8 +49,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Modules;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers;
 using Version = System.Version;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoLogs;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Integration;
 using Talmerex.VisualGuard.Tools.Common.UI.Wizard;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings;
 

@@ -19,7 +19,6 @@ using Talmerex.VisualGuard.Common;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Utility;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.License;
 using Talmerex.VisualGuard.Security.Repository.License;

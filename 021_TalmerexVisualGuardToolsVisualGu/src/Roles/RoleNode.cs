@@ -24,8 +24,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Security.Role;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
 using Talmerex.VisualGuard.Security.Tools.Documentation;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets.Editor;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions.Editor;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
 {

@@ -17,14 +17,10 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Domains.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Encryption.ResourceFiles;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Adfs.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.IdentityServer.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.ResourceFiles;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Modules.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.ResourceFiles;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.WebPortal.ResourceFiles;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.SMTPSettings.ResourceFiles;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings
 {

@@ -30,7 +30,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile
             // Loaded once. A successful save closes the dialog, so the list never needs
             // refreshing.
             ListMappedAttributes = Runtime.Profile.GetAllModuleProfileMappedAttributesByProfileAttributeID(selectedProfileAttribute.Id);
-            ListIdentityModules = Runtime.Modules.GetModulesByType(VGModuleType.IDENTITY);
+            ListIdentityModules = Runtime.Modules.GetModulesByType(VGModuleType.Identity);
 
             using (new WaitCursor())
             {

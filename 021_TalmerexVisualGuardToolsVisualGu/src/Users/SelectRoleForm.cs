@@ -15,7 +15,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
-    using Talmerex.VisualGuard.Tools.VisualGuardConsole.SecurityHelper;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers;
 
     /// <summary>

@@ -10,7 +10,6 @@ using Talmerex.VisualGuard.Security.Action.Design.Wizard;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.PowerBuilder.DBComponentMapping;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer.PowerServerItem;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using System;
 using System.Collections.Generic;

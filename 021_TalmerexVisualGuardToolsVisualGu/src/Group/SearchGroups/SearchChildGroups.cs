@@ -7,7 +7,6 @@ using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Group;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.GeneratedClient;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers;
 using System;
 using DevExpress.XtraEditors;

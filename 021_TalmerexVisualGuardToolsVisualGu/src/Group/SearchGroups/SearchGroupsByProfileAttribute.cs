@@ -12,7 +12,6 @@ using Talmerex.VisualGuard.Security.Group;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.GeneratedClient;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers;
 
 #endregion

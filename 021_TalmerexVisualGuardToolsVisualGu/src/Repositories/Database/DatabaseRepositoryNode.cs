@@ -9,7 +9,6 @@ using Talmerex.VisualGuard.Security.Runtime;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Database;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Common.UI;

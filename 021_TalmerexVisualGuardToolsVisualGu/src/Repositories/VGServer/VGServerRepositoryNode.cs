@@ -17,8 +17,6 @@ using Talmerex.VisualGuard.Security.Runtime;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Database;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Configurations.Security;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;
 using Talmerex.VisualGuard.Security.VGServerClient.Repository.Configuration;
 using Talmerex.VisualGuard.Security.Membership;

@@ -1,5 +1,4 @@
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers {
-    using Talmerex.VisualGuard.Tools.VisualGuardConsole.Application.ResourceFiles;
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;

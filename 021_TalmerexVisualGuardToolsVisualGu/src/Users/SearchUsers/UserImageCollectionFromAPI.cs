@@ -6,7 +6,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers {
     using Talmerex.VisualGuard.Security.Common;
     using Talmerex.VisualGuard.Security.Identity;
     using Talmerex.VisualGuard.Security.Membership;
-    using Talmerex.VisualGuard.Tools.VisualGuardConsole.Application.ResourceFiles;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.ResourceFiles;
     using Talmerex.VisualGuard.Security.Role;
 

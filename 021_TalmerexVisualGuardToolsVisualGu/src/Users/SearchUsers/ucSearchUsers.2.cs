@@ -20,10 +20,7 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Group;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Resources;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.RoleResources;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Database;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Windows;
 

@@ -26,12 +26,8 @@ using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Membership.Helpers;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Groups.DesignGroups;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Groups.PermissionMatrix;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.DesignRoles;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.PermissionMatrix;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.UsersResources;
 using SR = Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.UsersResources.SR;
 

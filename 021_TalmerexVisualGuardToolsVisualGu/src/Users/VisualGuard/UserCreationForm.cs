@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.DirectoryServices;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.LDAP;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Common.UI.Nodes;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonForms;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard
 {
