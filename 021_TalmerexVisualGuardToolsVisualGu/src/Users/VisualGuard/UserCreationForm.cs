@@ -211,7 +211,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard
             this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
             this.confirmationPasswordTextBox = new Talmerex.VisualGuard.Security.WinForm.VGPasswordTextBox();
             this.newPasswordTextBox = new Talmerex.VisualGuard.Security.WinForm.VGPasswordTextBox();
-            this.userRolesSelectionUserControl = new Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard.UserRolesSelectionUserControl();
+            this.userRolesSelectionUserControl = new Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.UserRolesSelectionUserControl();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
             this.SuspendLayout();

@@ -84,7 +84,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Windows
             this.selectButton = new System.Windows.Forms.Button();
             this.helpProvider = new System.Windows.Forms.HelpProvider();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.userRolesSelectionUserControl = new Talmerex.VisualGuard.Tools.VisualGuardConsole.UserRolesSelectionUserControl();
+            this.userRolesSelectionUserControl = new Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.UserRolesSelectionUserControl();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
