@@ -26,7 +26,6 @@ using Talmerex.VisualGuard.Security.License;
 using Talmerex.VisualGuard.Security.Oracle.Repository;
 using Talmerex.VisualGuard.Security.VGIdentityServerClient;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.KayakoRestApi.Objects;
 using Talmerex.PACS.Foundation;
 using Talmerex.PACS.Runtime;
 using Talmerex.PACS.Runtime.Exceptions;

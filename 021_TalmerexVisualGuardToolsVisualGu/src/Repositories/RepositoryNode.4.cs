@@ -40,7 +40,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
-using KayakoRestApi;
 using Talmerex.VisualGuard.Security.IdentityModule;
 using Talmerex.VisualGuard.Security.IdentityModule.ModuleOptions;
 using Diagnostics = System.Diagnostics;

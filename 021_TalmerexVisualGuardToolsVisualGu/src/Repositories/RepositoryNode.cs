@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Talmerex.KayakoRestApi;
-using Talmerex.KayakoRestApi.Responses;
 using Talmerex.PACS.Runtime;
 using Talmerex.PACS.Runtime.Events;
 using Talmerex.VisualGuard.Common.Action;

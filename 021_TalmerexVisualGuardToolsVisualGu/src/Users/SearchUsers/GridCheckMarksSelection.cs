@@ -1,0 +1,127 @@
+using System;
+using System.Collections;
+using DevExpress.Data;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
+{
+    /// <summary>
+    /// Adds a check box column to a grid view and keeps the rows whose box is checked in
+    /// <see cref="selection"/> (the row objects, so the selection survives sorting and filtering).
+    /// With IsSingleSelct, checking a row unchecks the others.
+    /// </summary>
+    public class GridCheckMarksSelection
+    {
+        private readonly GridView view;
+        private readonly GridColumn column;
+
+        /// <summary>The checked rows, in the order they were checked.</summary>
+        public ArrayList selection = new ArrayList();
+
+        /// <summary>Only one row can be checked at a time.</summary>
+        public bool IsSingleSelct { get; set; }
+
+        /// <summary>Raised when every row of the view has become checked.</summary>
+        public event EventHandler chkAllSelcted;
+
+        /// <summary>Raised when the selection has been emptied.</summary>
+        public event EventHandler chkAllUnselected;
+
+        public GridCheckMarksSelection(GridView view)
+        {
+            this.view = view;
+            RepositoryItemCheckEdit edit = new RepositoryItemCheckEdit();
+            view.GridControl.RepositoryItems.Add(edit);
+            column = new GridColumn();
+            column.FieldName = "CheckMarkSelection";
+            column.Caption = " ";
+            column.UnboundType = UnboundColumnType.Boolean;
+            column.ColumnEdit = edit;
+            column.Visible = true;
+            column.VisibleIndex = 0;
+            column.Width = 30;
+            view.Columns.Add(column);
+            view.CustomUnboundColumnData += View_CustomUnboundColumnData;
+        }
+
+        /// <summary>The check box column.</summary>
+        public GridColumn CheckMarkColumn
+        {
+            get { return column; }
+        }
+
+        public int SelectedCount
+        {
+            get { return selection.Count; }
+        }
+
+        public bool IsRowSelected(int rowHandle)
+        {
+            object row = view.GetRow(rowHandle);
+            return row != null && selection.Contains(row);
+        }
+
+        public void SelectRow(int rowHandle, bool select)
+        {
+            SelectRowObject(view.GetRow(rowHandle), select);
+        }
+
+        public void ClearSelection(bool invalidate)
+        {
+            selection.Clear();
+            if (invalidate)
+            {
+                view.Invalidate();
+            }
+            chkAllUnselected?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void SelectRowObject(object row, bool select)
+        {
+            if (row == null || selection.Contains(row) == select)
+            {
+                return;
+            }
+            if (select)
+            {
+                if (IsSingleSelct)
+                {
+                    selection.Clear();
+                }
+                selection.Add(row);
+            }
+            else
+            {
+                selection.Remove(row);
+            }
+            view.Invalidate();
+            if (selection.Count == 0)
+            {
+                chkAllUnselected?.Invoke(this, EventArgs.Empty);
+            }
+            else if (!IsSingleSelct && selection.Count == view.RowCount)
+            {
+                chkAllSelcted?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private void View_CustomUnboundColumnData(object sender, CustomColumnDataEventArgs e)
+        {
+            if (e.Column != column)
+            {
+                return;
+            }
+            if (e.IsGetData)
+            {
+                e.Value = selection.Contains(e.Row);
+            }
+            else
+            {
+                SelectRowObject(e.Row, Convert.ToBoolean(e.Value));
+            }
+        }
+    }
+}
