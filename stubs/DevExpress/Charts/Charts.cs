@@ -31,7 +31,7 @@ namespace DevExpress.XtraCharts
         public string Text { get; set; }
         public StringAlignment Alignment { get; set; } = StringAlignment.Center;
         public ChartTitleDockStyle Dock { get; set; }
-        public DefaultBoolean EnableAntialiasing { get; set; }
+        public DefaultBoolean EnableAntialiasing { get; set; } = DefaultBoolean.Default;
         public Font Font { get; set; } = new Font("Tahoma", 12f);
         public Color TextColor { get; set; } = Color.Gray;
         public DefaultBoolean Visibility { get; set; } = DefaultBoolean.True;
@@ -142,7 +142,7 @@ namespace DevExpress.XtraCharts
     public class StackedBarSeriesView : BarSeriesView { internal override ViewType Kind => ViewType.StackedBar; }
     public class FullStackedBarSeriesView : StackedBarSeriesView { internal override ViewType Kind => ViewType.FullStackedBar; }
     public class PointSeriesView : SeriesViewBase { internal override ViewType Kind => ViewType.Point; }
-    public class LineSeriesView : PointSeriesView { public LineStyle LineStyle { get; } = new LineStyle(); public MarkerOptions LineMarkerOptions { get; } = new MarkerOptions(); public DefaultBoolean MarkerVisibility { get; set; } internal override ViewType Kind => ViewType.Line; }
+    public class LineSeriesView : PointSeriesView { public LineStyle LineStyle { get; } = new LineStyle(); public MarkerOptions LineMarkerOptions { get; } = new MarkerOptions(); public DefaultBoolean MarkerVisibility { get; set; } = DefaultBoolean.Default; internal override ViewType Kind => ViewType.Line; }
     public class SplineSeriesView : LineSeriesView { }
     public class StepLineSeriesView : LineSeriesView { }
     public class AreaSeriesView : LineSeriesView { internal override ViewType Kind => ViewType.Area; }
@@ -203,8 +203,8 @@ namespace DevExpress.XtraCharts
 
         public string Name { get; set; }
         public string LegendText { get; set; }
-        public DefaultBoolean LabelsVisibility { get; set; }
-        public DefaultBoolean CrosshairLabelVisibility { get; set; }
+        public DefaultBoolean LabelsVisibility { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean CrosshairLabelVisibility { get; set; } = DefaultBoolean.Default;
         public bool Visible { get; set; } = true;
         public bool ShowInLegend { get; set; } = true;
         public SeriesPointCollection Points { get; }
@@ -241,7 +241,7 @@ namespace DevExpress.XtraCharts
         {
             if (dataSource == null || string.IsNullOrEmpty(argumentDataMember) || string.IsNullOrEmpty(ValueDataMembers[0])) return Points.ToList();
             var result = new List<SeriesPoint>();
-            if (!(ListBindingHelper.GetList(dataSource) is IEnumerable rows)) return result;
+            var rows = DevExpress.Data.ListSource.GetList(dataSource);
             foreach (var row in rows)
             {
                 if (row == null) continue;
@@ -268,7 +268,7 @@ namespace DevExpress.XtraCharts
     }
 
     public class CrosshairOptions { public string GroupHeaderPattern { get; set; } public bool ShowValueLabels { get; set; } public bool ShowArgumentLine { get; set; } public bool ShowValueLine { get; set; } }
-    public class BorderOptions { public DefaultBoolean Visibility { get; set; } public Color Color { get; set; } = Color.Gray; }
+    public class BorderOptions { public DefaultBoolean Visibility { get; set; } = DefaultBoolean.Default; public Color Color { get; set; } = Color.Gray; }
     public class ChartOptionsPrint { public Printing.PrintSizeMode SizeMode { get; set; } }
 
     public class ChartHitInfo

@@ -32,7 +32,7 @@ namespace DevExpress.XtraEditors
         public string ToolTipTitle { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
+        public DefaultBoolean AllowHtmlTextInToolTip { get; set; } = DefaultBoolean.Default;
         public ToolTipController ToolTipController { get; set; }
         public BorderStyles BorderStyle { get; set; }
         public bool IsDesignMode => DesignMode;
@@ -181,9 +181,12 @@ namespace DevExpress.XtraEditors
             Box.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             HostInner(Box);
             Box.TextChanged += (s, e) => { if (!SettingValue) { SetValueFromInner(Box.Text); } OnTextChanged(e); UpdatePrompt(); };
-            prompt = new Label { ForeColor = SystemColors.GrayText, BackColor = Color.Transparent, AutoSize = true, Location = new Point(3, 3), Visible = false };
+            prompt = new Label { ForeColor = SystemColors.GrayText, BackColor = SystemColors.Window, AutoSize = true, Location = new Point(3, 3), Visible = false };
             prompt.Click += (s, e) => Box.Focus();
-            Box.Controls.Add(prompt);
+            Controls.Add(prompt);
+            prompt.BringToFront();
+            Box.GotFocus += (s, e) => UpdatePrompt();
+            Box.LostFocus += (s, e) => UpdatePrompt();
             Size = new Size(100, 20);
             editValue = "";
             ApplyProperties();
@@ -518,7 +521,7 @@ namespace DevExpress.XtraEditors
         {
             if (properties.DataSource == null || ReferenceEquals(loadedSource, properties.DataSource)) return;
             loadedSource = properties.DataSource;
-            var rows = ListBindingHelper.GetList(properties.DataSource) as IEnumerable;
+            var rows = DevExpress.Data.ListSource.GetList(properties.DataSource);
             properties.Items.Clear();
             if (rows == null) return;
             foreach (var row in rows)

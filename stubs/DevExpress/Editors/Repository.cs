@@ -28,8 +28,8 @@ namespace DevExpress.XtraEditors.Repository
         public string NullText { get; set; } = "";
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
-        public DefaultBoolean AllowGlyphSkinning { get; set; }
-        public DefaultBoolean AllowFocused { get; set; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowFocused { get; set; } = DefaultBoolean.Default;
         public bool AllowMouseWheel { get; set; } = true;
         public BorderStyles BorderStyle { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -121,7 +121,7 @@ namespace DevExpress.XtraEditors.Repository
     public class ContextImageOptions
     {
         public Image Image { get; set; }
-        public DefaultBoolean AllowGlyphSkinning { get; set; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; } = DefaultBoolean.Default;
         public ContextImageAlignment Alignment { get; set; }
     }
 
@@ -146,11 +146,12 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get => passwordChar; set { passwordChar = value; OnPropertiesChanged(); } }
         public bool UseSystemPasswordChar { get => useSystemPasswordChar; set { useSystemPasswordChar = value; OnPropertiesChanged(); } }
         public CharacterCasing CharacterCasing { get => characterCasing; set { characterCasing = value; OnPropertiesChanged(); } }
-        public string NullValuePrompt { get; set; }
+        private string nullValuePrompt;
+        public string NullValuePrompt { get => nullValuePrompt; set { nullValuePrompt = value; OnPropertiesChanged(); } }
         public bool NullValuePromptShowForEmptyValue { get; set; }
         public ShowNullValuePromptOptions ShowNullValuePrompt { get; set; }
         public HorzAlignment AppearanceAlignment { get; set; }
-        public DefaultBoolean AllowNullInput { get; set; }
+        public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public bool HideSelection { get; set; } = true;
         public bool AutoSelectAllOnFocus { get; set; }
         public bool ValidateOnEnterKey { get; set; }
@@ -273,7 +274,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
-        public string Caption { get; set; }
+        private string caption;
+        public string Caption { get => caption; set { caption = value; OnPropertiesChanged(); } }
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
         public object ValueGrayed { get; set; }
@@ -394,8 +396,8 @@ namespace DevExpress.XtraEditors.Repository
         public double ZoomAccelerationFactor { get; set; } = 1;
         public bool ShowMenu { get; set; } = true;
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-        public DefaultBoolean ShowZoomSubMenu { get; set; }
-        public DefaultBoolean ShowEditMenuItem { get; set; }
+        public DefaultBoolean ShowZoomSubMenu { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean ShowEditMenuItem { get; set; } = DefaultBoolean.Default;
         public System.Windows.Forms.ImageLayout ImageLayout { get; set; }
         public object InitialImage { get; set; }
         public object ErrorImage { get; set; }
@@ -466,11 +468,11 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemDateEdit CalendarTimeProperties => this;
         public bool ShowToday { get; set; } = true;
         public bool ShowClear { get; set; } = true;
-        public DefaultBoolean CalendarTimeEditing { get; set; }
+        public DefaultBoolean CalendarTimeEditing { get; set; } = DefaultBoolean.Default;
         public CalendarView CalendarView { get; set; }
         public DevExpress.XtraEditors.Repository.VistaCalendarViewStyle VistaCalendarViewStyle { get; set; }
-        public DefaultBoolean VistaDisplayMode { get; set; }
-        public DefaultBoolean VistaEditTime { get; set; }
+        public DefaultBoolean VistaDisplayMode { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean VistaEditTime { get; set; } = DefaultBoolean.Default;
         public DateEditMaskSettings EditMask { get; set; }
 
         public override string GetDisplayText(object value)
@@ -513,7 +515,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowFooter { get; set; } = true;
         public BestFitMode BestFitMode { get; set; }
 
-        internal IList List => dataSource == null ? new object[0] : (ListBindingHelper.GetList(dataSource) as IList ?? ((IEnumerable)ListBindingHelper.GetList(dataSource)).Cast<object>().ToList());
+        internal IList List => dataSource == null ? new object[0] : DevExpress.Data.ListSource.GetList(dataSource);
 
         internal object ValueOf(object row) => string.IsNullOrEmpty(ValueMember) || row == null ? row : TypeDescriptor.GetProperties(row).Find(ValueMember, true)?.GetValue(row) ?? row;
         internal string TextOf(object row) => row == null ? "" : string.IsNullOrEmpty(DisplayMember) ? row.ToString() : Convert.ToString(TypeDescriptor.GetProperties(row).Find(DisplayMember, true)?.GetValue(row) ?? row);
@@ -551,7 +553,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowMultiSelect { get; set; }
         public bool ForceUpdateEditValue { get; set; }
         public bool AutoWidth { get; set; }
-        public DefaultBoolean EditValueType { get; set; }
+        public DefaultBoolean EditValueType { get; set; } = DefaultBoolean.Default;
 
         public override string GetDisplayText(object value)
         {

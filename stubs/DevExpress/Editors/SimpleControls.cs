@@ -49,9 +49,9 @@ namespace DevExpress.XtraEditors
         public string ToolTipTitle { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
-        public DefaultBoolean AllowHtmlDraw { get; set; }
-        public DefaultBoolean AllowGlyphSkinning { get; set; }
+        public DefaultBoolean AllowHtmlTextInToolTip { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowGlyphSkinning { get; set; } = DefaultBoolean.Default;
         public ToolTipController ToolTipController { get; set; }
         public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get; set; } = true;

@@ -287,16 +287,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var grid = GridControl;
             object ds = grid?.DataSource;
-            IList list = null;
-            if (ds != null)
-            {
-                list = ListBindingHelper.GetList(ds, grid.DataMember) as IList;
-                if (list == null && ListBindingHelper.GetList(ds, grid.DataMember) is IEnumerable en) list = en.Cast<object>().ToList();
-            }
-            sourceList = list ?? new object[0];
-            sourceProperties = ds == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(ds, grid.DataMember, null);
-            if (sourceProperties.Count == 0 && sourceList.Count > 0 && sourceList[0] != null)
-                sourceProperties = TypeDescriptor.GetProperties(sourceList[0]);
+            sourceList = ds == null ? new object[0] : DevExpress.Data.ListSource.GetList(ds, grid.DataMember);
+            sourceProperties = DevExpress.Data.ListSource.GetItemProperties(sourceList);
             unboundValues.Clear();
             BuildRows();
             IsLoaded = true;

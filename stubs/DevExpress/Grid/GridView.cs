@@ -91,7 +91,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.BackgroundColor = SystemColors.Window;
             dgv.BorderStyle = System.Windows.Forms.BorderStyle.None;
             dgv.RowHeadersWidth = 24;
-            dgv.EditMode = DataGridViewEditMode.EditOnEnter;
+            dgv.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
             dgv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             dgv.ColumnHeadersHeight = 24;
             dgv.CellValueNeeded += Dgv_CellValueNeeded;
@@ -301,12 +301,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (col == null) return;
             if (IsFilterRow(e.RowIndex))
             {
+                if ((col.FilterText ?? "") == ((e.Value as string) ?? "")) return;
                 col.FilterText = e.Value as string;
                 dgv.BeginInvoke(new Action(() => { OnSortChanged(); RaiseColumnFilterChanged(); }));
                 return;
             }
             var line = LineAt(e.RowIndex);
             if (line == null || line.IsGroup) return;
+            // An editor left without a change pushes back the text it showed: nothing to write.
+            if (Convert.ToString(e.Value) == GetDisplayText(line.Handle, col, GetListValue(line.SourceIndex, col))) return;
             OnCellValueChanging(line.Handle, col, e.Value);
             SetRowCellValue(line.Handle, col, e.Value);
         }
@@ -465,6 +468,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         // ----------------------------------------------------------------- mouse and keys
         private void Dgv_MouseDown(object sender, MouseEventArgs e)
         {
+            userNavigating = true;
+            dgv.BeginInvoke(new Action(() => userNavigating = false));
             var hit = CalcHitInfo(e.Location);
             // A right click focuses the row under the mouse, as a context menu acts on it.
             if (e.Button == MouseButtons.Right && hit.InRow && !IsRowSelected(hit.RowHandle))
@@ -516,6 +521,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void Dgv_KeyDown(object sender, KeyEventArgs e)
         {
+            userNavigating = true;
+            dgv.BeginInvoke(new Action(() => userNavigating = false));
             RaiseKeyDown(e);
             if (e.Handled) return;
             var line = dgv.CurrentCell == null ? null : LineAt(dgv.CurrentCell.RowIndex);
@@ -544,8 +551,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             get
             {
-                if (dgv == null || dgv.CurrentCell == null) return lastFocusedHandle;
-                if (IsFilterRow(dgv.CurrentCell.RowIndex)) return GridControl.AutoFilterRowHandle;
+                if (dgv == null || dgv.CurrentCell == null || loading) return lastFocusedHandle;
+                if (IsFilterRow(dgv.CurrentCell.RowIndex)) return lastFocusedHandle == GridControl.AutoFilterRowHandle ? GridControl.AutoFilterRowHandle : lastFocusedHandle;
                 var line = LineAt(dgv.CurrentCell.RowIndex);
                 return line == null ? GridControl.InvalidRowHandle : line.Handle;
             }
@@ -568,6 +575,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 return;
             }
+            if (rowHandle == GridControl.AutoFilterRowHandle && lastFocusedHandle != rowHandle)
+            {
+                int prev = lastFocusedHandle;
+                lastFocusedHandle = rowHandle;
+                try { dgv.CurrentCell = dgv.Rows[0].Cells[Math.Max(0, dgv.CurrentCell?.ColumnIndex ?? 0)]; } catch (InvalidOperationException) { }
+                RaiseFocusedRowChanged(prev, rowHandle);
+                return;
+            }
             int colIndex = dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : 0;
             if (colIndex < 0 || colIndex >= dgv.ColumnCount) colIndex = 0;
             try { dgv.CurrentCell = dgv.Rows[r].Cells[colIndex]; } catch (InvalidOperationException) { }
@@ -579,11 +594,32 @@ namespace DevExpress.XtraGrid.Views.Grid
             CheckFocusChanged();
         }
 
-        private void Dgv_CurrentCellChanged(object sender, EventArgs e) => CheckFocusChanged();
+        private bool userNavigating;
+
+        private void Dgv_CurrentCellChanged(object sender, EventArgs e)
+        {
+            // The DataGridView puts its current cell on its first line (the auto filter row) when it
+            // is shown; only the user moves the focus there.
+            if (loading) return;
+            if (dgv.CurrentCell != null && IsFilterRow(dgv.CurrentCell.RowIndex) && userNavigating && lastFocusedHandle != GridControl.AutoFilterRowHandle)
+            {
+                int prev = lastFocusedHandle;
+                lastFocusedHandle = GridControl.AutoFilterRowHandle;
+                RaiseFocusedRowChanged(prev, lastFocusedHandle);
+                return;
+            }
+            if (dgv.CurrentCell != null && IsFilterRow(dgv.CurrentCell.RowIndex) && lastFocusedHandle != GridControl.AutoFilterRowHandle)
+            {
+                int keep = lastFocusedHandle;
+                if (dgv.IsHandleCreated) dgv.BeginInvoke(new Action(() => { if (dgv != null && dgv.CurrentCell != null && IsFilterRow(dgv.CurrentCell.RowIndex)) SetFocus(IsValidRowHandle(keep) ? keep : lines.Count > 0 ? lines[0].Handle : GridControl.InvalidRowHandle, true); }));
+                return;
+            }
+            CheckFocusChanged();
+        }
 
         private void CheckFocusChanged()
         {
-            if (dgv == null || dgv.CurrentCell == null) return;
+            if (dgv == null || dgv.CurrentCell == null || loading) return;
             int now = FocusedRowHandle;
             if (dgv.CurrentCell.ColumnIndex >= 0) FocusedColumn = ColumnAt(dgv.CurrentCell.ColumnIndex);
             if (now == lastFocusedHandle) return;

@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowHorizontalLines { get; set; } = true;
         public bool ShowVerticalLines { get; set; } = true;
-        public DefaultBoolean ShowHorizontalLinesDefault { get; set; }
+        public DefaultBoolean ShowHorizontalLinesDefault { get; set; } = DefaultBoolean.Default;
         public bool ShowFooter { get; set; }
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public bool ShowViewCaption { get; set; }
@@ -50,8 +50,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ReadOnly { get; set; }
         public bool AutoExpandAllGroups { get; set; }
         public bool AutoSelectAllInEditor { get; set; } = true;
-        public DefaultBoolean AllowFixedGroups { get; set; }
-        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowFixedGroups { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
         public bool AllowDeleteRows { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; }
@@ -74,7 +74,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
         public bool InvertSelection { get; set; }
-        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; } = DefaultBoolean.Default;
         public bool UseIndicatorForSelection { get; set; } = true;
         public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
         public bool CheckBoxSelectorColumnWidth { get; set; }
@@ -88,7 +88,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowFilterIncrementalSearch { get; set; } = true;
         public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
         public bool UseNewCustomFilterDialog { get; set; }
-        public DefaultBoolean ShowCustomFunctions { get; set; }
+        public DefaultBoolean ShowCustomFunctions { get; set; } = DefaultBoolean.Default;
     }
 
     public class GridOptionsCustomization

@@ -62,7 +62,7 @@ namespace DevExpress.XtraLayout
         public string ToolTip { get; set; }
         public string ToolTipTitle { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
-        public DefaultBoolean AllowHtmlString { get; set; }
+        public DefaultBoolean AllowHtmlString { get; set; } = DefaultBoolean.Default;
         public ToolTipLocation ToolTipPosition { get; set; }
     }
 
@@ -197,7 +197,7 @@ namespace DevExpress.XtraLayout
         public DevExpress.Utils.Controls.ExpandButtonMode ExpandButtonMode { get; set; }
         public bool ExpandButtonVisible { get; set; }
         public bool ExpandOnDoubleClick { get; set; }
-        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; } = DefaultBoolean.Default;
         public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
         public OptionsTableLayoutGroup OptionsTableLayoutGroup { get; } = new OptionsTableLayoutGroup();
         public TextAlignModeGroup TextAlignMode2 { get; set; }

@@ -83,7 +83,7 @@ namespace DevExpress.XtraTab
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
-        public DefaultBoolean MultiLine { get; set; }
+        public DefaultBoolean MultiLine { get; set; } = DefaultBoolean.Default;
         public bool ShowToolTips2 { get; set; }
         public object Images { get => ImageList; set => ImageList = value as ImageList ?? (value is ImageCollection c ? c.ToImageList() : null); }
 
@@ -178,7 +178,7 @@ namespace DevExpress.XtraTab
         public string TooltipTitle { get; set; }
         public ToolTipIconType TooltipIconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public DefaultBoolean ShowCloseButton { get; set; }
+        public DefaultBoolean ShowCloseButton { get; set; } = DefaultBoolean.Default;
         public int TabPageWidth { get; set; }
         public XtraTabControl TabControl => (Parent as XtraTabControl) ?? ownerWhenHidden;
         private XtraTabControl ownerWhenHidden;

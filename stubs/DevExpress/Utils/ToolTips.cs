@@ -33,7 +33,7 @@ namespace DevExpress.Utils
         public SuperToolTip SuperTip { get; set; }
         public ToolTipType ToolTipType { get; set; }
         public bool AllowHtmlText { get; set; }
-        public DefaultBoolean AllowHtmlTextDefault { get; set; }
+        public DefaultBoolean AllowHtmlTextDefault { get; set; } = DefaultBoolean.Default;
         public int Interval { get; set; } = -1;
         public bool ImmediateToolTip { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
@@ -175,7 +175,7 @@ namespace DevExpress.Utils
     {
         public SuperToolTipItemCollection Items { get; } = new SuperToolTipItemCollection();
         public bool AllowHtmlText { get; set; }
-        public DefaultBoolean AllowHtmlTextDefault { get; set; }
+        public DefaultBoolean AllowHtmlTextDefault { get; set; } = DefaultBoolean.Default;
         public int MaxWidth { get; set; }
         public bool FixedTooltipWidth { get; set; }
         public override string ToString() => string.Join(Environment.NewLine, Items.Select(i => i.Text).Where(t => !string.IsNullOrEmpty(t)));
