@@ -1,5 +1,4 @@
 using System;
-using Talmerex.VisualGuard.Common.UI.Common;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Common.UI.Editor;

@@ -10,7 +10,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
     using System.Windows.Forms;
     using System.Windows.Forms.Design;
 
-    using Talmerex.VisualGuard.Common.UI.SQLConfiguration;
     using Talmerex.VisualGuard.Security.Common;
     using Talmerex.VisualGuard.Security.Database;
     using Talmerex.VisualGuard.Security.EntLib.Configuration;

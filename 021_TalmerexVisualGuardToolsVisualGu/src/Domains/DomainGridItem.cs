@@ -1,9 +1,6 @@
 using System;
 using Talmerex.VisualGuard.Security.Domain;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Common.UI.Export;
-using Talmerex.VisualGuard.Tools.Common.UI;
-using Talmerex.VisualGuard.Common.UI.Print;
 using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Domains

@@ -2,8 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections;
 
-using Talmerex.VisualGuard.Common.ApplicationHelper;
-using Talmerex.VisualGuard.Common.Xml;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.FileWatcher
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using System.ComponentModel;
-using Talmerex.VisualGuard.Common.UI.Help;
 using Talmerex.VisualGuard.Common.UI.PropertyGrid;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Common.UI;

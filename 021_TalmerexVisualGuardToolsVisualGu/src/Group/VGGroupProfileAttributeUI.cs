@@ -5,7 +5,6 @@ using System.Drawing;
 
 
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.VisualGuard.Common.SystemTools;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.UserProfile;
 

@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Tools.Common;
-using Talmerex.VisualGuard.Tools.Common.UI.Properties;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.IdentityServer
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Talmerex.VisualGuard.Common.Server;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.FrameworkConfigUpgrade.model.V2024_002;
 using Talmerex.VisualGuard.Security;

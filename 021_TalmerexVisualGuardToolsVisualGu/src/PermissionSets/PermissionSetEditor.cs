@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Panel;
-using Talmerex.VisualGuard.Common.UI.Glyph;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;

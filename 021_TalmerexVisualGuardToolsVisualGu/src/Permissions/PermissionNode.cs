@@ -10,7 +10,6 @@ using System.Windows.Forms;
 
 using Talmerex.PACS.Runtime;
 using Talmerex.VisualGuard.Common.UI;
-using Talmerex.VisualGuard.Common.UI.Commands;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Common.UI.PropertyGrid;

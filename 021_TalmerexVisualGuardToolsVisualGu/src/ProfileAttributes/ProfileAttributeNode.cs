@@ -3,7 +3,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.ProfileAttributes {
 
     using Talmerex.VisualGuard.Security;
     using Talmerex.VisualGuard.Common.UI.Editor;
-    using Talmerex.VisualGuard.Common.UI.Explorer;
 
     using Repositories;
     

@@ -21,7 +21,6 @@ using Talmerex.VisualGuard.Security.Repository.PasswordStorageModule;
 using Talmerex.VisualGuard.Security.Resource.Properties;
 using Talmerex.VisualGuard.Security.AuthenticationModule;
 using Talmerex.VisualGuard.Security.Application;
-using Talmerex.VisualGuard.Common.UI.Dialogs;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.ResourceFiles;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Common.UI.Nodes;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Talmerex.PACS.Runtime;
 using Talmerex.PACS.Runtime.Model;
 using Talmerex.VisualGuard;
-using Talmerex.VisualGuard.Common.Configuration;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action.Design.Wizard;

@@ -26,8 +26,6 @@ using Talmerex.VisualGuard.Security.Deployment.Common;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.VGServerClient.ResourceFiles;
 using Talmerex.VisualGuard.Security.WinForm;
-using Talmerex.VisualGuard.Tools.Common.UI.Controls;
-using Talmerex.VisualGuard.Tools.Common.UI.Forms;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.ResourceFiles;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Talmerex.VisualGuard.Common.UI.Nodes.Menu;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;

@@ -1,5 +1,4 @@
 using Talmerex.VisualGuard.Common.UI.Editor;
-using Talmerex.VisualGuard.Common.UI.Menu;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Configuration;

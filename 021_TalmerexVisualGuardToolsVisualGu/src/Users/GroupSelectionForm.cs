@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System;
-using Talmerex.VisualGuard.Common.Exceptions;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.IO;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Common.Exceptions;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Text.RegularExpressions;
-using Talmerex.VisualGuard.Common.Definitions;
 using DevExpress.XtraEditors;
 
 using Talmerex.VisualGuard.Common.UI.Nodes;

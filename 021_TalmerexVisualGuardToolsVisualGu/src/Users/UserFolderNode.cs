@@ -12,7 +12,6 @@ using Talmerex.VisualGuard.Security.Principal;
 using Talmerex.VisualGuard.Security.Action.Design;
 using Talmerex.VisualGuard.Security.Tools.Documentation;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
-using Talmerex.VisualGuard.Common.UI.Misc;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Common.UI.Nodes;

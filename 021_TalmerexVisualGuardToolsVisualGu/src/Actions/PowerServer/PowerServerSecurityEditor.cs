@@ -1,9 +1,9 @@
 using DevExpress.XtraGrid.Drawing;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Printing;
 using Talmerex.PACS.Runtime.Exceptions;
-using Talmerex.VisualGuard.Common.Editor;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Resources;
 using Talmerex.VisualGuard.Security.Action.Design.Wizard;

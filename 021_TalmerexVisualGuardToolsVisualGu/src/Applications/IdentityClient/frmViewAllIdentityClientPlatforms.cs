@@ -41,7 +41,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.IdentityCli
             {
                 InitializeComponent();
 
-                this.grdIdentityClients.ApplyGridControlCosmeticChanges();
+                CommonUIHelperFunctions.ApplyGridControlCosmeticChanges(this.grdIdentityClients);
 
                 _runtime = runtime;
                 _application = application;

@@ -1,5 +1,4 @@
 using Talmerex.VisualGuard.Common.UI;
-using Talmerex.VisualGuard.Common.UI.CommonControls;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.IdentityServer;

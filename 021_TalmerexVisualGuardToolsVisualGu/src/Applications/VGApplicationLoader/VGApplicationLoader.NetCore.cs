@@ -15,7 +15,6 @@ using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Permission;
 using Talmerex.VisualGuard.Security.Scripting;
 using Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader;
-using Talmerex.VisualGuard.Tools.Common.UI;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.AppDomainManager;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.ResourcesFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.FileWatcher;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action.Design;
-using Talmerex.VisualGuard.Security.Action.Design.Construction;
-using Talmerex.VisualGuard.Security.Action.Design.Solid;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Security.Resource;
 using Talmerex.VisualGuard.Security.Resource.Action.Design;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Talmerex.VisualGuard.Tools.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 {

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
-using Talmerex.VisualGuard.Common.Repository;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.RepositoryEntities.Entities;
 using Talmerex.VisualGuard.Security;

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action.Design;
-using Talmerex.VisualGuard.Security.Action.Design.Construction;
-using Talmerex.VisualGuard.Security.Action.Design.Solid;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Resource;
