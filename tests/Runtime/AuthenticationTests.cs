@@ -87,6 +87,29 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void PasswordPolicyIsKeptAndApplied()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.PasswordPolicy.MinRequiredPasswordLength = 6;
+                f.Runtime.PasswordPolicy.MinRequiredNonAlphanumericCharacters = 1;
+                f.Runtime.PasswordPolicy.HistoryLength = 2;
+                f.Runtime.PasswordPolicy.PasswordPolicyMessage = "Six characters, one sign.";
+                f.Runtime.PasswordPolicy.Update();
+
+                VGSecurityRuntime reopened = f.Reopen();
+                Assert.Equal("Six characters, one sign.", reopened.PasswordPolicyMessage);
+                Assert.True(reopened.ChangePassword("clerk", "clerkpwd", "abcdefg", "abcdefg").NewPasswordDoesNotPassValidation);
+                Assert.False(reopened.ChangePassword("clerk", "clerkpwd", "abc-def", "abc-def").IsFailed);
+                // The former password is in the history.
+                Assert.False(reopened.ChangePassword("clerk", "abc-def", "clerkpwd!", "clerkpwd!").IsFailed);
+                Assert.True(reopened.ChangePassword("clerk", "clerkpwd!", "abc-def", "abc-def").NewPasswordDoesNotPassValidation);
+                // A weak password that was accepted before the rule must be changed at log on.
+                Assert.True(reopened.Authenticate("jsmith", "pwd").MustChangePasswordAtNextLogon);
+            }
+        }
+
+        [Fact]
         public void ServiceAcceptsTheTokenOfTheLoggedOnUserOnly()
         {
             using (RuntimeFixture f = new RuntimeFixture())

@@ -27,9 +27,10 @@ namespace Talmerex.VisualGuard.Security
 
         internal IEnumerable<VGPermission> GrantedPermissions => permissions;
 
+        /// <summary>True when one of the roles has this name, or this identifier.</summary>
         public bool IsInRole(string role)
         {
-            return Roles.Any(r => string.Equals(r.Name, role, StringComparison.OrdinalIgnoreCase));
+            return Roles.Any(r => string.Equals(r.Name, role, StringComparison.OrdinalIgnoreCase) || string.Equals(r.RepositoryId.ToString(), role, StringComparison.OrdinalIgnoreCase));
         }
 
         public bool HasPermission(Guid permissionId) => GetPermission(permissionId) != null;

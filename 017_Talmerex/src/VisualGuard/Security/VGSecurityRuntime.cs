@@ -294,11 +294,11 @@ namespace Talmerex.VisualGuard.Security
         public string PasswordPolicyMessage => PasswordPolicy.PasswordPolicyMessage;
 
         /// <summary>The password and lock-out rules of the repository.</summary>
-        public VGPasswordPolicy PasswordPolicy
+        public VGPasswordPolicyInstance PasswordPolicy
         {
             get
             {
-                VGPasswordPolicy policy = Storage.Header.PasswordPolicy;
+                VGPasswordPolicyInstance policy = Storage.Header.PasswordPolicy;
                 policy.Runtime = this;
                 return policy;
             }

@@ -8,10 +8,10 @@ using Talmerex.VisualGuard.Security.Membership;
 namespace Talmerex.VisualGuard.Security.Authentication
 {
     /// <summary>
-    /// The password and lock-out rules of a repository (kept in repository.json).
+    /// The password and lock-out rules of a repository.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGPasswordPolicy
+    public abstract class VGPasswordPolicy
     {
         /// <summary>Passwords shorter than this are refused (a password is never empty).</summary>
         [JsonProperty]
@@ -56,14 +56,19 @@ namespace Talmerex.VisualGuard.Security.Authentication
         [JsonProperty]
         public bool EnablePasswordReset { get; set; } = true;
 
-        /// <summary>The runtime whose repository keeps the policy; set when the repository is read.</summary>
-        internal VGSecurityRuntime Runtime { get; set; }
+        [JsonProperty("PasswordPolicyMessage")]
+        private string customMessage;
 
-        /// <summary>The rules, as shown to a user who chooses a password.</summary>
+        /// <summary>The rules, as shown to a user who chooses a password: the message set by an administrator, else one made from the rules.</summary>
         public string PasswordPolicyMessage
         {
+            set { customMessage = value; }
             get
             {
+                if (!string.IsNullOrEmpty(customMessage))
+                {
+                    return customMessage;
+                }
                 StringBuilder message = new StringBuilder();
                 if (MinRequiredPasswordLength > 0)
                 {
@@ -107,13 +112,9 @@ namespace Talmerex.VisualGuard.Security.Authentication
         }
 
         /// <summary>Writes the policy to the repository.</summary>
-        public void Update()
+        public virtual void Update()
         {
-            if (Runtime == null)
-            {
-                throw new InvalidOperationException("the policy does not belong to an open repository");
-            }
-            Runtime.Storage.Save();
+            throw new InvalidOperationException("the policy does not belong to an open repository");
         }
     }
 }

@@ -26,7 +26,6 @@ namespace Talmerex.VisualGuard.Security.Membership
                 {
                     return false;
                 }
-                VGFileRepositoryStorage storage = runtime.Storage;
                 return principal.Roles.Any(r => r.Name == VGFileRepositoryStorage.AdministratorRoleName && r.IsMembershipManagerRole);
             }
         }

@@ -24,7 +24,7 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public VGApplication GetApplication(string name) => Storage.FindApplication(name);
 
-        public List<VGApplication> GetAllApplications() => Storage.Applications.ToList();
+        public VGApplicationCollection GetAllApplications() => new VGApplicationCollection(Storage.Applications);
 
         public VGApplication CreateApplication(string name, string description)
         {

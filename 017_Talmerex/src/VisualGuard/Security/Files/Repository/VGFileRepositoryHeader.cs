@@ -33,7 +33,7 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public VGAuthenticationMode SupportedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
 
         [JsonProperty]
-        public VGPasswordPolicy PasswordPolicy { get; set; } = new VGPasswordPolicy();
+        public VGPasswordPolicyInstance PasswordPolicy { get; set; } = new VGPasswordPolicyInstance();
 
         /// <summary>Secret key (Base64) that signs the tokens standing for a logged-on user's password.</summary>
         [JsonProperty]

@@ -29,6 +29,9 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public const string ConsoleApplicationName = "Visual Guard Console";
         public const string AdministratorRoleName = "Administrator";
 
+        /// <summary>Identifier of the Administrator role of the administration application in every repository.</summary>
+        public static readonly Guid AdministratorRoleId = new Guid("5b0f3c9e-2d7a-4f61-9a8e-0c4d2e6b7f13");
+
         /// <summary>Identifier of the administration application in every repository (the console's application).</summary>
         public static readonly Guid ConsoleApplicationId = new Guid("a9efce21-c32a-47d5-a49b-b0953f2888b9");
 
@@ -102,7 +105,7 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
             administrator.SetPassword(administratorPassword);
             storage.Users.Add(administrator);
 
-            VGRole role = new VGRole(AdministratorRoleName, console.RepositoryId) { Description = "Administrators of the repository" };
+            VGRole role = new VGRole(AdministratorRoleName, console.RepositoryId) { RepositoryId = AdministratorRoleId, Description = "Administrators of the repository" };
             role.Members.Add(administrator.Id);
             storage.Roles.Add(role);
 

@@ -1,36 +1,24 @@
 using System;
 using System.Xml.Serialization;
-using Talmerex.VisualGuard.Security.Repository.Configuration;
+using Talmerex.VisualGuard.Security.Database.Configuration;
 
 namespace Talmerex.VisualGuard.Security.Oracle.Repository.Configuration
 {
-    /// <summary>An Oracle repository in a configuration: schema, connection string and how to log on.</summary>
-    public class VGOracleRepositoryData : VGRepositoryData
+    /// <summary>An Oracle repository in a configuration: its schema besides the connection.</summary>
+    public class VGOracleRepositoryData : VGDatabaseRepositoryData
     {
         public VGOracleRepositoryData()
         {
         }
 
-        public VGOracleRepositoryData(string name, string schema, VGAuthenticationMode authenticationMode, bool encrypted, Guid applicationId, string connectionString) : base(name)
+        public VGOracleRepositoryData(string name, string schema, VGAuthenticationMode authenticationMode, bool encrypted, Guid applicationId, string connectionString)
+            : base(name, authenticationMode, encrypted, applicationId, connectionString)
         {
             Schema = schema;
-            AuthenticationMode = authenticationMode;
-            Encrypted = encrypted;
-            ApplicationId = applicationId;
-            ConnectionString = connectionString;
         }
 
         [XmlAttribute("schema")]
         public string Schema { get; set; }
-
-        [XmlAttribute("connectionString")]
-        public string ConnectionString { get; set; }
-
-        [XmlAttribute("authenticationMode")]
-        public VGAuthenticationMode AuthenticationMode { get; set; }
-
-        [XmlAttribute("encrypted")]
-        public bool Encrypted { get; set; }
 
         public override string TypeName => "Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.Database.Oracle.OracleRepositoryNode, VisualGuardConsole";
     }

@@ -1,0 +1,31 @@
+using System;
+using System.Xml.Serialization;
+using Talmerex.VisualGuard.Security.Repository.Configuration;
+
+namespace Talmerex.VisualGuard.Security.Database.Configuration
+{
+    /// <summary>A repository kept in a database: its connection string and how the console logs on to it.</summary>
+    public abstract class VGDatabaseRepositoryData : VGRepositoryData
+    {
+        protected VGDatabaseRepositoryData()
+        {
+        }
+
+        protected VGDatabaseRepositoryData(string name, VGAuthenticationMode authenticationMode, bool encrypted, Guid applicationId, string connectionString) : base(name)
+        {
+            AuthenticationMode = authenticationMode;
+            Encrypted = encrypted;
+            ApplicationId = applicationId;
+            ConnectionString = connectionString;
+        }
+
+        [XmlAttribute("connectionString")]
+        public string ConnectionString { get; set; }
+
+        [XmlAttribute("authenticationMode")]
+        public VGAuthenticationMode AuthenticationMode { get; set; }
+
+        [XmlAttribute("encrypted")]
+        public bool Encrypted { get; set; }
+    }
+}
