@@ -7,6 +7,7 @@ namespace Talmerex.VisualGuard.Common.UI
     /// <summary>
     /// Shows an error: a message, and on demand the details of the exception. Continue (when
     /// allowed) goes on, Quit (when allowed) ends the program; otherwise OK closes the window.
+    /// A wrapped exception is presented as an unexpected error, its own message following.
     /// </summary>
     public class UnhandledExceptionForm : Form
     {
@@ -19,7 +20,7 @@ namespace Talmerex.VisualGuard.Common.UI
         private bool allowsToQuit;
         private bool allowsToContinue;
 
-        public UnhandledExceptionForm(Exception exception, bool allowsToContinue)
+        public UnhandledExceptionForm(Exception exception, bool shouldWrapException)
         {
             this.exception = exception;
             this.Text = Properties.Resources.ErrorCaption;
@@ -38,7 +39,8 @@ namespace Talmerex.VisualGuard.Common.UI
             this.messageLabel = new Label();
             this.messageLabel.Location = new Point(60, 12);
             this.messageLabel.Size = new Size(388, 84);
-            this.messageLabel.Text = exception == null ? string.Empty : exception.Message;
+            string message = exception == null ? string.Empty : exception.Message;
+            this.messageLabel.Text = shouldWrapException ? Properties.Resources.UnexpectedError + Environment.NewLine + message : message;
 
             this.detailsTextBox = new TextBox();
             this.detailsTextBox.Multiline = true;
@@ -55,7 +57,7 @@ namespace Talmerex.VisualGuard.Common.UI
             this.quitButton = MakeButton(Properties.Resources.QuitButtonText, new Point(373, 112), DialogResult.Abort);
 
             this.Controls.AddRange(new Control[] { icon, this.messageLabel, this.detailsTextBox, this.detailsButton, this.continueButton, this.quitButton });
-            this.AllowsToContinue = allowsToContinue;
+            this.AllowsToContinue = true;
             this.AllowsToQuit = true;
         }
 
@@ -126,9 +128,10 @@ namespace Talmerex.VisualGuard.Common.UI
         /// </summary>
         public static DialogResult ShowException(IWin32Window owner, Exception e, bool allowsToQuit, bool allowsToContinue, string message, string caption)
         {
-            using (UnhandledExceptionForm form = new UnhandledExceptionForm(e, allowsToContinue))
+            using (UnhandledExceptionForm form = new UnhandledExceptionForm(e, true))
             {
                 form.AllowsToQuit = allowsToQuit;
+                form.AllowsToContinue = allowsToContinue;
                 if (!string.IsNullOrEmpty(message))
                 {
                     form.MessageText = message;

@@ -47,14 +47,14 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         /// </summary>
         public bool StartWith
         {
-            get { return (this.searchOption & TreeSearchOption.StartWith) != 0; }
+            get { return this.searchOption.Has(TreeSearchOption.StartWith); }
         }
 
         public StringComparison ComparisonType
         {
             get
             {
-                return (this.searchOption & TreeSearchOption.IgnoreCase) != 0
+                return this.searchOption.Has(TreeSearchOption.IgnoreCase)
                     ? StringComparison.CurrentCultureIgnoreCase
                     : StringComparison.CurrentCulture;
             }

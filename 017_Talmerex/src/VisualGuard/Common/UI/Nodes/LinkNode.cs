@@ -5,8 +5,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
 {
     /// <summary>
     /// A node that stands for another node (the linked node): it shows the linked node's name and
-    /// image, "go to definition" selects the linked node, and it goes away when the linked node is
-    /// removed.
+    /// image, "go to definition" selects the linked node. Once placed in the tree, the linked node
+    /// knows the link (OnLinkAdded, OnLinkRemoved) and the link goes away with it.
     /// </summary>
     public class LinkNode : Node
     {
@@ -43,7 +43,10 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             this.linkedNode = node;
             this.linkedNode.Renamed += new NodeChangedEventHandler(OnLinkedNodeRenamed);
             this.linkedNode.Changed += new NodeChangedEventHandler(OnLinkedNodeChanged);
-            this.linkedNode.AddLink(this);
+            if (this.Parent != null)
+            {
+                this.linkedNode.AddLink(this);
+            }
             if (!this.IsDisposed && this.Parent != null)
             {
                 OnChanged(new NodeChangedEventArgs(NodeChangedAction.DisplayChanged, this, this.Parent, false));
@@ -56,8 +59,23 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             {
                 this.linkedNode.Renamed -= new NodeChangedEventHandler(OnLinkedNodeRenamed);
                 this.linkedNode.Changed -= new NodeChangedEventHandler(OnLinkedNodeChanged);
-                this.linkedNode.RemoveLink(this);
+                this.linkedNode.RemoveLink(this, this.Parent);
             }
+        }
+
+        protected override void OnAddedToParent(NodeChangedEventArgs e)
+        {
+            base.OnAddedToParent(e);
+            this.linkedNode.AddLink(this);
+        }
+
+        protected override void OnRemoved(NodeChangedEventArgs e)
+        {
+            if (this.linkedNode != null)
+            {
+                this.linkedNode.RemoveLink(this, e.ParentNode);
+            }
+            base.OnRemoved(e);
         }
 
         [Browsable(false)]

@@ -30,8 +30,77 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         private static readonly object renamedEvent = new object();
         private static readonly object childAddedEvent = new object();
         private static readonly object childRemovedEvent = new object();
+        private static readonly object propertyAttributesChangedEvent = new object();
 
         private static IServiceProvider commonServiceProvider;
+
+        /// <summary>
+        /// The longest name a node takes unless it says otherwise.
+        /// </summary>
+        public const int DefaultMaxLengthForName = 255;
+
+        /// <summary>
+        /// The characters a name can't contain unless the node says otherwise.
+        /// </summary>
+        public static readonly char[] DefaultInvalidCharsForName = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
+
+        /// <summary>
+        /// Orders nodes by their internal name (kind prefix, then name), ignoring case.
+        /// </summary>
+        public static readonly System.Collections.IComparer NodeComparer = new InternalNameComparer();
+
+        private sealed class InternalNameComparer : System.Collections.IComparer, IComparer<Node>
+        {
+            public int Compare(object x, object y)
+            {
+                return Compare(x as Node, y as Node);
+            }
+
+            public int Compare(Node x, Node y)
+            {
+                if (x == y)
+                {
+                    return 0;
+                }
+                if (x == null)
+                {
+                    return -1;
+                }
+                if (y == null)
+                {
+                    return 1;
+                }
+                return string.Compare(x.InternalName, y.InternalName, StringComparison.CurrentCultureIgnoreCase);
+            }
+        }
+
+        /// <summary>
+        /// Checks a name: not empty (when checkEmpty), not longer than maxLength (0: no limit), without
+        /// any of invalidChars. Throws an ArgumentException whose message names the field.
+        /// </summary>
+        public static void CheckNameValidity(string name, int maxLength, char[] invalidChars, bool checkEmpty, string fieldName)
+        {
+            if (string.IsNullOrEmpty(fieldName))
+            {
+                fieldName = Properties.Resources.DefaultFieldName;
+            }
+            if (checkEmpty && (name == null || name.Trim().Length == 0))
+            {
+                throw new ArgumentException(string.Format(Properties.Resources.EmptyNameError, fieldName));
+            }
+            if (name == null)
+            {
+                return;
+            }
+            if (maxLength > 0 && name.Length > maxLength)
+            {
+                throw new ArgumentException(string.Format(Properties.Resources.NameTooLongError, fieldName, maxLength));
+            }
+            if (invalidChars != null && invalidChars.Length > 0 && name.IndexOfAny(invalidChars) >= 0)
+            {
+                throw new ArgumentException(string.Format(Properties.Resources.InvalidCharsInNameError, fieldName, new string(invalidChars)));
+            }
+        }
 
         private readonly string internalPrefix;
         private readonly NodeCollection nodes;
@@ -54,8 +123,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         private bool isRenamable = true;
         private bool isVisible = true;
         private bool isBuiltIn;
-        private char[] invalidCharsForName = new char[0];
-        private int maxLengthForName;
+        private char[] invalidCharsForName = DefaultInvalidCharsForName;
+        private int maxLengthForName = DefaultMaxLengthForName;
         private readonly object syncRoot = new object();
 
         protected Node()
@@ -326,6 +395,12 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
+        /// When true (during a bulk change), the tree and the editors don't follow the node's changes.
+        /// </summary>
+        [Browsable(false)]
+        public bool DoNotRefreshUI { get; set; }
+
+        /// <summary>
         /// When true, the node's image carries the shortcut arrow.
         /// </summary>
         [Browsable(false)]
@@ -383,6 +458,63 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         public NodeCollection Nodes
         {
             get { return this.nodes; }
+        }
+
+        /// <summary>
+        /// The first child, or null.
+        /// </summary>
+        [Browsable(false)]
+        public Node FirstNode
+        {
+            get { return this.nodes.Count == 0 ? null : this.nodes[0]; }
+        }
+
+        /// <summary>
+        /// The children ordered by name (internal name, case ignored).
+        /// </summary>
+        public Node[] GetNodesByName()
+        {
+            Node[] sorted = this.nodes.ToArray();
+            Array.Sort(sorted, NodeComparer);
+            return sorted;
+        }
+
+        /// <summary>
+        /// The name of the kind of item the node shows: the name of its first class outside the
+        /// framework without the "Node" ending (RepositoryNode and its kinds give "Repository").
+        /// </summary>
+        [Browsable(false)]
+        public virtual string ItemTypeName
+        {
+            get
+            {
+                Type type = GetType();
+                while (type.BaseType != null && type.BaseType.Assembly != typeof(Node).Assembly)
+                {
+                    type = type.BaseType;
+                }
+                string name = type.Name;
+                return name.EndsWith("Node", StringComparison.Ordinal) && name.Length > 4 ? name.Substring(0, name.Length - 4) : name;
+            }
+        }
+
+        /// <summary>
+        /// Moves the node under another parent (it keeps its children); the change is saved.
+        /// </summary>
+        public virtual void MoveTo(Node newParent)
+        {
+            if (newParent == null || newParent == this.parent || newParent == this)
+            {
+                return;
+            }
+            for (Node ancestor = newParent; ancestor != null; ancestor = ancestor.parent)
+            {
+                if (ancestor == this)
+                {
+                    throw new InvalidOperationException(Properties.Resources.MoveIntoItselfError);
+                }
+            }
+            newParent.AddNode(this, true);
         }
 
         [Browsable(false)]
@@ -583,6 +715,11 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         /// Returns baseName, or baseName followed by the first free number, so that no child of this
         /// node with the same prefix bears it.
         /// </summary>
+        public string GetDuplicatedName(string baseName, string prefix)
+        {
+            return GetNewName(baseName, prefix);
+        }
+
         public string GetNewName(string baseName, string prefix)
         {
             prefix = prefix ?? string.Empty;
@@ -634,19 +771,15 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         public virtual bool IsNewNameValid(string newName, bool showMessage)
         {
             string error = null;
-            if (newName == null || newName.Trim().Length == 0)
+            try
             {
-                error = Properties.Resources.EmptyNameError;
+                CheckNameValidity(newName, this.MaxLengthForName, this.InvalidCharsForName, true, null);
             }
-            else if (this.MaxLengthForName > 0 && newName.Length > this.MaxLengthForName)
+            catch (ArgumentException e)
             {
-                error = string.Format(Properties.Resources.NameTooLongError, this.MaxLengthForName);
+                error = e.Message;
             }
-            else if (this.InvalidCharsForName != null && this.InvalidCharsForName.Length > 0 && newName.IndexOfAny(this.InvalidCharsForName) >= 0)
-            {
-                error = string.Format(Properties.Resources.InvalidCharsInNameError, new string(this.InvalidCharsForName));
-            }
-            else if (this.parent != null)
+            if (error == null && this.parent != null)
             {
                 foreach (Node sibling in this.parent.nodes)
                 {
@@ -744,6 +877,32 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             remove { Events.RemoveHandler(childAddedEvent, value); }
         }
 
+        /// <summary>
+        /// Raised when the properties the grid shows changed (read-only state, visibility, values).
+        /// </summary>
+        public event NodeChangedEventHandler PropertyAttributesChanged
+        {
+            add { Events.AddHandler(propertyAttributesChangedEvent, value); }
+            remove { Events.RemoveHandler(propertyAttributesChangedEvent, value); }
+        }
+
+        /// <summary>
+        /// Asks the property grids showing the node to read its properties again.
+        /// </summary>
+        public void RefreshProperties()
+        {
+            RefreshProperties(false);
+        }
+
+        public void RefreshProperties(bool saveData)
+        {
+            if (this.DoNotRefreshUI)
+            {
+                return;
+            }
+            Raise(propertyAttributesChangedEvent, new NodeChangedEventArgs(NodeChangedAction.Refresh, this, this.parent, saveData));
+        }
+
         public event NodeChangedEventHandler ChildRemoved
         {
             add { Events.AddHandler(childRemovedEvent, value); }
@@ -832,20 +991,27 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             this.links.Clear();
         }
 
+        /// <summary>
+        /// Records a link placed in the tree that points at this node. The node may then say
+        /// whether the link can be deleted and printed (blnIsAllowedToDelete, blnIsAllowedToGenerateDoc).
+        /// </summary>
         internal void AddLink(LinkNode link)
         {
             if (!this.links.Contains(link))
             {
                 this.links.Add(link);
-                OnLinkAdded(link, new NodeChangedEventArgs(NodeChangedAction.Add, link, this, false));
+                NodeChangedEventArgs e = new NodeChangedEventArgs(NodeChangedAction.Add, link, link.Parent, false);
+                OnLinkAdded(link, e);
+                link.IsDeletable = e.blnIsAllowedToDelete;
+                link.IsPrintable = e.blnIsAllowedToGenerateDoc;
             }
         }
 
-        internal void RemoveLink(LinkNode link)
+        internal void RemoveLink(LinkNode link, Node linkParent)
         {
             if (this.links.Remove(link))
             {
-                OnLinkRemoved(link, new NodeChangedEventArgs(NodeChangedAction.Remove, link, this, false));
+                OnLinkRemoved(link, new NodeChangedEventArgs(NodeChangedAction.Remove, link, linkParent, false));
             }
         }
 
@@ -1080,29 +1246,25 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         {
             if (enablesGotoDefinition && GetReferencedNode() != this)
             {
-                AddMenuItem(new NodeMenuItem(Properties.Resources.GoToDefinitionMenuText, GoToReferenceAction, this, Keys.None,
-                    Properties.Resources.GoToDefinitionStatusBarText, InsertionPoint.First, true));
+                AddMenuItem(NodeMenuItem.CreateGoToDefinitionCommand(this, true));
             }
             if (allowsToRename)
             {
-                AddMenuItem(new NodeMenuItem(Properties.Resources.RenameMenuText, RenameAction, this, Keys.F2,
-                    Properties.Resources.RenameStatusBarText, InsertionPoint.Edit, this.IsRenamable));
+                AddMenuItem(NodeMenuItem.CreateRenameNodeCommand(this, true));
             }
-            AddMenuItem(new NodeMenuItem(Properties.Resources.RemoveMenuText, RemoveNodeAction, this, Keys.Delete,
-                Properties.Resources.RemoveStatusBarText, InsertionPoint.Edit, this.IsDeletable));
             OnAddRemoveMenuItem();
             if (this.IsPrintable)
             {
-                AddMenuItem(new NodeMenuItem(Properties.Resources.GenerateDocMenuText, GenerateDocAction, this, Keys.None,
-                    Properties.Resources.GenerateDocStatusBarText, InsertionPoint.Neutral, true));
+                AddMenuItem(NodeMenuItem.CreateGenerateReportCommand(this));
             }
         }
 
         /// <summary>
-        /// Lets a node change the items that follow the remove item.
+        /// Adds the remove item; a node that removes itself otherwise replaces it.
         /// </summary>
         protected virtual void OnAddRemoveMenuItem()
         {
+            AddMenuItem(NodeMenuItem.CreateRemoveNodeCommand(this));
         }
 
         /// <summary>
@@ -1298,12 +1460,12 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                 return false;
             }
             TreeSearchOption flags = option.SearchOption;
-            if ((flags & TreeSearchOption.RegularExpression) != 0)
+            if (flags.Has(TreeSearchOption.RegularExpression))
             {
                 try
                 {
-                    RegexOptions regexOptions = (flags & TreeSearchOption.IgnoreCase) != 0 ? RegexOptions.IgnoreCase : RegexOptions.None;
-                    if ((flags & TreeSearchOption.ContainsAnyWord) != 0)
+                    RegexOptions regexOptions = flags.Has(TreeSearchOption.IgnoreCase) ? RegexOptions.IgnoreCase : RegexOptions.None;
+                    if (flags.Has(TreeSearchOption.ContainsAnyWord))
                     {
                         foreach (string word in value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                         {
@@ -1321,7 +1483,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                     // Not a valid expression: compared as plain text below.
                 }
             }
-            if ((flags & TreeSearchOption.ContainsAnyWord) != 0)
+            if (flags.Has(TreeSearchOption.ContainsAnyWord))
             {
                 foreach (string word in value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 {

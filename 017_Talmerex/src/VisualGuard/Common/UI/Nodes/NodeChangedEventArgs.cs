@@ -45,5 +45,15 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         {
             get { return this.saveData; }
         }
+
+        /// <summary>
+        /// Set by the linked node when a link is added: whether the link may be deleted.
+        /// </summary>
+        public bool blnIsAllowedToDelete = true;
+
+        /// <summary>
+        /// Set by the linked node when a link is added: whether the link may be printed.
+        /// </summary>
+        public bool blnIsAllowedToGenerateDoc = true;
     }
 }

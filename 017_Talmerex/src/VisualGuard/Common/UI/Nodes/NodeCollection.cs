@@ -65,6 +65,32 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             }
         }
 
+        /// <summary>
+        /// Removes the child from this node and disposes it, saving the change when saveData.
+        /// </summary>
+        public void Remove(Node node, bool saveData)
+        {
+            if (node != null && node.Parent == this.owner)
+            {
+                node.RemoveNode(saveData);
+            }
+        }
+
+        /// <summary>
+        /// True when a child has this internal name (kind prefix and name, case ignored).
+        /// </summary>
+        public bool ContainsInternalName(string internalName)
+        {
+            foreach (Node node in this.list)
+            {
+                if (string.Equals(node.InternalName, internalName, StringComparison.CurrentCultureIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public void RemoveAt(int index)
         {
             Remove(this.list[index]);

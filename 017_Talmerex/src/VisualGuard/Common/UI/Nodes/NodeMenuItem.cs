@@ -31,6 +31,14 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         {
         }
 
+        /// <summary>
+        /// An item that is also enabled when alwaysEnabled is set, whatever enabled says.
+        /// </summary>
+        public NodeMenuItem(string text, string command, Node node, Keys shortcut, string statusBarText, InsertionPoint insertionPoint, bool enabled, NamedImage image, bool alwaysEnabled)
+            : this(text, command, node, shortcut, statusBarText, insertionPoint, enabled || alwaysEnabled, image)
+        {
+        }
+
         public NodeMenuItem(string text, string command, Node node, Keys shortcut, string statusBarText, InsertionPoint insertionPoint, bool enabled, NamedImage image)
         {
             this.text = text;
@@ -57,6 +65,52 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         public static NodeMenuItem CreateMenuSeparator(InsertionPoint insertionPoint)
         {
             return new NodeMenuItem(insertionPoint);
+        }
+
+        /// <summary>
+        /// "Rename" (F2), enabled when asked and the node can be renamed.
+        /// </summary>
+        public static NodeMenuItem CreateRenameNodeCommand(Node node, bool enabled)
+        {
+            return new NodeMenuItem(Properties.Resources.RenameMenuText, Node.RenameAction, node, Keys.F2,
+                Properties.Resources.RenameStatusBarText, InsertionPoint.Edit, enabled && node.IsRenamable);
+        }
+
+        /// <summary>
+        /// "Remove" (Delete), enabled when the node can be deleted.
+        /// </summary>
+        public static NodeMenuItem CreateRemoveNodeCommand(Node node)
+        {
+            return new NodeMenuItem(Properties.Resources.RemoveMenuText, Node.RemoveNodeAction, node, Keys.Delete,
+                Properties.Resources.RemoveStatusBarText, InsertionPoint.Edit, node.IsDeletable);
+        }
+
+        /// <summary>
+        /// "Remove" of a repository: takes the repository out of the console's list (the
+        /// repository itself stays), placed last.
+        /// </summary>
+        public static NodeMenuItem CreateRemoveRepositoryNodeCommand(Node node)
+        {
+            return new NodeMenuItem(Properties.Resources.RemoveRepositoryMenuText, Node.RemoveNodeAction, node, Keys.Delete,
+                Properties.Resources.RemoveRepositoryStatusBarText, InsertionPoint.Neutral, node.IsDeletable);
+        }
+
+        /// <summary>
+        /// "Go to definition": selects the node this one refers to.
+        /// </summary>
+        public static NodeMenuItem CreateGoToDefinitionCommand(Node node, bool enabled)
+        {
+            return new NodeMenuItem(Properties.Resources.GoToDefinitionMenuText, Node.GoToReferenceAction, node, Keys.None,
+                Properties.Resources.GoToDefinitionStatusBarText, InsertionPoint.First, enabled && node.GetReferencedNode() != node);
+        }
+
+        /// <summary>
+        /// "Generate documentation", enabled when the node can be printed.
+        /// </summary>
+        public static NodeMenuItem CreateGenerateReportCommand(Node node)
+        {
+            return new NodeMenuItem(Properties.Resources.GenerateDocMenuText, Node.GenerateDocAction, node, Keys.None,
+                Properties.Resources.GenerateDocStatusBarText, InsertionPoint.Neutral, node.IsPrintable);
         }
 
         public string Text

@@ -24,6 +24,20 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
 
         public event ToolStripItemRegisteredEventHandler ToolStripItemRegistered;
 
+        /// <summary>
+        /// Raised after a column header click, once the handlers of the click sorted the list.
+        /// </summary>
+        public event EventHandler SortChanged;
+
+        protected override void OnColumnClick(ColumnClickEventArgs e)
+        {
+            base.OnColumnClick(e);
+            if (this.SortChanged != null)
+            {
+                this.SortChanged(this, EventArgs.Empty);
+            }
+        }
+
         [DefaultValue(true)]
         public bool DefaultActionEnabled { get; set; }
 

@@ -49,9 +49,78 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// When true, the item does not follow its node any more (label edit is refused as well).
+        /// The node's DoNotRefreshUI: while set, the item does not follow its node (label edit is
+        /// refused as well).
         /// </summary>
-        public bool DoNotRefreshUI { get; set; }
+        public bool DoNotRefreshUI
+        {
+            get { return this.node != null && this.node.DoNotRefreshUI; }
+            set
+            {
+                if (this.node != null)
+                {
+                    this.node.DoNotRefreshUI = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The item showing the node in this item's sub-tree (this item included), or null.
+        /// </summary>
+        public VGTreeNode FindTreeNode(Node target)
+        {
+            if (this.node == target)
+            {
+                return this;
+            }
+            foreach (TreeNode child in this.Nodes)
+            {
+                VGTreeNode vgChild = child as VGTreeNode;
+                VGTreeNode found = vgChild == null ? null : vgChild.FindTreeNode(target);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Takes the item and its sub-tree out of the tree; they stop following their nodes.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (TreeNode child in this.Nodes)
+            {
+                VGTreeNode vgChild = child as VGTreeNode;
+                if (vgChild != null)
+                {
+                    vgChild.StopFollowing();
+                }
+            }
+            Detach();
+        }
+
+        private void StopFollowing()
+        {
+            foreach (TreeNode child in this.Nodes)
+            {
+                VGTreeNode vgChild = child as VGTreeNode;
+                if (vgChild != null)
+                {
+                    vgChild.StopFollowing();
+                }
+            }
+            if (this.node != null && this.registered)
+            {
+                this.registered = false;
+                UnRegisterEventHandlers();
+            }
+            if (this.TreeView != null)
+            {
+                UINodeFactory.UnregisterTreeNode(this.TreeView, this);
+            }
+        }
 
         public VGEditor GetEditor()
         {

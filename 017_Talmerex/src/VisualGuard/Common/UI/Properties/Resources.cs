@@ -13,9 +13,13 @@ namespace Talmerex.VisualGuard.Common.UI.Properties
         internal const string RemoveStatusBarText = "Removes the selected item.";
         internal const string GenerateDocMenuText = "Generate documentation";
         internal const string GenerateDocStatusBarText = "Generates the documentation of the selected item.";
-        internal const string EmptyNameError = "The name can't be empty.";
-        internal const string NameTooLongError = "The name can't be longer than {0} characters.";
-        internal const string InvalidCharsInNameError = "The name can't contain any of these characters: {0}";
+        internal const string DefaultFieldName = "name";
+        internal const string EmptyNameError = "The {0} can't be empty.";
+        internal const string NameTooLongError = "The {0} can't be longer than {1} characters.";
+        internal const string InvalidCharsInNameError = "The {0} can't contain any of these characters: {1}";
+        internal const string MoveIntoItselfError = "An item can't be moved under itself.";
+        internal const string RemoveRepositoryMenuText = "Remove from the list";
+        internal const string RemoveRepositoryStatusBarText = "Removes the repository from the console's list; the repository itself is kept.";
         internal const string NameAlreadyExistsError = "The name '{0}' is already used.";
         internal const string DeleteConfirmationCaption = "Confirm deletion";
         internal const string DeleteQuestion = "Do you want to delete this item?";
@@ -24,6 +28,7 @@ namespace Talmerex.VisualGuard.Common.UI.Properties
         internal const string NoDocumentationError = "No documentation can be generated for '{0}'.";
         internal const string OkButtonText = "OK";
         internal const string ErrorCaption = "Error";
+        internal const string UnexpectedError = "An unexpected error occurred.";
         internal const string DetailsButtonText = "&Details";
         internal const string ContinueButtonText = "&Continue";
         internal const string QuitButtonText = "&Quit";

@@ -17,7 +17,7 @@ namespace Talmerex.VisualGuard.Common.UI.PropertyGrid
         private bool isReadOnly;
         private bool isBrowsable;
         private TypeConverter converter;
-        private readonly int sortPrefix;
+        private int sortPrefix;
         private readonly bool isVisibleInDoc = true;
 
         public SRPropertyDescriptor(PropertyDescriptor prop)
@@ -51,6 +51,7 @@ namespace Talmerex.VisualGuard.Common.UI.PropertyGrid
         public int SortPrefix
         {
             get { return this.sortPrefix; }
+            set { this.sortPrefix = value; }
         }
 
         public bool IsVisibleInDoc
