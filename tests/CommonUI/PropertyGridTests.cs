@@ -45,6 +45,9 @@ namespace Program.Tests.CommonUI
 
             [UINodeProperty(Visible = false)]
             public string Hidden { get; set; }
+
+            [Talmerex.VisualGuard.Security.VGEditorBrowsable(Talmerex.VisualGuard.Security.VGEditorBrowsableState.Never)]
+            public string NeverShown { get; set; }
         }
     }
 }

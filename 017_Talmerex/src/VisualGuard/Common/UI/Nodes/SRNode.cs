@@ -3,14 +3,16 @@ using System.Collections;
 using System.ComponentModel;
 using Talmerex.VisualGuard.Common.UI.Metadata;
 using Talmerex.VisualGuard.Common.UI.PropertyGrid;
+using Talmerex.VisualGuard.Security;
 
 namespace Talmerex.VisualGuard.Common.UI.Nodes
 {
     /// <summary>
     /// A node shown in the property grid with localized properties: each property carrying an
     /// <see cref="SRPropertyAttribute"/> gets its name, description and category from the SR
-    /// resources of the node's assembly, the properties are ordered by their SortPrefix, and the
-    /// node may adjust each one (read-only, hidden, ...) in <see cref="SetPropertyDescriptor"/>.
+    /// resources of the node's assembly, the properties are ordered by their SortPrefix, those
+    /// marked not browsable (Browsable, UINodeProperty, VGEditorBrowsable Never) are left out, and
+    /// the node may adjust each one (read-only, hidden, ...) in <see cref="SetPropertyDescriptor"/>.
     /// </summary>
     public abstract class SRNode : Node, ICustomTypeDescriptor
     {
@@ -49,7 +51,9 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             foreach (PropertyDescriptor descriptor in props)
             {
                 UINodePropertyAttribute nodeProperty = descriptor.Attributes[typeof(UINodePropertyAttribute)] as UINodePropertyAttribute;
-                if (!descriptor.IsBrowsable || (nodeProperty != null && !nodeProperty.Visible))
+                VGEditorBrowsableAttribute editorBrowsable = descriptor.Attributes[typeof(VGEditorBrowsableAttribute)] as VGEditorBrowsableAttribute;
+                if (!descriptor.IsBrowsable || (nodeProperty != null && !nodeProperty.Visible)
+                    || (editorBrowsable != null && editorBrowsable.State == VGEditorBrowsableState.Never))
                 {
                     continue;
                 }
