@@ -4,7 +4,9 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Configuration;
+using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Repository;
+using Talmerex.VisualGuard.Security.Repository.License;
 using Talmerex.VisualGuard.Security.Repository.Configuration;
 using Talmerex.VisualGuard.Security.Repository.RepositoryData.Information;
 using Talmerex.VisualGuard.Security.Files.Repository;
@@ -108,6 +110,24 @@ namespace Program.Tests.Runtime
                 {
                     Directory.Delete(folder, true);
                 }
+            }
+        }
+
+        [Fact]
+        public void RepositoryWithoutAVerifiedKeyHasNoLicensedFeature()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                Assert.Equal(VGLicenseType.NoLicence, f.Runtime.Licence.LicenseType(DateTime.Now));
+
+                VGRepository repository = f.Runtime.Repository.GetCurrentRepository();
+                repository.SetLicence(new VGLicense(repository.Id, repository.ComputerId) { SerialNumber = "ABCDE-12345" });
+                f.Runtime.Repository.UpdateRepository(repository);
+
+                VGLicense license = f.Reopen().Licence;
+                Assert.Equal("ABCDE-12345", license.SerialNumber);
+                Assert.Equal(VGLicenseType.BadLicense, license.LicenseType(DateTime.Now));
+                Assert.False(license.AllowVGUser);
             }
         }
 

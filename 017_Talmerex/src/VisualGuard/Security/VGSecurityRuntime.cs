@@ -152,6 +152,9 @@ namespace Talmerex.VisualGuard.Security
         }
 
         public VGRepositoryAccess Repository { get; private set; }
+
+        /// <summary>The repository's licence (see <see cref="Talmerex.VisualGuard.Security.Repository.License.VGLicense"/>).</summary>
+        public Talmerex.VisualGuard.Security.Repository.License.VGLicense Licence => Repository.GetCurrentRepository().License;
         public VGAdministration Administration { get; private set; }
 
         public event VGRepositoryConnectionErrorEventHandler RepositoryConnectionError;

@@ -1,5 +1,7 @@
 using System;
 using Talmerex.VisualGuard.Security.Files.Repository;
+using Talmerex.VisualGuard.Security.License;
+using Talmerex.VisualGuard.Security.Repository.License;
 
 namespace Talmerex.VisualGuard.Security.Membership
 {
@@ -20,6 +22,9 @@ namespace Talmerex.VisualGuard.Security.Membership
             FormatVersion = header.FormatVersion;
             MaxUsers = header.MaxUsers;
             LogEnabled = header.LogEnabled;
+            ComputerId = header.ComputerId;
+            LicenseRequestInfo = header.LicenseRequestInfo;
+            License = new VGLicense(header.Id, header.ComputerId) { SerialNumber = header.SerialNumber ?? string.Empty };
         }
 
         public VGSecurityRuntime Runtime { get; }
@@ -31,6 +36,21 @@ namespace Talmerex.VisualGuard.Security.Membership
         public int FormatVersion { get; }
         public int MaxUsers { get; }
         public bool LogEnabled { get; set; }
+        public Guid ComputerId { get; }
+        public VGLicenseRequestInfo LicenseRequestInfo { get; set; }
+
+        /// <summary>The licence read from the repository's serial number.</summary>
+        public VGLicense License { get; private set; }
+
+        public VGLicenseType LicenseType => License.LicenseType(DateTime.Now);
+        public int LicenseMaxUsers => License.MaxUsers(DateTime.Now);
+        public DateTime LicenseExpirationDate => License.EndOfLicense;
+
+        /// <summary>Installs a serial number (written by UpdateRepository).</summary>
+        public void SetLicence(VGLicense license)
+        {
+            License = license;
+        }
 
         internal void CopyTo(VGFileRepositoryHeader header)
         {
@@ -38,6 +58,8 @@ namespace Talmerex.VisualGuard.Security.Membership
             header.Description = Description;
             header.SupportedAuthenticationModes = SupportedAuthenticationModes;
             header.LogEnabled = LogEnabled;
+            header.LicenseRequestInfo = LicenseRequestInfo;
+            header.SerialNumber = License.SerialNumber;
         }
 
         public override string ToString() => RepositoryName;

@@ -25,6 +25,13 @@ namespace Talmerex.VisualGuard.Security.Repository
             runtime.Storage.Save();
         }
 
+        /// <summary>Writes the state of the repository's licence key request.</summary>
+        public void UpdateLicenseRequestInfo(Talmerex.VisualGuard.Security.License.VGLicenseRequestInfo info)
+        {
+            runtime.Storage.Header.LicenseRequestInfo = info;
+            runtime.Storage.Save();
+        }
+
         /// <summary>Database logins of the repository: none for a file repository.</summary>
         public List<VGDBUser> GetAllDBUsers() => new List<VGDBUser>();
 

@@ -35,6 +35,17 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public VGPasswordPolicyInstance PasswordPolicy { get; set; } = new VGPasswordPolicyInstance();
 
+        /// <summary>Identifier of the repository's installation, quoted in licence requests.</summary>
+        [JsonProperty]
+        public Guid ComputerId { get; set; } = Guid.NewGuid();
+
+        /// <summary>The licence serial number installed (empty: none).</summary>
+        [JsonProperty]
+        public string SerialNumber { get; set; } = string.Empty;
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.License.VGLicenseRequestInfo LicenseRequestInfo { get; set; }
+
         /// <summary>Secret key (Base64) that signs the tokens standing for a logged-on user's password.</summary>
         [JsonProperty]
         public string TokenKey { get; set; }

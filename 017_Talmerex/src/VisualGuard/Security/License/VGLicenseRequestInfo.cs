@@ -1,0 +1,96 @@
+using System;
+using Newtonsoft.Json;
+
+namespace Talmerex.VisualGuard.Security.License
+{
+    /// <summary>A licence key request made for a repository, and where it stands (kept in repository.json).</summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGLicenseRequestInfo
+    {
+        public enum RequestStatus
+        {
+            None = 0,
+            NotRequested = None,
+            NoRequest = None,
+            Requested,
+            Pending = Requested,
+            RequestInProgress = Requested,
+            InProgress = Requested,
+            Processing = Requested,
+            Received,
+            WaitingKey,
+            Accepted,
+            Installed,
+            Active = Installed,
+            ProcessComplete = Installed,
+            Denied,
+            Rejected = Denied
+        }
+
+        public enum RequestedNumberType
+        {
+            SpecifiedNumber,
+            Express,
+            MaximumAllowed,
+            Unlimited
+        }
+
+        /// <summary>How many users the request asks for.</summary>
+        [JsonObject(MemberSerialization.OptIn)]
+        public class RequestedNumberOfUser
+        {
+            public RequestedNumberOfUser()
+            {
+            }
+
+            public RequestedNumberOfUser(int number)
+            {
+                Type = RequestedNumberType.SpecifiedNumber;
+                Number = number;
+            }
+
+            public RequestedNumberOfUser(RequestedNumberType type)
+            {
+                Type = type;
+            }
+
+            [JsonProperty]
+            public RequestedNumberType Type { get; set; }
+
+            [JsonProperty]
+            public int Number { get; set; }
+
+            public override string ToString() => Type == RequestedNumberType.SpecifiedNumber ? Number.ToString() : Type.ToString();
+        }
+
+        [JsonProperty]
+        public string RequestId { get; set; }
+
+        [JsonProperty]
+        public RequestStatus Status { get; set; }
+
+        [JsonProperty]
+        public string Name { get; set; }
+
+        [JsonProperty]
+        public string LastName { get; set; }
+
+        [JsonProperty]
+        public string Company { get; set; }
+
+        [JsonProperty]
+        public string Email { get; set; }
+
+        [JsonProperty]
+        public string PhoneNumber { get; set; }
+
+        [JsonProperty]
+        public string State { get; set; }
+
+        [JsonProperty]
+        public RequestedNumberOfUser MaxUsers { get; set; }
+
+        [JsonProperty]
+        public DateTime RequestDate { get; set; } = DateTime.Now;
+    }
+}
