@@ -8,7 +8,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// <see cref="RepositoryId"/> as their ApplicationId.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGApplication
+    public class VGApplication : VGIDocumentationMembershipObject
     {
         public VGApplication()
         {

@@ -6,7 +6,7 @@ namespace Talmerex.VisualGuard.Security.Membership
 {
     /// <summary>A group of accounts, within a tree of groups; its members receive its roles.</summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGGroup
+    public class VGGroup : VGIPermissionAuditSupported, VGIDocumentationMembershipObject
     {
         public VGGroup()
         {

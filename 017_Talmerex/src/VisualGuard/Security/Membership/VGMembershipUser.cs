@@ -9,7 +9,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// to the repository through <see cref="VGMembership"/> (or the runtime's Membership).
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGMembershipUser
+    public class VGMembershipUser : VGIPermissionAuditSupported, VGIDocumentationMembershipObject
     {
         public VGMembershipUser()
         {

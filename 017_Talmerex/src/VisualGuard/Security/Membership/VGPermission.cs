@@ -10,7 +10,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// their default values, and the actions applied by SetSecurity to the objects it targets.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGPermission : VGIPermission
+    public class VGPermission : VGIPermission, VGIDocumentationMembershipObject
     {
         public VGPermission()
         {

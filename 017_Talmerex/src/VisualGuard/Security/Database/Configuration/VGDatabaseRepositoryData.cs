@@ -27,5 +27,25 @@ namespace Talmerex.VisualGuard.Security.Database.Configuration
 
         [XmlAttribute("encrypted")]
         public bool Encrypted { get; set; }
+
+        /// <summary>The connection string without its password, to show or compare.</summary>
+        [XmlIgnore]
+        public string DisplayInformation
+        {
+            get
+            {
+                System.Text.StringBuilder result = new System.Text.StringBuilder();
+                foreach (string part in (ConnectionString ?? string.Empty).Split(';'))
+                {
+                    string key = part.Split('=')[0].Trim().ToLowerInvariant();
+                    if (part.Trim().Length == 0 || key == "password" || key == "pwd")
+                    {
+                        continue;
+                    }
+                    result.Append(part.Trim()).Append(';');
+                }
+                return result.ToString();
+            }
+        }
     }
 }

@@ -3,6 +3,8 @@ using System.Xml.Serialization;
 using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
 using Talmerex.VisualGuard.Security.Oracle.Repository.Configuration;
 using Talmerex.VisualGuard.Security.SQLServer.Repository.Configuration;
+using Talmerex.VisualGuard.Security.VGIdentityServerClient.Repository.Configuration;
+using Talmerex.VisualGuard.Security.VGServerClient.Repository.Configuration;
 
 namespace Talmerex.VisualGuard.Security.Repository.Configuration
 {
@@ -13,6 +15,8 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
     [XmlInclude(typeof(VGFileRepositoryData))]
     [XmlInclude(typeof(VGSQLServerRepositoryData))]
     [XmlInclude(typeof(VGOracleRepositoryData))]
+    [XmlInclude(typeof(VGServerClientRepositoryData))]
+    [XmlInclude(typeof(VGIdentityServerClientRepositoryData))]
     public abstract class VGRepositoryData
     {
         protected VGRepositoryData()
@@ -30,6 +34,14 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
         /// <summary>The application of the repository that the configured program is.</summary>
         [XmlAttribute("applicationId")]
         public Guid ApplicationId { get; set; }
+
+        /// <summary>How the programs configured with these data let users log on.</summary>
+        [XmlAttribute("supportedAuthenticationModes")]
+        public VGAuthenticationMode SupportedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
+
+        /// <summary>Whether a program may open an anonymous session.</summary>
+        [XmlAttribute("anonymousSession")]
+        public bool IsAnonymousSessionSupported { get; set; }
 
         /// <summary>Minutes the runtime keeps what it read before reading again (0: always read).</summary>
         [XmlAttribute("cacheDuration")]
