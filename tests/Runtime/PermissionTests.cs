@@ -42,6 +42,24 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void RoleOfAParentGroupReachesMembersOfChildGroupsOnlyWhenPassedDown()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.Roles.RemoveUserFromRole(f.Clerk, f.Sales);
+                VGGroup company = f.Runtime.Groups.CreateGroup("Company", null);
+                VGGroup branch = f.Runtime.Groups.CreateGroup("Branch", company);
+                f.Runtime.Groups.AddRoleToGroup(f.Administrator, company);
+                f.Runtime.Groups.AddUserToGroup(f.Clerk, branch);
+
+                Assert.True(f.Runtime.Authenticate("clerk", "clerkpwd").IsUserNotAuthorized);
+
+                f.Runtime.Groups.SetIsAllowedGrantingGroupRoleToDescendantGroups(company, f.Administrator, true);
+                Assert.False(f.Reopen().Authenticate("clerk", "clerkpwd").IsFailed);
+            }
+        }
+
+        [Fact]
         public void CancelledRoleChoiceFailsTheLogOn()
         {
             using (RuntimeFixture f = new RuntimeFixture())

@@ -413,10 +413,8 @@ namespace Talmerex.VisualGuard.Security
         {
             // The roles of the current application (or shared) that the user holds, directly or
             // through a group.
-            HashSet<Guid> groupRoles = new HashSet<Guid>(Storage.Groups.Where(g => g.Members.Contains(user.Id)).SelectMany(g => g.RoleIds));
-            VGRole[] roles = Storage.Roles
-                .Where(r => (r.ApplicationId == ApplicationId || r.IsSharedRole) && (r.Members.Contains(user.Id) || groupRoles.Contains(r.RepositoryId)))
-                .ToArray();
+            Guid applicationId = ApplicationId;
+            VGRole[] roles = Roles.GetAllRolesForUser(user).Where(r => r.ApplicationId == applicationId || r.IsSharedRole).ToArray();
             if (roles.Length == 0)
             {
                 Principal = null;

@@ -37,6 +37,13 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public List<Guid> RoleIds { get; set; } = new List<Guid>();
 
+        /// <summary>The roles of the group that its descendant groups receive too.</summary>
+        [JsonProperty]
+        public List<Guid> InheritedRoleIds { get; set; } = new List<Guid>();
+
+        [JsonProperty]
+        public DateTime LastModification { get; set; } = DateTime.Now;
+
         public override string ToString() => Name;
     }
 }

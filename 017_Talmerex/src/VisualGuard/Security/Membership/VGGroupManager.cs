@@ -34,12 +34,216 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public List<VGGroup> GetGroupsFromRole(VGRole role) => Storage.Groups.Where(g => g.RoleIds.Contains(role.RepositoryId)).ToList();
 
-        public VGGroup CreateGroup(string name, VGGroup parent)
+        public VGGroup CreateGroup(string name, VGGroup parent) => CreateGroup(name, null, parent);
+
+        public VGGroup CreateGroup(string name, string description, VGGroup parent)
         {
-            VGGroup group = new VGGroup(name) { ParentId = parent == null ? Guid.Empty : parent.Id };
+            if (string.IsNullOrEmpty(name))
+            {
+                throw new ArgumentNullException("name");
+            }
+            VGGroup group = new VGGroup(name) { Description = description, ParentId = parent == null ? Guid.Empty : parent.Id };
             Storage.Groups.Add(group);
             Storage.Save();
             return group;
+        }
+
+        public VGGroup GetGroup(Guid id) => Storage.Groups.FirstOrDefault(g => g.Id == id);
+
+        /// <summary>The group as stored now (its members and roles may have changed).</summary>
+        public VGGroup RefreshGroup(VGGroup group) => GetGroup(group.Id) ?? group;
+
+        public List<VGGroup> GetAllGroup() => Storage.Groups.OrderBy(g => g.Name, StringComparer.OrdinalIgnoreCase).ToList();
+
+        public List<VGGroup> GetAllGroup(int pageIndex, int pageSize, Common.VGSortOrderType sortOrder, Common.VGGroupSortByColumnType sortBy, out int totalRecords)
+        {
+            Func<VGGroup, object> key;
+            switch (sortBy)
+            {
+                case Common.VGGroupSortByColumnType.Id: key = g => g.Id; break;
+                case Common.VGGroupSortByColumnType.LastModification: key = g => g.LastModification; break;
+                default: key = g => (g.Name ?? string.Empty).ToLowerInvariant(); break;
+            }
+            return Common.VGPaging.Page(Storage.Groups, key, sortOrder, pageIndex, pageSize, out totalRecords);
+        }
+
+        /// <summary>Groups whose name matches (% and * for any text).</summary>
+        public List<VGGroup> FindGroupsByName(string name) => Storage.Groups.Where(g => VGMembershipManager.Matches(g.Name, name)).ToList();
+
+        /// <summary>Every group below the group, at any depth.</summary>
+        public List<VGGroup> GetAllDescendantGroupsFromGroup(VGGroup group) => GetDescendantGroupsFromGroup(group);
+
+        /// <summary>The group's parent, its parent's parent, and so on.</summary>
+        public List<VGGroup> GetAllParentGroups(VGGroup group)
+        {
+            List<VGGroup> parents = new List<VGGroup>();
+            VGGroup current = GetGroup(group.ParentId);
+            while (current != null && !parents.Contains(current))
+            {
+                parents.Add(current);
+                current = GetGroup(current.ParentId);
+            }
+            return parents;
+        }
+
+        public VGMembershipUserCollection GetUsersFromGroup(VGGroup group)
+        {
+            VGGroup stored = RefreshGroup(group);
+            return new VGMembershipUserCollection(stored.Members.Select(id => runtime.Membership.GetUserById(id)).Where(u => u != null));
+        }
+
+        public VGMembershipUserCollection GetUsersFromGroup(VGGroup group, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return new VGMembershipUserCollection(Common.VGPaging.Page(GetUsersFromGroup(group), u => (object)(u.UserName ?? string.Empty).ToLowerInvariant(), sortOrder, pageIndex, pageSize, out totalRecords));
+        }
+
+        public VGMembershipUserCollection GetUsersFromGroupAndDescendantGroups(VGGroup group, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            HashSet<Guid> ids = new HashSet<Guid>(RefreshGroup(group).Members);
+            foreach (VGGroup child in GetDescendantGroupsFromGroup(group))
+            {
+                ids.UnionWith(child.Members);
+            }
+            IEnumerable<VGMembershipUser> users = ids.Select(id => runtime.Membership.GetUserById(id)).Where(u => u != null);
+            return new VGMembershipUserCollection(Common.VGPaging.Page(users, u => (object)(u.UserName ?? string.Empty).ToLowerInvariant(), sortOrder, pageIndex, pageSize, out totalRecords));
+        }
+
+        public List<VGGroup> GetGroupsFromUser(VGMembershipUser user) => Storage.Groups.Where(g => g.Members.Contains(user.Id)).ToList();
+
+        public void AddUserToGroup(VGMembershipUser user, VGGroup group) => AddUsersToGroup(new List<VGMembershipUser> { user }, group);
+
+        public void AddUsersToGroup(List<VGMembershipUser> users, VGGroup group)
+        {
+            VGGroup stored = RefreshGroup(group);
+            foreach (VGMembershipUser user in users)
+            {
+                if (!stored.Members.Contains(user.Id))
+                {
+                    stored.Members.Add(user.Id);
+                }
+            }
+            Touch(stored);
+        }
+
+        public void AddUserToGroups(Guid userId, List<VGGroup> groups)
+        {
+            foreach (VGGroup group in groups)
+            {
+                VGGroup stored = RefreshGroup(group);
+                if (!stored.Members.Contains(userId))
+                {
+                    stored.Members.Add(userId);
+                }
+                stored.LastModification = DateTime.Now;
+            }
+            Storage.Save();
+        }
+
+        public void AddUserToGroups(string userName, List<VGGroup> groups)
+        {
+            VGMembershipUser user = runtime.Membership.GetUser(userName);
+            if (user != null)
+            {
+                AddUserToGroups(user.Id, groups);
+            }
+        }
+
+        public void RemoveUserFromGroup(VGMembershipUser user, VGGroup group) => RemoveUsersFromGroup(new List<VGMembershipUser> { user }, group);
+
+        public void RemoveUsersFromGroup(List<VGMembershipUser> users, VGGroup group)
+        {
+            VGGroup stored = RefreshGroup(group);
+            foreach (VGMembershipUser user in users)
+            {
+                stored.Members.Remove(user.Id);
+            }
+            Touch(stored);
+        }
+
+        public void RemoveUserFromGroups(Guid userId, List<VGGroup> groups)
+        {
+            foreach (VGGroup group in groups)
+            {
+                VGGroup stored = RefreshGroup(group);
+                stored.Members.Remove(userId);
+                stored.LastModification = DateTime.Now;
+            }
+            Storage.Save();
+        }
+
+        public void RemoveUserFromGroups(string userName, List<VGGroup> groups)
+        {
+            VGMembershipUser user = runtime.Membership.GetUser(userName);
+            if (user != null)
+            {
+                RemoveUserFromGroups(user.Id, groups);
+            }
+        }
+
+        public void AddRoleToGroup(VGRole role, VGGroup group) => AddRoleToGroups(role, new List<VGGroup> { group });
+
+        public void AddRoleToGroups(VGRole role, List<VGGroup> groups)
+        {
+            foreach (VGGroup group in groups)
+            {
+                VGGroup stored = RefreshGroup(group);
+                if (!stored.RoleIds.Contains(role.RepositoryId))
+                {
+                    stored.RoleIds.Add(role.RepositoryId);
+                }
+                stored.LastModification = DateTime.Now;
+            }
+            Storage.Save();
+        }
+
+        public void RemoveRoleFromGroup(VGRole role, VGGroup group) => RemoveRoleFromGroups(role, new List<VGGroup> { group });
+
+        public void RemoveRoleFromGroups(VGRole role, List<VGGroup> groups)
+        {
+            foreach (VGGroup group in groups)
+            {
+                VGGroup stored = RefreshGroup(group);
+                stored.RoleIds.Remove(role.RepositoryId);
+                stored.InheritedRoleIds.Remove(role.RepositoryId);
+                stored.LastModification = DateTime.Now;
+            }
+            Storage.Save();
+        }
+
+        /// <summary>The roles granted to the group itself.</summary>
+        public VGRoleCollection GetRolesFromGroup(VGGroup group)
+        {
+            VGGroup stored = RefreshGroup(group);
+            return new VGRoleCollection(stored.RoleIds.Select(id => Storage.FindRole(id)).Where(r => r != null));
+        }
+
+        /// <summary>The group's own roles and those its ancestors pass down to their descendants.</summary>
+        public VGRoleCollection GetAllRolesFromGroup(VGGroup group)
+        {
+            HashSet<Guid> ids = new HashSet<Guid>(RefreshGroup(group).RoleIds);
+            foreach (VGGroup parent in GetAllParentGroups(group))
+            {
+                ids.UnionWith(parent.InheritedRoleIds.Where(parent.RoleIds.Contains));
+            }
+            return new VGRoleCollection(Storage.Roles.Where(r => ids.Contains(r.RepositoryId)));
+        }
+
+        /// <summary>Whether the group's descendants also receive this role of the group.</summary>
+        public void SetIsAllowedGrantingGroupRoleToDescendantGroups(VGGroup group, VGRole role, bool isAllowed)
+        {
+            VGGroup stored = RefreshGroup(group);
+            stored.InheritedRoleIds.Remove(role.RepositoryId);
+            if (isAllowed)
+            {
+                stored.InheritedRoleIds.Add(role.RepositoryId);
+            }
+            Touch(stored);
+        }
+
+        private void Touch(VGGroup group)
+        {
+            group.LastModification = DateTime.Now;
+            Storage.Save();
         }
 
         public void UpdateGroup(VGGroup group)

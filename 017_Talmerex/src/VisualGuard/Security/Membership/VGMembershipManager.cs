@@ -37,12 +37,7 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public VGMembershipUserCollection GetAllUsers()
         {
-            VGMembershipUserCollection users = new VGMembershipUserCollection();
-            foreach (VGMembershipUser user in Storage.Users.OrderBy(u => u.UserName, StringComparer.OrdinalIgnoreCase))
-            {
-                users.Add(Own(user));
-            }
-            return users;
+            return new VGMembershipUserCollection(Storage.Users.OrderBy(u => u.UserName, StringComparer.OrdinalIgnoreCase).Select(Own));
         }
 
         /// <summary>The accounts whose e-mail address contains the text (case-insensitive).</summary>
@@ -145,6 +140,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             {
                 Storage.Users[Storage.Users.IndexOf(stored)] = user;
             }
+            user.LastModificationDate = DateTime.Now;
             Storage.Save();
         }
 
@@ -220,6 +216,173 @@ namespace Talmerex.VisualGuard.Security.Membership
         {
             VGMembershipUser stored = Storage.FindUser(user.Id) ?? user;
             stored.SetPassword(password);
+            Storage.Save();
+        }
+
+        public VGMembershipUserSupport MemberShipUserSupported { get; } = new VGMembershipUserSupport();
+
+        /// <summary>Number of accounts (of one authentication module when a name is given: none here).</summary>
+        public int GetPrincipalCount() => Storage.Users.Count;
+
+        public int GetPrincipalCount(string moduleName) => 0;
+
+        public VGMembershipUser GetUserByEmail(string email)
+        {
+            string name = GetUserNameByEmail(email);
+            return name == null ? null : GetUser(name);
+        }
+
+        /// <summary>Every authentication mode some account uses.</summary>
+        public VGAuthenticationMode GetAllAuthenticationModeUsed()
+        {
+            VGAuthenticationMode modes = VGAuthenticationMode.None;
+            foreach (VGMembershipUser user in Storage.Users)
+            {
+                modes |= user.AuthenticationMode;
+            }
+            return modes;
+        }
+
+        public void LockUser(VGMembershipUser user) => Change(user, u => { u.IsLockedOut = true; u.LastLockoutDate = DateTime.Now; });
+
+        public bool UnlockUser(VGMembershipUser user)
+        {
+            Change(user, u => { u.IsLockedOut = false; u.FailedPasswordAttemptCount = 0; });
+            return true;
+        }
+
+        public void ApproveUser(VGMembershipUser user) => Change(user, u => u.IsApproved = true);
+
+        public void DisapproveUser(VGMembershipUser user) => Change(user, u => u.IsApproved = false);
+
+        /// <summary>Sets a new password without the old one; the user must change it at the next log on.</summary>
+        public void ForcePassword(VGMembershipUser user, string password)
+        {
+            if (!runtime.ValidatePassword(user.UserName, password))
+            {
+                throw new ArgumentException("the password does not follow the password policy", "password");
+            }
+            Change(user, u => { u.SetPassword(password); u.MustChangePasswordAtNextLogon = true; });
+        }
+
+        public VGMembershipUserCollection FindUsersByState(VGMemberShipUserState state)
+        {
+            int total;
+            return FindUsersByState(state, 0, int.MaxValue, Common.VGPrincipalSortByColumnType.Name, Common.VGSortOrderType.Ascending, out total);
+        }
+
+        public VGMembershipUserCollection FindUsersByState(VGMemberShipUserState state, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            Func<VGMembershipUser, bool> test;
+            switch (state)
+            {
+                case VGMemberShipUserState.Approved: test = u => u.IsApproved; break;
+                case VGMemberShipUserState.Pending: test = u => !u.IsApproved; break;
+                case VGMemberShipUserState.IsLocked: test = u => u.IsLockedOut; break;
+                default: test = u => !u.IsLockedOut; break;
+            }
+            return Find(test, pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        public VGMembershipUserCollection FindUsersByAuthenticationMode(VGAuthenticationMode mode)
+        {
+            int total;
+            return FindUsersByAuthenticationMode(mode, 0, int.MaxValue, Common.VGPrincipalSortByColumnType.Name, Common.VGSortOrderType.Ascending, out total);
+        }
+
+        public VGMembershipUserCollection FindUsersByAuthenticationMode(VGAuthenticationMode mode, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => (u.AuthenticationMode & mode) != 0, pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        /// <summary>Accounts whose name contains the text (% and * are wildcards for any text).</summary>
+        public VGMembershipUserCollection FindUsersByName(string text)
+        {
+            int total;
+            return FindUsersByName(text, 0, int.MaxValue, Common.VGPrincipalSortByColumnType.Name, Common.VGSortOrderType.Ascending, out total);
+        }
+
+        public VGMembershipUserCollection FindUsersByName(string text, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => Matches(u.UserName, text), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        public VGMembershipUserCollection FindUsersByFirstName(string text)
+        {
+            int total;
+            return FindUsersByFirstName(text, 0, int.MaxValue, Common.VGPrincipalSortByColumnType.Name, Common.VGSortOrderType.Ascending, out total);
+        }
+
+        public VGMembershipUserCollection FindUsersByFirstName(string text, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => Matches(u.FirstName, text), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        public VGMembershipUserCollection FindUsersByLastName(string text)
+        {
+            int total;
+            return FindUsersByLastName(text, 0, int.MaxValue, Common.VGPrincipalSortByColumnType.Name, Common.VGSortOrderType.Ascending, out total);
+        }
+
+        public VGMembershipUserCollection FindUsersByLastName(string text, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => Matches(u.LastName, text), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        public VGMembershipUserCollection GetAllUsers(int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => true, pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        internal static bool Matches(string value, string pattern)
+        {
+            string text = (pattern ?? string.Empty).Replace("%", "*");
+            string[] parts = text.Split(new[] { '*' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0)
+            {
+                return true;
+            }
+            int position = 0;
+            foreach (string part in parts)
+            {
+                int index = (value ?? string.Empty).IndexOf(part, position, StringComparison.OrdinalIgnoreCase);
+                if (index < 0)
+                {
+                    return false;
+                }
+                position = index + part.Length;
+            }
+            return true;
+        }
+
+        private VGMembershipUserCollection Find(Func<VGMembershipUser, bool> test, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            Func<VGMembershipUser, object> key;
+            switch (sortBy)
+            {
+                case Common.VGPrincipalSortByColumnType.Id: key = u => u.Id; break;
+                case Common.VGPrincipalSortByColumnType.FirstName: key = u => u.FirstName ?? string.Empty; break;
+                case Common.VGPrincipalSortByColumnType.LastName: key = u => u.LastName ?? string.Empty; break;
+                case Common.VGPrincipalSortByColumnType.Email: key = u => u.Email ?? string.Empty; break;
+                case Common.VGPrincipalSortByColumnType.CreationDate: key = u => u.CreationDate; break;
+                case Common.VGPrincipalSortByColumnType.LastModificationDate: key = u => u.LastModificationDate; break;
+                case Common.VGPrincipalSortByColumnType.IsApproved: key = u => u.IsApproved; break;
+                case Common.VGPrincipalSortByColumnType.IsLockedOut: key = u => u.IsLockedOut; break;
+                case Common.VGPrincipalSortByColumnType.AuthenticationMode: key = u => u.AuthenticationMode; break;
+                default: key = u => (u.UserName ?? string.Empty).ToLowerInvariant(); break;
+            }
+            return new VGMembershipUserCollection(Common.VGPaging.Page(Storage.Users.Where(test), key, sortOrder, pageIndex, pageSize, out totalRecords).Select(Own));
+        }
+
+        private void Change(VGMembershipUser user, Action<VGMembershipUser> change)
+        {
+            VGMembershipUser stored = Storage.FindUser(user.Id) ?? user;
+            change(stored);
+            if (!ReferenceEquals(stored, user))
+            {
+                change(user);
+            }
+            stored.LastModificationDate = DateTime.Now;
             Storage.Save();
         }
 

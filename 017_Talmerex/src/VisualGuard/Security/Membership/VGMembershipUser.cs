@@ -26,6 +26,12 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public object ProviderUserKey => Id;
 
+        public Guid RepositoryID => Id;
+
+        /// <summary>Last time the account was changed.</summary>
+        [JsonProperty]
+        public DateTime LastModificationDate { get; set; } = DateTime.Now;
+
         [JsonProperty]
         public string UserName { get; set; }
 

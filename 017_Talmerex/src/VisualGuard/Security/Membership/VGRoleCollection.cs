@@ -1,23 +1,16 @@
-using System.Collections.ObjectModel;
+using System.Collections.Generic;
 
 namespace Talmerex.VisualGuard.Security.Membership
 {
     /// <summary>A list of roles.</summary>
-    public class VGRoleCollection : Collection<VGRole>
+    public class VGRoleCollection : List<VGRole>
     {
         public VGRoleCollection()
         {
         }
 
-        public VGRoleCollection(System.Collections.Generic.IList<VGRole> roles) : base(roles)
+        public VGRoleCollection(IEnumerable<VGRole> roles) : base(roles)
         {
-        }
-
-        public VGRole[] ToArray()
-        {
-            VGRole[] array = new VGRole[Count];
-            CopyTo(array, 0);
-            return array;
         }
     }
 }

@@ -68,6 +68,110 @@ namespace Talmerex.VisualGuard.Security.Membership
             return role;
         }
 
+        /// <summary>Creates a role shared by every application of the repository.</summary>
+        public VGRole CreateSharedRole(string name, string description)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                throw new ArgumentNullException("name");
+            }
+            if (Storage.Roles.Any(r => r.IsSharedRole && string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase)))
+            {
+                throw new ArgumentException("a shared role named '" + name + "' already exists", "name");
+            }
+            VGRole role = new VGRole(name, Guid.Empty) { IsSharedRole = true, Description = description };
+            Storage.Roles.Add(role);
+            Storage.Save();
+            return role;
+        }
+
+        /// <summary>True when a role of that name exists in the current application or among the shared roles.</summary>
+        public bool RoleExists(string name)
+        {
+            Guid applicationId = runtime.ApplicationId;
+            return Storage.Roles.Any(r => (r.IsSharedRole || r.ApplicationId == applicationId) && string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>Roles of the application (and shared roles) whose name matches (% and * for any text).</summary>
+        public VGRoleCollection FindRolesByName(string name, Guid applicationId)
+        {
+            return new VGRoleCollection(Storage.Roles.Where(r => (r.IsSharedRole || r.ApplicationId == applicationId) && VGMembershipManager.Matches(r.Name, name)).ToList());
+        }
+
+        /// <summary>The roles the user holds directly or through its groups (and their ancestors).</summary>
+        public VGRoleCollection GetAllRolesForUser(VGMembershipUser user)
+        {
+            HashSet<Guid> ids = new HashSet<Guid>(Storage.Roles.Where(r => r.Members.Contains(user.Id)).Select(r => r.RepositoryId));
+            foreach (VGGroup group in Storage.Groups.Where(g => g.Members.Contains(user.Id)))
+            {
+                ids.UnionWith(runtime.Groups.GetAllRolesFromGroup(group).Select(r => r.RepositoryId));
+            }
+            return new VGRoleCollection(Storage.Roles.Where(r => ids.Contains(r.RepositoryId)).ToList());
+        }
+
+        /// <summary>The role of anonymous sessions of the application, or null.</summary>
+        public VGRole GetAnonymousSystemRole(VGApplication application)
+        {
+            return application == null || application.AnonymousRoleId == Guid.Empty ? null : Storage.FindRole(application.AnonymousRoleId);
+        }
+
+        public void AddUsersToRole(List<VGMembershipUser> users, VGRole role)
+        {
+            foreach (VGMembershipUser user in users)
+            {
+                AddMember(user, role);
+            }
+            Storage.Save();
+        }
+
+        public void AddUsersToRolesById(IEnumerable<Guid> userIds, IEnumerable<VGRole> roles)
+        {
+            foreach (VGRole role in roles)
+            {
+                VGRole stored = StoredRole(role);
+                foreach (Guid id in userIds)
+                {
+                    if (!stored.Members.Contains(id))
+                    {
+                        stored.Members.Add(id);
+                    }
+                }
+            }
+            Storage.Save();
+        }
+
+        public void RemoveUsersFromRolesById(IEnumerable<Guid> userIds, IEnumerable<VGRole> roles)
+        {
+            foreach (VGRole role in roles)
+            {
+                VGRole stored = StoredRole(role);
+                foreach (Guid id in userIds)
+                {
+                    stored.Members.Remove(id);
+                }
+            }
+            Storage.Save();
+        }
+
+        /// <summary>The attribute values of the permission as granted to the role (its defaults where the grant has none).</summary>
+        public VGPermissionAttributeCollection GetAttributes(VGRole role, VGPermission permission)
+        {
+            VGGrantedPermission grant = StoredRole(role).Permissions.FirstOrDefault(g => g.PermissionId == permission.Id);
+            return permission.CloneForGrant(grant).Attributes;
+        }
+
+        /// <summary>Sets the attribute values of the permission as granted to the role.</summary>
+        public void SetAttributes(VGRole role, VGPermission permission, VGPermissionAttributeCollection attributes)
+        {
+            VGGrantedPermission grant = GrantPermissionToRole(permission, role);
+            grant.Attributes.Clear();
+            foreach (VGPermissionAttribute attribute in attributes)
+            {
+                grant.Attributes[attribute.Name] = Convert.ToString(attribute.Value, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            Storage.Save();
+        }
+
         public void UpdateRole(VGRole role)
         {
             if (Storage.FindRole(role.RepositoryId) == null)
