@@ -79,6 +79,10 @@ namespace DevExpress.XtraEditors.Controls
             string toolTip = "", object tag = null, SuperToolTip superTip = null, bool enableImageTransparency = true)
             : this(kind, caption, width, enabled, visible, isLeft, new EditorButtonImageOptions(image) { Location = imageLocation }, shortcut, appearance, null, null, null, toolTip, tag, superTip) { }
 
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            EditorButtonImageOptions imageOptions, KeyShortcut shortcut, string toolTip)
+            : this(kind, caption, width, enabled, visible, isLeft, imageOptions, shortcut, null, null, null, null, toolTip) { }
+
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; } = -1;
@@ -212,10 +216,12 @@ namespace DevExpress.XtraEditors.Controls
         public string Caption { get; set; }
         public int Width { get; set; }
         public bool Visible { get; set; } = true;
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
     }
 
     public class LookUpColumnInfoCollection : List<LookUpColumnInfo>
     {
+        public LookUpColumnInfo this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
         public new void AddRange(IEnumerable<LookUpColumnInfo> items) => base.AddRange(items);
     }
 }

@@ -28,12 +28,15 @@ namespace DevExpress.XtraEditors
     {
         public BaseControl() { }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public string ToolTip { get; set; }
-        public string ToolTipTitle { get; set; }
+        private string toolTip, toolTipTitle;
+        /// <summary>Shown by the default tooltip controller when the mouse rests on the control.</summary>
+        public string ToolTip { get => toolTip; set { toolTip = value; (ToolTipController ?? ToolTipController.DefaultController).SetToolTip(this, value); } }
+        public string ToolTipTitle { get => toolTipTitle; set { toolTipTitle = value; (ToolTipController ?? ToolTipController.DefaultController).SetTitle(this, value); } }
         public ToolTipIconType ToolTipIconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public DefaultBoolean AllowHtmlTextInToolTip { get; set; } = DefaultBoolean.Default;
-        public ToolTipController ToolTipController { get; set; }
+        private ToolTipController toolTipController;
+        public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Hook(this); } }
         public BorderStyles BorderStyle { get; set; }
         public bool IsDesignMode => DesignMode;
         public bool AutoSizeInLayoutControl { get; set; }

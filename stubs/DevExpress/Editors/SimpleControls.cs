@@ -45,8 +45,10 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public string ToolTip { get; set; }
-        public string ToolTipTitle { get; set; }
+        private string toolTip, toolTipTitle;
+        /// <summary>Shown by the default tooltip controller when the mouse rests on the control.</summary>
+        public string ToolTip { get => toolTip; set { toolTip = value; (ToolTipController ?? ToolTipController.DefaultController).SetToolTip(this, value); } }
+        public string ToolTipTitle { get => toolTipTitle; set { toolTipTitle = value; (ToolTipController ?? ToolTipController.DefaultController).SetTitle(this, value); } }
         public ToolTipIconType ToolTipIconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public DefaultBoolean AllowHtmlTextInToolTip { get; set; } = DefaultBoolean.Default;

@@ -95,7 +95,8 @@ namespace DevExpress.XtraGrid
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
-        public ToolTipController ToolTipController { get; set; }
+        private ToolTipController toolTipController;
+        public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Hook(this); } }
 
         public bool UseEmbeddedNavigator { get; set; }
         public bool EnableBestView { get; set; }

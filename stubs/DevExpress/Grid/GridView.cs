@@ -757,6 +757,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void ExpandGroupRow(int rowHandle) => SetRowExpanded(rowHandle, true);
+        public void ExpandGroupRow(int rowHandle, bool recursive) => SetRowExpanded(rowHandle, true, recursive);
         public void CollapseGroupRow(int rowHandle) => SetRowExpanded(rowHandle, false);
 
         public void ExpandAllGroups()

@@ -216,7 +216,8 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
-        public ToolTipController ToolTipController { get; set; }
+        private ToolTipController toolTipController;
+        public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Hook(this); } }
         public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public object SelectImageList { get; set; }
         public object StateImageList { get; set; }

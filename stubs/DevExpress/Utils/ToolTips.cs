@@ -117,23 +117,23 @@ namespace DevExpress.Utils
         internal void Hook(Control c)
         {
             if (c == null || !hooked.Add(c)) return;
-            c.MouseMove += (s, e) => OnMouseMove(c, e.Location);
-            c.MouseLeave += (s, e) => { if (shownOn == c) { tip.Hide(c); shownOn = null; shownObject = null; } };
-            if (c is DevExpress.XtraGrid.GridControl grid)
-            {
-                var inner = grid.Grid;
-                inner.ShowCellToolTips = false;
-                inner.MouseMove += (s, e) => OnMouseMove(grid, e.Location);
-                inner.MouseLeave += (s, e) => { if (shownOn == grid) { tip.Hide(inner); shownOn = null; shownObject = null; } };
-            }
+            HookPart(c, c);
         }
 
-        private void OnMouseMove(Control c, Point p)
+        /// <summary>The mouse over a control or over one of its parts (a grid's rows) counts for the control.</summary>
+        private void HookPart(Control owner, Control part)
+        {
+            if (part is DataGridView dgv) dgv.ShowCellToolTips = false;
+            part.MouseMove += (s, e) => OnMouseMove(owner, part == owner ? e.Location : owner.PointToClient(part.PointToScreen(e.Location)), part);
+            part.MouseLeave += (s, e) => { if (shownOn == owner) { tip.Hide(part); shownOn = null; shownObject = null; } };
+            foreach (Control child in part.Controls) HookPart(owner, child);
+        }
+
+        private void OnMouseMove(Control c, Point p, Control target)
         {
             if (GetActiveObjectInfo == null) return;
             var e = new ToolTipControllerGetActiveObjectInfoEventArgs(c, null, null, p);
             GetActiveObjectInfo(this, e);
-            var target = c is DevExpress.XtraGrid.GridControl g ? (Control)g.Grid : c;
             if (e.Info == null || string.IsNullOrEmpty(TextOf(e.Info)))
             {
                 if (shownOn == c && !texts.ContainsKey(c)) { tip.Hide(target); shownOn = null; shownObject = null; }
@@ -147,7 +147,8 @@ namespace DevExpress.Utils
             tip.ToolTipIcon = e.Info.IconType == ToolTipIconType.Error || e.Info.IconType == ToolTipIconType.Hand ? ToolTipIcon.Error
                 : e.Info.IconType == ToolTipIconType.Warning || e.Info.IconType == ToolTipIconType.Exclamation ? ToolTipIcon.Warning
                 : e.Info.IconType == ToolTipIconType.Information || e.Info.IconType == ToolTipIconType.Asterisk ? ToolTipIcon.Info : ToolTipIcon.None;
-            tip.Show(e.Info.Text ?? e.Info.SuperTip?.ToString() ?? "", target, p.X + 12, p.Y + 18, tip.AutoPopDelay > 0 ? tip.AutoPopDelay : 5000);
+            var local = target.PointToClient(c.PointToScreen(p));
+            tip.Show(e.Info.Text ?? e.Info.SuperTip?.ToString() ?? "", target, local.X + 12, local.Y + 18, tip.AutoPopDelay > 0 ? tip.AutoPopDelay : 5000);
         }
 
         public void ShowHint(string text, Point screenPoint) { var f = Form.ActiveForm; if (f != null) tip.Show(text, f, f.PointToClient(screenPoint), 5000); }
