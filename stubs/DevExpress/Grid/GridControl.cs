@@ -40,13 +40,30 @@ namespace DevExpress.XtraGrid
             Grid.MouseEnter += (s, e) => OnMouseEnter(e);
             Grid.MouseLeave += (s, e) => OnMouseLeave(e);
             Grid.GotFocus += (s, e) => OnGotFocus(e);
+            Grid.DragEnter += (s, e) => OnDragEnter(e);
+            Grid.DragOver += (s, e) => OnDragOver(e);
+            Grid.DragDrop += (s, e) => OnDragDrop(e);
+            Grid.DragLeave += (s, e) => OnDragLeave(e);
+            Grid.GiveFeedback += (s, e) => OnGiveFeedback(e);
+            Grid.QueryContinueDrag += (s, e) => OnQueryContinueDrag(e);
         }
 
         /// <summary>A DataGridView whose double buffering is on, as the painted rows flicker without it.</summary>
-        private class GridDataGridView : DataGridView
+        internal class GridDataGridView : DataGridView
         {
             public GridDataGridView() { DoubleBuffered = true; }
+
+            /// <summary>Asked first on a mouse press; true when the view handled it (check-box row selection).</summary>
+            internal Func<MouseEventArgs, bool> MouseDownFirst;
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                if (MouseDownFirst != null && MouseDownFirst(e)) { if (CanFocus) Focus(); return; }
+                base.OnMouseDown(e);
+            }
         }
+
+        public override bool AllowDrop { get => base.AllowDrop; set { base.AllowDrop = value; Grid.AllowDrop = value; } }
 
         public object DataSource
         {

@@ -116,6 +116,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.Click += (s, e) => RaiseClick(e);
             dgv.DoubleClick += (s, e) => RaiseDoubleClick(e);
             dgv.KeyDown += Dgv_KeyDown;
+            if (dgv is GridControl.GridDataGridView gdv) gdv.MouseDownFirst = CheckBoxSelectorMouseDown;
             dgv.KeyUp += (s, e) => RaiseKeyUp(e);
             dgv.KeyPress += (s, e) => RaiseKeyPress(e);
             dgv.GotFocus += (s, e) => RaiseGotFocus(e);
@@ -366,6 +367,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void Dgv_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             var line = LineAt(e.RowIndex);
+            if (CheckBoxSelection && line != null && !line.IsGroup && dgv.RowHeadersVisible)
+                DrawCheckBox(e.Graphics, new Rectangle(e.RowBounds.X, e.RowBounds.Y, dgv.RowHeadersWidth, e.RowBounds.Height), (e.State & DataGridViewElementStates.Selected) != 0);
             if (line == null || !line.IsGroup) return;
             int left = dgv.RowHeadersVisible ? dgv.RowHeadersWidth : 0;
             var bounds = new Rectangle(left, e.RowBounds.Top, Math.Max(e.RowBounds.Width, dgv.DisplayRectangle.Width) - left, e.RowBounds.Height);
@@ -390,6 +393,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void Dgv_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
+            if (e.RowIndex < 0 && e.ColumnIndex < 0 && CheckBoxSelection && OptionsSelection.ShowCheckBoxSelectorInColumnHeader != DefaultBoolean.False)
+            {
+                e.PaintBackground(e.CellBounds, false);
+                DrawCheckBox(e.Graphics, e.CellBounds, AllDataRowsSelected());
+                e.Handled = true;
+                return;
+            }
             if (e.RowIndex < 0)
             {
                 if (CustomDrawColumnHeader != null && e.ColumnIndex >= 0)
@@ -465,6 +475,55 @@ namespace DevExpress.XtraGrid.Views.Grid
             CustomDrawEmptyForeground(this, new CustomDrawEventArgs(e.Graphics, bounds, new AppearanceObject()));
         }
 
+        private bool CheckBoxSelection => OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CheckBoxRowSelect;
+
+        /// <summary>In check-box row selection, a click on a row's check box (in the indicator) adds or
+        /// removes that row from the selection, and the header's check box selects all or none.</summary>
+        private bool CheckBoxSelectorMouseDown(MouseEventArgs e)
+        {
+            if (!CheckBoxSelection || e.Button != MouseButtons.Left) return false;
+            var h = dgv.HitTest(e.X, e.Y);
+            if (h.Type == DataGridViewHitTestType.RowHeader)
+            {
+                var line = LineAt(h.RowIndex);
+                if (line == null || line.IsGroup) return false;
+                dgv.Rows[h.RowIndex].Selected = !dgv.Rows[h.RowIndex].Selected;
+                dgv.InvalidateRow(h.RowIndex);
+                return true;
+            }
+            if (h.Type == DataGridViewHitTestType.TopLeftHeader && OptionsSelection.ShowCheckBoxSelectorInColumnHeader != DefaultBoolean.False)
+            {
+                bool all = AllDataRowsSelected();
+                loading = true;
+                try { for (int r = FirstLineRow; r < dgv.RowCount; r++) { var l = LineAt(r); if (l != null) dgv.Rows[r].Selected = !all && !l.IsGroup; } }
+                finally { loading = false; }
+                dgv.Invalidate();
+                RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
+                return true;
+            }
+            return false;
+        }
+
+        private bool AllDataRowsSelected()
+        {
+            bool any = false;
+            for (int r = FirstLineRow; r < dgv.RowCount; r++)
+            {
+                var l = LineAt(r);
+                if (l == null || l.IsGroup) continue;
+                any = true;
+                if (!dgv.Rows[r].Selected) return false;
+            }
+            return any;
+        }
+
+        private static void DrawCheckBox(Graphics g, Rectangle area, bool on)
+        {
+            var size = CheckBoxRenderer.GetGlyphSize(g, CheckBoxState.UncheckedNormal);
+            var p = new Point(area.X + (area.Width - size.Width) / 2, area.Y + (area.Height - size.Height) / 2);
+            CheckBoxRenderer.DrawCheckBox(g, p, on ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal);
+        }
+
         // ----------------------------------------------------------------- mouse and keys
         private void Dgv_MouseDown(object sender, MouseEventArgs e)
         {
@@ -516,6 +575,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             var line = LineAt(e.RowIndex);
             if (line == null || line.IsGroup) return;
             var hit = CalcHitInfo(dgv.PointToClient(Cursor.Position));
+            var col = ColumnAt(e.ColumnIndex);
+            if (col != null) RowCellClick?.Invoke(this, new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, 2, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, col, GetListValue(line.SourceIndex, col)));
             RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, 2, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, hit));
         }
 
@@ -586,7 +647,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             int colIndex = dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : 0;
             if (colIndex < 0 || colIndex >= dgv.ColumnCount) colIndex = 0;
             try { dgv.CurrentCell = dgv.Rows[r].Cells[colIndex]; } catch (InvalidOperationException) { }
-            if (select)
+            if (select && !CheckBoxSelection)
             {
                 if (!OptionsSelection.MultiSelect || (Control.ModifierKeys & (Keys.Control | Keys.Shift)) == 0) dgv.ClearSelection();
                 dgv.Rows[r].Selected = true;
@@ -641,7 +702,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (DataGridViewRow r in dgv.SelectedRows)
             {
                 var line = LineAt(r.Index);
-                if (line != null) result.Add(line.Handle);
+                if (line != null && !(line.IsGroup && CheckBoxSelection)) result.Add(line.Handle);
             }
             if (result.Count == 0 && !OptionsSelection.MultiSelect && IsValidRowHandle(FocusedRowHandle)) result.Add(FocusedRowHandle);
             return result.OrderBy(h => GridRowOf(h)).ToArray();
@@ -677,7 +738,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override void SelectAll()
         {
             if (dgv == null) return;
-            if (OptionsSelection.MultiSelect) { dgv.SelectAll(); if (ShowFilterRow && dgv.RowCount > 0) dgv.Rows[0].Selected = false; }
+            if (!OptionsSelection.MultiSelect) return;
+            loading = true;
+            try { dgv.SelectAll(); if (ShowFilterRow && dgv.RowCount > 0) dgv.Rows[0].Selected = false; }
+            finally { loading = false; }
+            RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
         }
 
         public bool IsRowVisible(int rowHandle) => GridRowOf(rowHandle) >= 0;
