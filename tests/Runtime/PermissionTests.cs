@@ -60,6 +60,43 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void PermissionsOfNestedPermissionSetsReachTheRole()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGPermissionSet inner = f.Runtime.PermissionSets.CreatePermissionSet("Inner", null, f.Application);
+                VGPermissionSet outer = f.Runtime.PermissionSets.CreatePermissionSet("Outer", null, f.Application);
+                f.Runtime.PermissionSets.GrantPermissionToPermissionSet(f.Restricted, inner);
+                f.Runtime.PermissionSets.GrantPermissionSetToPermissionSet(inner, outer);
+                f.Runtime.PermissionSets.GrantPermissionSetToRole(f.Sales, outer);
+
+                Assert.Throws<System.InvalidOperationException>(() => f.Runtime.PermissionSets.GrantPermissionSetToPermissionSet(outer, inner));
+                VGSecurityRuntime reopened = f.Reopen();
+                reopened.Authenticate("clerk", "clerkpwd");
+                Assert.True(reopened.Principal.HasPermission(@"\Samples\Allow to call restricted method"));
+                Assert.Equal(new[] { "Sales" }, reopened.Roles.GetRolesByPermissionSet(inner).Select(r => r.Name).ToArray());
+            }
+        }
+
+        [Fact]
+        public void PermissionFoldersFollowThePermissionsPaths()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGPermissionFolder common = f.Runtime.Permissions.GetPermissionFoldersByFolderId(f.Application, f.Application.RepositoryId).Single(x => x.Name == "Common");
+                Assert.Single(f.Runtime.Permissions.GetPermissionsByFolderId(f.Application, common.Id));
+
+                common.Name = "Shared";
+                f.Runtime.Permissions.UpdateFolder(common);
+                f.Runtime.Permissions.MovePermissionToFolder(f.Restricted, common);
+
+                VGSecurityRuntime reopened = f.Reopen();
+                Assert.Equal(@"\Shared\Allow to call restricted method", reopened.Permissions.GetPermission(f.Restricted.Id).FullName);
+                Assert.Equal(@"\Shared\Display only information on a country", reopened.Permissions.GetPermission(RuntimeFixture.CountryPermissionId).FullName);
+            }
+        }
+
+        [Fact]
         public void CancelledRoleChoiceFailsTheLogOn()
         {
             using (RuntimeFixture f = new RuntimeFixture())

@@ -101,7 +101,7 @@ namespace Program.Tests.Runtime
                 VGSecurityRuntime console = new VGSecurityRuntime(data);
                 Assert.True(console.Authenticate("admin", "wrong", VGAuthenticationMode.VisualGuard).IsFailed);
                 Assert.False(console.Authenticate("admin", "secret", VGAuthenticationMode.VisualGuard).IsFailed);
-                Assert.True(console.Administration.CanReadAllUsers);
+                Assert.True(console.Administration.CanReadAllUsers());
                 Assert.Equal("Fresh", console.Repository.GetCurrentRepository().RepositoryName);
             }
             finally

@@ -66,6 +66,7 @@ namespace Talmerex.VisualGuard.Security
             Membership = new VGMembershipManager(this);
             Permissions = new VGPermissionManager(this);
             Groups = new VGGroupManager(this);
+            PermissionSets = new VGPermissionSetManager(this);
             Repository = new VGRepositoryAccess(this);
             Administration = new VGAdministration(this);
         }
@@ -283,6 +284,7 @@ namespace Talmerex.VisualGuard.Security
         public VGMembershipManager Membership { get; private set; }
         public VGPermissionManager Permissions { get; private set; }
         public VGGroupManager Groups { get; private set; }
+        public VGPermissionSetManager PermissionSets { get; private set; }
 
         /// <summary>The logged-on user, or null.</summary>
         public VGIPrincipal Principal { get; private set; }
@@ -440,7 +442,16 @@ namespace Talmerex.VisualGuard.Security
             foreach (VGRole role in roles)
             {
                 VGRole stored = Storage.FindRole(role.RepositoryId) ?? role;
-                foreach (VGGrantedPermission grant in stored.Permissions)
+                List<VGGrantedPermission> grants = new List<VGGrantedPermission>(stored.Permissions);
+                foreach (Guid setId in stored.PermissionSetIds.SelectMany(id => PermissionSets.Expand(id)).Distinct())
+                {
+                    VGPermissionSet set = Storage.FindPermissionSet(setId);
+                    if (set != null)
+                    {
+                        grants.AddRange(set.GrantedPermissions);
+                    }
+                }
+                foreach (VGGrantedPermission grant in grants)
                 {
                     VGPermission permission = Storage.FindPermission(grant.PermissionId);
                     if (permission != null && !permissions.ContainsKey(permission.Id))

@@ -62,12 +62,23 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Applications.RemoveAll(a => a.RepositoryId == application.RepositoryId);
             Storage.Roles.RemoveAll(r => r.ApplicationId == application.RepositoryId && !r.IsSharedRole);
             Storage.Permissions.RemoveAll(p => p.ApplicationId == application.RepositoryId);
+            Storage.PermissionFolders.RemoveAll(f => f.ApplicationId == application.RepositoryId);
+            Storage.PermissionSets.RemoveAll(s => s.ApplicationId == application.RepositoryId);
             Storage.Save();
         }
 
         public void SetDefaultRole(VGApplication application, VGRole role)
         {
             application.DefaultRoleId = role == null ? Guid.Empty : role.RepositoryId;
+            UpdateApplication(application);
+        }
+
+        public void SetAnonymousSystemRole(VGApplication application, VGRole role) => SetAnonymousRole(application, role);
+
+        /// <summary>Records a new version of the application.</summary>
+        public void CreateNewVersion(VGApplication application, string version)
+        {
+            application.Version = version;
             UpdateApplication(application);
         }
 

@@ -32,6 +32,19 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Name { get; set; }
 
+        /// <summary>The permission's folder, or its application's id at the top.</summary>
+        [JsonProperty]
+        public Guid FolderId { get; set; }
+
+        [JsonProperty]
+        public bool IsBuiltIn { get; set; }
+
+        [JsonProperty]
+        public DateTime LastModification { get; set; } = DateTime.Now;
+
+        /// <summary>The permission as stored (the permission itself).</summary>
+        public VGPermission Origin => this;
+
         /// <summary>Folder of the permission, for example \Employees (empty at the root).</summary>
         [JsonProperty]
         public string Folder { get; set; } = string.Empty;

@@ -49,6 +49,10 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public List<VGGrantedPermission> Permissions { get; set; } = new List<VGGrantedPermission>();
 
+        /// <summary>Identifiers of the permission sets granted to the role.</summary>
+        [JsonProperty]
+        public List<Guid> PermissionSetIds { get; set; } = new List<Guid>();
+
         /// <summary>
         /// True when the role belongs to the repository's administration application; set when the
         /// role is read from its repository.

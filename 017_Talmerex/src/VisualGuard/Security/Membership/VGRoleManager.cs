@@ -51,6 +51,12 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public VGRole GetRole(Guid roleId) => Storage.FindRole(roleId);
 
+        /// <summary>The roles the permission set is granted to, directly or through a set that includes it.</summary>
+        public VGRoleCollection GetRolesByPermissionSet(VGPermissionSet permissionSet)
+        {
+            return new VGRoleCollection(Storage.Roles.Where(r => r.PermissionSetIds.Any(id => runtime.PermissionSets.Expand(id).Contains(permissionSet.Id))));
+        }
+
         public VGRole CreateRole(string name, VGApplication application)
         {
             if (string.IsNullOrEmpty(name))

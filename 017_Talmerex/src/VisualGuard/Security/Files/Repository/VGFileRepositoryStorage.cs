@@ -12,8 +12,9 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
     /// <summary>
     /// A file repository: a folder of JSON files written and read here.
     /// repository.json (name, rules), applications.json, users.json (salted password hashes),
-    /// roles.json (members and granted permissions with their attribute values), permissions.json
-    /// (folders, attributes and actions), groups.json, and log.jsonl (one log entry a line).
+    /// roles.json (members, granted permissions with their attribute values, granted permission
+    /// sets), permissions.json (attributes and actions), permissionfolders.json, permissionsets.json,
+    /// groups.json, and log.jsonl (one log entry a line).
     /// </summary>
     public class VGFileRepositoryStorage
     {
@@ -23,6 +24,8 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public const string RolesFileName = "roles.json";
         public const string PermissionsFileName = "permissions.json";
         public const string GroupsFileName = "groups.json";
+        public const string PermissionFoldersFileName = "permissionfolders.json";
+        public const string PermissionSetsFileName = "permissionsets.json";
         public const string LogFileName = "log.jsonl";
 
         /// <summary>Name of the administration application created with every repository.</summary>
@@ -56,6 +59,8 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public List<VGRole> Roles { get; private set; } = new List<VGRole>();
         public List<VGPermission> Permissions { get; private set; } = new List<VGPermission>();
         public List<VGGroup> Groups { get; private set; } = new List<VGGroup>();
+        public List<VGPermissionFolder> PermissionFolders { get; private set; } = new List<VGPermissionFolder>();
+        public List<VGPermissionSet> PermissionSets { get; private set; } = new List<VGPermissionSet>();
 
         /// <summary>True when the folder holds a repository.json file.</summary>
         public static bool Exists(string folder)
@@ -125,6 +130,9 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
                 Roles = Read<List<VGRole>>(RolesFileName) ?? new List<VGRole>();
                 Permissions = Read<List<VGPermission>>(PermissionsFileName) ?? new List<VGPermission>();
                 Groups = Read<List<VGGroup>>(GroupsFileName) ?? new List<VGGroup>();
+                PermissionFolders = Read<List<VGPermissionFolder>>(PermissionFoldersFileName) ?? new List<VGPermissionFolder>();
+                PermissionSets = Read<List<VGPermissionSet>>(PermissionSetsFileName) ?? new List<VGPermissionSet>();
+                PlacePermissions();
                 MarkRoles();
             }
         }
@@ -134,12 +142,15 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         {
             lock (sync)
             {
+                PlacePermissions();
                 Write(HeaderFileName, Header);
                 Write(ApplicationsFileName, Applications);
                 Write(UsersFileName, Users);
                 Write(RolesFileName, Roles);
                 Write(PermissionsFileName, Permissions);
                 Write(GroupsFileName, Groups);
+                Write(PermissionFoldersFileName, PermissionFolders);
+                Write(PermissionSetsFileName, PermissionSets);
                 MarkRoles();
             }
         }
@@ -155,6 +166,52 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public VGRole FindRole(Guid id) => Roles.FirstOrDefault(r => r.RepositoryId == id);
 
         public VGPermission FindPermission(Guid id) => Permissions.FirstOrDefault(p => p.Id == id);
+
+        public VGPermissionFolder FindPermissionFolder(Guid id) => PermissionFolders.FirstOrDefault(f => f.Id == id);
+
+        public VGPermissionSet FindPermissionSet(Guid id) => PermissionSets.FirstOrDefault(s => s.Id == id);
+
+        /// <summary>
+        /// The folder of an application at a path (\\A\\B), created with its parents when missing;
+        /// the application's id for the empty path.
+        /// </summary>
+        public Guid EnsureFolderPath(Guid applicationId, string path)
+        {
+            Guid parent = applicationId;
+            foreach (string name in (path ?? string.Empty).Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                VGPermissionFolder folder = PermissionFolders.FirstOrDefault(f => f.ApplicationId == applicationId && f.Parent == parent && string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
+                if (folder == null)
+                {
+                    folder = new VGPermissionFolder { ApplicationId = applicationId, Parent = parent, Name = name };
+                    PermissionFolders.Add(folder);
+                }
+                parent = folder.Id;
+            }
+            return parent;
+        }
+
+        /// <summary>Gives every permission known only by its folder path the folder entities of that path.</summary>
+        private void PlacePermissions()
+        {
+            foreach (VGPermission permission in Permissions.Where(p => p.FolderId == Guid.Empty))
+            {
+                permission.FolderId = EnsureFolderPath(permission.ApplicationId, permission.Folder);
+            }
+        }
+
+        /// <summary>The path (\A\B) of a folder, from the application's top.</summary>
+        public string GetFolderPath(Guid folderId)
+        {
+            List<string> names = new List<string>();
+            VGPermissionFolder folder = FindPermissionFolder(folderId);
+            while (folder != null && names.Count < 100)
+            {
+                names.Insert(0, folder.Name);
+                folder = FindPermissionFolder(folder.Parent);
+            }
+            return names.Count == 0 ? string.Empty : "\\" + string.Join("\\", names.ToArray());
+        }
 
         /// <summary>Adds an entry at the end of log.jsonl.</summary>
         public void AppendLog(VGLogRecord record)

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>
+    /// A named set of permissions of an application (with their attribute values) and of other
+    /// permission sets; granting it to a role grants all of them.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGPermissionSet : VGIDocumentationMembershipObject
+    {
+        public VGPermissionSet()
+        {
+            Id = Guid.NewGuid();
+        }
+
+        [JsonProperty]
+        public Guid Id { get; set; }
+
+        public Guid RepositoryId => Id;
+
+        [JsonProperty]
+        public Guid ApplicationId { get; set; }
+
+        [JsonProperty]
+        public string Name { get; set; }
+
+        [JsonProperty]
+        public string Comment { get; set; }
+
+        [JsonProperty]
+        public bool IsBuiltin { get; set; }
+
+        [JsonProperty]
+        public DateTime LastModification { get; set; } = DateTime.Now;
+
+        [JsonProperty]
+        public List<VGGrantedPermission> GrantedPermissions { get; set; } = new List<VGGrantedPermission>();
+
+        /// <summary>Identifiers of the permission sets included in this one.</summary>
+        [JsonProperty]
+        public List<Guid> GrantedPermissionSets { get; set; } = new List<Guid>();
+
+        public override string ToString() => Name;
+    }
+}
