@@ -79,9 +79,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper
 
         internal const string VGExpressEdition = "VGExpressEdition";
 
-        private static FilterPermissions.LastSavedPermissionFilterValues GroupEditor_lastPermissionFilterValues = new FilterPermissions.LastSavedPermissionFilterValues();
-        private static FilterPermissions.LastSavedPermissionFilterValues UserEditor_lastPermissionFilterValues = new FilterPermissions.LastSavedPermissionFilterValues();
-        private static FilterPermissions.LastSavedPermissionFilterValues SharedRoleEditor_lastPermissionFilterValues = new FilterPermissions.LastSavedPermissionFilterValues();
+        private static LastSavedPermissionFilterValues GroupEditor_lastPermissionFilterValues = new LastSavedPermissionFilterValues();
+        private static LastSavedPermissionFilterValues UserEditor_lastPermissionFilterValues = new LastSavedPermissionFilterValues();
+        private static LastSavedPermissionFilterValues SharedRoleEditor_lastPermissionFilterValues = new LastSavedPermissionFilterValues();
 
         private static bool IsPBRuntimeInstalled = false;
         /// <summary>
@@ -183,7 +183,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper
             return true;
         }
 
-        internal static FilterPermissions.LastSavedPermissionFilterValues GetLastSavedPermissionFilterValuesObject(ViewPermissionControlType controlType)
+        internal static LastSavedPermissionFilterValues GetLastSavedPermissionFilterValuesObject(ViewPermissionControlType controlType)
         {
             switch (controlType)
             {
@@ -239,7 +239,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper
                 }
             }
         }
-        internal static void SetLastSavedPermissionFilterValuesObject(ViewPermissionControlType controlType, FilterPermissions.LastSavedPermissionFilterValues value)
+        internal static void SetLastSavedPermissionFilterValuesObject(ViewPermissionControlType controlType, LastSavedPermissionFilterValues value)
         {
             switch (controlType)
             {

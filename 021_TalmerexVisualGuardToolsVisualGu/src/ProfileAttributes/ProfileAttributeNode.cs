@@ -3,6 +3,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.ProfileAttributes {
 
     using Talmerex.VisualGuard.Security;
     using Talmerex.VisualGuard.Common.UI.Editor;
+    using Talmerex.VisualGuard.Common.UI.Nodes;
 
     using Repositories;
     
