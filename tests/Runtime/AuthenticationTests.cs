@@ -139,6 +139,13 @@ namespace Program.Tests.Runtime
                 VGLogRecord record = f.Storage.ReadLog()[0];
                 Assert.Equal("clerk has my value", record.Message);
                 Assert.Equal(f.Clerk.Id, record.UserId);
+
+                // The console reads it back by user, then clears what is older than now.
+                int total;
+                Assert.Single(f.Reopen().EventLogs.GetAllEventLogByUsername(f.Application, "CLERK", DateTime.MinValue, DateTime.MaxValue, 0, 10, VGEventLogSortByColumnType.TimeStamp, Talmerex.VisualGuard.Security.Common.VGSortOrderType.Descending, out total));
+                Assert.Empty(f.Runtime.EventLogs.GetAllEventLogByUsername(f.Application, "jsmith", DateTime.MinValue, DateTime.MaxValue, 0, 10, VGEventLogSortByColumnType.TimeStamp, Talmerex.VisualGuard.Security.Common.VGSortOrderType.Descending, out total));
+                f.Runtime.EventLogs.ClearLog(DateTime.Now.AddSeconds(1));
+                Assert.Empty(f.Storage.ReadLog());
             }
         }
     }

@@ -67,6 +67,7 @@ namespace Talmerex.VisualGuard.Security
             Permissions = new VGPermissionManager(this);
             Groups = new VGGroupManager(this);
             PermissionSets = new VGPermissionSetManager(this);
+            EventLogs = new VGEventLogManager(this);
             Repository = new VGRepositoryAccess(this);
             Administration = new VGAdministration(this);
         }
@@ -285,6 +286,7 @@ namespace Talmerex.VisualGuard.Security
         public VGPermissionManager Permissions { get; private set; }
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }
+        public VGEventLogManager EventLogs { get; private set; }
 
         /// <summary>The logged-on user, or null.</summary>
         public VGIPrincipal Principal { get; private set; }

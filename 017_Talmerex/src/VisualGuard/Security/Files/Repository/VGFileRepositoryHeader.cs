@@ -46,6 +46,10 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public Talmerex.VisualGuard.Security.License.VGLicenseRequestInfo LicenseRequestInfo { get; set; }
 
+        /// <summary>Event ids (from 100) the applications declared, with their descriptions.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGEventId> CustomEventIds { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGEventId>();
+
         /// <summary>Secret key (Base64) that signs the tokens standing for a logged-on user's password.</summary>
         [JsonProperty]
         public string TokenKey { get; set; }

@@ -1,0 +1,39 @@
+using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.Logging;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>A log event id and its description (the repository's own ids, or custom ones of the applications).</summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGEventId
+    {
+        public VGEventId()
+        {
+        }
+
+        public VGEventId(int eventId, string description) : this(eventId, description, true)
+        {
+        }
+
+        public VGEventId(int eventId, string description, bool isCustom)
+        {
+            EventId = eventId;
+            Description = description;
+            IsCustom = isCustom;
+        }
+
+        [JsonProperty]
+        public int EventId { get; set; }
+
+        [JsonProperty]
+        public string Description { get; set; }
+
+        [JsonProperty]
+        public bool IsCustom { get; set; }
+
+        /// <summary>Application for the ids of the applications (from 100), else RepositoryManagement.</summary>
+        public VGLogCategory Category => EventId >= 100 || IsCustom ? VGLogCategory.Application : VGLogCategory.RepositoryManagement;
+
+        public override string ToString() => EventId + " " + Description;
+    }
+}
