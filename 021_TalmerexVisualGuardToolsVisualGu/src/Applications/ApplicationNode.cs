@@ -35,7 +35,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.File;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.WebPortal;
-using Talmerex.VisualGuard.TypedCollections;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.App;
 using Talmerex.VisualGuard.Security.AssemblySystem;

@@ -58,7 +58,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper.ResourceFiles
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions.FilterPermissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionMatrix;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.UserMonitoring;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper
 {

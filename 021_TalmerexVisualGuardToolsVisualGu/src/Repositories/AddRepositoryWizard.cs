@@ -10,7 +10,6 @@ using Talmerex.VisualGuard.Security.EntLib.Configuration;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.AssemblyLoader;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Nodes;
 using Talmerex.VisualGuard.Security.Action.Design.Wizard;
 using Talmerex.VisualGuard.Security.Repository;
 using Talmerex.VisualGuard.Security.Repository.Configuration;

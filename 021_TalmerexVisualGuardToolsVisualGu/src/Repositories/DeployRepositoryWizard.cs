@@ -28,7 +28,6 @@ using Talmerex.VisualGuard.Security.VGServerClient.ResourceFiles;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.ResourceFiles;
 using Action = System.Action;
 using Label = System.Windows.Forms.Label;
 using RepositoryParameter = Talmerex.VisualGuard.Security.Deployment.Actions.VGDeployParametersRepositoryAction.RepositoryParameter;

@@ -30,7 +30,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.ResourceFiles;
 using Talmerex.VisualGuard.Security.Repository;
 using Talmerex.VisualGuard.Security.Repository.Providers;
 using Talmerex.VisualGuard.Security.Repository.License;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.ResourceFiles;
 using Talmerex.VisualGuard.Security.Role;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings;

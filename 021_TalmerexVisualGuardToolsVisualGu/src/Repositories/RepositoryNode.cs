@@ -17,7 +17,6 @@ using Talmerex.VisualGuard.Common.UI.PropertyGrid;
 using Talmerex.VisualGuard.Integration.AdfsToolSupport.Designer;
 using Talmerex.VisualGuard.NameSpaceLocalization;
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.plugin;
 using Talmerex.VisualGuard.Security.Action.UI;
 using Talmerex.VisualGuard.Security.AdfsToolSupport;
 using Talmerex.VisualGuard.Security.Common;

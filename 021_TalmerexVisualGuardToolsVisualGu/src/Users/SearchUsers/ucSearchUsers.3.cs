@@ -6,7 +6,6 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.DataAccess;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Groups;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Properties;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;

@@ -28,8 +28,6 @@ using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
-using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.UsersResources;
-using SR = Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.UsersResources.SR;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 {
