@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.IO;
@@ -15,11 +16,10 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
             // first calls may each load and create one.
             if (_factory == null)
             {
-                string path = Assembly.GetExecutingAssembly().CodeBase;
+                string path = new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
                 string basepath = Path.GetDirectoryName(path);
-                // CodeBase is a URI, so the leading "file:/" prefix (six characters) is cut off to
-                // leave a file system path before resolving it.
-                string temp = Path.Combine(basepath, "Sample.Common.WebService.dll").Remove(0, 6);
+                // CodeBase is a URI; its local path is the file system path of this assembly.
+                string temp = Path.Combine(basepath, "Sample.Common.WebService.dll");
                 string dllpath = Path.GetFullPath(temp);
                 // LoadFile loads the service assembly from this exact path at runtime, so it must
                 // sit in the same folder as this assembly.
