@@ -90,8 +90,9 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			VGMembershipCreateStatus lastError = default(VGMembershipCreateStatus);
 			try {
 
-				// Clear errorProvider for all controls on this form
-				foreach (Control control in this.Controls) {
+				// Clear errorProvider for all controls on this form; a copy of the list is walked,
+				// since an error provider may add its icons to the form's controls.
+				foreach (Control control in new System.Collections.ArrayList(this.Controls)) {
 					// Only the form's direct children are cleared here. The text boxes inside
 					// Panel1 are reset by each IsValid method.
 					errorProvider.SetError(control, "");

@@ -29,6 +29,8 @@ namespace Talmerex.VisualGuard.NorthwindSample
 
             // define the ValidatingPassword event handler
             VGSecurityManager.ValidatingPassword += OnValidatingPassword;
+            VGSecurityManager.PermissionsLoading += OnPermissionLoading;
+            VGSecurityManager.SecurityError += OnSecurityError;
 
             // Create the login form but don't show it
             VGLoginForm form = new VGLoginForm();

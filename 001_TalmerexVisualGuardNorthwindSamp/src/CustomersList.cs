@@ -452,7 +452,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			dsNorthwind.Customers.AddCustomersRow(customersRow);
 			IEnumerator enumerator = default(IEnumerator);
 			var frmCustomer = new Customer();
-			frmCustomer.dtrCustomer = customersRow;
+			frmCustomer.DataRow = customersRow;
 			if (frmCustomer.ShowDialog() == DialogResult.OK)
 			{
 				// After a reload the list items are new objects. The added row is found again by
@@ -529,7 +529,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
                 // selected one. If the edit changes the CustomerID sort order, the same index may
                 // select a different customer.
                 int selectIndex = lvwCustomers.SelectedIndices[0];
-                frmCustomer.dtrCustomer = (NorthwindDataset.CustomersRow)((DataRowView)lvwCustomers.SelectedItems[0].Tag).Row;
+                frmCustomer.DataRow = (NorthwindDataset.CustomersRow)((DataRowView)lvwCustomers.SelectedItems[0].Tag).Row;
                 if (frmCustomer.ShowDialog() == DialogResult.OK)
                 {
                     LoadMainListView();

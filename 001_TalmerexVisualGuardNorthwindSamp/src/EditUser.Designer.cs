@@ -28,7 +28,8 @@ namespace Talmerex.VisualGuard.NorthwindSample
 
         private void OK_Click(object sender, global::System.EventArgs e)
         {
-            foreach (object obj in this.Controls)
+            // A copy of the list is walked, since an error provider may add its icons to the form's controls.
+            foreach (object obj in new global::System.Collections.ArrayList(this.Controls))
             {
                 this.errorProvider.SetError((global::System.Windows.Forms.Control)obj, "");
             }

@@ -11,7 +11,7 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Security.Logging;
 using System.Globalization;
-using NorthwindSample.Common.Data;
+using Talmerex.VisualGuard.NorthwindSample.Common.Data;
 using Sample.Common.WebService;
 
 namespace Talmerex.VisualGuard.NorthwindSample {

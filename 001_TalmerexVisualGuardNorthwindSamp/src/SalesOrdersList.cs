@@ -8,6 +8,7 @@ using System.Threading;
 using Microsoft.VisualBasic.CompilerServices;
 using Talmerex.VisualGuard.NorthwindSample.Common.Data;
 using Sample.Common.WebService;
+using MyWebServiceFactory = Talmerex.VisualGuard.NorthwindSample.Common.Data.MyWebServiceFactory;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Logging;
 
