@@ -85,9 +85,8 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
             newRow.OrdersRow = order.Data;
             newRow.ProductsRow = product;
 
-            // The new row is added to the table but never assigned to this object's m_row, so
-            // properties that read m_row have no row to read.
             NorthwindData.GetNorthwindData().OrderDetails.AddOrderDetailsRow(newRow);
+            m_row = newRow;
         }
         #endregion
 
