@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Program.Tests.NorthwindSample
 {
+	[Collection("NorthwindData")]
 	public class NorthwindDataTests
 	{
 		private static NorthwindDataset ReadDataFile()

@@ -4,7 +4,8 @@ using Xunit;
 
 namespace Program.Tests.Part009
 {
-	// One class, so the tests that share the process-wide cache run one after another.
+	// One collection, so the tests that share the process-wide cache and dataset run one after another.
+	[Collection("NorthwindData")]
 	public class DataAccessTests
 	{
 		[Fact]
