@@ -122,10 +122,19 @@ namespace DevExpress.XtraEditors
         /// <summary>Shows the edit value in the hosted control.</summary>
         protected abstract void ShowValue();
 
+        private bool relayoutPending;
+
         protected void HostInner(Control inner)
         {
             inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
+            // A text box takes back its one-line height after its window is made; lay it out again.
+            inner.SizeChanged += (s, e) =>
+            {
+                if (relayoutPending || inner.Dock != DockStyle.Fill || inner.Size == ClientSize || !IsHandleCreated) return;
+                relayoutPending = true;
+                BeginInvoke(new Action(() => { relayoutPending = false; PerformLayout(); }));
+            };
             inner.KeyDown += (s, e) => OnKeyDown(e);
             inner.KeyUp += (s, e) => OnKeyUp(e);
             inner.KeyPress += (s, e) => OnKeyPress(e);
@@ -262,12 +271,14 @@ namespace DevExpress.XtraEditors
     {
         public MemoEdit() : base(new RepositoryItemMemoEdit())
         {
-            Box.Multiline = true;
             Box.AcceptsReturn = true;
             Box.ScrollBars = ScrollBars.Vertical;
             Box.WordWrap = true;
             Size = new Size(100, 96);
         }
+
+        /// <summary>The text box is multi-line from the start, so that docking gives it the editor's height.</summary>
+        protected override TextBox CreateBox() => new TextBox { Multiline = true, AutoSize = false };
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
         public string[] Lines { get => Box.Lines; set => Box.Lines = value; }
@@ -625,7 +636,7 @@ namespace DevExpress.XtraEditors
             set => EditValue = value == CheckState.Checked ? properties.ValueChecked : value == CheckState.Indeterminate ? properties.ValueGrayed : properties.ValueUnchecked;
         }
 
-        public override string Text { get => properties == null ? base.Text : properties.Caption; set { if (properties == null) { base.Text = value; return; } properties.Caption = value; ApplyProperties(); } }
+        public override string Text { get => properties == null ? base.Text : properties.Caption ?? ""; set { if (properties == null) { base.Text = value; return; } properties.Caption = value; ApplyProperties(); } }
 
         protected override void ShowValue() => Box.CheckState = properties.StateOf(editValue);
 

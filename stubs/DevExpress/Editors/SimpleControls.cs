@@ -99,7 +99,7 @@ namespace DevExpress.XtraEditors
         public event EventHandler ArrowButtonClick;
         public event EventHandler ShowDropDownControl;
 
-        private bool ArrowShown => DropDownArrowStyle != DropDownArrowStyle.Hide && DropDownControl != null;
+        private bool ArrowShown => DropDownArrowStyle == DropDownArrowStyle.Show || DropDownArrowStyle == DropDownArrowStyle.ShowFocus || (DropDownArrowStyle != DropDownArrowStyle.Hide && DropDownControl != null);
 
         protected override void OnClick(EventArgs e)
         {

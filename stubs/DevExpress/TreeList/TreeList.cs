@@ -248,7 +248,7 @@ namespace DevExpress.XtraTreeList
         {
             var node = new TreeListNode(this, parentNode) { Id = nextId++ };
             if (nodeData is object[] values) for (int i = 0; i < values.Length; i++) node.values[i] = values[i];
-            (parentNode?.Nodes ?? Nodes).Add(node);
+            ((List<TreeListNode>)(parentNode?.Nodes ?? Nodes)).Add(node);
             RefreshRows();
             return node;
         }
