@@ -193,8 +193,10 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A context menu of bar items; ShowPopup opens it at a screen point.</summary>
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private ContextMenuStrip strip;
 
         public PopupMenu() { }

@@ -24,9 +24,11 @@ namespace DevExpress.XtraEditors
     public enum PopupFilterMode { Default, StartsWith, Contains }
 
     /// <summary>Base of the stand-in's controls: look-and-feel and tooltip settings.</summary>
-    public class BaseControl : Control
+    public class BaseControl : Control, ISupportInitialize
     {
         public BaseControl() { }
+        public void BeginInit() { }
+        public void EndInit() { }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         private string toolTip, toolTipTitle;
         /// <summary>Shown by the default tooltip controller when the mouse rests on the control.</summary>

@@ -31,8 +31,10 @@ namespace DevExpress.XtraEditors
         internal Image Resolve() => image ?? (imageList != null && imageIndex >= 0 && imageIndex < imageList.Images.Count ? imageList.Images[imageIndex] : null);
     }
 
-    public class SimpleButton : Button
+    public class SimpleButton : Button, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public SimpleButton()
         {
             ImageOptions.Changed += (s, e) => ApplyImage();
@@ -139,8 +141,10 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class LabelControl : Label
+    public class LabelControl : Label, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public LabelControl() { AutoSize = true; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public LabelAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; } }
@@ -170,8 +174,10 @@ namespace DevExpress.XtraEditors
     public class LabelImageOptions { public Image Image { get; set; } public ImageList Images { get; set; } public int ImageIndex { get; set; } = -1; }
     public enum LabelLineOrientation { Default, Horizontal, Vertical }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private BorderStyles borderStyle;
         public PanelControl() { }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -191,8 +197,10 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public GroupControl() { }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
@@ -216,8 +224,10 @@ namespace DevExpress.XtraEditors
     public enum Locations { Default, Top, Bottom, Left, Right }
 
     /// <summary>A list box; items come from Items or from DataSource (DisplayMember/ValueMember).</summary>
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public ListBoxControl() { IntegralHeight = false; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
@@ -240,8 +250,10 @@ namespace DevExpress.XtraEditors
         public void SelectAll() { for (int i = 0; i < Items.Count; i++) SetSelected(i, true); }
     }
 
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public BorderStyles BorderStyle2 { get; set; }
         public bool CheckOnClick2 { get; set; }

@@ -85,7 +85,7 @@ namespace DevExpress.XtraLayout
         public ColumnDefinition AddColumn() { var c = new ColumnDefinition(); ColumnDefinitions.Add(c); return c; }
     }
 
-    public abstract class BaseLayoutItem : Component
+    public abstract class BaseLayoutItem : Component, ISupportInitialize
     {
         private LayoutGroup parent;
         private LayoutVisibility visibility;
@@ -182,7 +182,7 @@ namespace DevExpress.XtraLayout
     public class SplitterItem : BaseLayoutItem { }
     public class SimpleLabelItem : BaseLayoutItem { }
 
-    public class LayoutGroup : BaseLayoutItem, ISupportInitialize
+    public class LayoutGroup : BaseLayoutItem
     {
         internal LayoutControl owner;
         private bool expanded = true;
@@ -245,8 +245,6 @@ namespace DevExpress.XtraLayout
 
         public void BeginUpdate() { updateCount++; Owner?.BeginUpdate(); }
         public void EndUpdate() { if (updateCount > 0) updateCount--; Owner?.EndUpdate(); }
-        public new void BeginInit() { }
-        public new void EndInit() { }
         public void Invalidate() => Owner?.Invalidate();
     }
 

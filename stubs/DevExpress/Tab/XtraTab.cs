@@ -61,8 +61,10 @@ namespace DevExpress.XtraTab
     }
 
     /// <summary>A tab control: SelectedTabPage switches the shown page; hidden pages (PageVisible false) are taken out of the strip.</summary>
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private XtraTabPage previous;
         internal readonly List<XtraTabPage> hiddenPages = new List<XtraTabPage>();
 

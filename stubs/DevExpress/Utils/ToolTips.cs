@@ -49,8 +49,10 @@ namespace DevExpress.Utils
         public Point ControlMousePosition { get; }
     }
 
-    public class ToolTipController : Component
+    public class ToolTipController : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private static ToolTipController defaultController;
         private readonly ToolTip tip = new ToolTip { ShowAlways = true };
         private readonly Dictionary<Control, ToolTipControlInfo> texts = new Dictionary<Control, ToolTipControlInfo>();
@@ -203,8 +205,10 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A list of images, as a Windows Forms ImageList keeps them.</summary>
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly ImageList list = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
         public ImageCollection() { }
         public ImageCollection(IContainer container) : this() { container?.Add(this); }
@@ -261,8 +265,10 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils.Behaviors
 {
-    public class BehaviorManager : System.ComponentModel.Component
+    public class BehaviorManager : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public BehaviorManager() { }
         public BehaviorManager(System.ComponentModel.IContainer container) : this() { container?.Add(this); }
     }
