@@ -173,7 +173,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
            
                 // The entity word, group or role, is inserted into the save-in-log tooltip format
                 // string.
-                if (this.EntityAttributeType == CommonProfile.VGEntityProfileAttributeType.vgGroup)
+                if (this.EntityAttributeType == CommonProfile.VGEntityProfileAttributeType.Group)
                 {
                     textToAddInTooltip = ProfileAttributeResource.GroupEntity;
                 }

@@ -358,7 +358,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
                                         }
                                         catch { }
                                         createdControl =
-                                            RuntimeControlCreationLib.CreateControl(RuntimeControlCreationLibrary.ControlType.VGCheckBox, new InputParams(CustomUserType_Controls.GetAttributePropControlName(o.PropertyName, o.objVGProfileAttribute.Id.ToString()),
+                                            RuntimeControlCreationLib.CreateControl(RuntimeControlCreationLibrary.ControlType.VGCheckbox, new InputParams(CustomUserType_Controls.GetAttributePropControlName(o.PropertyName, o.objVGProfileAttribute.Id.ToString()),
                                                                                      IsTempChecked, isControlEnabled), rowCount, 0);
                                         break;
                                     case VGCommonProfileDataType.DateTime:

@@ -464,7 +464,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 		{
 			// The typed Visual Guard user name is saved before switching, so going back to that
 			// type restores it instead of the Windows or database name.
-			if (this.currentSelectedUserType == UserType.VisualGuardAccount)
+			if (this.currentSelectedUserType == UserType.VisualGuardUser)
 			{
 				currentUserName = this.usernameTextBox.Text;
 			}
@@ -472,7 +472,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 
 			switch (this.UserType)
 			{
-				case UserType.VisualGuardAccount:
+				case UserType.VisualGuardUser:
 				{
 					this.usernameTextBox.Text = currentUserName;
 					if (this.usernameTextBox.Text.Trim().Length == 0)

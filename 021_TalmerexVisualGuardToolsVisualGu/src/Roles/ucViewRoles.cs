@@ -333,7 +333,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
         {
             using (new WaitCursor())
             {
-                frmViewPermissions frmViewPermissions = new frmViewPermissions((roleItem.Role.IsSharedRole ? ViewPermissionControlType.SharedRolePermission : ViewPermissionControlType.RolePermission), _runtime, roleItem.Role, roleItem.RoleName);
+                frmViewPermissions frmViewPermissions = new frmViewPermissions((roleItem.Role.IsSharedRole ? ViewPermissionControlType.SharedRoleEditor : ViewPermissionControlType.RoleEditor), _runtime, roleItem.Role, roleItem.RoleName);
                 frmViewPermissions.ShowDialog();
             }
         }

@@ -64,7 +64,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
 
             // UserCreation keeps the title from resources; the two user-list modes replace it with
             // their own caption.
-            if (formType == GroupSelectionFormType.UserCreation)
+            if (formType == GroupSelectionFormType.ForCreatingUser)
                 IsForUserCreation = true;
             else if (formType == GroupSelectionFormType.AssignGroupToUsers)
             {

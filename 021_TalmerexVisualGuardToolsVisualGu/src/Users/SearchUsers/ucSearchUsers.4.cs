@@ -32,7 +32,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
             using (new WaitCursor())
             {
                 // case of All users ,Assign Users ToGroup & Grant role to users
-                if (userControlType == ucType.AllUsers || userControlType == ucType.AssignUsersToGroup || userControlType == ucType.GrantRoleToUsers || userControlType == ucType.AssignImpersonatedUser)
+                if (userControlType == ucType.UsersEditor || userControlType == ucType.AssignUsersToGroup || userControlType == ucType.GrantRoleToUsers || userControlType == ucType.AssignImpersonatedUser)
                 {
                     SearchAndFillAllUsersGrid(pageindex, pagesize);
                 }
