@@ -118,6 +118,22 @@ namespace Program.Tests.CommonUI
         }
 
         [Fact]
+        public void HiddenNodeLeavesTheTreeAndComesBackWhenShown()
+        {
+            TestNode root = new TestNode("root");
+            TestNode child = new TestNode("child");
+            root.AddNode(child);
+            VGTreeNode treeNode = UINodeFactory.CreateTreeNode(null, root);
+
+            child.IsVisible = false;
+            Assert.Equal(0, treeNode.Nodes.Count);
+
+            child.IsVisible = true;
+            Assert.Single(treeNode.Nodes);
+            Assert.Same(child, ((VGTreeNode)treeNode.Nodes[0]).Node);
+        }
+
+        [Fact]
         public void NewNameTakesTheFirstFreeNumber()
         {
             TestNode root = new TestNode("root");

@@ -329,7 +329,12 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                 this.isVisible = value;
                 if (!this.isDisposed)
                 {
-                    OnChanged(new NodeChangedEventArgs(NodeChangedAction.UI, this, this.parent, false));
+                    NodeChangedEventArgs e = new NodeChangedEventArgs(NodeChangedAction.UI, this, this.parent, false);
+                    OnChanged(e);
+                    if (this.parent != null)
+                    {
+                        this.parent.OnChanged(e);
+                    }
                 }
             }
         }

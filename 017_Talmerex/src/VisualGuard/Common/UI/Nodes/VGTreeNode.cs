@@ -234,6 +234,18 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                     {
                         UpdateDisplay();
                     }
+                    else if (e.Node.Parent == this.node)
+                    {
+                        VGTreeNode child = FindChild(e.Node);
+                        if (e.Node.IsVisible && child == null)
+                        {
+                            AddChild(e.Node);
+                        }
+                        else if (!e.Node.IsVisible && child != null)
+                        {
+                            child.Detach();
+                        }
+                    }
                     break;
             }
         }
