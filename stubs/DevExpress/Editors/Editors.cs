@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
     public enum PopupFilterMode { Default, StartsWith, Contains }
 
     /// <summary>Base of the stand-in's controls: look-and-feel and tooltip settings.</summary>
-    public class BaseControl : Control, ISupportInitialize
+    public class BaseControl : UserControl, ISupportInitialize
     {
         public BaseControl() { }
         public void BeginInit() { }
@@ -39,7 +39,7 @@ namespace DevExpress.XtraEditors
         public DefaultBoolean AllowHtmlTextInToolTip { get; set; } = DefaultBoolean.Default;
         private ToolTipController toolTipController;
         public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Hook(this); } }
-        public BorderStyles BorderStyle { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
         public bool IsDesignMode => DesignMode;
         public bool AutoSizeInLayoutControl { get; set; }
     }
@@ -148,21 +148,18 @@ namespace DevExpress.XtraEditors
             inner.MouseEnter += (s, e) => OnMouseEnter(e);
             inner.MouseLeave += (s, e) => OnMouseLeave(e);
             inner.MouseMove += (s, e) => OnMouseMove(e);
-            inner.Enter += (s, e) => OnEnter(e);
-            inner.Leave += (s, e) => OnLeave(e);
-            inner.GotFocus += (s, e) => OnGotFocus(e);
+            // Enter, Leave and validation reach the editor by itself, as the parent of the focused control.
+            inner.GotFocus += (s, e) => base.OnGotFocus(e);
             inner.LostFocus += (s, e) => OnLostFocus(e);
-            inner.Validating += (s, e) => OnValidating(e);
-            inner.Validated += (s, e) => OnValidated(e);
             Properties.PropertiesChanged += (s, e) => ApplyProperties();
         }
 
         protected virtual void ApplyProperties() { if (Inner != null) Inner.Enabled = Enabled; }
 
+        /// <summary>The focus goes on to the hosted control, whose GotFocus is the editor's.</summary>
         protected override void OnGotFocus(EventArgs e)
         {
-            base.OnGotFocus(e);
-            if (Inner != null && !Inner.Focused && Inner.CanFocus) Inner.Focus();
+            if (Inner != null && !Inner.Focused && Inner.CanFocus) { Inner.Focus(); return; }
         }
 
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (Inner != null) Inner.BackColor = BackColor; }

@@ -114,7 +114,13 @@ namespace DevExpress.XtraGrid.Views.Base
         internal List<int> dataRows = new List<int>();           // row handle -> source index
         internal List<ViewRow> lines = new List<ViewRow>();      // what is shown, in order
         internal Dictionary<int, ViewRow> groupRows = new Dictionary<int, ViewRow>();
-        internal HashSet<string> collapsedGroups = new HashSet<string>();
+        /// <summary>Groups the user or the code expanded or collapsed, by the path of their values.</summary>
+        internal Dictionary<string, bool> groupExpanded = new Dictionary<string, bool>();
+        /// <summary>Set by ExpandAllGroups/CollapseAllGroups; else groups open as AutoExpandAllGroups says.</summary>
+        internal bool? allGroupsExpanded;
+        internal virtual bool GroupsExpandedByDefault => false;
+
+        internal bool IsGroupExpanded(string path) => groupExpanded.TryGetValue(path, out var v) ? v : allGroupsExpanded ?? GroupsExpandedByDefault;
         private readonly Dictionary<(int, string), object> unboundValues = new Dictionary<(int, string), object>();
 
         protected ColumnView()
@@ -349,7 +355,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 groupRows[g.Handle] = g;
                 lines.Add(g);
                 string gpath = path + "/" + Convert.ToString(key);
-                if (!collapsedGroups.Contains(gpath)) AddLines(start, end, level + 1, groupCols, gpath, ref nextGroupHandle);
+                if (IsGroupExpanded(gpath)) AddLines(start, end, level + 1, groupCols, gpath, ref nextGroupHandle);
                 start = end;
             }
         }

@@ -793,7 +793,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             return GroupCount;
         }
 
-        public bool GetRowExpanded(int rowHandle) => groupRows.TryGetValue(rowHandle, out var g) && !collapsedGroups.Contains(GroupPath(g));
+        public bool GetRowExpanded(int rowHandle) => groupRows.TryGetValue(rowHandle, out var g) && IsGroupExpanded(GroupPath(g));
+
+        internal override bool GroupsExpandedByDefault => OptionsBehavior.AutoExpandAllGroups;
 
         public void SetRowExpanded(int rowHandle, bool expanded) => SetRowExpanded(rowHandle, expanded, false);
 
@@ -805,7 +807,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             (expanded ? GroupRowExpanding : GroupRowCollapsing)?.Invoke(this, allow);
             if (!allow.Allow) return;
             string path = GroupPath(g);
-            if (expanded) collapsedGroups.Remove(path); else collapsedGroups.Add(path);
+            groupExpanded[path] = expanded;
             RegroupKeepingFocus(rowHandle, g);
             (expanded ? GroupRowExpanded : GroupRowCollapsed)?.Invoke(this, new RowEventArgs(rowHandle));
         }
@@ -827,19 +829,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void ExpandAllGroups()
         {
-            collapsedGroups.Clear();
+            groupExpanded.Clear();
+            allGroupsExpanded = true;
             if (dgv != null) { loading = true; try { BuildRows(); FillRows(); } finally { loading = false; } }
         }
 
         public void CollapseAllGroups()
         {
-            // Collapse the outermost groups: their rows and the inner groups are hidden.
-            BuildRowsExpanded();
-            foreach (var g in groupRows.Values.Where(x => x.GroupLevel == 0).ToList()) collapsedGroups.Add(GroupPath(g));
+            groupExpanded.Clear();
+            allGroupsExpanded = false;
             if (dgv != null) { loading = true; try { BuildRows(); FillRows(); } finally { loading = false; } }
         }
 
-        private void BuildRowsExpanded() { collapsedGroups.Clear(); BuildRows(); }
 
         public int GetParentRowHandle(int rowHandle)
         {
