@@ -98,6 +98,11 @@ namespace Talmerex.VisualGuard.Common.UI.Editor
 
         private void OnNodeRemoved(object sender, NodeChangedEventArgs e)
         {
+            if (this.panel != null && !this.panel.IsDisposed && this.panel.InvokeRequired)
+            {
+                this.panel.BeginInvoke(new NodeChangedEventHandler(OnNodeRemoved), sender, e);
+                return;
+            }
             if (this.panel != null && !this.panel.IsDisposed)
             {
                 this.panel.SetEditor(null);

@@ -90,14 +90,6 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         /// </summary>
         public void Dispose()
         {
-            foreach (TreeNode child in this.Nodes)
-            {
-                VGTreeNode vgChild = child as VGTreeNode;
-                if (vgChild != null)
-                {
-                    vgChild.StopFollowing();
-                }
-            }
             Detach();
         }
 
@@ -268,9 +260,9 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             foreach (TreeNode child in this.Nodes)
             {
                 VGTreeNode vgChild = child as VGTreeNode;
-                if (vgChild != null && vgChild.node != null && vgChild.node.IsDisposed)
+                if (vgChild != null)
                 {
-                    vgChild.Detach();
+                    vgChild.StopFollowing();
                 }
             }
             if (this.TreeView != null)
