@@ -91,17 +91,24 @@ namespace DevExpress.XtraLayout
         private LayoutVisibility visibility;
 
         public string Name { get; set; }
-        public virtual string Text { get; set; }
+        private string _text;
+        public virtual string Text { get => _text; set { _text = value; Owner?.RequestLayout(); } }
         public string CustomizationFormText { get; set; }
-        public bool TextVisible { get; set; } = true;
+        private bool _textVisible = true;
+        public bool TextVisible { get => _textVisible; set { _textVisible = value; Owner?.RequestLayout(); } }
         public TextLocation TextLocation { get; set; }
-        public Size TextSize { get; set; }
+        private Size _textSize;
+        public Size TextSize { get => _textSize; set { _textSize = value; Owner?.RequestLayout(); } }
         public int TextToControlDistance { get; set; } = 5;
-        public bool StartNewLine { get; set; }
+        private bool _startNewLine;
+        public bool StartNewLine { get => _startNewLine; set { _startNewLine = value; Owner?.RequestLayout(); } }
         public Point Location { get; set; }
-        public Size Size { get; set; }
-        public Size MinSize { get; set; }
-        public Size MaxSize { get; set; }
+        private Size _size;
+        public Size Size { get => _size; set { _size = value; Owner?.RequestLayout(); } }
+        private Size _minSize;
+        public Size MinSize { get => _minSize; set { _minSize = value; Owner?.RequestLayout(); } }
+        private Size _maxSize;
+        public Size MaxSize { get => _maxSize; set { _maxSize = value; Owner?.RequestLayout(); } }
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Utils.Padding Padding { get; set; } = new Utils.Padding(5);
         public Utils.Padding Spacing { get; set; }
@@ -172,7 +179,8 @@ namespace DevExpress.XtraLayout
         }
 
         public ContentAlignment ControlAlignment { get; set; }
-        public Size ControlMaxSize { get; set; }
+        private Size controlMaxSize;
+        public Size ControlMaxSize { get => controlMaxSize; set { controlMaxSize = value; Owner?.RequestLayout(); } }
         public Size ControlMinSize { get; set; }
         public bool ShowInCustomizationForm { get; set; } = true;
     }
@@ -329,10 +337,14 @@ namespace DevExpress.XtraLayout
             if (item is LayoutGroup g) foreach (var i in g.Items.ToList()) { i.SetParentField(g); AdoptControls(i); }
         }
 
+        private bool layingOut;
+
         internal void RequestLayout()
         {
-            if (updateCount > 0 || root == null) return;
-            DoLayoutItems();
+            if (updateCount > 0 || root == null || layingOut) return;
+            layingOut = true;
+            try { DoLayoutItems(); }
+            finally { layingOut = false; }
         }
 
         protected override void OnResize(EventArgs e) { base.OnResize(e); RequestLayout(); }
@@ -385,6 +397,8 @@ namespace DevExpress.XtraLayout
                 if (!item.MaxSize.IsEmpty && item.MaxSize.Width > 0) controlSize.Width = Math.Max(10, item.MaxSize.Width - labelWidth);
                 if (!item.MaxSize.IsEmpty && item.MaxSize.Height > 0) controlSize.Height = Math.Min(Math.Max(controlSize.Height, item.MinSize.Height), item.MaxSize.Height);
                 if (g.LayoutMode != LayoutMode.Flow && g.DefaultLayoutType == LayoutType.Vertical && item.MaxSize.IsEmpty) controlSize.Width = Math.Max(10, inner.Width - labelWidth - 10);
+                if (li != null && li.ControlMaxSize.Width > 0) controlSize.Width = Math.Min(controlSize.Width, li.ControlMaxSize.Width);
+                if (li != null && li.ControlMaxSize.Height > 0) controlSize.Height = Math.Min(controlSize.Height, li.ControlMaxSize.Height);
                 int itemWidth = labelWidth + controlSize.Width + 10;
                 bool newLine = x > inner.X && (item.StartNewLine || x + itemWidth > inner.Right || (g.LayoutMode != LayoutMode.Flow && g.DefaultLayoutType == LayoutType.Vertical));
                 if (newLine) { y += lineHeight + 4; x = inner.X; lineHeight = 0; }
