@@ -212,7 +212,19 @@ namespace DevExpress.XtraCharts
         public ScaleType ArgumentScaleType { get; set; }
         public ScaleType ValueScaleType { get; set; }
         public SeriesViewBase View { get => view; set { view = value ?? CreateView(ViewType.Bar); Changed(); } }
-        public object DataSource { get => dataSource; set { dataSource = value; Changed(); } }
+        public object DataSource
+        {
+            get => dataSource;
+            set
+            {
+                if (dataSource is IBindingList old) old.ListChanged -= DataSource_ListChanged;
+                dataSource = value;
+                if (dataSource is IBindingList now) now.ListChanged += DataSource_ListChanged;
+                Changed();
+            }
+        }
+
+        private void DataSource_ListChanged(object sender, ListChangedEventArgs e) => Changed();
         public string ArgumentDataMember { get => argumentDataMember; set { argumentDataMember = value; Changed(); } }
         public void ChangeView(ViewType viewType) => View = CreateView(viewType);
         public void BeginInit() { }

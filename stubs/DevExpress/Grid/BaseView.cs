@@ -294,11 +294,33 @@ namespace DevExpress.XtraGrid.Views.Base
             var grid = GridControl;
             object ds = grid?.DataSource;
             sourceList = ds == null ? new object[0] : DevExpress.Data.ListSource.GetList(ds, grid.DataMember);
+            WatchList(sourceList as IBindingList);
             sourceProperties = DevExpress.Data.ListSource.GetItemProperties(sourceList);
             unboundValues.Clear();
             BuildRows();
             IsLoaded = true;
             DataSourceChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private IBindingList watched;
+        private bool refreshQueued;
+
+        /// <summary>A binding list that changes (rows added, removed or edited) is shown again.</summary>
+        private void WatchList(IBindingList list)
+        {
+            if (ReferenceEquals(watched, list)) return;
+            if (watched != null) watched.ListChanged -= Watched_ListChanged;
+            watched = list;
+            if (watched != null) watched.ListChanged += Watched_ListChanged;
+        }
+
+        private void Watched_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            var grid = GridControl;
+            if (grid == null || refreshQueued || grid.IsUpdateLocked) return;
+            if (!grid.IsHandleCreated) { grid.RefreshDataSource(); return; }
+            refreshQueued = true;
+            grid.BeginInvoke(new Action(() => { refreshQueued = false; grid.RefreshDataSource(); }));
         }
 
         internal void BuildRows()
