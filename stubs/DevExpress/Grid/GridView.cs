@@ -343,17 +343,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (OptionsView.EnableAppearanceOddRow && dataPos % 2 == 1 && Appearance.OddRow.Options.UseBackColor) a.BackColor = Appearance.OddRow.BackColor;
             bool selected = (state & DataGridViewElementStates.Selected) != 0;
             bool focused = dgv.CurrentCell != null && dgv.CurrentCell.RowIndex == gridRow;
-            if (selected)
+            bool highPriority = false;
+            if (RowStyle != null && line != null && !line.IsGroup)
+            {
+                var e = new RowStyleEventArgs(line.Handle, a, (selected ? GridRowCellState.Selected : GridRowCellState.Default) | (focused ? GridRowCellState.Focused : GridRowCellState.Default));
+                RowStyle(this, e);
+                highPriority = e.HighPriority;
+            }
+            // The selection colours cover the row's own unless the RowStyle handler asked for priority.
+            if (selected && !highPriority)
             {
                 var sel = !dgv.ContainsFocus && OptionsSelection.EnableAppearanceHideSelection ? Appearance.HideSelectionRow
                         : focused && OptionsSelection.EnableAppearanceFocusedRow ? Appearance.FocusedRow : Appearance.SelectedRow;
                 a.BackColor = sel.Options.UseBackColor && !sel.BackColor.IsEmpty ? sel.BackColor : SystemColors.Highlight;
                 a.ForeColor = sel.Options.UseForeColor && !sel.ForeColor.IsEmpty ? sel.ForeColor : (sel == Appearance.HideSelectionRow ? SystemColors.ControlText : SystemColors.HighlightText);
-            }
-            if (RowStyle != null && line != null && !line.IsGroup)
-            {
-                var e = new RowStyleEventArgs(line.Handle, a, selected ? GridRowCellState.Selected : GridRowCellState.Default);
-                RowStyle(this, e);
             }
             return a;
         }
