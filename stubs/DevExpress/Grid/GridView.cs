@@ -425,6 +425,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (line == null) return;
             if (line.IsGroup) { e.Handled = true; return; }
             var col = ColumnAt(e.ColumnIndex);
+            if (col == null) return;
             var appearance = RowAppearance(e.RowIndex, line, e.State);
             if (col.AppearanceCell.Options.UseBackColor && (e.State & DataGridViewElementStates.Selected) == 0) appearance.BackColor = col.AppearanceCell.BackColor;
             if (col.AppearanceCell.Options.UseForeColor && (e.State & DataGridViewElementStates.Selected) == 0) appearance.ForeColor = col.AppearanceCell.ForeColor;
