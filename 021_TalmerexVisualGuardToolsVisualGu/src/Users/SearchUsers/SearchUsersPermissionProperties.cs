@@ -12,12 +12,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
         internal SearchUsersPermissionProperties(RepositoryNode repository)
         {
             VGAdministration administration = repository.Runtime.Administration;
-            CanGenerateDoc = administration.CanGenerateDocumentation;
-            CanApproveUnApproveUser = administration.IsAdministrator;
-            CanLockUnlockUser = administration.IsAdministrator;
-            CanDeleteUser = administration.IsAdministrator;
-            CanAssignRemoveUsersToGroups = administration.CanAssignRemoveUsersToGroups;
-            CanGrantRevokeRoleToUsers = administration.CanGrantRevokeRoleToUser;
+            CanGenerateDoc = administration.CanGenerateDocumentation();
+            CanApproveUnApproveUser = administration.CanUpdateUser();
+            CanLockUnlockUser = administration.CanUpdateUser();
+            CanDeleteUser = administration.CanDeleteUser();
+            CanAssignRemoveUsersToGroups = administration.CanAssignRemoveUsersToGroups();
+            CanGrantRevokeRoleToUsers = administration.CanGrantRevokeRoleToUser();
             CanDuplicateUsers = administration.CanCreateUser();
         }
 
