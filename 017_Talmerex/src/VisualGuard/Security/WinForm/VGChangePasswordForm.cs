@@ -68,7 +68,6 @@ namespace Talmerex.VisualGuard.Security.WinForm
             okButton.Location = new Point(164, 146);
             okButton.Size = new Size(80, 26);
             okButton.TabIndex = 4;
-            okButton.DialogResult = DialogResult.OK;
             okButton.Click += OkButton_Click;
 
             cancelButton.Name = "cancelButton";
@@ -140,11 +139,11 @@ namespace Talmerex.VisualGuard.Security.WinForm
             if (!State.IsFailed)
             {
                 MessageBox.Show(this, "Your password has been changed.", Text);
+                DialogResult = DialogResult.OK;
                 return;
             }
 
             // Any failure keeps the dialog open for another try.
-            DialogResult = DialogResult.None;
             string message;
             Control focus = newPasswordTextBox;
             if (State.IsUserAccountLockedOut)

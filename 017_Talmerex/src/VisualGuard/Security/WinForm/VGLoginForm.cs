@@ -116,7 +116,6 @@ namespace Talmerex.VisualGuard.Security.WinForm
             okButton.Location = new Point(224, 190);
             okButton.Size = new Size(80, 26);
             okButton.TabIndex = 3;
-            okButton.DialogResult = DialogResult.OK;
             okButton.Click += OkButton_Click;
 
             cancelButton.Name = "cancelButton";
@@ -270,8 +269,8 @@ namespace Talmerex.VisualGuard.Security.WinForm
 
         private void OkButton_Click(object sender, EventArgs e)
         {
-            // Every path that does not let the user in keeps the dialog open.
-            DialogResult = DialogResult.None;
+            // The OK button carries no dialog result: only a successful logon closes the dialog, so
+            // every other path keeps it open for another try.
             VGAuthenticationMode mode = SelectedAuthenticationMode;
 
             if (mode != VGAuthenticationMode.Windows && UserName.Trim().Length == 0)
