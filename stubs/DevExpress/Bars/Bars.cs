@@ -81,15 +81,7 @@ namespace DevExpress.XtraBars
 
     public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
 
-    public class BarCheckItem : BarItem
-    {
-        public bool Checked { get; set; }
-        public event ItemClickEventHandler CheckedChanged;
-        internal override void OnClick(BarItemLink link) { Checked = !Checked; CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, link)); base.OnClick(link); }
-        internal override ToolStripItem CreateMenuItem() { var mi = (ToolStripMenuItem)base.CreateMenuItem(); mi.Checked = Checked; return mi; }
-    }
 
-    public class BarStaticItem : BarItem { }
 
     /// <summary>An item that opens a sub-menu of its links.</summary>
     public class BarSubItem : BarItem
@@ -157,7 +149,6 @@ namespace DevExpress.XtraBars
 
         public BarItems Items { get; }
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
-        public List<Bar> Bars { get; } = new List<Bar>();
         public Control Form { get; set; }
         public int MaxItemId { get; set; }
         public object Images { get; set; }
@@ -166,8 +157,6 @@ namespace DevExpress.XtraBars
         public bool AllowCustomization { get; set; }
         public bool AllowQuickCustomization { get; set; }
         public bool ShowScreenTipsInToolbars { get; set; } = true;
-        public Bar MainMenu { get; set; }
-        public Bar StatusBar { get; set; }
         public event ItemClickEventHandler ItemClick;
         internal void RaiseItemClick(ItemClickEventArgs e) => ItemClick?.Invoke(this, e);
         public int GetNewItemId() => MaxItemId++;
@@ -177,13 +166,6 @@ namespace DevExpress.XtraBars
         public void EndUpdate() { }
     }
 
-    public class Bar
-    {
-        public string BarName { get; set; }
-        public string Text { get; set; }
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
-        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-    }
 
     public class BarDockControl : Control
     {
@@ -208,9 +190,7 @@ namespace DevExpress.XtraBars
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public bool Visible => strip != null && strip.Visible;
-        public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
-        public event EventHandler CloseUp;
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void AddItems(BarItem[] items) { foreach (var i in items) AddItem(i); }
@@ -222,9 +202,6 @@ namespace DevExpress.XtraBars
         /// <summary>Builds the menu from the links and shows it at the screen point.</summary>
         public void ShowPopup(Point screenPoint)
         {
-            var before = new CancelEventArgs();
-            BeforePopup?.Invoke(this, before);
-            if (before.Cancel) return;
             strip?.Dispose();
             strip = new ContextMenuStrip();
             foreach (var (item, beginGroup) in Entries)
@@ -234,7 +211,6 @@ namespace DevExpress.XtraBars
                 if (beginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
                 strip.Items.Add(item.CreateMenuItem());
             }
-            strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             Popup?.Invoke(this, EventArgs.Empty);
             strip.Show(screenPoint);
         }
@@ -244,10 +220,6 @@ namespace DevExpress.XtraBars
     }
 }
 
-namespace DevExpress.XtraBars.Docking
-{
-    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
-}
 
 namespace DevExpress.XtraBars.Ribbon.Popup
 {

@@ -144,7 +144,6 @@ namespace DevExpress.XtraCharts
     public class PointSeriesView : SeriesViewBase { internal override ViewType Kind => ViewType.Point; }
     public class LineSeriesView : PointSeriesView { public LineStyle LineStyle { get; } = new LineStyle(); public MarkerOptions LineMarkerOptions { get; } = new MarkerOptions(); public DefaultBoolean MarkerVisibility { get; set; } = DefaultBoolean.Default; internal override ViewType Kind => ViewType.Line; }
     public class SplineSeriesView : LineSeriesView { }
-    public class StepLineSeriesView : LineSeriesView { }
     public class AreaSeriesView : LineSeriesView { internal override ViewType Kind => ViewType.Area; }
     public class StackedAreaSeriesView : AreaSeriesView { internal override ViewType Kind => ViewType.StackedArea; }
     public class PieSeriesView : SeriesViewBase { internal override ViewType Kind => ViewType.Pie; }

@@ -20,8 +20,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
-    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
-    public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
 
     public class ButtonPressedEventArgs : EventArgs
     {
@@ -29,19 +27,7 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton Button { get; }
     }
 
-    public class ChangingEventArgs : CancelEventArgs
-    {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
-        public object NewValue { get; set; }
-    }
 
-    public class OpenLinkEventArgs : EventArgs
-    {
-        public OpenLinkEventArgs(object editValue) { EditValue = editValue; }
-        public object EditValue { get; set; }
-        public bool Handled { get; set; }
-    }
 
     public class EditorButtonImageOptions
     {

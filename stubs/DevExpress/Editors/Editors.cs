@@ -44,10 +44,6 @@ namespace DevExpress.XtraEditors
         public bool AutoSizeInLayoutControl { get; set; }
     }
 
-    public class BaseStyleControl : BaseControl
-    {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
 
     /// <summary>An editor that hosts one Windows Forms control and holds an edit value.</summary>
     public abstract class BaseEdit : BaseControl
@@ -62,7 +58,6 @@ namespace DevExpress.XtraEditors
         protected abstract Control Inner { get; }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event EventHandler Modified;
 
         public bool IsModified { get; set; }
@@ -79,7 +74,6 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (Equals(editValue, value) && (value == null || editValue?.GetType() == value.GetType())) return;
-                if (!settingValue && !OnEditValueChanging(editValue, value)) return;
                 editValue = value;
                 settingValue = true;
                 try { ShowValue(); } finally { settingValue = false; }
@@ -88,17 +82,6 @@ namespace DevExpress.XtraEditors
         }
 
         public object OldEditValue { get; private set; }
-
-        protected bool OnEditValueChanging(object oldValue, object newValue)
-        {
-            if (EditValueChanging != null)
-            {
-                var e = new ChangingEventArgs(oldValue, newValue);
-                EditValueChanging(this, e);
-                if (e.Cancel) return false;
-            }
-            return Properties.RaiseEditValueChanging(this, oldValue, newValue);
-        }
 
         protected virtual void OnEditValueChanged()
         {
@@ -113,7 +96,6 @@ namespace DevExpress.XtraEditors
         {
             if (settingValue) return;
             if (Equals(editValue, value)) return;
-            if (!OnEditValueChanging(editValue, value)) { settingValue = true; try { ShowValue(); } finally { settingValue = false; } return; }
             OldEditValue = editValue;
             editValue = value;
             OnEditValueChanged();
@@ -294,62 +276,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A text editor with buttons beside the text (raises ButtonClick).</summary>
-    public class ButtonEdit : TextEdit
-    {
-        private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
 
-        public ButtonEdit() : this(new RepositoryItemButtonEdit()) { }
-        protected ButtonEdit(RepositoryItemButtonEdit p) : base(p)
-        {
-            Controls.Add(buttonPanel);
-            buttonPanel.SendToBack();
-            Box.BringToFront();
-            BuildButtons();
-            p.PropertiesChanged += (s, e) => BuildButtons();
-        }
-
-        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
-        public event ButtonPressedEventHandler ButtonClick;
-
-        protected virtual void OnButtonClick(EditorButton button)
-        {
-            ButtonClick?.Invoke(this, new ButtonPressedEventArgs(button));
-            Properties.RaiseButtonClick(this, button);
-        }
-
-        private int builtFor = -1;
-
-        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); BuildButtons(); }
-
-        internal void BuildButtons()
-        {
-            if (buttonPanel == null) return;
-            var p = (RepositoryItemButtonEdit)base.Properties;
-            int key = p.Buttons.Count;
-            if (builtFor == key && buttonPanel.Controls.Count == p.Buttons.Count(b => b.Visible)) return;
-            builtFor = key;
-            buttonPanel.Controls.Clear();
-            foreach (var b in p.Buttons.Where(b => b.Visible))
-            {
-                var eb = b;
-                var btn = new Button { Width = b.Width > 0 ? b.Width : string.IsNullOrEmpty(b.Caption) ? 20 : 10 + TextRenderer.MeasureText(b.Caption, Font).Width, Height = Math.Max(18, Height), Margin = Padding.Empty, Text = b.ImageOptions.Image != null ? "" : (string.IsNullOrEmpty(b.Caption) ? EditorButton.GlyphText(b.Kind) : b.Caption), Image = b.ImageOptions.Image, Enabled = b.Enabled, FlatStyle = FlatStyle.System };
-                btn.Click += (s, e) => OnButtonClick(eb);
-                buttonPanel.Controls.Add(btn);
-            }
-            Box.ReadOnly = p.ReadOnly || p.TextEditStyle != TextEditStyles.Standard;
-            Box.Visible = p.TextEditStyle != TextEditStyles.HideTextEditor;
-        }
-
-        public void PerformClick(EditorButton button) => OnButtonClick(button);
-    }
-
-    public class HyperLinkEdit : TextEdit
-    {
-        public HyperLinkEdit() : base(new RepositoryItemHyperLinkEdit()) { Box.ReadOnly = true; Box.ForeColor = Color.Blue; Box.Cursor = Cursors.Hand; Box.Click += (s, e) => OpenLink(); }
-        public new RepositoryItemHyperLinkEdit Properties => (RepositoryItemHyperLinkEdit)base.Properties;
-        public event OpenLinkEventHandler OpenLinkEvent;
-        private void OpenLink() { var e = new OpenLinkEventArgs(EditValue); OpenLinkEvent?.Invoke(this, e); }
-    }
 
     // ------------------------------------------------------------------ combo editors
     /// <summary>A drop-down list editor over a ComboBox; its items are Properties.Items.</summary>
@@ -379,8 +306,6 @@ namespace DevExpress.XtraEditors
                 if (!SettingValue && Combo.DropDownStyle == ComboBoxStyle.DropDown && Combo.SelectedIndex < 0) SetValueFromInner(Combo.Text);
                 OnTextChanged(e);
             };
-            Combo.DropDown += (s, e) => QueryPopUp?.Invoke(this, new CancelEventArgs());
-            Combo.DropDownClosed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
             Size = new Size(100, 20);
             ApplyProperties();
         }
@@ -391,8 +316,6 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
-        public event CancelEventHandler QueryPopUp;
-        public event EventHandler Closed;
 
         protected virtual IList Items => properties.Items;
         protected virtual object ItemValue(int index) => Items[index];
@@ -471,14 +394,6 @@ namespace DevExpress.XtraEditors
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Combo.Enabled = Enabled && !properties.ReadOnly; }
     }
 
-    public class ImageComboBoxEdit : ComboBoxEdit
-    {
-        public ImageComboBoxEdit() : base(new RepositoryItemImageComboBox()) { }
-        public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
-        protected override IList Items => Properties.Items;
-        protected override object ItemValue(int index) => Properties.Items[index].Value;
-        protected override object DisplayOf(object item) => ((ImageComboBoxItem)item).Description;
-    }
 
     /// <summary>A drop-down over a data source: shows DisplayMember, holds ValueMember.</summary>
     public class LookUpEdit : ComboBoxEdit
@@ -527,7 +442,6 @@ namespace DevExpress.XtraEditors
         public Control PopupWindow => popup;
         public bool IsPopupOpen => popup != null && popup.Visible;
         public event EventHandler Popup;
-        public event EventHandler Closed;
         public override string Text { get => box == null ? base.Text : box.Text; set { if (box == null) base.Text = value; else EditValue = value; } }
 
         private void LoadDataSource()
@@ -553,7 +467,6 @@ namespace DevExpress.XtraEditors
             ClosePopupForm();
             popup = new DevExpress.XtraEditors.Popup.PopupContainerForm(properties, Math.Max(Width, 160));
             popup.Applied += (s, e) => UpdateValueFromItems();
-            popup.FormClosed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
             Popup?.Invoke(this, EventArgs.Empty);
             popup.Location = PointToScreen(new Point(0, Height));
             popup.Show(FindForm());
@@ -621,7 +534,6 @@ namespace DevExpress.XtraEditors
         protected override Control Inner => Box;
 
         public event EventHandler CheckedChanged;
-        public event EventHandler CheckStateChanged;
 
         public bool Checked
         {
@@ -643,7 +555,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnEditValueChanged();
             CheckedChanged?.Invoke(this, EventArgs.Empty);
-            CheckStateChanged?.Invoke(this, EventArgs.Empty);
             properties.RaiseCheckedChanged(this);
         }
 
@@ -752,70 +663,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class DateEdit : BaseEdit
-    {
-        private readonly RepositoryItemDateEdit properties = new RepositoryItemDateEdit();
-        private readonly DateTimePicker picker = new DateTimePicker { Format = DateTimePickerFormat.Short, ShowCheckBox = false };
 
-        public DateEdit()
-        {
-            HostInner(picker);
-            picker.ValueChanged += (s, e) => { if (!SettingValue) SetValueFromInner(picker.Value); };
-            Size = new Size(100, 20);
-        }
 
-        protected override RepositoryItem PropertiesCore => properties;
-        public new RepositoryItemDateEdit Properties => properties;
-        protected override Control Inner => picker;
-
-        public DateTime DateTime { get => editValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
-
-        protected override void ShowValue()
-        {
-            if (editValue is DateTime d && d >= picker.MinDate && d <= picker.MaxDate) picker.Value = d;
-            if (!string.IsNullOrEmpty(properties.Mask.EditMask)) { picker.Format = DateTimePickerFormat.Custom; picker.CustomFormat = properties.Mask.EditMask; }
-        }
-    }
-
-    public class TimeEdit : BaseEdit
-    {
-        private readonly RepositoryItemTimeEdit properties = new RepositoryItemTimeEdit();
-        private readonly DateTimePicker picker = new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true };
-
-        public TimeEdit()
-        {
-            HostInner(picker);
-            picker.ValueChanged += (s, e) => { if (!SettingValue) SetValueFromInner(picker.Value); };
-        }
-
-        protected override RepositoryItem PropertiesCore => properties;
-        public new RepositoryItemTimeEdit Properties => properties;
-        protected override Control Inner => picker;
-        public DateTime Time { get => editValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
-        protected override void ShowValue() { if (editValue is DateTime d && d >= picker.MinDate && d <= picker.MaxDate) picker.Value = d; }
-    }
-
-    public class SpinEdit : BaseEdit
-    {
-        private readonly RepositoryItemSpinEdit properties = new RepositoryItemSpinEdit();
-        private readonly NumericUpDown box = new NumericUpDown();
-
-        public SpinEdit()
-        {
-            HostInner(box);
-            box.ValueChanged += (s, e) => { if (!SettingValue) SetValueFromInner(box.Value); };
-            editValue = 0m;
-        }
-
-        protected override RepositoryItem PropertiesCore => properties;
-        public new RepositoryItemSpinEdit Properties => properties;
-        protected override Control Inner => box;
-        public decimal Value { get => Convert.ToDecimal(editValue ?? 0m); set => EditValue = value; }
-        protected override void ShowValue()
-        {
-            box.Minimum = properties.MinValue; box.Maximum = Math.Max(properties.MaxValue, properties.MinValue); box.Increment = properties.Increment;
-            var v = Convert.ToDecimal(editValue ?? 0m);
-            box.Value = Math.Min(box.Maximum, Math.Max(box.Minimum, v));
-        }
-    }
 }

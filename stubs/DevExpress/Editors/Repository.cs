@@ -43,17 +43,9 @@ namespace DevExpress.XtraEditors.Repository
         public virtual string EditorTypeName => GetType().Name.Replace("RepositoryItem", "");
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event EventHandler Click;
 
         internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
-        internal bool RaiseEditValueChanging(object sender, object oldValue, object newValue)
-        {
-            if (EditValueChanging == null) return true;
-            var e = new ChangingEventArgs(oldValue, newValue);
-            EditValueChanging(sender, e);
-            return !e.Cancel;
-        }
         internal void RaiseClick(object sender) => Click?.Invoke(sender, EventArgs.Empty);
 
         protected void OnPropertiesChanged() => PropertiesChanged?.Invoke(this, EventArgs.Empty);
@@ -187,13 +179,11 @@ namespace DevExpress.XtraEditors.Repository
         public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnPropertiesChanged(); } }
         public bool ShowDropDown { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
         internal override bool IsTextEditor => textEditStyle == TextEditStyles.Standard;
 
         internal void RaiseButtonClick(object sender, EditorButton button)
         {
             var e = new ButtonPressedEventArgs(button);
-            ButtonPressed?.Invoke(sender, e);
             ButtonClick?.Invoke(sender, e);
         }
 
@@ -249,7 +239,6 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get; set; }
         public bool SingleClick { get; set; }
         public Color LinkColor { get; set; } = Color.Blue;
-        public event OpenLinkEventHandler OpenLink;
         internal override bool IsTextEditor => false;
 
         internal override void PaintValue(Graphics g, Rectangle r, object value, string text, Font font, Color fore, HorzAlignment align)
@@ -262,13 +251,6 @@ namespace DevExpress.XtraEditors.Repository
         internal override void OnCellClick(object view, int rowHandle, object column, object value, Point location, Rectangle cellBounds)
         {
             base.OnCellClick(view, rowHandle, column, value, location, cellBounds);
-            if (OpenLink != null)
-            {
-                var e = new OpenLinkEventArgs(value);
-                OpenLink(view, e);
-                if (!e.Handled && e.EditValue is string url && Uri.IsWellFormedUriString(url, UriKind.Absolute))
-                    try { System.Diagnostics.Process.Start(url); } catch (Exception) { }
-            }
         }
     }
 
@@ -563,14 +545,5 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
-    {
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; } = 100;
-        public decimal Increment { get; set; } = 1;
-        public bool IsFloatValue { get; set; } = true;
-    }
 
-    public class RepositoryItemMarqueeProgressBar : RepositoryItem { }
-    public class RepositoryItemProgressBar : RepositoryItem { public int Maximum { get; set; } = 100; public int Minimum { get; set; } }
 }

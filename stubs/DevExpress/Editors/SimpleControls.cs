@@ -98,8 +98,6 @@ namespace DevExpress.XtraEditors
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         public bool ActAsDropDown { get; set; }
         public bool ShowArrowButton { get; set; } = true;
-        public event EventHandler ArrowButtonClick;
-        public event EventHandler ShowDropDownControl;
 
         private bool ArrowShown => DropDownArrowStyle == DropDownArrowStyle.Show || DropDownArrowStyle == DropDownArrowStyle.ShowFocus || (DropDownArrowStyle != DropDownArrowStyle.Hide && DropDownControl != null);
 
@@ -107,7 +105,6 @@ namespace DevExpress.XtraEditors
         {
             var p = PointToClient(Cursor.Position);
             bool onArrow = ArrowShown && p.X >= Width - 18;
-            if (onArrow) ArrowButtonClick?.Invoke(this, e);
             if (DropDownControl != null && (ActAsDropDown || onArrow || DropDownArrowStyle == DropDownArrowStyle.Show || DropDownArrowStyle == DropDownArrowStyle.ShowFocus || DropDownArrowStyle == DropDownArrowStyle.Hide))
             {
                 ShowDropDown();
@@ -119,7 +116,6 @@ namespace DevExpress.XtraEditors
 
         public void ShowDropDown()
         {
-            ShowDropDownControl?.Invoke(this, EventArgs.Empty);
             var pt = PointToScreen(new Point(0, Height));
             if (DropDownControl is DevExpress.XtraBars.PopupMenu menu) menu.ShowPopup(pt);
             else if (DropDownControl is ContextMenuStrip cms) cms.Show(pt);
@@ -250,36 +246,9 @@ namespace DevExpress.XtraEditors
         public void SelectAll() { for (int i = 0; i < Items.Count; i++) SetSelected(i, true); }
     }
 
-    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
-    {
-        public void BeginInit() { }
-        public void EndInit() { }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public BorderStyles BorderStyle2 { get; set; }
-        public bool CheckOnClick2 { get; set; }
-    }
 
-    public class XtraForm : Form
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowFormGlass { get; set; }
-        public FormShowMode FormShowMode { get; set; }
-    }
 
-    public enum FormShowMode { Default, AfterInitialization }
 
-    public class XtraUserControl : UserControl
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-
-    public class XtraScrollableControl : ScrollableControl
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
 
     public class NavigatorBase : BaseControl
     {

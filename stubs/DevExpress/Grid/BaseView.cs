@@ -62,28 +62,22 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event MouseEventHandler MouseDown;
-        public event MouseEventHandler MouseUp;
         public event MouseEventHandler MouseMove;
         public event EventHandler MouseEnter;
         public event EventHandler MouseLeave;
         public event KeyEventHandler KeyDown;
-        public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
         public event EventHandler GotFocus;
-        public event EventHandler LostFocus;
 
         protected void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
         protected void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
         protected void RaiseMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
-        protected void RaiseMouseUp(MouseEventArgs e) => MouseUp?.Invoke(this, e);
         protected void RaiseMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
         protected void RaiseMouseEnter(EventArgs e) => MouseEnter?.Invoke(this, e);
         protected void RaiseMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);
         protected void RaiseKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
-        protected void RaiseKeyUp(KeyEventArgs e) => KeyUp?.Invoke(this, e);
         protected void RaiseKeyPress(KeyPressEventArgs e) => KeyPress?.Invoke(this, e);
         protected void RaiseGotFocus(EventArgs e) => GotFocus?.Invoke(this, e);
-        protected void RaiseLostFocus(EventArgs e) => LostFocus?.Invoke(this, e);
 
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -141,11 +135,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CellValueChangedEventHandler CellValueChanged;
-        public event CellValueChangedEventHandler CellValueChanging;
         public event EventHandler ColumnFilterChanged;
-        public event EventHandler DataSourceChanged;
         public event EventHandler RowCountChanged;
-        public event CancelEventHandler ShowingEditor;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
 
         /// <summary>Number of data rows that pass the filter.</summary>
@@ -230,15 +221,6 @@ namespace DevExpress.XtraGrid.Views.Base
             RefreshRow(rowHandle);
         }
 
-        internal void OnCellValueChanging(int rowHandle, GridColumn column, object value) =>
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
-
-        internal bool OnShowingEditor()
-        {
-            var e = new CancelEventArgs();
-            ShowingEditor?.Invoke(this, e);
-            return !e.Cancel;
-        }
 
         internal object GetListValue(int sourceIndex, GridColumn column)
         {
@@ -299,7 +281,6 @@ namespace DevExpress.XtraGrid.Views.Base
             unboundValues.Clear();
             BuildRows();
             IsLoaded = true;
-            DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private IBindingList watched;

@@ -38,7 +38,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
     public delegate void RowEventHandler(object sender, RowEventArgs e);
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
-    public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
@@ -132,14 +131,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Row { get; }
     }
 
-    public class CustomColumnSortEventArgs : EventArgs
-    {
-        public GridColumn Column { get; internal set; }
-        public object Value1 { get; internal set; }
-        public object Value2 { get; internal set; }
-        public int Result { get; set; }
-        public bool Handled { get; set; }
-    }
 
     public class CellToolTipInfo
     {
@@ -167,24 +158,13 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
     public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
-    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
-    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
-    public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
-    public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
 
     [Flags]
     public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, GridFocused = 4, Dirty = 8 }
 
-    public class RowClickEventArgs : DXMouseEventArgs
-    {
-        public RowClickEventArgs(MouseEventArgs e, int rowHandle, GridHitInfo hitInfo) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; HitInfo = hitInfo; }
-        public int RowHandle { get; }
-        public GridHitInfo HitInfo { get; }
-    }
 
     public class RowCellClickEventArgs : DXMouseEventArgs
     {
@@ -204,13 +184,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool HighPriority { get; set; }
     }
 
-    public class RowCellStyleEventArgs : EventArgs
-    {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance) { RowHandle = rowHandle; Column = column; Appearance = appearance; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public AppearanceObject Appearance { get; }
-    }
 
     public class CustomRowCellEditEventArgs : EventArgs
     {
@@ -220,28 +193,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RepositoryItem RepositoryItem { get; set; }
     }
 
-    public enum GridMenuType { Column, Group, Row, User, Summary, AutoFilter }
 
-    public class PopupMenuShowingEventArgs : EventArgs
-    {
-        internal PopupMenuShowingEventArgs(GridHitInfo hitInfo, Point point) { HitInfo = hitInfo; Point = point; MenuType = hitInfo.InColumn ? GridMenuType.Column : hitInfo.InRow ? GridMenuType.Row : GridMenuType.User; }
-        public GridHitInfo HitInfo { get; }
-        public Point Point { get; }
-        public GridMenuType MenuType { get; }
-        public bool Allow { get; set; } = true;
-    }
 
-    public class RowIndicatorCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs
-    {
-        public RowIndicatorCustomDrawEventArgs(Graphics g, Rectangle r, int rowHandle) : base(g, r, new AppearanceObject()) { RowHandle = rowHandle; }
-        public int RowHandle { get; }
-    }
-
-    public class ColumnHeaderCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs
-    {
-        public ColumnHeaderCustomDrawEventArgs(Graphics g, Rectangle r, GridColumn column) : base(g, r, new AppearanceObject()) { Column = column; }
-        public GridColumn Column { get; }
-    }
 }
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo

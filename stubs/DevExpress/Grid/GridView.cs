@@ -37,11 +37,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
-        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
-        public GridOptionsHint OptionsHint { get; } = new GridOptionsHint();
-        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
-        public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public int RowHeight { get; set; } = -1;
         public int GroupRowHeight { get; set; } = -1;
@@ -55,28 +51,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         public ScrollVisibility HorzScrollVisibility { get; set; }
         public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
         public string NewItemRowText { get; set; }
-        public DevExpress.XtraGrid.Views.Grid.GridViewInfo ViewInfo => new GridViewInfo(this);
 
-        public event RowClickEventHandler RowClick;
         public event RowCellClickEventHandler RowCellClick;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
-        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
-        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event CustomDrawEventHandler CustomDrawEmptyForeground;
         public event RowStyleEventHandler RowStyle;
-        public event RowCellStyleEventHandler RowCellStyle;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
-        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
         public event RowAllowEventHandler GroupRowCollapsing;
-        public event RowAllowEventHandler GroupRowExpanding;
         public event RowEventHandler GroupRowCollapsed;
         public event RowEventHandler GroupRowExpanded;
-        public event PopupMenuShowingEventHandler PopupMenuShowing;
-        public event EventHandler EndSorting;
-        public event EventHandler StartSorting;
         public event EventHandler EndGrouping;
-        public event CustomColumnSortEventHandler CustomColumnSort;
 
         // ----------------------------------------------------------------- wiring
         protected override void OnAttached()
@@ -109,7 +94,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.DataError += (s, e) => e.ThrowException = false;
             dgv.Paint += Dgv_Paint;
             dgv.MouseDown += Dgv_MouseDown;
-            dgv.MouseUp += (s, e) => RaiseMouseUp(e);
             dgv.MouseMove += (s, e) => RaiseMouseMove(e);
             dgv.MouseEnter += (s, e) => RaiseMouseEnter(e);
             dgv.MouseLeave += (s, e) => RaiseMouseLeave(e);
@@ -117,10 +101,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.DoubleClick += (s, e) => RaiseDoubleClick(e);
             dgv.KeyDown += Dgv_KeyDown;
             if (dgv is GridControl.GridDataGridView gdv) gdv.MouseDownFirst = CheckBoxSelectorMouseDown;
-            dgv.KeyUp += (s, e) => RaiseKeyUp(e);
             dgv.KeyPress += (s, e) => RaiseKeyPress(e);
             dgv.GotFocus += (s, e) => RaiseGotFocus(e);
-            dgv.LostFocus += (s, e) => RaiseLostFocus(e);
             if (GridControl.DataSource != null) LoadData();
         }
 
@@ -180,7 +162,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             loading = true;
             try
             {
-                StartSorting?.Invoke(this, EventArgs.Empty);
                 BuildRows();
                 BuildGridColumns();
                 FillRows();
@@ -188,7 +169,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             finally { loading = false; }
             int h = focused == null ? GridControl.InvalidRowHandle : FindRow(focused);
             SetFocus(h == GridControl.InvalidRowHandle && RowCount > 0 ? 0 : h, true);
-            EndSorting?.Invoke(this, EventArgs.Empty);
+            if (GroupCount > 0) EndGrouping?.Invoke(this, EventArgs.Empty);
         }
 
         internal override void OnColumnsChanged()
@@ -311,7 +292,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (line == null || line.IsGroup) return;
             // An editor left without a change pushes back the text it showed: nothing to write.
             if (Convert.ToString(e.Value) == GetDisplayText(line.Handle, col, GetListValue(line.SourceIndex, col))) return;
-            OnCellValueChanging(line.Handle, col, e.Value);
             SetRowCellValue(line.Handle, col, e.Value);
         }
 
@@ -322,7 +302,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (IsFilterRow(e.RowIndex)) { e.Cancel = !col.OptionsFilter.AllowAutoFilter || !col.OptionsFilter.AllowFilter; return; }
             var line = LineAt(e.RowIndex);
             var item = line == null ? null : EditorFor(line.Handle, col);
-            e.Cancel = line == null || line.IsGroup || !CanEdit(col) || (item != null && (item.ReadOnly || !(item.IsTextEditor))) || !OnShowingEditor();
+            e.Cancel = line == null || line.IsGroup || !CanEdit(col) || (item != null && (item.ReadOnly || !(item.IsTextEditor)));
         }
 
         protected override void RefreshRow(int rowHandle)
@@ -405,12 +385,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (e.RowIndex < 0)
             {
-                if (CustomDrawColumnHeader != null && e.ColumnIndex >= 0)
-                {
-                    var a = new ColumnHeaderCustomDrawEventArgs(e.Graphics, e.CellBounds, ColumnAt(e.ColumnIndex));
-                    CustomDrawColumnHeader(this, a);
-                    e.Handled = a.Handled;
-                }
                 return;
             }
             if (e.ColumnIndex < 0) return;
@@ -434,8 +408,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             object value = GetListValue(line.SourceIndex, col);
             string text = GetDisplayText(line.Handle, col, value);
             var item = EditorFor(line.Handle, col);
-            if (RowCellStyle != null)
-                RowCellStyle(this, new RowCellStyleEventArgs(line.Handle, col, appearance));
             var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, line.Handle, col, value, text);
             args.DefaultDrawAction = () => PaintCell(e.Graphics, e.CellBounds, args.Appearance, item, value, args.DisplayText, e);
             CustomDrawCell?.Invoke(this, args);
@@ -538,8 +510,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.Button == MouseButtons.Right && hit.InRow && !IsRowSelected(hit.RowHandle))
                 SetFocus(hit.RowHandle, true);
             RaiseMouseDown(e);
-            if (e.Button == MouseButtons.Right && PopupMenuShowing != null)
-                PopupMenuShowing(this, new PopupMenuShowingEventArgs(hit, e.Location));
         }
 
         private void Dgv_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -551,7 +521,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (line.IsGroup)
             {
                 if (e.Button == MouseButtons.Left) SetRowExpanded(line.Handle, !GetRowExpanded(line.Handle));
-                RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, hit));
                 return;
             }
             var col = ColumnAt(e.ColumnIndex);
@@ -560,7 +529,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var item = EditorFor(line.Handle, col);
                 if (item != null && CanEdit(col) && !item.ReadOnly && item.ToggleOnClick(out var next, GetListValue(line.SourceIndex, col)))
                 {
-                    if (OnShowingEditor()) { OnCellValueChanging(line.Handle, col, next); SetRowCellValue(line.Handle, col, next); }
+                    SetRowCellValue(line.Handle, col, next);
                 }
                 else if (item != null)
                 {
@@ -570,7 +539,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             var args = new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, col, col == null ? null : GetListValue(line.SourceIndex, col));
             if (col != null) RowCellClick?.Invoke(this, args);
-            RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, hit));
         }
 
         private void Dgv_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -581,7 +549,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var hit = CalcHitInfo(dgv.PointToClient(Cursor.Position));
             var col = ColumnAt(e.ColumnIndex);
             if (col != null) RowCellClick?.Invoke(this, new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, 2, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, col, GetListValue(line.SourceIndex, col)));
-            RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, 2, hit.HitPoint.X, hit.HitPoint.Y, e.Delta), line.Handle, hit));
         }
 
         private void Dgv_KeyDown(object sender, KeyEventArgs e)
@@ -808,7 +775,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!groupRows.TryGetValue(rowHandle, out var g)) return;
             if (GetRowExpanded(rowHandle) == expanded) return;
             var allow = new RowAllowEventArgs(rowHandle, true);
-            (expanded ? GroupRowExpanding : GroupRowCollapsing)?.Invoke(this, allow);
+            if (!expanded) GroupRowCollapsing?.Invoke(this, allow);
             if (!allow.Allow) return;
             string path = GroupPath(g);
             groupExpanded[path] = expanded;
@@ -1038,22 +1005,4 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum ScrollVisibility { Auto, Always, Never }
 
-    /// <summary>Geometry of a grid view, as the callers ask for it.</summary>
-    public class GridViewInfo
-    {
-        private readonly GridView view;
-        internal GridViewInfo(GridView view) { this.view = view; }
-        public Rectangle Bounds => view.GridControl?.ClientRectangle ?? Rectangle.Empty;
-        public GridHitInfo CalcHitInfo(Point pt) => view.CalcHitInfo(pt);
-        public GridViewRects ViewRects => new GridViewRects(view);
-    }
-
-    public class GridViewRects
-    {
-        private readonly GridView view;
-        internal GridViewRects(GridView view) { this.view = view; }
-        public Rectangle Rows => view.Grid == null ? Rectangle.Empty : view.Grid.DisplayRectangle;
-        public Rectangle Bounds => view.GridControl?.ClientRectangle ?? Rectangle.Empty;
-        public int IndicatorWidth => view.Grid != null && view.Grid.RowHeadersVisible ? view.Grid.RowHeadersWidth : 0;
-    }
 }

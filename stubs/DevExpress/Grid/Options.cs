@@ -134,25 +134,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ExpandAllGroups { get; set; } = true;
     }
 
-    public class GridOptionsDetail
-    {
-        public bool EnableMasterViewMode { get; set; } = true;
-        public bool ShowDetailTabs { get; set; } = true;
-        public bool AllowExpandEmptyDetails { get; set; }
-    }
 
-    public class GridOptionsHint
-    {
-        public bool ShowCellHints { get; set; } = true;
-        public bool ShowColumnHeaderHints { get; set; } = true;
-    }
 
-    public class GridOptionsNavigation
-    {
-        public bool AutoFocusNewRow { get; set; }
-        public bool EnterMoveNextColumn { get; set; }
-        public bool UseTabKey { get; set; } = true;
-    }
 
     public class GridViewAppearances
     {

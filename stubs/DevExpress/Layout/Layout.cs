@@ -185,10 +185,6 @@ namespace DevExpress.XtraLayout
         public bool ShowInCustomizationForm { get; set; } = true;
     }
 
-    public class EmptySpaceItem : BaseLayoutItem { }
-    public class SimpleSeparator : BaseLayoutItem { }
-    public class SplitterItem : BaseLayoutItem { }
-    public class SimpleLabelItem : BaseLayoutItem { }
 
     public class LayoutGroup : BaseLayoutItem
     {
@@ -258,12 +254,6 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControlGroup : LayoutGroup { }
 
-    public class TabbedControlGroup : LayoutGroup
-    {
-        public int SelectedTabPageIndex { get; set; }
-        public LayoutGroup SelectedTabPage { get; set; }
-        public List<LayoutGroup> TabPages => Items.OfType<LayoutGroup>().ToList();
-    }
 
     public class LayoutControl : Panel, ISupportInitialize
     {

@@ -13,13 +13,11 @@ namespace DevExpress.LookAndFeel
         private static UserLookAndFeel defaultLookAndFeel;
         public static UserLookAndFeel Default => defaultLookAndFeel ?? (defaultLookAndFeel = new UserLookAndFeel());
 
-        public event EventHandler StyleChanged;
-
         private string skinName = "DevExpress Style";
         private LookAndFeelStyle style = LookAndFeelStyle.Skin;
 
-        public string SkinName { get => UseDefaultLookAndFeel && this != Default ? Default.SkinName : skinName; set { skinName = value; StyleChanged?.Invoke(this, EventArgs.Empty); } }
-        public LookAndFeelStyle Style { get => UseDefaultLookAndFeel && this != Default ? Default.Style : style; set { style = value; StyleChanged?.Invoke(this, EventArgs.Empty); } }
+        public string SkinName { get => UseDefaultLookAndFeel && this != Default ? Default.SkinName : skinName; set => skinName = value; }
+        public LookAndFeelStyle Style { get => UseDefaultLookAndFeel && this != Default ? Default.Style : style; set => style = value; }
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public bool UseWindowsXPTheme { get; set; }
         public Color SkinMaskColor { get; set; }

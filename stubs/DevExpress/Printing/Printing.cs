@@ -33,9 +33,6 @@ namespace DevExpress.XtraPrinting
         public XlsxExportMode ExportMode { get; set; }
     }
 
-    public class XlsExportOptions : XlsxExportOptions { }
-    public class PdfExportOptions : ExportOptionsBase { }
-    public class CsvExportOptions : ExportOptionsBase { public string Separator { get; set; } = ","; }
 
     /// <summary>Writes a table (header line and rows of text) as a one-sheet .xlsx workbook.</summary>
     public static class XlsxWriter

@@ -12,8 +12,6 @@ using DevExpress.Utils;
 namespace DevExpress.XtraTab
 {
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
-    public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
-    public delegate void TabPageCancelEventHandler(object sender, TabPageCancelEventArgs e);
 
     public class TabPageChangedEventArgs : EventArgs
     {
@@ -22,22 +20,8 @@ namespace DevExpress.XtraTab
         public XtraTabPage Page { get; }
     }
 
-    public class TabPageChangingEventArgs : TabPageChangedEventArgs
-    {
-        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
-        public bool Cancel { get; set; }
-    }
 
-    public class TabPageCancelEventArgs : CancelEventArgs
-    {
-        public TabPageCancelEventArgs(XtraTabPage page, int pageIndex, bool cancel, TabControlAction action) : base(cancel) { Page = page; TabPage = page; PageIndex = pageIndex; Action = action; }
-        public XtraTabPage Page { get; }
-        public XtraTabPage TabPage { get; }
-        public int PageIndex { get; }
-        public TabControlAction Action { get; }
-    }
 
-    public enum TabControlAction { Selecting, Selected, Deselecting, Deselected }
     public enum TabHeaderLocation { Top, Bottom, Left, Right }
     public enum TabOrientation { Default, Horizontal, Vertical }
     public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InTabControlHeader }
@@ -86,13 +70,9 @@ namespace DevExpress.XtraTab
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
         public DefaultBoolean MultiLine { get; set; } = DefaultBoolean.Default;
-        public bool ShowToolTips2 { get; set; }
         public object Images { get => ImageList; set => ImageList = value as ImageList ?? (value is ImageCollection c ? c.ToImageList() : null); }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
-        public event TabPageChangingEventHandler SelectedPageChanging;
-        public event TabPageCancelEventHandler Selecting2;
-        public event EventHandler CloseButtonClick;
 
         public XtraTabPage SelectedTabPage
         {
@@ -106,9 +86,6 @@ namespace DevExpress.XtraTab
         {
             var next = e.TabPage as XtraTabPage;
             if (next != null && !next.PageEnabled) { e.Cancel = true; return; }
-            var args = new TabPageChangingEventArgs(previous, next);
-            SelectedPageChanging?.Invoke(this, args);
-            e.Cancel = args.Cancel;
             base.OnSelecting(e);
         }
 

@@ -141,13 +141,7 @@ namespace DevExpress.XtraTreeList
         public bool InColumn => HitInfoType == HitInfoType.Column;
     }
 
-    public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
-    public delegate void NodeEventHandler(object sender, NodeEventArgs e);
-    public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);
 
-    public class NodeEventArgs : EventArgs { public NodeEventArgs(TreeListNode node) { Node = node; } public TreeListNode Node { get; } }
-    public class FocusedNodeChangedEventArgs : NodeEventArgs { public FocusedNodeChangedEventArgs(TreeListNode old, TreeListNode node) : base(node) { OldNode = old; } public TreeListNode OldNode { get; } }
-    public class GetCustomNodeCellEditEventArgs : NodeEventArgs { public GetCustomNodeCellEditEventArgs(TreeListNode node, TreeListColumn column, RepositoryItem item) : base(node) { Column = column; RepositoryItem = item; } public TreeListColumn Column { get; } public RepositoryItem RepositoryItem { get; set; } }
 
     public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } public bool EnableFiltering { get; set; } public bool AllowExpandOnDblClick { get; set; } = true; public bool AutoPopulateColumns { get; set; } = true; public bool PopulateServiceColumns { get; set; } }
     public class TreeListOptionsCustomization { public bool AllowSort { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool AllowColumnMoving { get; set; } = true; public bool AllowColumnResizing { get; set; } = true; }
@@ -227,10 +221,6 @@ namespace DevExpress.XtraTreeList
         public string ParentFieldName { get; set; }
         public int AllNodesCount => All(Nodes).Count();
 
-        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
-        public event NodeEventHandler AfterExpand;
-        public event NodeEventHandler AfterCollapse;
-        public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
 
         public TreeListNode FocusedNode { get => focused; set => SetFocused(value, true); }
         public TreeListColumn FocusedColumn { get; set; }
@@ -307,7 +297,6 @@ namespace DevExpress.XtraTreeList
         private void SetFocused(TreeListNode node, bool moveCell)
         {
             if (focused == node) return;
-            var old = focused;
             focused = node;
             Selection.Clear();
             if (node != null) Selection.Add(node);
@@ -316,7 +305,6 @@ namespace DevExpress.XtraTreeList
                 for (var p = node.ParentNode; p != null; p = p.ParentNode) p.SetExpandedQuiet(true);
                 RefreshRows();
             }
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
         }
 
         private static Image ImageAt(object list, int index)
@@ -361,7 +349,6 @@ namespace DevExpress.XtraTreeList
             var inner = new Rectangle(x, r.Y, Math.Max(0, r.Right - x - 2), r.Height);
             object value = node.GetValue(col);
             RepositoryItem item = col.ColumnEdit;
-            if (CustomNodeCellEdit != null) { var a = new GetCustomNodeCellEditEventArgs(node, col, item); CustomNodeCellEdit(this, a); item = a.RepositoryItem; }
             if (item != null) item.PaintValue(g, inner, value, item.GetDisplayText(value), dgv.Font, fore, col.AppearanceCell.TextOptions.HAlignment);
             else if (value is Image image) RepositoryItem.DrawImageCentered(g, inner, image);
             else TextRenderer.DrawText(g, col.Format.GetDisplayText(value), dgv.Font, inner, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
@@ -376,7 +363,6 @@ namespace DevExpress.XtraTreeList
             if (node.HasChildren && e.X >= buttonLeft && e.X < buttonLeft + Indent)
             {
                 node.Expanded = !node.Expanded;
-                (node.Expanded ? AfterExpand : AfterCollapse)?.Invoke(this, new NodeEventArgs(node));
             }
         }
 

@@ -66,7 +66,6 @@ namespace DevExpress.Utils
         public static ToolTipController DefaultController => defaultController ?? (defaultController = new ToolTipController());
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-        public event EventHandler BeforeShow;
 
         public int AutoPopDelay { get => tip.AutoPopDelay; set => tip.AutoPopDelay = value; }
         public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
@@ -144,7 +143,6 @@ namespace DevExpress.Utils
             if (shownOn == c && Equals(shownObject, e.Info.Object)) return;
             shownOn = c;
             shownObject = e.Info.Object;
-            BeforeShow?.Invoke(this, EventArgs.Empty);
             tip.ToolTipTitle = e.Info.Title ?? "";
             tip.ToolTipIcon = e.Info.IconType == ToolTipIconType.Error || e.Info.IconType == ToolTipIconType.Hand ? ToolTipIcon.Error
                 : e.Info.IconType == ToolTipIconType.Warning || e.Info.IconType == ToolTipIconType.Exclamation ? ToolTipIcon.Warning
@@ -196,13 +194,6 @@ namespace DevExpress.Utils
     [Serializable] public class ToolTipTitleItem : ToolTipItem { }
     [Serializable] public class ToolTipSeparatorItem : ToolTipItem { }
 
-    public class SuperToolTipSetupArgs
-    {
-        public ToolTipItem Title { get; } = new ToolTipItem();
-        public ToolTipItem Contents { get; } = new ToolTipItem();
-        public ToolTipItem Footer { get; } = new ToolTipItem();
-        public bool ShowFooterSeparator { get; set; }
-    }
 
     /// <summary>A list of images, as a Windows Forms ImageList keeps them.</summary>
     public class ImageCollection : Component, ISupportInitialize
