@@ -47,8 +47,6 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; set; }
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick() => OnClick(null);
-
         internal virtual void OnClick(BarItemLink link)
         {
             var e = new ItemClickEventArgs(this, link);
@@ -159,7 +157,6 @@ namespace DevExpress.XtraBars
         public bool ShowScreenTipsInToolbars { get; set; } = true;
         public event ItemClickEventHandler ItemClick;
         internal void RaiseItemClick(ItemClickEventArgs e) => ItemClick?.Invoke(this, e);
-        public int GetNewItemId() => MaxItemId++;
         public void BeginInit() { }
         public void EndInit() { }
         public void BeginUpdate() { }
@@ -194,7 +191,6 @@ namespace DevExpress.XtraBars
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void AddItems(BarItem[] items) { foreach (var i in items) AddItem(i); }
-        public void ClearLinks() { ItemLinks.Clear(); LinksPersistInfo.Clear(); }
 
         private IEnumerable<(BarItem item, bool beginGroup)> Entries =>
             LinksPersistInfo.Select(l => (l.Item, l.BeginGroup)).Concat(ItemLinks.Select(l => (l.Item, l.BeginGroup))).Where(e => e.Item != null);

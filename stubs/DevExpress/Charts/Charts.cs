@@ -168,7 +168,6 @@ namespace DevExpress.XtraCharts
         internal SeriesPointCollection(Series owner) { this.owner = owner; }
         public new void Add(SeriesPoint p) { p.Series = owner; base.Add(p); owner.Changed(); }
         public new void AddRange(IEnumerable<SeriesPoint> points) { foreach (var p in points) p.Series = owner; base.AddRange(points); owner.Changed(); }
-        public void AddPoint(object argument, double value) => Add(new SeriesPoint(argument, value));
         public new void Clear() { base.Clear(); owner.Changed(); }
         public new void RemoveAt(int i) { base.RemoveAt(i); owner.Changed(); }
     }
@@ -225,7 +224,6 @@ namespace DevExpress.XtraCharts
 
         private void DataSource_ListChanged(object sender, ListChangedEventArgs e) => Changed();
         public string ArgumentDataMember { get => argumentDataMember; set { argumentDataMember = value; Changed(); } }
-        public void ChangeView(ViewType viewType) => View = CreateView(viewType);
         public void BeginInit() { }
         public void EndInit() { }
 
@@ -332,7 +330,6 @@ namespace DevExpress.XtraCharts
         public void BeginInit() { }
         public void EndInit() { Invalidate(); }
         public void RefreshData() => Invalidate();
-        public void ClearCache() { }
 
         private static readonly Color[] Palette =
         {
@@ -602,7 +599,6 @@ namespace DevExpress.XtraCharts
         /// <summary>Writes the points of every series as a table (one line a point).</summary>
         public void ExportToXlsx(string path) => ExportTable(path, "\t");
         public void ExportToXls(string path) => ExportTable(path, "\t");
-        public void ExportToCsv(string path) => ExportTable(path, ",");
 
         private void ExportTable(string path, string sep)
         {

@@ -155,7 +155,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
         public new void AddRange(IEnumerable<ImageComboBoxItem> items) => base.AddRange(items);
-        public void AddEnum(Type enumType) { foreach (var v in Enum.GetValues(enumType)) Add(new ImageComboBoxItem(v.ToString(), v)); }
     }
 
     public class CheckedListBoxItem
@@ -235,6 +234,5 @@ namespace DevExpress.XtraEditors.Mask
     {
         public string MaskExpression { get; set; }
         public object MaskManagerType { get; set; }
-        public void Set(string name, object value) { }
     }
 }

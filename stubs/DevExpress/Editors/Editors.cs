@@ -148,11 +148,9 @@ namespace DevExpress.XtraEditors
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); if (Inner != null) Inner.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (Inner != null) Inner.Font = Font; }
 
-        public bool DoValidate() => Validate();
         public new bool Validate() { var e = new CancelEventArgs(); OnValidating(e); if (!e.Cancel) OnValidated(EventArgs.Empty); return !e.Cancel; }
         public virtual void SelectAll() { }
         public virtual void Reset() => EditValue = null;
-        public void SendKey(Keys key) { }
         public void ClosePopup() { }
         public void ShowPopup() { }
         public void RefreshEditValue() => ShowValue();
@@ -236,12 +234,7 @@ namespace DevExpress.XtraEditors
         public int TextLength => Box.TextLength;
         public override void SelectAll() => Box.SelectAll();
         public void Select(int start, int length) => Box.Select(start, length);
-        public void DeselectAll() => Box.DeselectAll();
         public void Copy() => Box.Copy();
-        public void Paste() => Box.Paste();
-        public void Cut() => Box.Cut();
-        public void ScrollToCaret() => Box.ScrollToCaret();
-        public void AppendText(string text) => Box.AppendText(text);
         public int MaxLength { get => properties.MaxLength; set => properties.MaxLength = value; }
         public AutoCompleteMode AutoCompleteMode { get => Box.AutoCompleteMode; set => Box.AutoCompleteMode = value; }
         public AutoCompleteSource AutoCompleteSource { get => Box.AutoCompleteSource; set => Box.AutoCompleteSource = value; }
@@ -410,7 +403,6 @@ namespace DevExpress.XtraEditors
         protected override object ItemValue(int index) => lookUp.ValueOf(lookUp.List[index]);
         protected override object DisplayOf(object item) => lookUp.TextOf(item);
         public object GetSelectedDataRow() => SelectedIndex >= 0 ? lookUp.List[SelectedIndex] : null;
-        public object GetColumnValue(string fieldName) { var row = GetSelectedDataRow(); return row == null ? null : TypeDescriptor.GetProperties(row).Find(fieldName, true)?.GetValue(row); }
         public string GetDisplayText(object value) => lookUp.GetDisplayText(value);
     }
 
@@ -502,8 +494,6 @@ namespace DevExpress.XtraEditors
         }
 
         public void CheckAll() { foreach (var i in properties.Items) i.CheckState = CheckState.Checked; UpdateValueFromItems(); }
-        public void UnCheckAll() { foreach (var i in properties.Items) i.CheckState = CheckState.Unchecked; UpdateValueFromItems(); }
-        public void SetEditValue(object value) => EditValue = value;
         public new void RefreshEditValue() => ShowValue();
     }
 

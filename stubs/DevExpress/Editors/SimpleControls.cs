@@ -121,11 +121,6 @@ namespace DevExpress.XtraEditors
             else if (DropDownControl is ContextMenuStrip cms) cms.Show(pt);
         }
 
-        public void HideDropDown()
-        {
-            if (DropDownControl is DevExpress.XtraBars.PopupMenu menu) menu.HidePopup();
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -235,14 +230,7 @@ namespace DevExpress.XtraEditors
 
         public object GetItem(int index) => index >= 0 && index < Items.Count ? Items[index] : null;
         public string GetItemText(int index) => GetItemText(GetItem(index));
-        public object GetItemValue(int index)
-        {
-            var item = GetItem(index);
-            if (item == null || string.IsNullOrEmpty(ValueMember)) return item;
-            return TypeDescriptor.GetProperties(item).Find(ValueMember, true)?.GetValue(item) ?? item;
-        }
         public SortOrder SortOrder { get => Sorted ? SortOrder.Ascending : SortOrder.None; set => Sorted = value != SortOrder.None; }
-        public void UnSelectAll() => ClearSelected();
         public void SelectAll() { for (int i = 0; i < Items.Count; i++) SetSelected(i, true); }
     }
 

@@ -56,7 +56,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual int RowCount => 0;
         public object DataSource => gridControl?.DataSource;
         public void Invalidate() => gridControl?.Grid.Invalidate();
-        public void LayoutChanged() => Invalidate();
         public bool IsFocusedView => gridControl != null && gridControl.ContainsFocus;
 
         public event EventHandler Click;
@@ -83,8 +82,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void EndInit() { }
         public virtual void BeginUpdate() => gridControl?.BeginUpdate();
         public virtual void EndUpdate() => gridControl?.EndUpdate();
-        public void BeginDataUpdate() => BeginUpdate();
-        public void EndDataUpdate() => EndUpdate();
     }
 
     /// <summary>A view with columns: holds the rows read from the grid's data source.</summary>
@@ -152,8 +149,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GetRowHandle(int dataSourceIndex) { int h = dataRows.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
 
         public bool IsValidRowHandle(int rowHandle) => (rowHandle >= 0 && rowHandle < dataRows.Count) || groupRows.ContainsKey(rowHandle);
-        public bool IsDataRow(int rowHandle) => rowHandle >= 0 && rowHandle < dataRows.Count;
-        public static bool IsGroupRowHandle(int rowHandle) => rowHandle < 0 && rowHandle > GridControl.AutoFilterRowHandle;
 
         /// <summary>The object behind a row; for a group row, the first data row under it.</summary>
         public override object GetRow(int rowHandle)
@@ -163,8 +158,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
-        public object GetDataRow(int rowHandle) => GetRow(rowHandle);
-        public object GetFocusedDataRow() => GetFocusedRow();
 
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
@@ -187,7 +180,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => GetDisplayText(rowHandle, column, GetRowCellValue(rowHandle, column));
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
-        public string GetFocusedDisplayText() => FocusedColumn == null ? "" : GetRowCellDisplayText(FocusedRowHandle, FocusedColumn);
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
@@ -421,14 +413,6 @@ namespace DevExpress.XtraGrid.Views.Base
             OnSortChanged();
         }
 
-        public void ClearColumnsFilter()
-        {
-            foreach (var c in Columns) c.FilterText = null;
-            ActiveFilterString = "";
-            OnSortChanged();
-            RaiseColumnFilterChanged();
-        }
-
         public void BeginSort() => GridControl?.BeginUpdate();
         public void EndSort() => GridControl?.EndUpdate();
 
@@ -473,24 +457,10 @@ namespace DevExpress.XtraGrid.Views.Base
             LoadData();
         }
 
-        public void DeleteSelectedRows()
-        {
-            var idx = GetSelectedRows().Select(GetDataSourceRowIndex).Where(i => i >= 0).OrderByDescending(i => i).ToList();
-            if (sourceList.IsReadOnly || sourceList.IsFixedSize) return;
-            foreach (var i in idx) sourceList.RemoveAt(i);
-            LoadData();
-        }
-
-        public void MoveFirst() { if (RowCount > 0) FocusedRowHandle = 0; }
-        public void MoveLast() { if (RowCount > 0) FocusedRowHandle = RowCount - 1; }
-        public void MoveNext() { if (FocusedRowHandle + 1 < RowCount) FocusedRowHandle = FocusedRowHandle + 1; }
-        public void MovePrev() { if (FocusedRowHandle > 0) FocusedRowHandle = FocusedRowHandle - 1; }
-
         public virtual bool PostEditor() => true;
         public virtual void CloseEditor() { }
         public virtual void ShowEditor() { }
         public virtual void HideEditor() { }
-        public bool UpdateCurrentRow() => true;
 
         internal override void ExportToText(string path, string separator)
         {

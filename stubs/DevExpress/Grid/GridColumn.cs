@@ -107,7 +107,6 @@ namespace DevExpress.XtraGrid.Columns
         public FixedStyle Fixed { get; set; }
 
         public string GetCaption() => string.IsNullOrEmpty(caption) ? (FieldName ?? Name ?? "") : caption;
-        public string GetTextCaption() => GetCaption();
 
         public void BestFit() => view?.BestFitColumn(this);
 

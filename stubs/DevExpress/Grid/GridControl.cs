@@ -142,15 +142,12 @@ namespace DevExpress.XtraGrid
             mainView?.LoadData();
         }
 
-        public void ForceInitialize() => RefreshDataSource();
-
         public void ShowPrintPreview() => mainView?.ShowPrintPreview();
         public void Print() => mainView?.Print();
         public void ExportToXls(string path) => ExportToXlsx(path);
         public void ExportToXlsx(string path) => (MainView as DevExpress.XtraGrid.Views.Grid.GridView)?.ExportToXlsx(path);
         public void ExportToXlsx(string path, DevExpress.XtraPrinting.XlsxExportOptions options) => (MainView as DevExpress.XtraGrid.Views.Grid.GridView)?.ExportToXlsx(path, options);
         public void ExportToPdf(string path) => (MainView as DevExpress.XtraGrid.Views.Grid.GridView)?.ExportToPdf(path);
-        public void ExportToCsv(string path) => mainView?.ExportToText(path, ",");
         public void ExportToText(string path) => mainView?.ExportToText(path, "\t");
 
         private bool initializing;

@@ -687,11 +687,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.Rows[r].Selected = true;
         }
 
-        public void SelectRows(int startRowHandle, int endRowHandle)
-        {
-            for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h);
-        }
-
         public override void UnselectRow(int rowHandle)
         {
             int r = dgv == null ? -1 : GridRowOf(rowHandle);
@@ -716,7 +711,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
         }
 
-        public bool IsRowVisible(int rowHandle) => GridRowOf(rowHandle) >= 0;
         public int TopRowIndex
         {
             get => dgv == null ? 0 : Math.Max(0, dgv.FirstDisplayedScrollingRowIndex - FirstLineRow);
@@ -730,8 +724,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void MakeRowVisible(int rowHandle, bool invalidate) => MakeRowVisible(rowHandle);
-
-        public void FocusInvalidRow() => SetFocus(GridControl.InvalidRowHandle, false);
 
         public override bool PostEditor()
         {
@@ -796,7 +788,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void ExpandGroupRow(int rowHandle) => SetRowExpanded(rowHandle, true);
         public void ExpandGroupRow(int rowHandle, bool recursive) => SetRowExpanded(rowHandle, true, recursive);
-        public void CollapseGroupRow(int rowHandle) => SetRowExpanded(rowHandle, false);
 
         public void ExpandAllGroups()
         {
@@ -821,14 +812,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (lines[k].IsGroup && lines[k].GroupLevel == level) return lines[k].Handle;
             return GridControl.InvalidRowHandle;
         }
-
-        public int GetChildRowCount(int rowHandle) => groupRows.TryGetValue(rowHandle, out var g) ? g.DataRowCount : 0;
-
-        public int GetChildRowHandle(int rowHandle, int childIndex) =>
-            groupRows.TryGetValue(rowHandle, out var g) && childIndex < g.DataRowCount ? g.FirstDataRow + childIndex : GridControl.InvalidRowHandle;
-
-        public int GetVisibleIndex(int rowHandle) => Math.Max(-1, GridRowOf(rowHandle) - FirstLineRow);
-        public int GetVisibleRowHandle(int visibleIndex) => visibleIndex >= 0 && visibleIndex < lines.Count ? lines[visibleIndex].Handle : GridControl.InvalidRowHandle;
 
         // ----------------------------------------------------------------- hit test
         public GridHitInfo CalcHitInfo(Point pt)
@@ -910,10 +893,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void ShowPrintPreview() => new DevExpress.XtraPrinting.GridPrinter(this).ShowPreview();
         internal override void Print() => new DevExpress.XtraPrinting.GridPrinter(this).Print();
-        public void ShowPrintPreviewDialog() => ShowPrintPreview();
         public void ExportToXls(string path) => ExportToXlsx(path);
         public void ExportToXlsx(string path) => ExportToXlsx(path, new DevExpress.XtraPrinting.XlsxExportOptions());
-        public void ExportToCsv(string path) => ExportToText(path, ",");
 
         private (List<string> header, List<IList<string>> rows) Table()
         {
@@ -988,15 +969,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             finally { loading = false; }
             OnColumnsChanged();
-        }
-
-        public void CopyToClipboard()
-        {
-            var cols = Columns.VisibleColumns;
-            var sb = new System.Text.StringBuilder();
-            if (OptionsBehavior.CopyToClipboardWithColumnHeaders) sb.AppendLine(string.Join("\t", cols.Select(c => c.GetCaption())));
-            foreach (var h in GetSelectedRows().Where(IsDataRow)) sb.AppendLine(string.Join("\t", cols.Select(c => GetRowCellDisplayText(h, c))));
-            if (sb.Length > 0) Clipboard.SetText(sb.ToString());
         }
 
         internal DataGridView Grid => dgv;

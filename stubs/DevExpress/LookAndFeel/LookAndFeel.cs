@@ -28,8 +28,6 @@ namespace DevExpress.LookAndFeel
         public void SetSkinStyle(string skin) { UseDefaultLookAndFeel = false; SkinName = skin; Style = LookAndFeelStyle.Skin; }
         public void SetStyle(LookAndFeelStyle style, bool useWindowsXPTheme, bool useDefaultLookAndFeel) { Style = style; UseWindowsXPTheme = useWindowsXPTheme; UseDefaultLookAndFeel = useDefaultLookAndFeel; }
         public void SetStyle(LookAndFeelStyle style, bool useWindowsXPTheme, bool useDefaultLookAndFeel, string skinName) { SetStyle(style, useWindowsXPTheme, useDefaultLookAndFeel); SkinName = skinName; }
-        public void SetFlatStyle() => Style = LookAndFeelStyle.Flat;
-        public void SetDefaultStyle() => UseDefaultLookAndFeel = true;
         public void Reset() { UseDefaultLookAndFeel = true; }
     }
 

@@ -63,7 +63,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public object this[object column] { get => GetValue(column); set => SetValue(column, value); }
 
         public void ExpandAll() { SetExpandedQuiet(true); foreach (var n in Nodes) n.ExpandAll(); owner.RefreshRows(); }
-        public void Collapse() => Expanded = false;
         public void Expand() => Expanded = true;
     }
 
@@ -246,9 +245,6 @@ namespace DevExpress.XtraTreeList
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag) { var n = AppendNode(nodeData, parentNode); n.Tag = tag; return n; }
         public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, FindNodeByID(parentNodeId));
         public TreeListNode FindNodeByID(int id) => All(Nodes).FirstOrDefault(n => n.Id == id);
-        public TreeListNode FindNodeByFieldValue(string fieldName, object value) => All(Nodes).FirstOrDefault(n => Equals(n.GetValue(fieldName), value));
-        public void DeleteNode(TreeListNode node) { (node.ParentNode?.Nodes ?? Nodes).Remove(node); }
-        public void ClearNodes() { Nodes.Clear(); focused = null; RefreshRows(); }
         public void BeginUnboundLoad() => lockCount++;
         public void EndUnboundLoad() { if (lockCount > 0) lockCount--; RefreshRows(); }
         public void BeginUpdate() => lockCount++;
@@ -256,10 +252,8 @@ namespace DevExpress.XtraTreeList
         public void BeginInit() => lockCount++;
         public void EndInit() { if (lockCount > 0) lockCount--; RebuildColumns(); }
         public void ExpandAll() { foreach (var n in All(Nodes)) n.SetExpandedQuiet(true); RefreshRows(); }
-        public void CollapseAll() { foreach (var n in All(Nodes)) n.SetExpandedQuiet(false); RefreshRows(); }
         public void BestFitColumns() => dgv.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
         public void RefreshDataSource() => RefreshRows();
-        public TreeListNode[] GetNodeList() => All(Nodes).ToArray();
 
         private static IEnumerable<TreeListNode> All(IEnumerable<TreeListNode> nodes)
         {

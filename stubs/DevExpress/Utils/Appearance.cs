@@ -117,8 +117,6 @@ namespace DevExpress.Utils
         public void DrawRectangle(Pen pen, Rectangle r) => Graphics.DrawRectangle(pen, r);
         public void DrawString(string s, Font font, Brush brush, Rectangle r, StringFormat sf) => Graphics.DrawString(s, font, brush, r, sf);
         public void DrawImage(Image image, Rectangle r) => Graphics.DrawImage(image, r);
-        public Brush GetSolidBrush(Color c) => new SolidBrush(c);
-        public Pen GetPen(Color c) => new Pen(c);
         public void Dispose() { }
         internal static Graphics GraphicsOf(object cache) => cache is GraphicsCache gc ? gc.Graphics : (Graphics)cache;
     }

@@ -96,8 +96,6 @@ namespace DevExpress.Utils
         public void SetAllowHtmlText(Control control, DefaultBoolean allow) { if (control != null) InfoOf(control).AllowHtmlTextDefault = allow; }
         public void SetSuperTip(Control control, SuperToolTip superTip) { if (control != null) { InfoOf(control).SuperTip = superTip; Refresh(control); } }
         public string GetToolTip(Control control) => control != null && texts.TryGetValue(control, out var i) ? i.Text : null;
-        public string GetTitle(Control control) => control != null && texts.TryGetValue(control, out var i) ? i.Title : null;
-        public SuperToolTip GetSuperTip(Control control) => control != null && texts.TryGetValue(control, out var i) ? i.SuperTip : null;
 
         private void Refresh(Control c)
         {
@@ -153,7 +151,6 @@ namespace DevExpress.Utils
 
         public void ShowHint(string text, Point screenPoint) { var f = Form.ActiveForm; if (f != null) tip.Show(text, f, f.PointToClient(screenPoint), 5000); }
         public void ShowHint(ToolTipControlInfo info) => ShowHint(info.Text, Control.MousePosition);
-        public void HideHint() { if (shownOn != null) tip.Hide(shownOn); }
 
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
     }
@@ -185,9 +182,7 @@ namespace DevExpress.Utils
     [Serializable]
     public class SuperToolTipItemCollection : List<ToolTipItem>
     {
-        public ToolTipTitleItem AddTitle(string text) { var t = new ToolTipTitleItem { Text = text }; Add(t); return t; }
         public ToolTipItem Add(string text) { var t = new ToolTipItem { Text = text }; Add(t); return t; }
-        public void AddSeparator() => Add(new ToolTipSeparatorItem());
     }
 
     [Serializable] public class ToolTipItem { public string Text { get; set; } public Image Image { get; set; } public int LeftIndent { get; set; } public AppearanceObject Appearance { get; } = new AppearanceObject(); public bool AllowHtmlText { get; set; } }
