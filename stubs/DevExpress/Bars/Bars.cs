@@ -25,7 +25,6 @@ namespace DevExpress.XtraBars
     public class BarItemImageOptions
     {
         public Image Image { get; set; }
-        public Image LargeImage { get; set; }
         public int ImageIndex { get; set; } = -1;
         public object SvgImage { get; set; }
     }
@@ -43,7 +42,6 @@ namespace DevExpress.XtraBars
         public BarItemPaintStyle PaintStyle { get; set; }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public Image Glyph { get => ImageOptions.Image; set => ImageOptions.Image = value; }
-        public BarShortcut ItemShortcut { get; set; }
         public BarManager Manager { get; set; }
         public event ItemClickEventHandler ItemClick;
 
@@ -153,8 +151,6 @@ namespace DevExpress.XtraBars
         public object LargeImages { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public bool AllowCustomization { get; set; }
-        public bool AllowQuickCustomization { get; set; }
-        public bool ShowScreenTipsInToolbars { get; set; } = true;
         public event ItemClickEventHandler ItemClick;
         internal void RaiseItemClick(ItemClickEventArgs e) => ItemClick?.Invoke(this, e);
         public void BeginInit() { }

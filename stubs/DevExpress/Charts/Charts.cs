@@ -49,7 +49,6 @@ namespace DevExpress.XtraCharts
     {
         public string Name { get; set; }
         public LegendAlignmentHorizontal AlignmentHorizontal { get; set; } = LegendAlignmentHorizontal.RightOutside;
-        public LegendAlignmentVertical AlignmentVertical { get; set; }
         public DefaultBoolean Visibility { get; set; } = DefaultBoolean.True;
         public bool Visible { get => Visibility != DefaultBoolean.False; set => Visibility = value ? DefaultBoolean.True : DefaultBoolean.False; }
     }
@@ -84,7 +83,6 @@ namespace DevExpress.XtraCharts
         public DateTimeMeasureUnit MeasureUnit { get; set; } = DateTimeMeasureUnit.Day;
         public DateTimeGridAlignment GridAlignment { get; set; } = DateTimeGridAlignment.Day;
         public double GridSpacing { get; set; } = 1;
-        public bool AutoGrid { get; set; } = true;
     }
 
     public class Axis : ChartElement
@@ -116,9 +114,6 @@ namespace DevExpress.XtraCharts
         public AxisY AxisY { get; } = new AxisY();
         public bool EnableAxisXScrolling { get; set; }
         public bool EnableAxisXZooming { get; set; }
-        public bool EnableAxisYScrolling { get; set; }
-        public bool EnableAxisYZooming { get; set; }
-        public bool Rotated { get; set; }
         public Color DefaultPaneBackColor { get; set; } = Color.White;
     }
 
@@ -137,7 +132,7 @@ namespace DevExpress.XtraCharts
         public void EndInit() { }
     }
 
-    public class BarSeriesView : SeriesViewBase { public double BarWidth { get; set; } = 0.6; internal override ViewType Kind => ViewType.Bar; }
+    public class BarSeriesView : SeriesViewBase { internal override ViewType Kind => ViewType.Bar; }
     public class SideBySideBarSeriesView : BarSeriesView { }
     public class StackedBarSeriesView : BarSeriesView { internal override ViewType Kind => ViewType.StackedBar; }
     public class FullStackedBarSeriesView : StackedBarSeriesView { internal override ViewType Kind => ViewType.FullStackedBar; }
@@ -204,11 +199,8 @@ namespace DevExpress.XtraCharts
         public DefaultBoolean LabelsVisibility { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean CrosshairLabelVisibility { get; set; } = DefaultBoolean.Default;
         public bool Visible { get; set; } = true;
-        public bool ShowInLegend { get; set; } = true;
         public SeriesPointCollection Points { get; }
         public ValueDataMemberCollection ValueDataMembers { get; }
-        public ScaleType ArgumentScaleType { get; set; }
-        public ScaleType ValueScaleType { get; set; }
         public SeriesViewBase View { get => view; set { view = value ?? CreateView(ViewType.Bar); Changed(); } }
         public object DataSource
         {
@@ -276,7 +268,7 @@ namespace DevExpress.XtraCharts
         public Series this[string name] => this.FirstOrDefault(s => s.Name == name);
     }
 
-    public class CrosshairOptions { public string GroupHeaderPattern { get; set; } public bool ShowValueLabels { get; set; } public bool ShowArgumentLine { get; set; } public bool ShowValueLine { get; set; } }
+    public class CrosshairOptions { public string GroupHeaderPattern { get; set; } public bool ShowValueLabels { get; set; } public bool ShowArgumentLine { get; set; } }
     public class BorderOptions { public DefaultBoolean Visibility { get; set; } = DefaultBoolean.Default; public Color Color { get; set; } = Color.Gray; }
     public class ChartOptionsPrint { public Printing.PrintSizeMode SizeMode { get; set; } }
 
@@ -316,10 +308,8 @@ namespace DevExpress.XtraCharts
         public ChartOptionsPrint OptionsPrint { get; } = new ChartOptionsPrint();
         public ChartAnimationMode AnimationStartMode { get; set; }
         public bool RuntimeHitTesting { get; set; }
-        public bool CrosshairEnabled2 { get; set; }
         public object DataSource { get; set; }
         public new object DataBindings { get; set; }
-        public string PaletteName { get; set; }
 
         public Diagram Diagram
         {

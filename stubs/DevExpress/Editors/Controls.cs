@@ -75,7 +75,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public bool IsLeft { get; set; }
-        public bool IsDefaultButton { get; set; }
         public string ToolTip { get; set; }
         public object Tag { get; set; }
         public SuperToolTip SuperTip { get; set; }
@@ -232,7 +231,5 @@ namespace DevExpress.XtraEditors.Mask
 
     public class MaskSettings
     {
-        public string MaskExpression { get; set; }
-        public object MaskManagerType { get; set; }
     }
 }

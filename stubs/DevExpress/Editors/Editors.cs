@@ -61,7 +61,6 @@ namespace DevExpress.XtraEditors
         public event EventHandler Modified;
 
         public bool IsModified { get; set; }
-        public string ErrorText { get; set; }
         public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
         public string EditorTypeName => Properties.EditorTypeName;
         public virtual bool IsEditorActive => Inner != null && Inner.Focused;

@@ -29,8 +29,6 @@ namespace DevExpress.XtraEditors.Repository
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
         public DefaultBoolean AllowGlyphSkinning { get; set; } = DefaultBoolean.Default;
-        public DefaultBoolean AllowFocused { get; set; } = DefaultBoolean.Default;
-        public bool AllowMouseWheel { get; set; } = true;
         public BorderStyles BorderStyle { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
@@ -142,11 +140,8 @@ namespace DevExpress.XtraEditors.Repository
         public string NullValuePrompt { get => nullValuePrompt; set { nullValuePrompt = value; OnPropertiesChanged(); } }
         public bool NullValuePromptShowForEmptyValue { get; set; }
         public ShowNullValuePromptOptions ShowNullValuePrompt { get; set; }
-        public HorzAlignment AppearanceAlignment { get; set; }
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public bool HideSelection { get; set; } = true;
-        public bool AutoSelectAllOnFocus { get; set; }
-        public bool ValidateOnEnterKey { get; set; }
         internal override bool IsTextEditor => true;
 
         public override string GetDisplayText(object value)
@@ -163,7 +158,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool WordWrap { get; set; } = true;
         public bool AcceptsReturn { get; set; } = true;
         public bool AcceptsTab { get; set; }
-        public int LinesCount { get; set; }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -265,7 +259,6 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayValueChecked { get; set; }
         public string DisplayValueUnchecked { get; set; }
         public string DisplayValueGrayed { get; set; }
-        public CheckStyles CheckStyle { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public VertAlignment GlyphVerticalAlignment { get; set; }
         public Image ImageChecked { get; set; }
@@ -325,7 +318,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public Image ImageChecked { get; set; }
         public Image ImageUnchecked { get; set; }
-        public Image ImageGrayed { get; set; }
     }
 
     public class RepositoryItemToggleSwitch : RepositoryItemCheckEdit
@@ -374,15 +366,9 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemPictureEdit : RepositoryItem
     {
         public PictureSizeMode SizeMode { get; set; } = PictureSizeMode.Clip;
-        public HorzAlignment PictureAlignment { get; set; }
         public double ZoomAccelerationFactor { get; set; } = 1;
-        public bool ShowMenu { get; set; } = true;
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-        public DefaultBoolean ShowZoomSubMenu { get; set; } = DefaultBoolean.Default;
-        public DefaultBoolean ShowEditMenuItem { get; set; } = DefaultBoolean.Default;
         public System.Windows.Forms.ImageLayout ImageLayout { get; set; }
-        public object InitialImage { get; set; }
-        public object ErrorImage { get; set; }
         public Image NullImage { get; set; }
         public bool Stretch => SizeMode == PictureSizeMode.Stretch || SizeMode == PictureSizeMode.Zoom || SizeMode == PictureSizeMode.Squeeze;
 
@@ -409,7 +395,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemImageEdit() { Buttons = new EditorButtonCollection(); }
         public EditorButtonCollection Buttons { get; }
         public TextEditStyles TextEditStyle { get; set; }
-        public Size PopupFormSize { get; set; }
         public bool ShowIcon { get; set; } = true;
         public object Images { get; set; }
     }
@@ -420,8 +405,6 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; }
         public int DropDownRows { get; set; } = 7;
         public bool Sorted { get; set; }
-        public bool CycleOnDblClick { get; set; } = true;
-        public bool ImmediatePopup { get; set; }
         public bool AutoComplete { get; set; } = true;
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
@@ -432,7 +415,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
         public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
-        public object SmallImages { get; set; }
         public object LargeImages { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
 
@@ -448,13 +430,8 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
         public RepositoryItemDateEdit CalendarTimeProperties => this;
-        public bool ShowToday { get; set; } = true;
-        public bool ShowClear { get; set; } = true;
-        public DefaultBoolean CalendarTimeEditing { get; set; } = DefaultBoolean.Default;
         public CalendarView CalendarView { get; set; }
         public DevExpress.XtraEditors.Repository.VistaCalendarViewStyle VistaCalendarViewStyle { get; set; }
-        public DefaultBoolean VistaDisplayMode { get; set; } = DefaultBoolean.Default;
-        public DefaultBoolean VistaEditTime { get; set; } = DefaultBoolean.Default;
         public DateEditMaskSettings EditMask { get; set; }
 
         public override string GetDisplayText(object value)
@@ -472,7 +449,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
     {
         public TimeEditStyle TimeEditStyle { get; set; }
-        public bool ShowMeridian { get; set; } = true;
         public override string GetDisplayText(object value)
         {
             if (value is DateTime d) return d.ToString(string.IsNullOrEmpty(Mask.EditMask) ? "T" : Mask.EditMask);
@@ -493,7 +469,6 @@ namespace DevExpress.XtraEditors.Repository
         public SearchMode SearchMode { get; set; }
         public DevExpress.XtraEditors.PopupFilterMode PopupFilterMode { get; set; }
         public int AutoSearchColumnIndex { get; set; }
-        public bool ShowHeader { get; set; } = true;
         public bool ShowFooter { get; set; } = true;
         public BestFitMode BestFitMode { get; set; }
 
@@ -528,14 +503,8 @@ namespace DevExpress.XtraEditors.Repository
         public string ValueMember { get; set; } = "";
         public char SeparatorChar { get; set; } = ',';
         public int DropDownRows { get; set; } = 7;
-        public bool SelectAllItemVisible { get; set; } = true;
-        public string SelectAllItemCaption { get; set; } = "(Select All)";
         public bool ShowButtons { get; set; } = true;
-        public bool IncrementalSearch { get; set; }
-        public bool AllowMultiSelect { get; set; }
-        public bool ForceUpdateEditValue { get; set; }
         public bool AutoWidth { get; set; }
-        public DefaultBoolean EditValueType { get; set; } = DefaultBoolean.Default;
 
         public override string GetDisplayText(object value)
         {

@@ -23,7 +23,6 @@ namespace DevExpress.XtraEditors
         public ImageList ImageList { get => imageList; set { imageList = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public int ImageIndex { get => imageIndex; set { imageIndex = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public ImageAlignToText ImageToTextAlignment { get; set; }
-        public int ImageToTextIndent { get; set; } = -1;
         public ImageLocation Location { get; set; }
         public object SvgImage { get; set; }
         public Size SvgImageSize { get; set; }
@@ -54,12 +53,10 @@ namespace DevExpress.XtraEditors
         public ToolTipIconType ToolTipIconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public DefaultBoolean AllowHtmlTextInToolTip { get; set; } = DefaultBoolean.Default;
-        public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowGlyphSkinning { get; set; } = DefaultBoolean.Default;
         public ToolTipController ToolTipController { get; set; }
         public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get; set; } = true;
-        public bool AutoWidthInLayoutControl { get; set; }
         public PaintStyles PaintStyle { get; set; }
         public new Image Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
         public new ImageList ImageList { get => ImageOptions.ImageList; set => ImageOptions.ImageList = value; }
@@ -97,7 +94,6 @@ namespace DevExpress.XtraEditors
         public object DropDownControl { get; set; }
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         public bool ActAsDropDown { get; set; }
-        public bool ShowArrowButton { get; set; } = true;
 
         private bool ArrowShown => DropDownArrowStyle == DropDownArrowStyle.Show || DropDownArrowStyle == DropDownArrowStyle.ShowFocus || (DropDownArrowStyle != DropDownArrowStyle.Hide && DropDownControl != null);
 
@@ -144,8 +140,6 @@ namespace DevExpress.XtraEditors
         /// <summary>The text without its HTML tags (AllowHtmlString labels).</summary>
         public string PlainText => System.Text.RegularExpressions.Regex.Replace(Text ?? "", "<[^>]*>", "");
         public BorderStyles BorderStyle { get; set; }
-        public LabelLineOrientation LineOrientation { get; set; }
-        public bool LineVisible { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public string ToolTip { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
@@ -178,8 +172,6 @@ namespace DevExpress.XtraEditors
             get => borderStyle;
             set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
-        public bool ContentImageAlignmentSet { get; set; }
-        public Image ContentImage { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -199,7 +191,6 @@ namespace DevExpress.XtraEditors
         public bool ShowCaption { get => showCaption; set { showCaption = value; Invalidate(); } }
         private bool showCaption = true;
         public BorderStyles BorderStyle { get; set; }
-        public Locations CaptionLocation { get; set; }
         public GroupImageOptions CaptionImageOptions { get; } = new GroupImageOptions();
         public override string Text { get => base.Text; set => base.Text = value; }
 
@@ -223,10 +214,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public BorderStyles BorderStyle { get; set; }
-        public bool HotTrackItems { get; set; }
-        public bool HighlightedItemStyle { get; set; }
-        public bool MultiColumn2 { get; set; }
-        public SelectionMode SelectionMode2 { get; set; }
 
         public object GetItem(int index) => index >= 0 && index < Items.Count ? Items[index] : null;
         public string GetItemText(int index) => GetItemText(GetItem(index));

@@ -124,7 +124,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumn FocusedColumn { get; set; }
 
-        public string ActiveFilterString { get; set; } = "";
         public bool ActiveFilterEnabled { get; set; } = true;
         public string FindFilterText { get; set; } = "";
 

@@ -30,7 +30,6 @@ namespace DevExpress.XtraGrid.Columns
         public string FieldName { get; set; }
         public object Tag { get; set; }
         public string Caption { get => caption; set { caption = value; Changed(); } }
-        public string CustomizationCaption { get; set; }
         public string ToolTip { get; set; }
         public int AbsoluteIndex => view == null ? -1 : view.Columns.IndexOf(this);
         public ColumnView View => view;
@@ -82,7 +81,6 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortMode SortMode { get; set; }
         public ColumnFilterMode FilterMode { get; set; }
         public UnboundColumnType UnboundType { get; set; } = UnboundColumnType.Bound;
-        public string UnboundExpression { get; set; }
         public Type ColumnType => view == null ? typeof(object) : view.ColumnTypeOf(this);
 
         /// <summary>Text a row's display text must contain to pass the column's filter (auto filter row).</summary>
@@ -131,7 +129,6 @@ namespace DevExpress.XtraGrid.Columns
         public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
         public bool AllowShowHide { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
         public bool FixedWidth { get; set; }
@@ -139,14 +136,12 @@ namespace DevExpress.XtraGrid.Columns
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; } = true;
         public bool TabStop { get; set; } = true;
-        public bool Printable { get; set; } = true;
     }
 
     public class OptionsColumnFilter
     {
         public bool AllowAutoFilter { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
-        public bool ImmediateUpdateAutoFilter { get; set; } = true;
         public DevExpress.XtraGrid.Columns.AutoFilterCondition AutoFilterCondition { get; set; }
         public FilterPopupMode FilterPopupMode { get; set; }
     }

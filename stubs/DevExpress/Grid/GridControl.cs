@@ -115,9 +115,7 @@ namespace DevExpress.XtraGrid
         private ToolTipController toolTipController;
         public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Hook(this); } }
 
-        public bool UseEmbeddedNavigator { get; set; }
         public bool EnableBestView { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
         public DevExpress.XtraEditors.ControlNavigator EmbeddedNavigator { get; } = new DevExpress.XtraEditors.ControlNavigator();
 
         public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
@@ -164,7 +162,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
     }
 

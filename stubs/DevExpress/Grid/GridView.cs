@@ -40,17 +40,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public int RowHeight { get; set; } = -1;
-        public int GroupRowHeight { get; set; } = -1;
         public int ViewCaptionHeight { get; set; } = -1;
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
-        public int ColumnPanelRowHeight { get; set; } = -1;
-        public int IndicatorWidth { get; set; } = -1;
-        public int LevelIndent { get; set; } = -1;
-        public int HorzScrollStep { get; set; }
-        public ScrollVisibility VertScrollVisibility { get; set; }
-        public ScrollVisibility HorzScrollVisibility { get; set; }
         public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
-        public string NewItemRowText { get; set; }
 
         public event RowCellClickEventHandler RowCellClick;
         public event RowCellCustomDrawEventHandler CustomDrawCell;

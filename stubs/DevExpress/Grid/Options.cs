@@ -20,14 +20,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowHorizontalLines { get; set; } = true;
         public bool ShowVerticalLines { get; set; } = true;
-        public DefaultBoolean ShowHorizontalLinesDefault { get; set; } = DefaultBoolean.Default;
         public bool ShowFooter { get; set; }
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public bool ShowViewCaption { get; set; }
-        public bool ShowGroupedColumns { get; set; }
-        public bool ShowDetailButtons { get; set; } = true;
         public bool ColumnAutoWidth { get; set; } = true;
-        public bool RowAutoHeight { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public GridBestFitMode BestFitMode { get; set; }
@@ -37,11 +33,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShowPreview { get; set; }
-        public bool AllowCellMerge { get; set; }
         public bool ShowButtonMode { get; set; }
-        public bool ShowErrorPanel { get; set; }
-        public bool ShowEmptyPriorityImage { get; set; }
-        public bool ColumnHeaderAutoHeight { get; set; }
     }
 
     public class GridOptionsBehavior
@@ -52,16 +44,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoSelectAllInEditor { get; set; } = true;
         public DefaultBoolean AllowFixedGroups { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
-        public bool AllowDeleteRows { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; }
-        public bool ImmediateUpdateRowPosition { get; set; } = true;
-        public bool KeepFocusedRowOnUpdate { get; set; } = true;
-        public bool SmartVertScrollBar { get; set; } = true;
         public EditorShowMode EditorShowMode { get; set; }
-        public bool FocusLeaveOnTab { get; set; }
-        public bool AutoUpdateTotalSummary { get; set; } = true;
-        public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
     }
 
     public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
@@ -73,22 +58,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
-        public bool InvertSelection { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; } = DefaultBoolean.Default;
-        public bool UseIndicatorForSelection { get; set; } = true;
-        public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
-        public bool CheckBoxSelectorColumnWidth { get; set; }
     }
 
     public class GridOptionsFilter
     {
         public bool AllowFilterEditor { get; set; } = true;
-        public bool AllowColumnMRUFilterList { get; set; } = true;
-        public bool AllowMRUFilterList { get; set; } = true;
-        public bool AllowFilterIncrementalSearch { get; set; } = true;
-        public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
-        public bool UseNewCustomFilterDialog { get; set; }
-        public DefaultBoolean ShowCustomFunctions { get; set; } = DefaultBoolean.Default;
     }
 
     public class GridOptionsCustomization
@@ -98,8 +73,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowFilter { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
-        public bool AllowQuickHideColumns { get; set; } = true;
-        public bool AllowRowSizing { get; set; }
     }
 
     public class GridOptionsMenu
@@ -107,28 +80,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableColumnMenu { get; set; } = true;
         public bool EnableGroupPanelMenu { get; set; } = true;
         public bool EnableFooterMenu { get; set; } = true;
-        public bool ShowAutoFilterRowItem { get; set; } = true;
-        public bool ShowGroupSortSummaryItems { get; set; } = true;
     }
 
     public class GridOptionsFind
     {
         public bool AllowFindPanel { get; set; } = true;
-        public bool AlwaysVisible { get; set; }
         public bool ShowCloseButton { get; set; } = true;
-        public bool ShowFindButton { get; set; } = true;
-        public bool ShowClearButton { get; set; } = true;
-        public int FindDelay { get; set; } = 1000;
-        public string FindNullPrompt { get; set; }
     }
 
     public class GridOptionsPrint
     {
-        public bool PrintHeader { get; set; } = true;
-        public bool PrintHorzLines { get; set; } = true;
-        public bool PrintVertLines { get; set; } = true;
         public bool AutoWidth { get; set; } = true;
-        public bool UsePrintStyles { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public bool ExpandAllGroups { get; set; } = true;

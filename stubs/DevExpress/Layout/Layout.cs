@@ -63,15 +63,12 @@ namespace DevExpress.XtraLayout
         public string ToolTipTitle { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
         public DefaultBoolean AllowHtmlString { get; set; } = DefaultBoolean.Default;
-        public ToolTipLocation ToolTipPosition { get; set; }
     }
 
     public class OptionsTableLayoutItem
     {
         public int RowIndex { get; set; }
         public int ColumnIndex { get; set; }
-        public int RowSpan { get; set; } = 1;
-        public int ColumnSpan { get; set; } = 1;
     }
 
     public class RowDefinition { public RowDefinition() { } public RowDefinition(double height, SizeType sizeType) { Height = height; SizeType = sizeType; } public double Height { get; set; } public SizeType SizeType { get; set; } }
@@ -93,7 +90,6 @@ namespace DevExpress.XtraLayout
         public string Name { get; set; }
         private string _text;
         public virtual string Text { get => _text; set { _text = value; Owner?.RequestLayout(); } }
-        public string CustomizationFormText { get; set; }
         private bool _textVisible = true;
         public bool TextVisible { get => _textVisible; set { _textVisible = value; Owner?.RequestLayout(); } }
         public TextLocation TextLocation { get; set; }
@@ -111,9 +107,7 @@ namespace DevExpress.XtraLayout
         public Size MaxSize { get => _maxSize; set { _maxSize = value; Owner?.RequestLayout(); } }
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Utils.Padding Padding { get; set; } = new Utils.Padding(5);
-        public Utils.Padding Spacing { get; set; }
         public bool AllowHide { get; set; } = true;
-        public bool AllowHotTrack { get; set; }
         public TextAlignModeItem TextAlignMode { get; set; }
         public Image Image { get; set; }
         public ContentAlignment ImageAlignment { get; set; }
@@ -181,7 +175,6 @@ namespace DevExpress.XtraLayout
         public ContentAlignment ControlAlignment { get; set; }
         private Size controlMaxSize;
         public Size ControlMaxSize { get => controlMaxSize; set { controlMaxSize = value; Owner?.RequestLayout(); } }
-        public Size ControlMinSize { get; set; }
         public bool ShowInCustomizationForm { get; set; } = true;
     }
 
@@ -200,13 +193,9 @@ namespace DevExpress.XtraLayout
         public LayoutMode LayoutMode { get; set; }
         public DevExpress.Utils.Controls.ExpandButtonMode ExpandButtonMode { get; set; }
         public bool ExpandButtonVisible { get; set; }
-        public bool ExpandOnDoubleClick { get; set; }
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; } = DefaultBoolean.Default;
         public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
         public OptionsTableLayoutGroup OptionsTableLayoutGroup { get; } = new OptionsTableLayoutGroup();
-        public TextAlignModeGroup TextAlignMode2 { get; set; }
-        public bool AllowDrawBackground { get; set; } = true;
-        public bool ShowTabPageCloseButton { get; set; }
         public Utils.Padding DefaultPadding => new Utils.Padding(5);
 
         public bool Expanded { get => expanded; set { expanded = value; Owner?.RequestLayout(); } }
@@ -288,7 +277,6 @@ namespace DevExpress.XtraLayout
         public OptionsView OptionsView { get; } = new OptionsView();
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
         public bool AllowCustomization { get; set; } = true;
-        public bool AllowCustomizationMenu { get; set; } = true;
         public Utils.LayoutGroupItemCollection Items => root.Items;
         public ToolTipController ToolTipController { get; set; }
 
@@ -464,7 +452,7 @@ namespace DevExpress.XtraLayout
         protected override void OnScroll(ScrollEventArgs se) { base.OnScroll(se); RequestLayout(); }
     }
 
-    public class OptionsCustomizationForm { public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; } public bool ShowPropertyGrid { get; set; } }
-    public class OptionsView { public bool UseDefaultDragAndDropRendering { get; set; } public bool AlwaysScrollActiveControlIntoView { get; set; } public bool AllowItemSkinning { get; set; } public bool ShareLookAndFeelWithChildren { get; set; } = true; public bool UseParentAutoScaleFactor { get; set; } }
+    public class OptionsCustomizationForm { public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; } }
+    public class OptionsView { public bool UseDefaultDragAndDropRendering { get; set; } public bool AlwaysScrollActiveControlIntoView { get; set; } public bool AllowItemSkinning { get; set; } }
     public class OptionsItemText { public TextAlignMode TextAlignMode { get; set; } public int TextToControlDistance { get; set; } = 5; }
 }

@@ -30,7 +30,6 @@ namespace DevExpress.XtraPrinting
         public bool ShowGridLines { get; set; }
         public bool ExportHyperlinks { get; set; } = true;
         public string SheetName { get; set; } = "Sheet";
-        public XlsxExportMode ExportMode { get; set; }
     }
 
 

@@ -64,12 +64,8 @@ namespace DevExpress.XtraTab
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public DefaultBoolean ShowTabHeader { get => showTabHeader; set { showTabHeader = value; UpdateHeader(); } }
         private DefaultBoolean showTabHeader = DefaultBoolean.Default;
-        public TabHeaderLocation HeaderLocation { get; set; }
-        public TabOrientation HeaderOrientation { get; set; }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
-        public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
-        public DefaultBoolean MultiLine { get; set; } = DefaultBoolean.Default;
         public object Images { get => ImageList; set => ImageList = value as ImageList ?? (value is ImageCollection c ? c.ToImageList() : null); }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
@@ -154,11 +150,8 @@ namespace DevExpress.XtraTab
         public Image Image { get; set; }
         public TabPageImageOptions ImageOptions { get; } = new TabPageImageOptions();
         public string Tooltip { get; set; }
-        public string TooltipTitle { get; set; }
-        public ToolTipIconType TooltipIconType { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public DefaultBoolean ShowCloseButton { get; set; } = DefaultBoolean.Default;
-        public int TabPageWidth { get; set; }
         public XtraTabControl TabControl => (Parent as XtraTabControl) ?? ownerWhenHidden;
         private XtraTabControl ownerWhenHidden;
 

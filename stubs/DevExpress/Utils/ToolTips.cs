@@ -35,7 +35,6 @@ namespace DevExpress.Utils
         public bool AllowHtmlText { get; set; }
         public DefaultBoolean AllowHtmlTextDefault { get; set; } = DefaultBoolean.Default;
         public int Interval { get; set; } = -1;
-        public bool ImmediateToolTip { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
     }
 
@@ -73,9 +72,7 @@ namespace DevExpress.Utils
         public bool Active { get => tip.Active; set => tip.Active = value; }
         public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }
-        public bool ShowShadow { get; set; }
         public bool AllowHtmlText { get; set; }
-        public bool KeepWhileHovered { get; set; }
         public ToolTipStyle ToolTipStyle { get; set; }
         public ToolTipType ToolTipType { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
@@ -175,7 +172,6 @@ namespace DevExpress.Utils
         public bool AllowHtmlText { get; set; }
         public DefaultBoolean AllowHtmlTextDefault { get; set; } = DefaultBoolean.Default;
         public int MaxWidth { get; set; }
-        public bool FixedTooltipWidth { get; set; }
         public override string ToString() => string.Join(Environment.NewLine, Items.Select(i => i.Text).Where(t => !string.IsNullOrEmpty(t)));
     }
 
@@ -185,7 +181,7 @@ namespace DevExpress.Utils
         public ToolTipItem Add(string text) { var t = new ToolTipItem { Text = text }; Add(t); return t; }
     }
 
-    [Serializable] public class ToolTipItem { public string Text { get; set; } public Image Image { get; set; } public int LeftIndent { get; set; } public AppearanceObject Appearance { get; } = new AppearanceObject(); public bool AllowHtmlText { get; set; } }
+    [Serializable] public class ToolTipItem { public string Text { get; set; } public Image Image { get; set; } public AppearanceObject Appearance { get; } = new AppearanceObject(); public bool AllowHtmlText { get; set; } }
     [Serializable] public class ToolTipTitleItem : ToolTipItem { }
     [Serializable] public class ToolTipSeparatorItem : ToolTipItem { }
 
