@@ -54,6 +54,20 @@ namespace Program.Tests.CommonUI
         }
 
         [Fact]
+        public void NextBeforeTheWizardStartsLeavesTheFirstPage()
+        {
+            Wizard fresh = new Wizard();
+            WizardPage one = new WizardPage();
+            WizardPage two = new WizardPage();
+            fresh.Pages.AddRange(new[] { one, two });
+
+            fresh.Next();
+
+            Assert.Same(two, fresh.Page);
+            Assert.Same(one, two.PriorPage);
+        }
+
+        [Fact]
         public void CloseFromNextHandlerChoosesTheNextPageOrKeepsTheCurrentOne()
         {
             bool cancel = true;

@@ -147,13 +147,16 @@ namespace Talmerex.VisualGuard.Security.Action.Design.Wizard
             set { this.cancelButton.Enabled = value; }
         }
 
+        /// <summary>
+        /// Shows the first page before the Load handlers run, so that they find the wizard started.
+        /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            base.OnLoad(e);
             if (this.page == null && !this.DesignMode)
             {
                 Start();
             }
+            base.OnLoad(e);
         }
 
         /// <summary>
@@ -169,14 +172,18 @@ namespace Talmerex.VisualGuard.Security.Action.Design.Wizard
         }
 
         /// <summary>
-        /// Goes to the next page, as if the user clicked Next (or finishes on a finish page).
+        /// Goes to the next page, as if the user clicked Next (or finishes on a finish page); a
+        /// wizard not started yet starts on its first page first.
         /// </summary>
         public void Next()
         {
             if (this.page == null)
             {
                 Start();
-                return;
+                if (this.page == null)
+                {
+                    return;
+                }
             }
             if (this.page.IsFinishPage)
             {
@@ -303,6 +310,11 @@ namespace Talmerex.VisualGuard.Security.Action.Design.Wizard
             else
             {
                 newPage.OnShowFromBack(e);
+            }
+            if (this.page != newPage)
+            {
+                // A handler already moved the wizard on to another page.
+                return;
             }
 
             SuspendLayout();
