@@ -141,6 +141,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Lines of the DataGridView again, after the rows were filtered, sorted or grouped.</summary>
         private void FillRows()
         {
+            ApplyViewOptions();
             dgv.RowCount = 0;
             dgv.RowCount = lines.Count + FirstLineRow;
             if (ShowFilterRow && dgv.RowCount > 0) dgv.Rows[0].Frozen = true;
@@ -189,6 +190,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (wanted.SequenceEqual(shownColumns) && dgv.ColumnCount == wanted.Count)
             {
                 for (int i = 0; i < wanted.Count; i++) UpdateGridColumn(dgv.Columns[i], wanted[i]);
+                ApplyViewOptions();
                 return;
             }
             shownColumns = wanted;
@@ -199,10 +201,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                 UpdateGridColumn(gc, c);
                 dgv.Columns.Add(gc);
             }
+        }
+
+        /// <summary>The view options that the DataGridView itself carries.</summary>
+        private void ApplyViewOptions()
+        {
             dgv.RowHeadersVisible = OptionsView.ShowIndicator;
             dgv.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             dgv.MultiSelect = OptionsSelection.MultiSelect;
-            dgv.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            var sizing = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            if (dgv.AutoSizeColumnsMode != sizing) dgv.AutoSizeColumnsMode = sizing;
             dgv.CellBorderStyle = OptionsView.ShowVerticalLines ? DataGridViewCellBorderStyle.Single : DataGridViewCellBorderStyle.SingleHorizontal;
         }
 
