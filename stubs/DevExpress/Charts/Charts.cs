@@ -17,12 +17,10 @@ namespace DevExpress.XtraCharts
     public enum ViewType { Bar, StackedBar, FullStackedBar, Point, Line, StepLine, Spline, Area, StackedArea, Pie, Doughnut, SideBySideStackedBar }
     public enum ChartAnimationMode { OnLoad, OnDataChanged, OnLoadAndDataChanged, Never }
     public enum LegendAlignmentHorizontal { Left, LeftOutside, Center, Right, RightOutside }
-    public enum LegendAlignmentVertical { Top, TopOutside, Center, Bottom, BottomOutside }
     public enum ChartTitleDockStyle { Top, Bottom, Left, Right }
     public enum ScaleMode { Automatic, Continuous, Manual, Interval }
     public enum DateTimeMeasureUnit { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
     public enum DateTimeGridAlignment { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
-    public enum ScaleType { Auto, Qualitative, Numerical, DateTime }
 
     public class ChartElement { public object Tag { get; set; } }
 

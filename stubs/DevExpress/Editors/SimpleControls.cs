@@ -157,7 +157,6 @@ namespace DevExpress.XtraEditors
     }
 
     public class LabelImageOptions { public Image Image { get; set; } public ImageList Images { get; set; } public int ImageIndex { get; set; } = -1; }
-    public enum LabelLineOrientation { Default, Horizontal, Vertical }
 
     public class PanelControl : Panel, ISupportInitialize
     {
@@ -203,7 +202,6 @@ namespace DevExpress.XtraEditors
     }
 
     public class GroupImageOptions { public Image Image { get; set; } }
-    public enum Locations { Default, Top, Bottom, Left, Right }
 
     /// <summary>A list box; items come from Items or from DataSource (DisplayMember/ValueMember).</summary>
     public class ListBoxControl : ListBox, ISupportInitialize

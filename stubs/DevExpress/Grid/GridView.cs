@@ -975,6 +975,5 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal List<GridColumn> ShownColumns => shownColumns;
     }
 
-    public enum ScrollVisibility { Auto, Always, Never }
 
 }

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 namespace DevExpress.XtraPrinting
 {
     public enum TextExportMode { Value, Text }
-    public enum XlsxExportMode { SingleFile, SingleFilePageByPage, DifferentFiles }
 
     public class ExportOptionsBase { }
 

@@ -22,8 +22,6 @@ namespace DevExpress.XtraTab
 
 
 
-    public enum TabHeaderLocation { Top, Bottom, Left, Right }
-    public enum TabOrientation { Default, Horizontal, Vertical }
     public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InTabControlHeader }
 
     public class XtraTabPageCollection
@@ -62,8 +60,6 @@ namespace DevExpress.XtraTab
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public PageAppearance AppearancePage { get; } = new PageAppearance();
-        public DefaultBoolean ShowTabHeader { get => showTabHeader; set { showTabHeader = value; UpdateHeader(); } }
-        private DefaultBoolean showTabHeader = DefaultBoolean.Default;
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
         public object Images { get => ImageList; set => ImageList = value as ImageList ?? (value is ImageCollection c ? c.ToImageList() : null); }
@@ -99,14 +95,6 @@ namespace DevExpress.XtraTab
             base.OnControlAdded(e);
             if (previous == null) previous = SelectedTabPage;
         }
-
-        private void UpdateHeader()
-        {
-            if (showTabHeader == DefaultBoolean.False) { Appearance2 = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; }
-            else { ItemSize = Size.Empty; SizeMode = TabSizeMode.Normal; }
-        }
-
-        private TabAppearance Appearance2 { get => base.Appearance; set => base.Appearance = value; }
 
         internal void SetPageVisible(XtraTabPage page, bool visible)
         {

@@ -182,8 +182,6 @@ namespace DevExpress.Utils
     }
 
     [Serializable] public class ToolTipItem { public string Text { get; set; } public Image Image { get; set; } public AppearanceObject Appearance { get; } = new AppearanceObject(); public bool AllowHtmlText { get; set; } }
-    [Serializable] public class ToolTipTitleItem : ToolTipItem { }
-    [Serializable] public class ToolTipSeparatorItem : ToolTipItem { }
 
 
     /// <summary>A list of images, as a Windows Forms ImageList keeps them.</summary>
