@@ -12,9 +12,56 @@ namespace Talmerex.VisualGuard.Security.Action
     /// a type derived from it), each property path (for example myCustomers.Visible) is set to its
     /// value, converted to the property's type.
     /// </summary>
+    [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
+    [VGActionDisplayName("Set properties")]
     public class VGSecurityAction
     {
+        /// <summary>
+        /// False for the assemblies of the framework and of this runtime, whose types are not
+        /// targets of security actions.
+        /// </summary>
+        public static bool IsVisibleAssembly(System.Reflection.AssemblyName assemblyName)
+        {
+            string name = assemblyName == null ? string.Empty : assemblyName.Name ?? string.Empty;
+            return !(name == "mscorlib" || name == "netstandard" || name.StartsWith("System", StringComparison.Ordinal)
+                || name.StartsWith("Microsoft", StringComparison.Ordinal) || name.StartsWith("Mono.", StringComparison.Ordinal)
+                || name.StartsWith("Newtonsoft", StringComparison.Ordinal) || name.StartsWith("Talmerex.VisualGuard.Security", StringComparison.Ordinal));
+        }
+
+        /// <summary>
+        /// The public classes of the application's assemblies loaded in this domain; supportedOnly
+        /// keeps those made to receive actions (VGISecurable) and components (forms, controls).
+        /// </summary>
+        public static Type[] GetSupportedTypes(bool supportedOnly)
+        {
+            List<Type> types = new List<Type>();
+            foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (assembly.IsDynamic || !IsVisibleAssembly(assembly.GetName()))
+                {
+                    continue;
+                }
+                Type[] exported;
+                try
+                {
+                    exported = assembly.GetExportedTypes();
+                }
+                catch (System.Reflection.ReflectionTypeLoadException exception)
+                {
+                    exported = Array.FindAll(exception.Types, t => t != null);
+                }
+                foreach (Type type in exported)
+                {
+                    if (type.IsClass && (!supportedOnly || typeof(VGISecurable).IsAssignableFrom(type) || typeof(IComponent).IsAssignableFrom(type)))
+                    {
+                        types.Add(type);
+                    }
+                }
+            }
+            return types.ToArray();
+        }
+
         /// <summary>Full name of the type the action applies to.</summary>
         [JsonProperty]
         public string TargetType { get; set; }

@@ -9,6 +9,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// A permission of an application: a name in a folder (\Folder\Sub folder), attributes with
     /// their default values, and the actions applied by SetSecurity to the objects it targets.
     /// </summary>
+    [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
     public class VGPermission : VGIPermission, VGIDocumentationMembershipObject
     {

@@ -1,8 +1,10 @@
+using System;
 using Newtonsoft.Json;
 
 namespace Talmerex.VisualGuard.Security.Membership
 {
     /// <summary>A named argument of a permission (for example 'Country'), with its value.</summary>
+    [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
     public class VGPermissionAttribute
     {

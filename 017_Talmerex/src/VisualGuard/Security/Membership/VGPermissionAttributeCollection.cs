@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 namespace Talmerex.VisualGuard.Security.Membership
 {
     /// <summary>The attributes of a permission, found by name (case-insensitive).</summary>
+    [Serializable]
     public class VGPermissionAttributeCollection : Collection<VGPermissionAttribute>
     {
         public VGPermissionAttribute GetAttributeByName(string name)
