@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Program.Tests.Runtime
 {
+    [Collection("VGSecurityManager")]
     public class PermissionTests
     {
         public class Screen
@@ -117,12 +118,19 @@ namespace Program.Tests.Runtime
             using (RuntimeFixture f = new RuntimeFixture())
             {
                 VGSecurityManager.DefaultRuntime = f.Runtime;
-                f.Runtime.Authenticate("clerk", "clerkpwd");
-                VGPrincipalPermission right = new VGPrincipalPermission(@"\Samples\Allow to call restricted method", VGPermissionType.Right);
-                VGPrincipalPermission sales = new VGPrincipalPermission("#Sales", VGPermissionType.Identity);
+                try
+                {
+                    f.Runtime.Authenticate("clerk", "clerkpwd");
+                    VGPrincipalPermission right = new VGPrincipalPermission(@"\Samples\Allow to call restricted method", VGPermissionType.Right);
+                    VGPrincipalPermission sales = new VGPrincipalPermission("#Sales", VGPermissionType.Identity);
 
-                Assert.Throws<SecurityException>(() => right.Demand());
-                right.Union(sales).Demand();
+                    Assert.Throws<SecurityException>(() => right.Demand());
+                    right.Union(sales).Demand();
+                }
+                finally
+                {
+                    VGSecurityManager.DefaultRuntime = null;
+                }
             }
         }
 

@@ -54,6 +54,9 @@ namespace Talmerex.VisualGuard.Security
         ExternalRepository = 65536,
         OAuth = 131072,
         Other = 262144,
+        Unique = 524288,
+        Manual = 1048576,
+        Validation = 2097152,
         All = VisualGuard | Windows | Database | Custom | Federation | Passwordless | Okta | DynamicCredential | DynamicTokenCertificateCredential
             | VGTokenCredential | WindowsByCredential | Adfs | MFA | ActiveDirectory | ActiveDirectoryInternetOrganizationalUnit | AuthenticationModule
             | ExternalRepository | OAuth | Other,

@@ -8,6 +8,8 @@ namespace Talmerex.VisualGuard.Security
     public interface VGIPrincipal : IPrincipal
     {
         VGRole[] Roles { get; }
+        /// <summary>True when one of the roles has this id.</summary>
+        bool IsInRole(Guid roleId);
         bool HasPermission(Guid permissionId);
         /// <summary>True when a permission with this full name (\Folder\Name) is granted.</summary>
         bool HasPermission(string permissionName);

@@ -17,7 +17,8 @@ namespace Talmerex.VisualGuard.Security
         public Guid UserId { get; }
         public VGAuthenticationMode Mode { get; }
         public string AuthenticationType => Mode.ToString();
-        public bool IsAuthenticated => true;
+        /// <summary>False for the identity of an anonymous session (no name).</summary>
+        public bool IsAuthenticated => !string.IsNullOrEmpty(Name);
         public override string ToString() => Name;
     }
 }

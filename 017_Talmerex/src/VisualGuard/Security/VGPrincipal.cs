@@ -33,6 +33,8 @@ namespace Talmerex.VisualGuard.Security
             return Roles.Any(r => string.Equals(r.Name, role, StringComparison.OrdinalIgnoreCase) || string.Equals(r.RepositoryId.ToString(), role, StringComparison.OrdinalIgnoreCase));
         }
 
+        public bool IsInRole(Guid roleId) => Roles.Any(r => r.RepositoryId == roleId);
+
         public bool HasPermission(Guid permissionId) => GetPermission(permissionId) != null;
 
         public bool HasPermission(string permissionName) => GetPermission(permissionName) != null;

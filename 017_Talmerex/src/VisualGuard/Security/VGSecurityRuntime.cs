@@ -155,6 +155,32 @@ namespace Talmerex.VisualGuard.Security
 
         public VGRepositoryAccess Repository { get; private set; }
 
+        /// <summary>The repository's name.</summary>
+        public string RepositoryName => Storage.Header.Name;
+
+        /// <summary>How accounts of the repository may log on.</summary>
+        public VGAuthenticationMode SupportedAuthenticationModes => Storage.Header.SupportedAuthenticationModes;
+
+        /// <summary>Whether the configured application allows anonymous sessions (it has an anonymous role).</summary>
+        public bool IsAnonymousSessionSupported()
+        {
+            VGApplication application = Application.GetCurrentApplication();
+            return application != null && application.AnonymousRoleId != Guid.Empty && Storage.FindRole(application.AnonymousRoleId) != null;
+        }
+
+        /// <summary>Opens an anonymous session with the application's anonymous role.</summary>
+        public VGAuthorizationState LoadAnomymousSecurity()
+        {
+            if (!IsAnonymousSessionSupported())
+            {
+                return new VGAuthorizationState(VGAuthorizationStatus.Failure | VGAuthorizationStatus.NoRolesFound);
+            }
+            VGRole role = Storage.FindRole(Application.GetCurrentApplication().AnonymousRoleId);
+            List<VGPermission> permissions = Permissions.GetAllPermission(role);
+            Principal = new VGPrincipal(new VGIdentity(string.Empty, Guid.Empty, VGAuthenticationMode.None), new[] { role }, permissions);
+            return new VGAuthorizationState(VGAuthorizationStatus.Success);
+        }
+
         /// <summary>The repository's licence (see <see cref="Talmerex.VisualGuard.Security.Repository.License.VGLicense"/>).</summary>
         public Talmerex.VisualGuard.Security.Repository.License.VGLicense Licence => Repository.GetCurrentRepository().License;
         public VGAdministration Administration { get; private set; }

@@ -12,6 +12,8 @@ namespace Talmerex.PACS.Runtime.Model
         KeyAvailable,
         PartialKeyLicenseAssociated,
         LicenseKeyAssociated,
-        Used
+        Used,
+        Installed,
+        Refused
     }
 }

@@ -12,5 +12,7 @@ namespace Talmerex.VisualGuard.Security.Authentication
 
         public string UserName { get; }
         public VGAuthenticationMode AuthenticationMode => VGAuthenticationMode.Windows;
+        public string Username => UserName;
+        public string AuthenticationType => "Windows";
     }
 }

@@ -92,5 +92,9 @@ namespace Talmerex.VisualGuard.Security.License
 
         [JsonProperty]
         public DateTime RequestDate { get; set; } = DateTime.Now;
+
+        /// <summary>What the licence server answered (the serial number, or why the request was refused).</summary>
+        [JsonProperty]
+        public string ReturnedData { get; set; } = string.Empty;
     }
 }

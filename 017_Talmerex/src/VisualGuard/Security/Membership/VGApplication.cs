@@ -34,6 +34,12 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Description { get; set; }
 
+        /// <summary>Same as <see cref="Description"/>.</summary>
+        public string Comment { get => Description; set => Description = value; }
+
+        [JsonProperty]
+        public VGApplicationType ApplicationType { get; set; }
+
         [JsonProperty]
         public string Version { get; set; }
 

@@ -31,6 +31,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public bool IsCustom { get; set; }
 
+        public bool IsPredefined => !IsCustom;
+
         /// <summary>Application for the ids of the applications (from 100), else RepositoryManagement.</summary>
         public VGLogCategory Category => EventId >= 100 || IsCustom ? VGLogCategory.Application : VGLogCategory.RepositoryManagement;
 

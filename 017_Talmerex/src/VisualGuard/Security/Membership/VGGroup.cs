@@ -44,6 +44,17 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public DateTime LastModification { get; set; } = DateTime.Now;
 
+        public string FriendlyName => Name;
+
+        /// <summary>The group's id, parent and roles (with whether descendants receive them) as saved.</summary>
+        public VGGroupInformation VGGroupInformationBeforeSaving
+        {
+            get
+            {
+                return new VGGroupInformation(Id, ParentId, RoleIds.ConvertAll(id => new Talmerex.VisualGuard.Security.Role.VGRoleId(Guid.Empty, id, InheritedRoleIds.Contains(id))));
+            }
+        }
+
         public override string ToString() => Name;
     }
 }

@@ -229,7 +229,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         }
 
         /// <summary>Whether the group's descendants also receive this role of the group.</summary>
-        public void SetIsAllowedGrantingGroupRoleToDescendantGroups(VGGroup group, VGRole role, bool isAllowed)
+        public VGGroup SetIsAllowedGrantingGroupRoleToDescendantGroups(VGGroup group, VGRole role, bool isAllowed)
         {
             VGGroup stored = RefreshGroup(group);
             stored.InheritedRoleIds.Remove(role.RepositoryId);
@@ -238,6 +238,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 stored.InheritedRoleIds.Add(role.RepositoryId);
             }
             Touch(stored);
+            return stored;
         }
 
         private void Touch(VGGroup group)

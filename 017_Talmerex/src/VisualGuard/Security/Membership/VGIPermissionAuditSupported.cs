@@ -6,5 +6,6 @@ namespace Talmerex.VisualGuard.Security.Membership
     public interface VGIPermissionAuditSupported
     {
         Guid Id { get; }
+        string Name { get; }
     }
 }

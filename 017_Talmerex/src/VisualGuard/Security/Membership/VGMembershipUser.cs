@@ -28,6 +28,11 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public Guid RepositoryID => Id;
 
+        public Guid RepositoryId => Id;
+
+        /// <summary>Same as <see cref="UserName"/>.</summary>
+        public string Name => UserName;
+
         /// <summary>Last time the account was changed.</summary>
         [JsonProperty]
         public DateTime LastModificationDate { get; set; } = DateTime.Now;

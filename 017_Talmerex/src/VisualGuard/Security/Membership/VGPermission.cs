@@ -43,6 +43,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public DateTime LastModification { get; set; } = DateTime.Now;
 
+        public DateTime LastModificationLT => LastModification.ToLocalTime();
+
         /// <summary>The permission as stored (the permission itself).</summary>
         public VGPermission Origin => this;
 

@@ -27,6 +27,20 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Description { get; set; }
 
+        /// <summary>Type of the value (string when not given).</summary>
+        public Type ValueType
+        {
+            get { return Type.GetType(ValueTypeName ?? typeof(string).FullName, false) ?? typeof(string); }
+            set { ValueTypeName = value == null ? null : value.FullName; }
+        }
+
+        [JsonProperty("ValueType")]
+        private string ValueTypeName { get; set; }
+
+        /// <summary>The value a grant takes when it gives none.</summary>
+        [JsonProperty]
+        public object DefaultValue { get; set; }
+
         public VGPermissionAttribute Clone() => (VGPermissionAttribute)MemberwiseClone();
 
         public override string ToString() => Name + "=" + Value;

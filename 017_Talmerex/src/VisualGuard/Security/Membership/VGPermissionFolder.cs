@@ -31,6 +31,11 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Description { get; set; }
 
+        [JsonProperty]
+        public DateTime LastModification { get; set; } = DateTime.Now;
+
+        public DateTime LastModificationLT => LastModification.ToLocalTime();
+
         /// <summary>The folder as stored (the folder itself).</summary>
         public VGPermissionFolder Origin => this;
 

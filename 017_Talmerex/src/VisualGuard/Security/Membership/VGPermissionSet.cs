@@ -36,6 +36,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public DateTime LastModification { get; set; } = DateTime.Now;
 
+        public DateTime LastModificationLT => LastModification.ToLocalTime();
+
         [JsonProperty]
         public List<VGGrantedPermission> GrantedPermissions { get; set; } = new List<VGGrantedPermission>();
 

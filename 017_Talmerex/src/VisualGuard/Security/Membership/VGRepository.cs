@@ -43,6 +43,9 @@ namespace Talmerex.VisualGuard.Security.Membership
         public VGLicense License { get; private set; }
 
         public VGLicenseType LicenseType => License.LicenseType(DateTime.Now);
+
+        /// <summary>The repository as saved (where it is kept).</summary>
+        public VGRepositoryInformation RepositoryBeforeSaving => new VGRepositoryInformation(new VGRepositoryStoreInfo(ComputerId));
         public int LicenseMaxUsers => License.MaxUsers(DateTime.Now);
         public DateTime LicenseExpirationDate => License.EndOfLicense;
 

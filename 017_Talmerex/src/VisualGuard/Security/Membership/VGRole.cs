@@ -34,6 +34,25 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Description { get; set; }
 
+        /// <summary>Same as <see cref="Description"/>.</summary>
+        public string Comment { get => Description; set => Description = value; }
+
+        [JsonProperty]
+        public bool IsBuiltIn { get; set; }
+
+        [JsonProperty]
+        public bool CanBeGrantedToUser { get; set; } = true;
+
+        [JsonProperty]
+        public bool CanBeGrantedToGroup { get; set; } = true;
+
+        [JsonProperty]
+        public DateTime LastModification { get; set; } = DateTime.Now;
+
+        public DateTime LastModificationLT => LastModification.ToLocalTime();
+
+        public Talmerex.VisualGuard.Security.Role.VGRoleId RoleId => new Talmerex.VisualGuard.Security.Role.VGRoleId(ApplicationId, RepositoryId);
+
         /// <summary>Application the role belongs to; a shared role is offered to every application.</summary>
         [JsonProperty]
         public Guid ApplicationId { get; set; }

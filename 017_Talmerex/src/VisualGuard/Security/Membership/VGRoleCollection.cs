@@ -12,5 +12,13 @@ namespace Talmerex.VisualGuard.Security.Membership
         public VGRoleCollection(IEnumerable<VGRole> roles) : base(roles)
         {
         }
+
+        /// <summary>A sorted copy of the list.</summary>
+        public VGRoleCollection GetSortedList(IComparer<VGRole> comparer)
+        {
+            VGRoleCollection sorted = new VGRoleCollection(this);
+            sorted.Sort(comparer);
+            return sorted;
+        }
     }
 }

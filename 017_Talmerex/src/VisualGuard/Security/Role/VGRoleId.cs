@@ -4,25 +4,32 @@ using Talmerex.VisualGuard.Security.Files.Repository;
 namespace Talmerex.VisualGuard.Security.Role
 {
     /// <summary>
-    /// A well-known role of every repository; RoleId is what Principal.IsInRole takes for it.
+    /// Identifies a role (its application and its id); as granted to a group it also tells whether
+    /// the group's descendants receive it.
     /// </summary>
+    [Serializable]
     public sealed class VGRoleId
     {
-        private VGRoleId(Guid id, string name)
+        public VGRoleId(Guid appId, Guid roleId) : this(appId, roleId, false)
         {
-            Id = id;
-            Name = name;
+        }
+
+        public VGRoleId(Guid appId, Guid roleId, bool isRoleAssignedToDescendantGroups)
+        {
+            AppId = appId;
+            RoleId = roleId;
+            IsRoleAssignedToDescendantGroups = isRoleAssignedToDescendantGroups;
         }
 
         /// <summary>The Administrator role of the repository's administration application.</summary>
-        public static readonly VGRoleId MasterAdministratorRole = new VGRoleId(VGFileRepositoryStorage.AdministratorRoleId, VGFileRepositoryStorage.AdministratorRoleName);
+        public static readonly VGRoleId MasterAdministratorRole = new VGRoleId(VGFileRepositoryStorage.ConsoleApplicationId, VGFileRepositoryStorage.AdministratorRoleId);
 
-        public Guid Id { get; }
-        public string Name { get; }
+        public Guid AppId { get; }
+        public Guid RoleId { get; }
+        public bool IsRoleAssignedToDescendantGroups { get; }
 
-        /// <summary>The role's identifier as text.</summary>
-        public string RoleId => Id.ToString();
-
-        public override string ToString() => Name;
+        public override bool Equals(object obj) => obj is VGRoleId other && other.AppId == AppId && other.RoleId == RoleId;
+        public override int GetHashCode() => RoleId.GetHashCode();
+        public override string ToString() => RoleId.ToString();
     }
 }

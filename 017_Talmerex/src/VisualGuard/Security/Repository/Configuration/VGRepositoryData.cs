@@ -51,6 +51,10 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
         [XmlIgnore]
         public abstract string TypeName { get; }
 
+        /// <summary>The kind of repository (the name of the data type without its VG prefix and RepositoryData suffix).</summary>
+        [XmlIgnore]
+        public string RepositoryConnectionTypeName => GetType().Name.Replace("RepositoryData", string.Empty).Replace("VG", string.Empty);
+
         public VGRepositoryData Clone() => (VGRepositoryData)MemberwiseClone();
 
         public override string ToString() => Name;

@@ -1,0 +1,13 @@
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>A repository's description as last saved.</summary>
+    public class VGRepositoryInformation
+    {
+        internal VGRepositoryInformation(VGRepositoryStoreInfo storeInfo)
+        {
+            RepositoryStoreInfo = storeInfo;
+        }
+
+        public VGRepositoryStoreInfo RepositoryStoreInfo { get; }
+    }
+}
