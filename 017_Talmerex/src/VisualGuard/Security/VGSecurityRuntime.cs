@@ -68,6 +68,8 @@ namespace Talmerex.VisualGuard.Security
             Groups = new VGGroupManager(this);
             PermissionSets = new VGPermissionSetManager(this);
             EventLogs = new VGEventLogManager(this);
+            Modules = new Talmerex.VisualGuard.Security.Module.VGModuleManager(this);
+            IdentityModules = new Talmerex.VisualGuard.Security.IdentityModule.VGIdentityModuleManager(this);
             Repository = new VGRepositoryAccess(this);
             Administration = new VGAdministration(this);
         }
@@ -313,6 +315,8 @@ namespace Talmerex.VisualGuard.Security
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }
         public VGEventLogManager EventLogs { get; private set; }
+        public Talmerex.VisualGuard.Security.Module.VGModuleManager Modules { get; private set; }
+        public Talmerex.VisualGuard.Security.IdentityModule.VGIdentityModuleManager IdentityModules { get; private set; }
 
         /// <summary>The logged-on user, or null.</summary>
         public VGIPrincipal Principal { get; private set; }

@@ -61,6 +61,10 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public VGAuthenticationMode AuthenticationMode { get; set; } = VGAuthenticationMode.VisualGuard;
 
+        /// <summary>The identity module that checks the account (Custom accounts), or null.</summary>
+        [JsonProperty]
+        public string ModuleName { get; set; }
+
         [JsonProperty]
         public DateTime CreationDate { get; set; } = DateTime.Now;
 

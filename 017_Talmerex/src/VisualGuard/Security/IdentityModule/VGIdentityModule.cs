@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using Talmerex.VisualGuard.Security.Module;
+
+namespace Talmerex.VisualGuard.Security.IdentityModule
+{
+    /// <summary>
+    /// Base of an identity module: an assembly that checks the credentials of accounts kept outside
+    /// the repository (custom authentication). A module derives from it and has a public
+    /// parameterless constructor.
+    /// </summary>
+    public abstract class VGIdentityModule
+    {
+        /// <summary>The name the module is declared under.</summary>
+        public string Name { get; internal set; }
+
+        /// <summary>True when the module checks the given credentials.</summary>
+        public abstract bool ValidateUser(string userName, string password);
+
+        /// <summary>Whether the module can check settings before they are saved.</summary>
+        public virtual bool CanValidateConfiguration(VGIModuleConfigurationObject configuration) => false;
+
+        /// <summary>The operations the module offers on an account.</summary>
+        public virtual List<VGModuleAction> GetActions(Membership.VGMembershipUser user) => new List<VGModuleAction>();
+
+        /// <summary>The icon standing for an account of the module, or null.</summary>
+        public virtual System.Drawing.Icon GetImage(object principal, bool isAdmin) => null;
+
+        /// <summary>The profile attributes the module knows of its accounts.</summary>
+        public virtual List<VGIdentityModuleProfileAttribute> ModuleMappedProfileAttributes => new List<VGIdentityModuleProfileAttribute>();
+    }
+}

@@ -1,0 +1,33 @@
+using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.Module;
+
+namespace Talmerex.VisualGuard.Security.IdentityModule
+{
+    /// <summary>An extension module declared in the repository: its name, kind and assembly (kept in modules.json).</summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGModule
+    {
+        [JsonProperty]
+        public string Name { get; set; }
+
+        [JsonProperty]
+        public VGModuleType ModuleType { get; set; }
+
+        /// <summary>Path of the module's assembly.</summary>
+        [JsonProperty]
+        public string AssemblyPath { get; set; }
+
+        /// <summary>True for the modules that come with the product.</summary>
+        [JsonProperty]
+        public bool IsInternalModule { get; set; }
+
+        /// <summary>The module's settings (as the module wrote them), or null.</summary>
+        [JsonProperty]
+        public string VGModuleConfigurationObject { get; set; }
+
+        /// <summary>True when the module's type lets the console edit its settings.</summary>
+        public bool IsModuleConfigurationSupported { get; internal set; }
+
+        public override string ToString() => Name;
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Talmerex.VisualGuard.Security.Files.Repository;
+using Talmerex.VisualGuard.Security.IdentityModule;
+
+namespace Talmerex.VisualGuard.Security.Module
+{
+    /// <summary>The extension modules declared in the repository (VGSecurityRuntime.Modules).</summary>
+    public class VGModuleManager
+    {
+        private readonly VGSecurityRuntime runtime;
+
+        internal VGModuleManager(VGSecurityRuntime runtime)
+        {
+            this.runtime = runtime;
+        }
+
+        private VGFileRepositoryStorage Storage => runtime.Storage;
+
+        public List<VGModule> GetAllModules() => Storage.Modules.Select(Describe).ToList();
+
+        public List<VGModule> GetModulesByType(VGModuleType type) => Storage.Modules.Where(m => m.ModuleType == type).Select(Describe).ToList();
+
+        public VGModule GetModule(string name) => Storage.Modules.FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase));
+
+        /// <summary>
+        /// Declares the module of the assembly: an identity module when it holds a
+        /// <see cref="VGIdentityModule"/>. The assembly must exist; a name already declared is refused.
+        /// </summary>
+        public VGModule AddNewModule(string assemblyPath, bool isInternalModule)
+        {
+            if (string.IsNullOrEmpty(assemblyPath) || !File.Exists(assemblyPath))
+            {
+                throw new FileNotFoundException("the module's assembly is not found", assemblyPath);
+            }
+            Type moduleType = FindIdentityModuleType(assemblyPath);
+            string name = moduleType == null ? Path.GetFileNameWithoutExtension(assemblyPath) : moduleType.Name;
+            if (GetModule(name) != null)
+            {
+                throw new ArgumentException("a module named '" + name + "' is already declared", "assemblyPath");
+            }
+            VGModule module = new VGModule
+            {
+                Name = name,
+                AssemblyPath = Path.GetFullPath(assemblyPath),
+                ModuleType = moduleType == null ? VGModuleType.Runtime : VGModuleType.Identity,
+                IsInternalModule = isInternalModule
+            };
+            Storage.Modules.Add(module);
+            Storage.Save();
+            return Describe(module);
+        }
+
+        public void Update(VGModule module)
+        {
+            VGModule stored = GetModule(module.Name);
+            if (stored == null)
+            {
+                throw new ArgumentException("the module '" + module.Name + "' is not declared", "module");
+            }
+            stored.VGModuleConfigurationObject = module.VGModuleConfigurationObject;
+            Storage.Save();
+        }
+
+        /// <summary>Points the module at a new version of its assembly.</summary>
+        public void Update(VGModule module, string assemblyPath)
+        {
+            if (!File.Exists(assemblyPath))
+            {
+                throw new FileNotFoundException("the module's assembly is not found", assemblyPath);
+            }
+            VGModule stored = GetModule(module.Name);
+            if (stored == null)
+            {
+                throw new ArgumentException("the module '" + module.Name + "' is not declared", "module");
+            }
+            stored.AssemblyPath = Path.GetFullPath(assemblyPath);
+            Storage.Save();
+        }
+
+        public void Delete(VGModule module)
+        {
+            Storage.Modules.RemoveAll(m => string.Equals(m.Name, module.Name, StringComparison.OrdinalIgnoreCase));
+            Storage.Save();
+        }
+
+        /// <summary>The operations the module offers (those of its identity module).</summary>
+        public List<VGModuleAction> GetAllActions(VGModule module)
+        {
+            VGIdentityModule identity = module.ModuleType == VGModuleType.Identity ? runtime.IdentityModules.GetIdentityModule(module.Name) : null;
+            return identity == null ? new List<VGModuleAction>() : identity.GetActions(null);
+        }
+
+        /// <summary>The features a module may implement, and which ones its identity module does.</summary>
+        public List<VGModuleFeature> GetFeaturesInformation(string moduleName)
+        {
+            VGModule module = GetModule(moduleName);
+            VGIdentityModule identity = module != null && module.ModuleType == VGModuleType.Identity ? runtime.IdentityModules.GetIdentityModule(moduleName) : null;
+            return new List<VGModuleFeature>
+            {
+                new VGModuleFeature { GroupName = "Authentication", FeatureName = "Validate users", InterfaceName = typeof(VGIdentityModule).Name, IsSupported = identity != null, Description = "Checks the credentials of the module's accounts" },
+                new VGModuleFeature { GroupName = "Configuration", FeatureName = "Settings", InterfaceName = typeof(VGIModuleConfigurationManager).Name, IsSupported = identity is VGIModuleConfigurationManager, Description = "Lets the console edit the module's settings" }
+            };
+        }
+
+        internal static Type FindIdentityModuleType(string assemblyPath)
+        {
+            Assembly assembly = Assembly.LoadFrom(assemblyPath);
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                types = exception.Types.Where(t => t != null).ToArray();
+            }
+            return types.FirstOrDefault(t => typeof(VGIdentityModule).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null);
+        }
+
+        private VGModule Describe(VGModule module)
+        {
+            module.IsModuleConfigurationSupported = false;
+            if (module.ModuleType == VGModuleType.Identity)
+            {
+                try
+                {
+                    module.IsModuleConfigurationSupported = runtime.IdentityModules.GetIdentityModule(module.Name) is VGIModuleConfigurationManager;
+                }
+                catch (Exception exception)
+                {
+                    Common.VGTrace.TraceExceptionIf(Common.VGTrace.TraceWarning, exception);
+                }
+            }
+            return module;
+        }
+    }
+}
