@@ -85,6 +85,20 @@ namespace Program.Tests.Part001
         }
 
         [Fact]
+        public void SalesRoleMakesTheSalesOrdersReadOnly()
+        {
+            using (Sample001Fixture f = new Sample001Fixture())
+            {
+                LogOn(f.Runtime, "rbrown", "pwd", "Sales");
+                SalesOrdersClass.WebService(NorthwindData.GetNorthwindData().Orders);
+
+                Assert.False(SalesOrdersClass.CanCreateNewOrder);
+                Assert.False(SalesOrdersClass.CanDeleteOrders);
+                Assert.False(SalesOrdersClass.CanEditOrders);
+            }
+        }
+
+        [Fact]
         public void RestrictedMethodRefusesAUserWithoutTheRight()
         {
             using (Sample001Fixture f = new Sample001Fixture())
