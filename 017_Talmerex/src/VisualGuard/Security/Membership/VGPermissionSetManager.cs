@@ -40,10 +40,10 @@ namespace Talmerex.VisualGuard.Security.Membership
         }
 
         /// <summary>The permission sets granted to the role itself.</summary>
-        public List<VGPermissionSet> GetPermissionSetInRole(VGRole role)
+        public VGPermissionSetCollection GetPermissionSetInRole(VGRole role)
         {
             VGRole stored = Storage.FindRole(role.RepositoryId) ?? role;
-            return stored.PermissionSetIds.Select(id => Storage.FindPermissionSet(id)).Where(s => s != null).ToList();
+            return new VGPermissionSetCollection(stored.PermissionSetIds.Select(id => Storage.FindPermissionSet(id)).Where(s => s != null));
         }
 
         public VGPermissionSet CreatePermissionSet(string name, string comment, VGApplication application)
