@@ -1,3 +1,4 @@
+using System.Linq;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using Xunit;
@@ -26,6 +27,28 @@ namespace Program.Tests.Runtime
                 Assert.False(reopened.Authenticate("mary", "marypwd").IsFailed);
                 // The password itself is not in the files.
                 Assert.DoesNotContain("marypwd", System.IO.File.ReadAllText(System.IO.Path.Combine(f.Folder, "users.json")));
+            }
+        }
+
+        [Fact]
+        public void ProfileValuesAreKeptAndFound()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGProfileAttribute age = f.Runtime.Profile.CreateProfileAttribute("Age", Talmerex.VisualGuard.Security.UserProfile.VGProfileDataType.Int32, "Age", null);
+                VGGroupProfileAttribute zone = f.Runtime.Groups.CreateProfileAttribute("Zone", Talmerex.VisualGuard.Security.CommonProfileAttribute.VGCommonProfileDataType.String, "Zone", null);
+                VGGroup branch = f.Runtime.Groups.CreateGroup("Branch", null);
+                branch.SetValue(zone, "North");
+                f.Runtime.Groups.UpdateGroup(branch);
+                f.Clerk.SetValue(age, 42);
+                f.Runtime.Membership.UpdateUser(f.Clerk);
+
+                VGSecurityRuntime reopened = f.Reopen();
+                Assert.Equal("Branch", reopened.Groups.FindGroupsByProfileAttributeValue(zone.Id, "north").Single().Name);
+                Assert.Equal("clerk", reopened.Membership.FindUsersByProfileAttributeValue(age, 42).Single().UserName);
+
+                reopened.Profile.DeleteProfileAttribute(age);
+                Assert.Empty(f.Reopen().Membership.GetUser("clerk").ProfileValues);
             }
         }
 

@@ -40,6 +40,10 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public VGApplicationType ApplicationType { get; set; }
 
+        /// <summary>Values of the application's profile attributes, by attribute name.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.Dictionary<string, string> ProfileValues { get; set; } = new System.Collections.Generic.Dictionary<string, string>();
+
         [JsonProperty]
         public string Version { get; set; }
 

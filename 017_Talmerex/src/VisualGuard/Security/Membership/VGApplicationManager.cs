@@ -73,6 +73,23 @@ namespace Talmerex.VisualGuard.Security.Membership
             UpdateApplication(application);
         }
 
+        /// <summary>The profile attributes of applications, with this application's values.</summary>
+        public List<VGApplicationProfileAttribute> GetAllProfileAttributes(VGApplication application) => Storage.Header.ApplicationProfileAttributes.OrderBy(a => a.ViewOrder).ToList();
+
+        /// <summary>Removes the application's value of the attribute.</summary>
+        public void DeleteProfileAttribute(VGApplication application, VGApplicationProfileAttribute attribute)
+        {
+            application.ProfileValues.Remove(attribute.PropertyName ?? string.Empty);
+            UpdateApplication(application);
+        }
+
+        /// <summary>Sets the application's value of the attribute of that name.</summary>
+        public void UpdateProfileValue(VGApplication application, string name, object value)
+        {
+            application.ProfileValues[name] = VGProfileValues.Text(value);
+            UpdateApplication(application);
+        }
+
         public void SetAnonymousSystemRole(VGApplication application, VGRole role) => SetAnonymousRole(application, role);
 
         /// <summary>Records a new version of the application.</summary>

@@ -46,6 +46,16 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public string FriendlyName => Name;
 
+        /// <summary>Profile values by attribute id (invariant text).</summary>
+        [JsonProperty]
+        public Dictionary<Guid, string> ProfileValues { get; set; } = new Dictionary<Guid, string>();
+
+        /// <summary>The value of the attribute (its default when none is set); written by UpdateGroup.</summary>
+        public object GetValue(VGCommonProfileAttribute attribute) => VGProfileValues.Get(ProfileValues, attribute.Id, attribute.DefaultValue);
+
+        public void SetValue(VGCommonProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
+
+
         /// <summary>The group's id, parent and roles (with whether descendants receive them) as saved.</summary>
         public VGGroupInformation VGGroupInformationBeforeSaving
         {

@@ -17,6 +17,70 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         private VGFileRepositoryStorage Storage => runtime.Storage;
 
+        /// <summary>The group profile attributes, by view order.</summary>
+        public List<VGGroupProfileAttribute> GetAllProfileAttributes(int pageIndex, int pageSize)
+        {
+            int total;
+            return Common.VGPaging.Page(Storage.Header.GroupProfileAttributes, a => (object)a.ViewOrder, Common.VGSortOrderType.Ascending, pageIndex, pageSize, out total);
+        }
+
+        public VGGroupProfileAttribute CreateProfileAttribute(string propertyName, CommonProfileAttribute.VGCommonProfileDataType dataType, string displayName, string description)
+        {
+            if (string.IsNullOrEmpty(propertyName))
+            {
+                throw new ArgumentNullException("propertyName");
+            }
+            if (Storage.Header.GroupProfileAttributes.Any(a => string.Equals(a.PropertyName, propertyName, StringComparison.OrdinalIgnoreCase)))
+            {
+                throw new ArgumentException("a profile attribute named '" + propertyName + "' already exists", "propertyName");
+            }
+            VGGroupProfileAttribute attribute = new VGGroupProfileAttribute { PropertyName = propertyName, DataType = dataType, DisplayName = displayName, Description = description, ViewOrder = Storage.Header.GroupProfileAttributes.Count + 1 };
+            Storage.Header.GroupProfileAttributes.Add(attribute);
+            Storage.Save();
+            return attribute;
+        }
+
+        public VGGroupProfileAttribute UpdateProfileAttribute(VGGroupProfileAttribute attribute)
+        {
+            int index = Storage.Header.GroupProfileAttributes.FindIndex(a => a.Id == attribute.Id);
+            if (index < 0)
+            {
+                throw new ArgumentException("the profile attribute is not in the repository", "attribute");
+            }
+            Storage.Header.GroupProfileAttributes[index] = attribute;
+            Storage.Save();
+            return attribute;
+        }
+
+        /// <summary>Moves the attribute to a place in the view order.</summary>
+        public VGGroupProfileAttribute UpdateProfileAttributeViewOrder(Guid attributeId, int viewOrder)
+        {
+            VGGroupProfileAttribute attribute = Storage.Header.GroupProfileAttributes.First(a => a.Id == attributeId);
+            attribute.ViewOrder = viewOrder;
+            Storage.Save();
+            return attribute;
+        }
+
+        /// <summary>Deletes the attribute and its values.</summary>
+        public void DeleteProfileAttribute(VGGroupProfileAttribute attribute)
+        {
+            Storage.Header.GroupProfileAttributes.RemoveAll(a => a.Id == attribute.Id);
+            foreach (var owner in Storage.Groups)
+            {
+                owner.ProfileValues.Remove(attribute.Id);
+            }
+            Storage.Save();
+        }
+
+        /// <summary>The rules of the values of a data type.</summary>
+        public CommonProfileAttribute.VGIProfileAttributeDefinition GetProfileAttributeDefinition(CommonProfileAttribute.VGCommonProfileDataType dataType)
+        {
+            return dataType == CommonProfileAttribute.VGCommonProfileDataType.DateTime ? new CommonProfileAttribute.VGProfileAttributeDefinitionDateTime() : new CommonProfileAttribute.VGProfileAttributeDefinition(dataType);
+        }
+
+        /// <summary>The groups whose value of the attribute is the given one.</summary>
+        public List<VGGroup> FindGroupsByProfileAttributeValue(Guid attributeId, object value) => Storage.Groups.Where(g => VGProfileValues.Matches(g.ProfileValues, attributeId, value)).ToList();
+
         public List<VGGroup> GetRootGroups() => Storage.Groups.Where(g => g.ParentId == Guid.Empty).ToList();
 
         public List<VGGroup> GetChildGroups(VGGroup group) => Storage.Groups.Where(g => g.ParentId == group.Id).ToList();

@@ -334,6 +334,24 @@ namespace Talmerex.VisualGuard.Security.Membership
             return Find(u => true, pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
         }
 
+        /// <summary>The accounts whose value of the profile attribute is the given one.</summary>
+        public VGMembershipUserCollection FindUsersByProfileAttributeValue(VGProfileAttribute attribute, object value)
+        {
+            int total;
+            return FindUsersByProfileAttributeValue(attribute, value, 0, int.MaxValue, Common.VGPrincipalSortByColumnType.Name, Common.VGSortOrderType.Ascending, out total);
+        }
+
+        public VGMembershipUserCollection FindUsersByProfileAttributeValue(VGProfileAttribute attribute, object value, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => VGProfileValues.Matches(u.ProfileValues, attribute.Id, value), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        /// <summary>The accounts that have not logged on since the date.</summary>
+        public VGMembershipUserCollection FindInactiveUsersByLastActivityDate(DateTime since, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => u.LastLoginDate < since, pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
         internal static bool Matches(string value, string pattern)
         {
             string text = (pattern ?? string.Empty).Replace("%", "*");

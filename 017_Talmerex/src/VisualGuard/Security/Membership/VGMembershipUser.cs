@@ -30,6 +30,15 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public Guid RepositoryId => Id;
 
+        /// <summary>Profile values by attribute id (invariant text).</summary>
+        [JsonProperty]
+        public System.Collections.Generic.Dictionary<Guid, string> ProfileValues { get; set; } = new System.Collections.Generic.Dictionary<Guid, string>();
+
+        /// <summary>The value of the profile attribute (its default when none is set); written by UpdateUser.</summary>
+        public object GetValue(VGProfileAttribute attribute) => VGProfileValues.Get(ProfileValues, attribute.Id, attribute.DefaultValue);
+
+        public void SetValue(VGProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
+
         /// <summary>Same as <see cref="UserName"/>.</summary>
         public string Name => UserName;
 

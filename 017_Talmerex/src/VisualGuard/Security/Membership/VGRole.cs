@@ -51,6 +51,16 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public DateTime LastModificationLT => LastModification.ToLocalTime();
 
+        /// <summary>Profile values by attribute id (invariant text).</summary>
+        [JsonProperty]
+        public Dictionary<Guid, string> ProfileValues { get; set; } = new Dictionary<Guid, string>();
+
+        /// <summary>The value of the attribute (its default when none is set); written by UpdateRole.</summary>
+        public object GetValue(VGCommonProfileAttribute attribute) => VGProfileValues.Get(ProfileValues, attribute.Id, attribute.DefaultValue);
+
+        public void SetValue(VGCommonProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
+
+
         public Talmerex.VisualGuard.Security.Role.VGRoleId RoleId => new Talmerex.VisualGuard.Security.Role.VGRoleId(ApplicationId, RepositoryId);
 
         /// <summary>Application the role belongs to; a shared role is offered to every application.</summary>

@@ -17,6 +17,70 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         private VGFileRepositoryStorage Storage => runtime.Storage;
 
+        /// <summary>The role profile attributes, by view order.</summary>
+        public List<VGRoleProfileAttribute> GetAllProfileAttributes(int pageIndex, int pageSize)
+        {
+            int total;
+            return Common.VGPaging.Page(Storage.Header.RoleProfileAttributes, a => (object)a.ViewOrder, Common.VGSortOrderType.Ascending, pageIndex, pageSize, out total);
+        }
+
+        public VGRoleProfileAttribute CreateProfileAttribute(string propertyName, CommonProfileAttribute.VGCommonProfileDataType dataType, string displayName, string description)
+        {
+            if (string.IsNullOrEmpty(propertyName))
+            {
+                throw new ArgumentNullException("propertyName");
+            }
+            if (Storage.Header.RoleProfileAttributes.Any(a => string.Equals(a.PropertyName, propertyName, StringComparison.OrdinalIgnoreCase)))
+            {
+                throw new ArgumentException("a profile attribute named '" + propertyName + "' already exists", "propertyName");
+            }
+            VGRoleProfileAttribute attribute = new VGRoleProfileAttribute { PropertyName = propertyName, DataType = dataType, DisplayName = displayName, Description = description, ViewOrder = Storage.Header.RoleProfileAttributes.Count + 1 };
+            Storage.Header.RoleProfileAttributes.Add(attribute);
+            Storage.Save();
+            return attribute;
+        }
+
+        public VGRoleProfileAttribute UpdateProfileAttribute(VGRoleProfileAttribute attribute)
+        {
+            int index = Storage.Header.RoleProfileAttributes.FindIndex(a => a.Id == attribute.Id);
+            if (index < 0)
+            {
+                throw new ArgumentException("the profile attribute is not in the repository", "attribute");
+            }
+            Storage.Header.RoleProfileAttributes[index] = attribute;
+            Storage.Save();
+            return attribute;
+        }
+
+        /// <summary>Moves the attribute to a place in the view order.</summary>
+        public VGRoleProfileAttribute UpdateProfileAttributeViewOrder(Guid attributeId, int viewOrder)
+        {
+            VGRoleProfileAttribute attribute = Storage.Header.RoleProfileAttributes.First(a => a.Id == attributeId);
+            attribute.ViewOrder = viewOrder;
+            Storage.Save();
+            return attribute;
+        }
+
+        /// <summary>Deletes the attribute and its values.</summary>
+        public void DeleteProfileAttribute(VGRoleProfileAttribute attribute)
+        {
+            Storage.Header.RoleProfileAttributes.RemoveAll(a => a.Id == attribute.Id);
+            foreach (var owner in Storage.Roles)
+            {
+                owner.ProfileValues.Remove(attribute.Id);
+            }
+            Storage.Save();
+        }
+
+        /// <summary>The rules of the values of a data type.</summary>
+        public CommonProfileAttribute.VGIProfileAttributeDefinition GetProfileAttributeDefinition(CommonProfileAttribute.VGCommonProfileDataType dataType)
+        {
+            return dataType == CommonProfileAttribute.VGCommonProfileDataType.DateTime ? new CommonProfileAttribute.VGProfileAttributeDefinitionDateTime() : new CommonProfileAttribute.VGProfileAttributeDefinition(dataType);
+        }
+
+        /// <summary>The roles whose value of the attribute is the given one.</summary>
+        public VGRoleCollection FindRolesByProfileAttributeValue(Guid attributeId, object value) => new VGRoleCollection(Storage.Roles.Where(r => VGProfileValues.Matches(r.ProfileValues, attributeId, value)));
+
         /// <summary>The default role of the application, or null when it has none.</summary>
         public VGRole GetDefaultRole(VGApplication application)
         {

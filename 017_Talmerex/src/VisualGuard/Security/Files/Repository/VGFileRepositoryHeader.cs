@@ -50,6 +50,21 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGEventId> CustomEventIds { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGEventId>();
 
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGProfileAttribute> UserProfileAttributes { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGProfileAttribute>();
+
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGGroupProfileAttribute> GroupProfileAttributes { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGGroupProfileAttribute>();
+
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGRoleProfileAttribute> RoleProfileAttributes { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGRoleProfileAttribute>();
+
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGApplicationProfileAttribute> ApplicationProfileAttributes { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGApplicationProfileAttribute>();
+
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.IdentityModule.VGModuleMappedProfile> ModuleMappedProfiles { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.IdentityModule.VGModuleMappedProfile>();
+
         /// <summary>Secret key (Base64) that signs the tokens standing for a logged-on user's password.</summary>
         [JsonProperty]
         public string TokenKey { get; set; }

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>Reads and writes profile values kept as invariant text by attribute id.</summary>
+    internal static class VGProfileValues
+    {
+        public static object Get(Dictionary<Guid, string> values, Guid attributeId, object defaultValue)
+        {
+            string value;
+            return values != null && values.TryGetValue(attributeId, out value) ? value : defaultValue;
+        }
+
+        public static void Set(Dictionary<Guid, string> values, Guid attributeId, object value)
+        {
+            if (value == null)
+            {
+                values.Remove(attributeId);
+            }
+            else
+            {
+                values[attributeId] = Text(value);
+            }
+        }
+
+        public static string Text(object value)
+        {
+            if (value is DateTime)
+            {
+                return ((DateTime)value).ToString("o", CultureInfo.InvariantCulture);
+            }
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>True when the stored text stands for the value (dates compared as dates, text without case).</summary>
+        public static bool Matches(Dictionary<Guid, string> values, Guid attributeId, object value)
+        {
+            string stored;
+            if (values == null || !values.TryGetValue(attributeId, out stored))
+            {
+                return false;
+            }
+            if (value is DateTime)
+            {
+                DateTime date;
+                return DateTime.TryParse(stored, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out date) && date == (DateTime)value;
+            }
+            return string.Equals(stored, Text(value), StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}
