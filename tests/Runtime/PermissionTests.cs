@@ -98,6 +98,22 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void AuditShowsHowAPermissionReachesAUser()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGGroup team = f.Runtime.Groups.CreateGroup("Team", null);
+                f.Runtime.Groups.AddRoleToGroup(f.Administrator, team);
+                f.Runtime.Groups.AddUserToGroup(f.Clerk, team);
+
+                VGPermissionAudit audit = f.Runtime.Auditing.GetPermissions(f.Clerk).Single(a => a.Permission.Permission.Id == f.Restricted.Id);
+
+                Assert.Equal(VGPermissionAuditGrantedToType.Group, audit.GrantedToType);
+                Assert.Equal(new[] { "clerk", "Team", "Administrator" }, f.Runtime.Auditing.GetHierarchicalItems(audit, f.Clerk).Select(i => i.Name).ToArray());
+            }
+        }
+
+        [Fact]
         public void CancelledRoleChoiceFailsTheLogOn()
         {
             using (RuntimeFixture f = new RuntimeFixture())

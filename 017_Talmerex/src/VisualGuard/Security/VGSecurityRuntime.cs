@@ -68,6 +68,7 @@ namespace Talmerex.VisualGuard.Security
             Groups = new VGGroupManager(this);
             PermissionSets = new VGPermissionSetManager(this);
             EventLogs = new VGEventLogManager(this);
+            Auditing = new VGAuditingManager(this);
             Profile = new Talmerex.VisualGuard.Security.UserProfile.VGProfileManager(this);
             Modules = new Talmerex.VisualGuard.Security.Module.VGModuleManager(this);
             IdentityModules = new Talmerex.VisualGuard.Security.IdentityModule.VGIdentityModuleManager(this);
@@ -316,6 +317,7 @@ namespace Talmerex.VisualGuard.Security
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }
         public VGEventLogManager EventLogs { get; private set; }
+        public VGAuditingManager Auditing { get; private set; }
         public Talmerex.VisualGuard.Security.UserProfile.VGProfileManager Profile { get; private set; }
         public Talmerex.VisualGuard.Security.Module.VGModuleManager Modules { get; private set; }
         public Talmerex.VisualGuard.Security.IdentityModule.VGIdentityModuleManager IdentityModules { get; private set; }

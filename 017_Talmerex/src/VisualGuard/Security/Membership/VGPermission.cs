@@ -45,6 +45,9 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public DateTime LastModificationLT => LastModification.ToLocalTime();
 
+        /// <summary>The application of the permission.</summary>
+        public Guid Application => ApplicationId;
+
         /// <summary>The permission as stored (the permission itself).</summary>
         public VGPermission Origin => this;
 

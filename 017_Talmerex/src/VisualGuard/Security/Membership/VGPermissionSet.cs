@@ -9,7 +9,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// permission sets; granting it to a role grants all of them.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGPermissionSet : VGIDocumentationMembershipObject
+    public class VGPermissionSet : VGIDocumentationMembershipObject, VGIPermissionAuditSupported
     {
         public VGPermissionSet()
         {
