@@ -23,6 +23,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             MaxUsers = header.MaxUsers;
             LogEnabled = header.LogEnabled;
             ComputerId = header.ComputerId;
+            GroupDisplayInfo = header.GroupFriendlyInfo;
             LicenseRequestInfo = header.LicenseRequestInfo;
             License = new VGLicense(header.Id, header.ComputerId) { SerialNumber = header.SerialNumber ?? string.Empty };
         }
@@ -38,6 +39,9 @@ namespace Talmerex.VisualGuard.Security.Membership
         public bool LogEnabled { get; set; }
         public Guid ComputerId { get; }
         public VGLicenseRequestInfo LicenseRequestInfo { get; set; }
+
+        /// <summary>How groups are named where they are shown.</summary>
+        public VGGroupFriendlyInfo GroupDisplayInfo { get; set; }
 
         /// <summary>The licence read from the repository's serial number.</summary>
         public VGLicense License { get; private set; }

@@ -32,6 +32,19 @@ namespace Talmerex.VisualGuard.Security.Repository
             runtime.Storage.Save();
         }
 
+        /// <summary>Sets how groups are named where they are shown.</summary>
+        public void UpdateGroupFriendlySelection(Talmerex.VisualGuard.Security.Membership.VGGroupFriendlyInfo info)
+        {
+            runtime.Storage.Header.GroupFriendlyInfo = info;
+            runtime.Storage.Save();
+        }
+
+        /// <summary>The state of the repository's encryption keys (none for a file repository).</summary>
+        public Talmerex.VisualGuard.Security.Common.Crypto.VGCryptoInfo GetCryptographyInfo()
+        {
+            return new Talmerex.VisualGuard.Security.Common.Crypto.VGCryptoInfo { IsOperationnal = true };
+        }
+
         /// <summary>Database logins of the repository: none for a file repository.</summary>
         public List<VGDBUser> GetAllDBUsers() => new List<VGDBUser>();
 

@@ -65,6 +65,10 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public System.Collections.Generic.List<Talmerex.VisualGuard.Security.IdentityModule.VGModuleMappedProfile> ModuleMappedProfiles { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.IdentityModule.VGModuleMappedProfile>();
 
+        /// <summary>How groups are named where they are shown.</summary>
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.Membership.VGGroupFriendlyInfo GroupFriendlyInfo { get; set; } = new Talmerex.VisualGuard.Security.Membership.VGGroupFriendlyInfo();
+
         /// <summary>Secret key (Base64) that signs the tokens standing for a logged-on user's password.</summary>
         [JsonProperty]
         public string TokenKey { get; set; }

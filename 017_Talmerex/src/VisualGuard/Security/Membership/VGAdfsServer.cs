@@ -1,0 +1,27 @@
+using System;
+using Newtonsoft.Json;
+
+namespace Talmerex.VisualGuard.Security.Membership
+{
+    /// <summary>A federation (ADFS) server the repository trusts.</summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGAdfsServer
+    {
+        [JsonProperty]
+        public Guid Id { get; set; } = Guid.NewGuid();
+
+        [JsonProperty]
+        public string Name { get; set; }
+
+        [JsonProperty]
+        public string Url { get; set; }
+
+        [JsonProperty]
+        public string RelyingPartyUrl { get; set; }
+
+        [JsonProperty]
+        public string Description { get; set; }
+
+        public override string ToString() => Name;
+    }
+}
