@@ -365,7 +365,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
-        public PictureSizeMode SizeMode { get; set; } = PictureSizeMode.Clip;
+        private PictureSizeMode sizeMode = PictureSizeMode.Clip;
+        public PictureSizeMode SizeMode { get => sizeMode; set { sizeMode = value; OnPropertiesChanged(); } }
         public double ZoomAccelerationFactor { get; set; } = 1;
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
         public System.Windows.Forms.ImageLayout ImageLayout { get; set; }
