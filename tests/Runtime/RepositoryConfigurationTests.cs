@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Security.Common;
@@ -128,6 +129,18 @@ namespace Program.Tests.Runtime
                 Assert.Equal("ABCDE-12345", license.SerialNumber);
                 Assert.Equal(VGLicenseType.BadLicense, license.LicenseType(DateTime.Now));
                 Assert.False(license.AllowVGUser);
+            }
+        }
+
+        [Fact]
+        public void DirectoryPasswordsAreKeptProtected()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.Domains.CreateDomain("CORP", "reader", "S3cret!", new[] { "dc1" }, new string[0]);
+
+                Assert.DoesNotContain("S3cret!", File.ReadAllText(Path.Combine(f.Folder, "domains.json")));
+                Assert.Equal("S3cret!", f.Reopen().Domains.GetAllDomains().Single().Password);
             }
         }
 

@@ -68,6 +68,7 @@ namespace Talmerex.VisualGuard.Security
             Groups = new VGGroupManager(this);
             PermissionSets = new VGPermissionSetManager(this);
             EventLogs = new VGEventLogManager(this);
+            Domains = new Talmerex.VisualGuard.Security.Domain.VGDomainManager(this);
             Auditing = new VGAuditingManager(this);
             Profile = new Talmerex.VisualGuard.Security.UserProfile.VGProfileManager(this);
             Modules = new Talmerex.VisualGuard.Security.Module.VGModuleManager(this);
@@ -263,6 +264,13 @@ namespace Talmerex.VisualGuard.Security
                 throw new ArgumentException("the principal is not an authenticated user of the repository", "principal");
             }
             VGFileRepositoryHeader header = Storage.Header;
+            return VGAuthenticationToken.Create(identity.UserId, DateTime.UtcNow.AddHours(1), GetRepositoryKey());
+        }
+
+        /// <summary>The repository's secret key (Base64, 256 bits), made on first use.</summary>
+        internal string GetRepositoryKey()
+        {
+            VGFileRepositoryHeader header = Storage.Header;
             if (string.IsNullOrEmpty(header.TokenKey))
             {
                 byte[] key = new byte[32];
@@ -273,7 +281,7 @@ namespace Talmerex.VisualGuard.Security
                 header.TokenKey = Convert.ToBase64String(key);
                 Storage.Save();
             }
-            return VGAuthenticationToken.Create(identity.UserId, DateTime.UtcNow.AddHours(1), header.TokenKey);
+            return header.TokenKey;
         }
 
         /// <summary>Authenticates with a password or with a token made by <see cref="CreateAuthenticationToken"/>.</summary>
@@ -317,6 +325,7 @@ namespace Talmerex.VisualGuard.Security
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }
         public VGEventLogManager EventLogs { get; private set; }
+        public Talmerex.VisualGuard.Security.Domain.VGDomainManager Domains { get; private set; }
         public VGAuditingManager Auditing { get; private set; }
         public Talmerex.VisualGuard.Security.UserProfile.VGProfileManager Profile { get; private set; }
         public Talmerex.VisualGuard.Security.Module.VGModuleManager Modules { get; private set; }

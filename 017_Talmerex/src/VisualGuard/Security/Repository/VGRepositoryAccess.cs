@@ -55,7 +55,7 @@ namespace Talmerex.VisualGuard.Security.Repository
         public void DeleteRepository()
         {
             string folder = runtime.Storage.Folder;
-            foreach (string name in new[] { "repository.json", "applications.json", "users.json", "roles.json", "permissions.json", "permissionfolders.json", "permissionsets.json", "modules.json", "groups.json", "log.jsonl" })
+            foreach (string name in new[] { "repository.json", "applications.json", "users.json", "roles.json", "permissions.json", "permissionfolders.json", "permissionsets.json", "modules.json", "domains.json", "groups.json", "log.jsonl" })
             {
                 string path = Path.Combine(folder, name);
                 if (File.Exists(path))

@@ -20,7 +20,7 @@ namespace Talmerex.VisualGuard.Security.Database.Configuration
         }
 
         [XmlAttribute("connectionString")]
-        public string ConnectionString { get; set; }
+        public virtual string ConnectionString { get; set; }
 
         [XmlAttribute("authenticationMode")]
         public VGAuthenticationMode AuthenticationMode { get; set; }

@@ -14,7 +14,8 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
     /// repository.json (name, rules), applications.json, users.json (salted password hashes),
     /// roles.json (members, granted permissions with their attribute values, granted permission
     /// sets), permissions.json (attributes and actions), permissionfolders.json, permissionsets.json,
-    /// groups.json, modules.json (extension modules), and log.jsonl (one log entry a line).
+    /// groups.json, modules.json (extension modules), domains.json (directories, passwords
+    /// protected with the repository's key), and log.jsonl (one log entry a line).
     /// </summary>
     public class VGFileRepositoryStorage
     {
@@ -27,6 +28,7 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public const string PermissionFoldersFileName = "permissionfolders.json";
         public const string PermissionSetsFileName = "permissionsets.json";
         public const string ModulesFileName = "modules.json";
+        public const string DomainsFileName = "domains.json";
         public const string LogFileName = "log.jsonl";
 
         /// <summary>Name of the administration application created with every repository.</summary>
@@ -62,7 +64,8 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public List<VGGroup> Groups { get; private set; } = new List<VGGroup>();
         public List<VGPermissionFolder> PermissionFolders { get; private set; } = new List<VGPermissionFolder>();
         public List<VGPermissionSet> PermissionSets { get; private set; } = new List<VGPermissionSet>();
-        public List<Talmerex.VisualGuard.Security.IdentityModule.VGModule> Modules { get; private set; } = new List<Talmerex.VisualGuard.Security.IdentityModule.VGModule>();
+        public List<Talmerex.VisualGuard.Security.Module.VGModule> Modules { get; private set; } = new List<Talmerex.VisualGuard.Security.Module.VGModule>();
+        public List<Talmerex.VisualGuard.Security.Domain.VGDomain> Domains { get; private set; } = new List<Talmerex.VisualGuard.Security.Domain.VGDomain>();
 
         /// <summary>True when the folder holds a repository.json file.</summary>
         public static bool Exists(string folder)
@@ -134,7 +137,8 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
                 Groups = Read<List<VGGroup>>(GroupsFileName) ?? new List<VGGroup>();
                 PermissionFolders = Read<List<VGPermissionFolder>>(PermissionFoldersFileName) ?? new List<VGPermissionFolder>();
                 PermissionSets = Read<List<VGPermissionSet>>(PermissionSetsFileName) ?? new List<VGPermissionSet>();
-                Modules = Read<List<Talmerex.VisualGuard.Security.IdentityModule.VGModule>>(ModulesFileName) ?? new List<Talmerex.VisualGuard.Security.IdentityModule.VGModule>();
+                Modules = Read<List<Talmerex.VisualGuard.Security.Module.VGModule>>(ModulesFileName) ?? new List<Talmerex.VisualGuard.Security.Module.VGModule>();
+                Domains = Read<List<Talmerex.VisualGuard.Security.Domain.VGDomain>>(DomainsFileName) ?? new List<Talmerex.VisualGuard.Security.Domain.VGDomain>();
                 PlacePermissions();
                 MarkRoles();
             }
@@ -155,6 +159,7 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
                 Write(PermissionFoldersFileName, PermissionFolders);
                 Write(PermissionSetsFileName, PermissionSets);
                 Write(ModulesFileName, Modules);
+                Write(DomainsFileName, Domains);
                 MarkRoles();
             }
         }

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
-using Talmerex.VisualGuard.Security.Module;
 
-namespace Talmerex.VisualGuard.Security.IdentityModule
+namespace Talmerex.VisualGuard.Security.Module
 {
     /// <summary>An extension module declared in the repository: its name, kind and assembly (kept in modules.json).</summary>
     [JsonObject(MemberSerialization.OptIn)]
