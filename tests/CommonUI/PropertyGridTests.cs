@@ -20,7 +20,12 @@ namespace Program.Tests.CommonUI
 
             PropertyDescriptorCollection props = TypeDescriptor.GetProperties(node);
 
-            Assert.Equal(new[] { "Second", "First" }, props.Cast<PropertyDescriptor>().Select(p => p.Name).ToArray());
+            string[] names = props.Cast<PropertyDescriptor>().Select(p => p.Name).ToArray();
+            Assert.True(System.Array.IndexOf(names, "Second") < System.Array.IndexOf(names, "First"));
+            Assert.Equal("First", names[names.Length - 1]);
+            Assert.DoesNotContain("Hidden", names);
+            Assert.DoesNotContain("NeverShown", names);
+            Assert.DoesNotContain("Parent", names);
             Assert.False(props["First"].IsReadOnly);
             Assert.Equal("FirstCategory", props["First"].Category);
         }

@@ -175,7 +175,6 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
 
         #region Identity
 
-        [Browsable(false)]
         public virtual string Name
         {
             get { return this.name; }
@@ -218,7 +217,6 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             get { return this.internalPrefix; }
         }
 
-        [Browsable(false)]
         public virtual string Description
         {
             get { return this.description; }
@@ -237,7 +235,6 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             }
         }
 
-        [Browsable(false)]
         public virtual Guid Id
         {
             get { return this.id; }
