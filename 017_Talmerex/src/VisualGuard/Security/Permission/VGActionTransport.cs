@@ -13,6 +13,22 @@ namespace Talmerex.VisualGuard.Security.Permission
             Permission = permission;
         }
 
+        /// <summary>With the provider that describes the application's types to the action's editor.</summary>
+        public VGActionTransport(VGGrantedAction action, VGPermission permission, Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.VGIApplicationProcessorProvider provider)
+            : this(action, permission)
+        {
+            ApplicationProcessorProvider = provider;
+        }
+
+        [NonSerialized]
+        private Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.VGIApplicationProcessorProvider applicationProcessorProvider;
+
+        public Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.VGIApplicationProcessorProvider ApplicationProcessorProvider
+        {
+            get { return applicationProcessorProvider; }
+            private set { applicationProcessorProvider = value; }
+        }
+
         public VGGrantedAction Action { get; }
         public VGPermission Permission { get; }
     }

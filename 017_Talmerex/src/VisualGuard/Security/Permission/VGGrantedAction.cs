@@ -29,6 +29,27 @@ namespace Talmerex.VisualGuard.Security.Permission
             return new VGGrantedAction(copy);
         }
 
+        /// <summary>As <see cref="CheckArguments(VGPermission)"/>, the types being those the provider lists.</summary>
+        public string CheckArguments(VGPermission permission, Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.VGIApplicationProcessorProvider provider)
+        {
+            if (provider == null)
+            {
+                return CheckArguments(permission);
+            }
+            if (string.IsNullOrEmpty(Action.TargetType))
+            {
+                return "the action has no target type";
+            }
+            foreach (var type in provider.GetTypes(false))
+            {
+                if (type.TypeFullName == Action.TargetType)
+                {
+                    return null;
+                }
+            }
+            return "the type '" + Action.TargetType + "' is not found in the application";
+        }
+
         /// <summary>Null when the action can be applied, else why not (no target type, or a target type not found).</summary>
         public string CheckArguments(VGPermission permission)
         {
