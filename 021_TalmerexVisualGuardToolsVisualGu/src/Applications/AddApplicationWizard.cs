@@ -13,10 +13,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
 	using Talmerex.VisualGuard.Common.UI;
 	using Talmerex.VisualGuard.Security.App;
 	using Talmerex.VisualGuard.Security.AssemblySystem;
-	using Talmerex.VisualGuard.Security.Scripting;
 	using Talmerex.VisualGuard.Security.Common;
 	using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
-    using Talmerex.VisualGuard.Security.UI;
     using Talmerex.VisualGuard.Security;
     using System.Reflection;
 	using System.ComponentModel;

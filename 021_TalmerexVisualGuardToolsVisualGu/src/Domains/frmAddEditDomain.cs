@@ -6,8 +6,6 @@ using Talmerex.VisualGuard.Common.UI.Panel;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action.Design;
 using Talmerex.VisualGuard.Security.Domain;
-using Talmerex.VisualGuard.Security.Domain.Entra;
-using Talmerex.VisualGuard.Security.Domain.Services;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Membership;
 using System.ComponentModel;

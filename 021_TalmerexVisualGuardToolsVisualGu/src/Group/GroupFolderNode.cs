@@ -5,7 +5,6 @@ using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.Security.Administration;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Tools.Documentation;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;

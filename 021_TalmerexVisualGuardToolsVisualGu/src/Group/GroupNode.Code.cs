@@ -8,7 +8,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
     using Talmerex.VisualGuard.Common.UI;
     using Talmerex.VisualGuard.Common.UI.Editor;
     using Talmerex.VisualGuard.Common.UI.Nodes;
-    using Talmerex.VisualGuard.Security.Exception;
     using Talmerex.VisualGuard.Security.Membership;
     using Talmerex.VisualGuard.Security.Tools.Documentation;
     using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;

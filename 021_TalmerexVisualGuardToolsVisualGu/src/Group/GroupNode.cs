@@ -6,7 +6,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
     using Talmerex.VisualGuard.Common.UI.Editor;
     using Talmerex.VisualGuard.Common.UI.Nodes;
     using Talmerex.VisualGuard.Security;
-    using Talmerex.VisualGuard.Security.GenericRepository;
     using Talmerex.VisualGuard.Security.Membership;
     using Talmerex.VisualGuard.Security.Tools.Documentation;
     using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;

@@ -8,7 +8,6 @@ using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Common.UI.Panel;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.Functional;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile.ResourceFiles;

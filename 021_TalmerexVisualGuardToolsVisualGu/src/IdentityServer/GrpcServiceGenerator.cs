@@ -1,8 +1,4 @@
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.Security.CraftSystem;
-using Talmerex.VisualGuard.Security.IdentityServer;
-using Talmerex.VisualGuard.Security.Tools.Documentation.Expression;
-using Talmerex.VisualGuard.Security.VGServer;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -11,7 +11,6 @@ using Talmerex.VisualGuard.Common;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Security.Tools.Documentation.Modules;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Properties;
 

@@ -1,4 +1,3 @@
-using Talmerex.VisualGuard.Security.Authorization;
 using Talmerex.VisualGuard.Security.Membership;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionMatrix

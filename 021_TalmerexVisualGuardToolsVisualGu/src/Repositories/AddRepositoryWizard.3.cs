@@ -12,21 +12,13 @@ using System.Net.Sockets;
 
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Security.Action.Design.Wizard;
-using Talmerex.VisualGuard.Security.AzureKeyVaultModule;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.EntLib.Configuration;
 using Talmerex.VisualGuard.Security.Repository;
 using Talmerex.VisualGuard.Security.Repository.Configuration;
-using Talmerex.VisualGuard.Security.Repository.PasswordStorageModule;
-using Talmerex.VisualGuard.Security.Resource.Properties;
-using Talmerex.VisualGuard.Security.AuthenticationModule;
-using Talmerex.VisualGuard.Security.Application;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.ResourceFiles;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Common.UI.Nodes;
-using Talmerex.VisualGuard.Security.Repository.PasswordStorageModule.IMSRepository;
-using Talmerex.VisualGuard.Security.Federation;
-using Talmerex.VisualGuard.Security.Federation.Azure;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
 
 

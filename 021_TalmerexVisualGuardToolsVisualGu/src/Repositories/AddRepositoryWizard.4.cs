@@ -4,19 +4,15 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using Talmerex.VisualGuard.Security.Repository;
-using Talmerex.VisualGuard.Security.File;
 using Talmerex.VisualGuard.Security.Repository.RepositoryData.Information;
-using Talmerex.VisualGuard.Security.File.Configuration;
 using Talmerex.VisualGuard.Security.Action.Design;
 using Talmerex.VisualGuard.Security.SQLServer.Repository.Configuration;
 using System.Data.SqlClient;
 using Talmerex.VisualGuard.Security.Database;
 using Talmerex.VisualGuard.Security.SQLServer;
 using Talmerex.VisualGuard.Common.UI;
-using Talmerex.VisualGuard.Security.AuthenticationModule;
 using Talmerex.VisualGuard.Security.SQLServer.Repository;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
-using Talmerex.VisualGuard.Security.Regions;
 using Talmerex.VisualGuard.Security.Database.Configuration;
 using Talmerex.VisualGuard.Security.Oracle;
 using Talmerex.VisualGuard.Security.Oracle.Repository.Configuration;
@@ -26,9 +22,7 @@ using Talmerex.VisualGuard.Security.License;
 using Talmerex.VisualGuard.Security.Oracle.Repository;
 using Talmerex.VisualGuard.Security.VGIdentityServerClient;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
-using Talmerex.PACS.Foundation;
 using Talmerex.PACS.Runtime;
-using Talmerex.PACS.Runtime.Exceptions;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {

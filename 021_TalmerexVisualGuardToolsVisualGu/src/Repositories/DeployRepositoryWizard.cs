@@ -17,14 +17,10 @@ using UIResource = Talmerex.VisualGuard.Security.Action.Design.Common.UIResource
 
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Nodes;
-using Talmerex.VisualGuard.DirectoryService.VGIdentityServerClient;
 using Talmerex.VisualGuard.Security.Action.Design.Wizard;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Deployment;
-using Talmerex.VisualGuard.Security.Deployment.Actions;
-using Talmerex.VisualGuard.Security.Deployment.Common;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Security.VGServerClient.ResourceFiles;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;

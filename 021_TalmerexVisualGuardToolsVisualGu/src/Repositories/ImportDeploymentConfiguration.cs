@@ -4,8 +4,6 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Configuration;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Security.PermissionDescriptor;
-using Talmerex.VisualGuard.Security.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using System;
 using System.IO;

@@ -6,7 +6,6 @@ using Talmerex.PACS.Runtime.Model;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security.IdentityModule;
-using Talmerex.VisualGuard.Security.IdentityModule.ModuleOptions;
 using Talmerex.VisualGuard.Security.License;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Module;

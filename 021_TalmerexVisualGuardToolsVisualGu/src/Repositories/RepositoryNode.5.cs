@@ -5,20 +5,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Nodes;
-using Talmerex.VisualGuard.Security.Action.ActionAssembly;
-using Talmerex.VisualGuard.Security.Action.ActionConfig;
-using Talmerex.VisualGuard.Security.Action.DataBinding;
 using Talmerex.VisualGuard.Security.App;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Monitoring;
-using Talmerex.VisualGuard.Security.Monitoring.Configuration;
-using Talmerex.VisualGuard.Security.Reporting;
 using Talmerex.VisualGuard.Security.Repository;
-using Talmerex.VisualGuard.Security.Repository.RepositoryData.Configuration;
 using Talmerex.VisualGuard.Security.Repository.RepositoryData.Information;
 using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
-using Talmerex.VisualGuard.Security.Scripting;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
@@ -31,7 +24,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard;
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.Security.Common.TimedLock;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {

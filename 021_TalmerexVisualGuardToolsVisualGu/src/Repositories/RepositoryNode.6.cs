@@ -5,18 +5,14 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 
 using Talmerex.VisualGuard.Common.UI;
-using Talmerex.VisualGuard.Common.UI.ADFinder;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.App;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.CraftSystem.Security;
-using Talmerex.VisualGuard.Security.Domain.ActiveDirectory;
 using Talmerex.VisualGuard.Security.IdentityModule;
 using Talmerex.VisualGuard.Security.License;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Module;
-using Talmerex.VisualGuard.Security.Scripting;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Adfs;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;

@@ -4,7 +4,6 @@ using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Role;
-using Talmerex.VisualGuard.Security.User;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
 {

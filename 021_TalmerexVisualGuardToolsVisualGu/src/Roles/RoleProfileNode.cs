@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Drawing;
-using Talmerex.VisualGuard.Security.Administration;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Security.Tools.Documentation;

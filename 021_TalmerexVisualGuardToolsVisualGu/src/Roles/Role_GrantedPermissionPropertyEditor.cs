@@ -9,7 +9,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Security.Membership.Object;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
 {

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.IdentityModule.VGModule.IdentityServerIdentity;
-using Talmerex.VisualGuard.Security.IdentityModule.VGModule.WorkflowIdentity;
 using Talmerex.VisualGuard.Security.Common.Crypto;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Module;

@@ -4,7 +4,6 @@ using DevExpress.XtraTreeList;
 using Talmerex.VisualGuard.Common;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Nodes;
-using Talmerex.VisualGuard.Extensions;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Module;

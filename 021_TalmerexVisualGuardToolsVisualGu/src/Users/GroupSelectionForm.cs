@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System;
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.Security.IO;
 using System.Collections.Generic;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers;
 using Talmerex.VisualGuard.Common.UI;

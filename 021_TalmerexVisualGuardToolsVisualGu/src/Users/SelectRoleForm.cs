@@ -11,7 +11,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
     using Talmerex.VisualGuard.Security;
     using Talmerex.VisualGuard.Security.Membership;
     using Talmerex.VisualGuard.Security.Role;
-    using Talmerex.VisualGuard.Security.User;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;

@@ -1,5 +1,4 @@
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.Security.Authorization;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.IdentityClient
 {

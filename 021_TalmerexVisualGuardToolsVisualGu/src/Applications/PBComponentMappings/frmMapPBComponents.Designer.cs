@@ -1,11 +1,7 @@
 using System.ComponentModel;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.Security.ComponentModel;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Security.PowerBuilder.DBComponentMapping;
-using Talmerex.VisualGuard.Security.PowerBuilder.PBLStructure;
-using Talmerex.VisualGuard.Security.PowerBuilder.PBReader;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

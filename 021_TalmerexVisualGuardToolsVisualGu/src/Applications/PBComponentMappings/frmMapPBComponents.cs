@@ -14,11 +14,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Security.PowerBuilder.DBComponentMapping;
-using Talmerex.VisualGuard.Security.PowerBuilder.PBLStructure;
-using Talmerex.VisualGuard.Security.PowerBuilder.PBReader;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Properties;
-using Talmerex.VisualGuard.Security.ComponentModel;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.PBComponentMappings
 {

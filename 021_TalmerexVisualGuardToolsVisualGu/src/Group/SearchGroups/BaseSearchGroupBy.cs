@@ -4,7 +4,6 @@ using Talmerex.VisualGuard.Security;
 using System.Drawing;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.Group;
 
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.SearchGroups

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.Group;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers;

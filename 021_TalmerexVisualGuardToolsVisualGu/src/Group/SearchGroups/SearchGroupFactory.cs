@@ -7,7 +7,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.ResourceFiles;
 using Talmerex.VisualGuard.Security.CommonProfileAttribute;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.Group;
 using Talmerex.VisualGuard.Security.Membership;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.SearchGroups

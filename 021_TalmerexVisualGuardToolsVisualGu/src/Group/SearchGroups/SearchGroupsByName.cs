@@ -4,7 +4,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.ResourceFiles;
 using System.Collections.Generic;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.Group;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.SearchGroups
 {

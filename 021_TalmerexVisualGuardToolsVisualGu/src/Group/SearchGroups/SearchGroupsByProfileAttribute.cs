@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.CommonProfileAttribute;
-using Talmerex.VisualGuard.Security.Group;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;

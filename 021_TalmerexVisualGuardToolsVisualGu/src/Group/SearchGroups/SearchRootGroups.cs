@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.Group;
 using Talmerex.VisualGuard.Security.Membership;
 
 #endregion

@@ -5,7 +5,6 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;
 using Talmerex.VisualGuard.Security.Database;
-using Talmerex.VisualGuard.Security.Runtime;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Talmerex.PACS.Runtime.Actions;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security.Repository;
-using Talmerex.VisualGuard.Security.Runtime;
 using Talmerex.VisualGuard.Security.VGIdentityServerClient.Repository.Configuration;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;
 

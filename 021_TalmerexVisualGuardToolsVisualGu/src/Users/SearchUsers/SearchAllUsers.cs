@@ -4,7 +4,6 @@ using Talmerex.VisualGuard.Security.Membership;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Security;
 
-using Talmerex.VisualGuard.Tools.WinFormCommon.Controls;
 using System.Drawing;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.ResourceFiles;
 

@@ -1,5 +1,4 @@
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.Security.CraftSystem.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using System;
 using System.Windows.Forms;

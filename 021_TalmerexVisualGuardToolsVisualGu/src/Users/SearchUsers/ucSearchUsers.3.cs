@@ -1,10 +1,8 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using Talmerex.VisualGuard.Common.UI;
-using Talmerex.VisualGuard.RepositoryEntities.Entities;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Security.DataAccess;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Properties;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;

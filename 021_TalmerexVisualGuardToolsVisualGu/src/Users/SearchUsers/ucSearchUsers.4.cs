@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;
 using Talmerex.VisualGuard.Security.Action.Design;
 using Talmerex.VisualGuard.Common.UI;
-using Talmerex.VisualGuard.Security.Core.Membership;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Action;

@@ -23,7 +23,6 @@ using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Security.Membership.Helpers;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;

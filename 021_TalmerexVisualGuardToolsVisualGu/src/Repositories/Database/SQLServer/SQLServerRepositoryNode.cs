@@ -3,16 +3,8 @@ using System.Windows.Forms;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action.Design;
 using Talmerex.VisualGuard.Security.Authentication;
-using Talmerex.VisualGuard.Security.Resource;
-using Talmerex.VisualGuard.Security.Resource.Action.Design;
-using Talmerex.VisualGuard.Security.Resource.Design;
-using Talmerex.VisualGuard.Security.Resource.Design.Construction;
-using Talmerex.VisualGuard.Security.Resource.Design.Solid;
-using Talmerex.VisualGuard.Security.Resource.Equality;
-using Talmerex.VisualGuard.Security.Runtime;
 using Talmerex.VisualGuard.Security.SQLServer.Repository;
 using Talmerex.VisualGuard.Security.SQLServer.Repository.Configuration;
-using Talmerex.VisualGuard.Security.Repository.Exceptions;
 using Talmerex.VisualGuard.Security.Repository;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 
