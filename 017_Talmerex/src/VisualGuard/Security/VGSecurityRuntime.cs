@@ -68,6 +68,9 @@ namespace Talmerex.VisualGuard.Security
             Groups = new VGGroupManager(this);
             PermissionSets = new VGPermissionSetManager(this);
             EventLogs = new VGEventLogManager(this);
+            IdentityServers = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityServerManager(this);
+            IdentityAppClients = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityAppClientManager(this);
+            WorkFlow = new Talmerex.VisualGuard.Security.IdentityModule.VGWorkflowManager(this);
             Domains = new Talmerex.VisualGuard.Security.Domain.VGDomainManager(this);
             Auditing = new VGAuditingManager(this);
             Profile = new Talmerex.VisualGuard.Security.UserProfile.VGProfileManager(this);
@@ -325,6 +328,9 @@ namespace Talmerex.VisualGuard.Security
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }
         public VGEventLogManager EventLogs { get; private set; }
+        public Talmerex.VisualGuard.Security.IdentityServer.VGIdentityServerManager IdentityServers { get; private set; }
+        public Talmerex.VisualGuard.Security.IdentityServer.VGIdentityAppClientManager IdentityAppClients { get; private set; }
+        public Talmerex.VisualGuard.Security.IdentityModule.VGWorkflowManager WorkFlow { get; private set; }
         public Talmerex.VisualGuard.Security.Domain.VGDomainManager Domains { get; private set; }
         public VGAuditingManager Auditing { get; private set; }
         public Talmerex.VisualGuard.Security.UserProfile.VGProfileManager Profile { get; private set; }

@@ -31,7 +31,7 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
             {
                 return module;
             }
-            VGModule declared = runtime.Storage.Modules.FirstOrDefault(m => m.ModuleType == VGModuleType.Identity && string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase));
+            Talmerex.VisualGuard.Security.Module.VGModule declared = runtime.Storage.Modules.FirstOrDefault(m => m.ModuleType == VGModuleType.Identity && string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase));
             if (declared == null)
             {
                 return null;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using Talmerex.VisualGuard.Security.Files.Repository;
 using Talmerex.VisualGuard.Security.IdentityModule;
+using Talmerex.VisualGuard.Security.Module.ModuleOptions;
 
 namespace Talmerex.VisualGuard.Security.Module
 {

@@ -45,6 +45,9 @@ namespace Talmerex.VisualGuard.Security.Repository
             return new Talmerex.VisualGuard.Security.Common.Crypto.VGCryptoInfo { IsOperationnal = true };
         }
 
+        /// <summary>The mail server settings, or null when none is set.</summary>
+        public Talmerex.VisualGuard.Security.Common.VGSmtpData GetSmtpData() => runtime.Storage.Header.SmtpData;
+
         /// <summary>Database logins of the repository: none for a file repository.</summary>
         public List<VGDBUser> GetAllDBUsers() => new List<VGDBUser>();
 

@@ -69,6 +69,21 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public Talmerex.VisualGuard.Security.Membership.VGGroupFriendlyInfo GroupFriendlyInfo { get; set; } = new Talmerex.VisualGuard.Security.Membership.VGGroupFriendlyInfo();
 
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.Common.VGSmtpData SmtpData { get; set; }
+
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGIdentityServer> IdentityServers { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGIdentityServer>();
+
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGIdentityAppClient> IdentityAppClients { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGIdentityAppClient>();
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.IdentityModule.VGModule.IdentityServerIdentity.VGIdentityServerIdentity IdentityServerImpersonatedUser { get; set; }
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.IdentityModule.VGModule.WorkflowIdentity.VGWorkflowIdentity WorkflowImpersonatedUser { get; set; }
+
         /// <summary>Secret key (Base64) that signs the tokens standing for a logged-on user's password.</summary>
         [JsonProperty]
         public string TokenKey { get; set; }

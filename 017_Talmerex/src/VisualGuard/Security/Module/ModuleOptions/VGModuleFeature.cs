@@ -1,4 +1,4 @@
-namespace Talmerex.VisualGuard.Security.Module
+namespace Talmerex.VisualGuard.Security.Module.ModuleOptions
 {
     /// <summary>A feature (interface) an extension module may implement, and whether it does.</summary>
     public class VGModuleFeature

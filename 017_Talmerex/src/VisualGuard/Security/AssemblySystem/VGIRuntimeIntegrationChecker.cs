@@ -2,7 +2,7 @@ using System;
 using Talmerex.VisualGuard.Security.App;
 using Talmerex.VisualGuard.Security.Common;
 
-namespace Talmerex.VisualGuard.Security.AssemblySystem.ApplicationLoader
+namespace Talmerex.VisualGuard.Security.AssemblySystem
 {
     /// <summary>Checks that a secured application uses a runtime the console supports, and reads its language.</summary>
     public interface VGIRuntimeIntegrationChecker : IDisposable

@@ -1,0 +1,21 @@
+using System;
+using Newtonsoft.Json;
+
+namespace Talmerex.VisualGuard.Security.IdentityModule.VGModule.WorkflowIdentity
+{
+    /// <summary>The account the workflows act as (impersonate).</summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class VGWorkflowIdentity
+    {
+        [JsonProperty]
+        public Guid UserId { get; set; }
+
+        [JsonProperty]
+        public string Username { get; set; }
+
+        [JsonProperty]
+        public string Name { get; set; }
+
+        public override string ToString() => string.IsNullOrWhiteSpace(Username) ? Name : Username;
+    }
+}
