@@ -68,6 +68,7 @@ namespace Talmerex.VisualGuard.Security
             Groups = new VGGroupManager(this);
             PermissionSets = new VGPermissionSetManager(this);
             EventLogs = new VGEventLogManager(this);
+            MFA = new Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager(this);
             IdentityServers = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityServerManager(this);
             IdentityAppClients = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityAppClientManager(this);
             WorkFlow = new Talmerex.VisualGuard.Security.IdentityModule.VGWorkflowManager(this);
@@ -328,6 +329,10 @@ namespace Talmerex.VisualGuard.Security
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }
         public VGEventLogManager EventLogs { get; private set; }
+        public Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager MFA { get; private set; }
+
+        /// <summary>The repository's second-factor licence.</summary>
+        public Talmerex.VisualGuard.Security.Repository.License.VGMFALicense MFALicence => new Talmerex.VisualGuard.Security.Repository.License.VGMFALicense(Storage.Header.MFASerialNumber);
         public Talmerex.VisualGuard.Security.IdentityServer.VGIdentityServerManager IdentityServers { get; private set; }
         public Talmerex.VisualGuard.Security.IdentityServer.VGIdentityAppClientManager IdentityAppClients { get; private set; }
         public Talmerex.VisualGuard.Security.IdentityModule.VGWorkflowManager WorkFlow { get; private set; }

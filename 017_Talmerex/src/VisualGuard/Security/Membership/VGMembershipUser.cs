@@ -30,6 +30,10 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public Guid RepositoryId => Id;
 
+        /// <summary>The second-factor methods (transport names) the user enrolled in.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<string> MFAEnrollments { get; set; } = new System.Collections.Generic.List<string>();
+
         /// <summary>Profile values by attribute id (invariant text).</summary>
         [JsonProperty]
         public System.Collections.Generic.Dictionary<Guid, string> ProfileValues { get; set; } = new System.Collections.Generic.Dictionary<Guid, string>();

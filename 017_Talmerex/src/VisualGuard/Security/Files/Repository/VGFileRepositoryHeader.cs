@@ -84,6 +84,16 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public Talmerex.VisualGuard.Security.IdentityModule.VGModule.WorkflowIdentity.VGWorkflowIdentity WorkflowImpersonatedUser { get; set; }
 
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.MFA.Policy.VGMFARepositoryPolicy MFARepositoryPolicy { get; set; }
+
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.MFA.Policy.VGMFAApplicationPolicy> MFAApplicationPolicies { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.MFA.Policy.VGMFAApplicationPolicy>();
+
+        /// <summary>The second-factor licence serial number installed (empty: none).</summary>
+        [JsonProperty]
+        public string MFASerialNumber { get; set; } = string.Empty;
+
         /// <summary>Secret key (Base64) that signs the tokens standing for a logged-on user's password.</summary>
         [JsonProperty]
         public string TokenKey { get; set; }

@@ -97,7 +97,8 @@ namespace Talmerex.VisualGuard.Security.VGMFAService.Entity
 	{
 		None = 0,
 		Link = 1,
-		OTP = 2
+		OTP = 2,
+		MagicLink = 3
 	}
 
 	public enum VGMFATransportMode
@@ -105,6 +106,10 @@ namespace Talmerex.VisualGuard.Security.VGMFAService.Entity
 		None = 0,
 		SMS = 1,
 		Email = 2,
-		Whatsapp = 3
+		Whatsapp = 3,
+		MicrosoftAuth = 4,
+		MicrosoftAuthenticator = MicrosoftAuth,
+		TOTP = 5,
+		Mobile = SMS
 	}
 }
