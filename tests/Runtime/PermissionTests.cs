@@ -114,6 +114,21 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void AttributeValueChangedOnARoleGrantIsKept()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGPermission country = f.Runtime.Permissions.GetPermission(RuntimeFixture.CountryPermissionId);
+                f.Runtime.Roles.GetAttributes(f.Sales, country).GetAttributeByName("Country").Value = "France";
+                f.Runtime.Roles.UpdateRole(f.Sales);
+
+                VGSecurityRuntime reopened = f.Reopen();
+                reopened.Authenticate("clerk", "clerkpwd");
+                Assert.Equal("France", reopened.Principal.GetPermission(RuntimeFixture.CountryPermissionId)["Country"]);
+            }
+        }
+
+        [Fact]
         public void CancelledRoleChoiceFailsTheLogOn()
         {
             using (RuntimeFixture f = new RuntimeFixture())

@@ -165,10 +165,14 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
         }
 
-        /// <summary>The attribute values of the permission in the set (its defaults where the set gives none).</summary>
-        public VGPermissionAttributeCollection GetAttributes(VGPermissionSet permissionSet, VGPermission permission)
+        /// <summary>
+        /// The attributes of the permission in the set; setting a value changes the set, written by
+        /// UpdatePermissionSet (values of a permission not in the set are not kept).
+        /// </summary>
+        public VGGrantedPermissionAttributeCollection GetAttributes(VGPermissionSet permissionSet, VGPermission permission)
         {
-            return permission.CloneForGrant(Stored(permissionSet).GrantedPermissions.FirstOrDefault(g => g.PermissionId == permission.Id)).Attributes;
+            VGGrantedPermission grant = Stored(permissionSet).GrantedPermissions.FirstOrDefault(g => g.PermissionId == permission.Id) ?? new VGGrantedPermission(permission.Id);
+            return new VGGrantedPermissionAttributeCollection(grant, Storage.FindPermission(permission.Id) ?? permission);
         }
 
         /// <summary>The ids of the sets a set includes, at any depth (the set itself first).</summary>

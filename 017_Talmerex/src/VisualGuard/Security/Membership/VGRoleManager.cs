@@ -223,11 +223,14 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Save();
         }
 
-        /// <summary>The attribute values of the permission as granted to the role (its defaults where the grant has none).</summary>
-        public VGPermissionAttributeCollection GetAttributes(VGRole role, VGPermission permission)
+        /// <summary>
+        /// The attributes of the permission as granted to the role; setting a value changes the
+        /// grant, written by UpdateRole (values of a permission not granted are not kept).
+        /// </summary>
+        public VGGrantedPermissionAttributeCollection GetAttributes(VGRole role, VGPermission permission)
         {
-            VGGrantedPermission grant = StoredRole(role).Permissions.FirstOrDefault(g => g.PermissionId == permission.Id);
-            return permission.CloneForGrant(grant).Attributes;
+            VGGrantedPermission grant = StoredRole(role).Permissions.FirstOrDefault(g => g.PermissionId == permission.Id) ?? new VGGrantedPermission(permission.Id);
+            return new VGGrantedPermissionAttributeCollection(grant, Storage.FindPermission(permission.Id) ?? permission);
         }
 
         /// <summary>Sets the attribute values of the permission as granted to the role.</summary>
