@@ -172,8 +172,7 @@ namespace Program.Tests.Runtime
             {
                 VGSecurityAction action = new VGSecurityAction { TargetType = typeof(Screen).FullName };
                 action.Properties["usersMenuItem.Visible"] = "false";
-                f.Restricted.Actions.Add(action);
-                f.Runtime.Permissions.UpdatePermission(f.Restricted);
+                f.Runtime.Actions.AddActionToPermission(f.Restricted, new Talmerex.VisualGuard.Security.Permission.VGGrantedAction(action));
                 f.Runtime.PermissionsLoading += (s, e) => e.Roles = e.Roles.Where(r => r.Name == "Administrator").ToArray();
                 f.Runtime.Authenticate("jsmith", "pwd");
                 Screen screen = new Screen();

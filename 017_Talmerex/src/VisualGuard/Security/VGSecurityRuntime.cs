@@ -68,6 +68,7 @@ namespace Talmerex.VisualGuard.Security
             Groups = new VGGroupManager(this);
             PermissionSets = new VGPermissionSetManager(this);
             EventLogs = new VGEventLogManager(this);
+            Actions = new VGActionManager(this);
             MFA = new Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager(this);
             IdentityServers = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityServerManager(this);
             IdentityAppClients = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityAppClientManager(this);
@@ -329,6 +330,7 @@ namespace Talmerex.VisualGuard.Security
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }
         public VGEventLogManager EventLogs { get; private set; }
+        public VGActionManager Actions { get; private set; }
         public Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager MFA { get; private set; }
 
         /// <summary>The repository's second-factor licence.</summary>

@@ -62,6 +62,10 @@ namespace Talmerex.VisualGuard.Security.Action
             return types.ToArray();
         }
 
+        /// <summary>Identity of the action within its permission.</summary>
+        [JsonProperty]
+        public Guid Id { get; set; } = Guid.NewGuid();
+
         /// <summary>Full name of the type the action applies to.</summary>
         [JsonProperty]
         public string TargetType { get; set; }

@@ -6,22 +6,24 @@ namespace Talmerex.VisualGuard.Security.Permission
 {
     /// <summary>A security action as given to a permission: the action and its identity within the permission.</summary>
     [Serializable]
-    public class VGGrantedAction
+    public class VGGrantedAction : VGIGrantedAction
     {
         public VGGrantedAction(VGSecurityAction action)
         {
-            Id = Guid.NewGuid();
             Action = action ?? throw new ArgumentNullException("action");
         }
 
-        public Guid Id { get; private set; }
+        /// <summary>The action's identity (the action's own).</summary>
+        public Guid Id => Action.Id;
+
+        public bool IsComplete => !string.IsNullOrEmpty(Action.TargetType) && Action.Properties.Count > 0;
 
         public VGSecurityAction Action { get; }
 
         /// <summary>A copy of the action (its own properties), with a new identity, for the permission.</summary>
         public VGGrantedAction Duplicate(VGPermission permission)
         {
-            VGSecurityAction copy = new VGSecurityAction { TargetType = Action.TargetType };
+            VGSecurityAction copy = new VGSecurityAction { Id = Guid.NewGuid(), TargetType = Action.TargetType };
             foreach (var property in Action.Properties)
             {
                 copy.Properties.Add(property.Key, property.Value);
