@@ -85,10 +85,10 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         public Talmerex.VisualGuard.Security.IdentityModule.VGModule.WorkflowIdentity.VGWorkflowIdentity WorkflowImpersonatedUser { get; set; }
 
         [JsonProperty]
-        public Talmerex.VisualGuard.Security.MFA.Policy.VGMFARepositoryPolicy MFARepositoryPolicy { get; set; }
+        public Talmerex.VisualGuard.Security.Membership.VGMFARepositoryPolicy MFARepositoryPolicy { get; set; }
 
         [JsonProperty]
-        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.MFA.Policy.VGMFAApplicationPolicy> MFAApplicationPolicies { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.MFA.Policy.VGMFAApplicationPolicy>();
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGMFAApplicationPolicy> MFAApplicationPolicies { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGMFAApplicationPolicy>();
 
         /// <summary>The second-factor licence serial number installed (empty: none).</summary>
         [JsonProperty]

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using Talmerex.VisualGuard.Security.VGMFAService.Entity;
+using Talmerex.VisualGuard.Security.MFA.Policy;
 
-namespace Talmerex.VisualGuard.Security.MFA.Policy
+namespace Talmerex.VisualGuard.Security.Membership
 {
     /// <summary>The second-factor rules of the repository or of an application.</summary>
     public interface VGIMFAPolicy

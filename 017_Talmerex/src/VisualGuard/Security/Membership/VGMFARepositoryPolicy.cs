@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.MFA.Policy;
 
-namespace Talmerex.VisualGuard.Security.MFA.Policy
+namespace Talmerex.VisualGuard.Security.Membership
 {
     /// <summary>The repository's second-factor rules, and where users enrol.</summary>
     [JsonObject(MemberSerialization.OptIn)]

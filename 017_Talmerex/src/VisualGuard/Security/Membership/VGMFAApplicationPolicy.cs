@@ -1,7 +1,8 @@
 using System;
 using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.MFA.Policy;
 
-namespace Talmerex.VisualGuard.Security.MFA.Policy
+namespace Talmerex.VisualGuard.Security.Membership
 {
     /// <summary>An application's second-factor rules.</summary>
     [JsonObject(MemberSerialization.OptIn)]

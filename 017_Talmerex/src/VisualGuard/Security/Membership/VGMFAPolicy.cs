@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using Talmerex.VisualGuard.Security.VGMFAService.Entity;
+using Talmerex.VisualGuard.Security.MFA.Policy;
 
-namespace Talmerex.VisualGuard.Security.MFA.Policy
+namespace Talmerex.VisualGuard.Security.Membership
 {
     /// <summary>Second-factor rules: the preferred methods, the session length and the logons allowed before enrolment.</summary>
     [JsonObject(MemberSerialization.OptIn)]
