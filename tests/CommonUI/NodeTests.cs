@@ -134,6 +134,20 @@ namespace Program.Tests.CommonUI
         }
 
         [Fact]
+        public void VerbOfferedToThePropertyGridRunsTheNodeCommand()
+        {
+            TestNode node = new TestNode("node");
+            Assert.Null(node.Site);
+            node.AddVerb(new NodeDesignerVerb(node, "Manage", "Manage..."));
+
+            System.ComponentModel.Design.IMenuCommandService commands =
+                (System.ComponentModel.Design.IMenuCommandService)node.Site.GetService(typeof(System.ComponentModel.Design.IMenuCommandService));
+            commands.Verbs[0].Invoke();
+
+            Assert.Equal(new[] { "Manage" }, node.Commands);
+        }
+
+        [Fact]
         public void NewNameTakesTheFirstFreeNumber()
         {
             TestNode root = new TestNode("root");
@@ -200,6 +214,14 @@ namespace Program.Tests.CommonUI
                 base.OnAddMenuItems(allowsToRename, enablesGotoDefinition);
                 AddMenuItem(new NodeMenuItem("Refresh", RefreshAction, this, Keys.F5, "Refresh", InsertionPoint.New, true));
                 AddMenuItem(NodeMenuItem.CreateMenuSeparator(InsertionPoint.Neutral));
+            }
+
+            public readonly List<string> Commands = new List<string>();
+
+            public override void MenuAction(string command)
+            {
+                Commands.Add(command);
+                base.MenuAction(command);
             }
 
             public override void Save()

@@ -119,6 +119,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         private bool menuItemsLoaded;
         private string defaultAction = GoToReferenceAction;
         private DesignerVerbCollection verbs;
+        private NodeSite nodeSite;
         private bool isRemoving;
         private bool isRenamable = true;
         private bool isVisible = true;
@@ -1344,6 +1345,33 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         public DesignerVerbCollection DesignerVerbs
         {
             get { return this.Verbs; }
+        }
+
+        /// <summary>
+        /// While the node offers verbs and has no other site, its site is the one through which the
+        /// property grid shows them.
+        /// </summary>
+        [Browsable(false)]
+        public override ISite Site
+        {
+            get
+            {
+                ISite site = base.Site;
+                if (site != null || this.isDisposed)
+                {
+                    return site;
+                }
+                if (this.Verbs.Count == 0)
+                {
+                    return null;
+                }
+                if (this.nodeSite == null)
+                {
+                    this.nodeSite = new NodeSite(this);
+                }
+                return this.nodeSite;
+            }
+            set { base.Site = value; }
         }
 
         public void AddVerb(DesignerVerb verb)
