@@ -9,7 +9,6 @@ using Talmerex.VisualGuard.Security.AssemblySystem.ApplicationLoader;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Permission;
-using Talmerex.VisualGuard.Security.Tools.PBSecurityEditor;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicationLoader;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;

@@ -4,15 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Talmerex.VisualGuard.Common.UI;
-using Talmerex.VisualGuard.FrameworkConfigUpgrade.model.V2024_002;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Membership;
-using Talmerex.VisualGuard.Security.MFA.Enrollment;
 using Talmerex.VisualGuard.Security.MFA.Policy;
 using Talmerex.VisualGuard.Security.VGMFAService.Entity;
-using Talmerex.VisualGuard.Security.VGSecurityService;
-using Talmerex.VisualGuard.Security.VGSecurityService.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.ResourceFiles;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy

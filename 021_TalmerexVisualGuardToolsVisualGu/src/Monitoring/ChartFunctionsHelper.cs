@@ -8,7 +8,6 @@ using DevExpress.XtraPrinting;
 using Talmerex.VisualGuard.Security.Logging;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Monitoring.Graphs;
-using Talmerex.VisualGuard.Security.Monitoring.Graphs.GraphDataPoint;
 using Talmerex.VisualGuard.Security.Monitoring.Graphs.GraphSeriesContainer;
 using ChartTitle = DevExpress.XtraCharts.ChartTitle;
 using Random = System.Random;

@@ -135,7 +135,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard
             }
         }
 
-        public Talmerex.VisualGuard.Security.VGUserRoles objVGUserRoles
+        public VGUserRoles objVGUserRoles
         {
             get{ return this.userRolesSelectionUserControl.objVGUserRoles; }
             set { this.userRolesSelectionUserControl.objVGUserRoles = value; }
