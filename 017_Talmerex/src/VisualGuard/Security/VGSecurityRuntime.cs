@@ -68,6 +68,7 @@ namespace Talmerex.VisualGuard.Security
             Groups = new VGGroupManager(this);
             PermissionSets = new VGPermissionSetManager(this);
             EventLogs = new VGEventLogManager(this);
+            Monitoring = new Talmerex.VisualGuard.Security.Monitoring.VGMonitoringManager(this);
             Actions = new VGActionManager(this);
             MFA = new Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager(this);
             IdentityServers = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityServerManager(this);
@@ -330,6 +331,7 @@ namespace Talmerex.VisualGuard.Security
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }
         public VGEventLogManager EventLogs { get; private set; }
+        public Talmerex.VisualGuard.Security.Monitoring.VGMonitoringManager Monitoring { get; private set; }
         public VGActionManager Actions { get; private set; }
         public Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager MFA { get; private set; }
 

@@ -4,6 +4,9 @@ using System.Linq;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Files.Repository;
 using Talmerex.VisualGuard.Security.Logging;
+using Talmerex.VisualGuard.Security.Monitoring;
+using Talmerex.VisualGuard.Security.Monitoring.Graphs.VGGraphDataPoint;
+using Talmerex.VisualGuard.Security.Monitoring.Graphs.VGGraphDataPoint.VGGraphDataPointInformation;
 
 namespace Talmerex.VisualGuard.Security.Membership
 {
@@ -23,7 +26,54 @@ namespace Talmerex.VisualGuard.Security.Membership
         private VGFileRepositoryStorage Storage => runtime.Storage;
 
         /// <summary>The event ids declared in the repository.</summary>
-        public List<VGEventId> GetAllEventIds() => GetAllCustomEventIds();
+        public List<VGEventId> GetAllEventIds()
+        {
+            List<VGEventId> ids = GetAllCustomEventIds();
+            foreach (VGPredefinedMessageId id in Enum.GetValues(typeof(VGPredefinedMessageId)))
+            {
+                if (!ids.Any(e => e.EventId == (int)id))
+                {
+                    ids.Add(new VGEventId((int)id, Describe(id), false));
+                }
+            }
+            return ids.OrderBy(e => e.EventId).ToList();
+        }
+
+        private static string Describe(VGPredefinedMessageId id)
+        {
+            switch (id)
+            {
+                case VGPredefinedMessageId.LogonAttemptSucceed:
+                    return "Successful logon attempt";
+                case VGPredefinedMessageId.LogonAttemptFailed:
+                    return "Failed logon attempt";
+                case VGPredefinedMessageId.CannotLoadSecurityProfileData:
+                    return "Cannot load the security profile";
+                default:
+                    return "Cannot create a token";
+            }
+        }
+
+        /// <summary>The log events a point of a monitoring chart counts, a page of them.</summary>
+        public List<VGEventLog> GetEventLogsEntriesForDataPoint(VGIGraphDataPoint dataPoint, int pageIndex, int pageSize, VGEventLogSortByColumnType sortBy, VGSortOrderType order, out int totalRecords)
+        {
+            return GetEventLogsEntriesForDataPoint(dataPoint, DateTime.MinValue, DateTime.MaxValue, pageIndex, pageSize, sortBy, order, out totalRecords);
+        }
+
+        /// <summary>The log events a point of a monitoring chart counts between two dates, a page of them.</summary>
+        public List<VGEventLog> GetEventLogsEntriesForDataPoint(VGIGraphDataPoint dataPoint, DateTime startDate, DateTime endDate, int pageIndex, int pageSize, VGEventLogSortByColumnType sortBy, VGSortOrderType order, out int totalRecords)
+        {
+            VGIGraphDataPointInformation information = dataPoint.DataPointInformation;
+            VGEventLogArgs args = new VGEventLogArgs();
+            args.SetEventId(information.EventId);
+            args.SetStartDate(startDate);
+            args.SetEndDate(endDate);
+            args.SetPageIndex(pageIndex);
+            args.SetPageSize(pageSize);
+            args.SetSortBy(sortBy);
+            args.SetSortOrder(order);
+            return Search(args, r => VGMonitoringManager.Matches(information, r), out totalRecords);
+        }
 
         public List<VGEventId> GetAllCustomEventIds() => Storage.Header.CustomEventIds.OrderBy(e => e.EventId).ToList();
 
@@ -175,11 +225,13 @@ namespace Talmerex.VisualGuard.Security.Membership
             return args;
         }
 
-        private List<VGEventLog> Search(VGEventLogArgs args, out int totalRecords)
+        private List<VGEventLog> Search(VGEventLogArgs args, out int totalRecords) => Search(args, r => true, out totalRecords);
+
+        private List<VGEventLog> Search(VGEventLogArgs args, Func<VGLogRecord, bool> filter, out int totalRecords)
         {
             Dictionary<int, VGEventId> ids = GetAllEventIds().GroupBy(e => e.EventId).ToDictionary(g => g.Key, g => g.First());
             Dictionary<Guid, string> names = Storage.Applications.ToDictionary(a => a.RepositoryId, a => a.Name);
-            IEnumerable<VGEventLog> events = Storage.ReadLog()
+            IEnumerable<VGEventLog> events = Storage.ReadLog().Where(filter)
                 .Where(r => Utc(r.TimeStamp) >= Utc(args.StartDate) && Utc(r.TimeStamp) <= Utc(args.EndDate))
                 .Where(r => !args.ApplicationId.HasValue || r.ApplicationId == args.ApplicationId.Value)
                 .Where(r => !args.EventId.HasValue || r.EventId == args.EventId.Value)

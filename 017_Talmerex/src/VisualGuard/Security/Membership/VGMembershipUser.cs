@@ -9,7 +9,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// to the repository through <see cref="VGMembership"/> (or the runtime's Membership).
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGMembershipUser : VGIPermissionAuditSupported, VGIDocumentationMembershipObject
+    public class VGMembershipUser : VGIPermissionAuditSupported, VGIDocumentationMembershipObject, Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation
     {
         public VGMembershipUser()
         {
@@ -190,6 +190,16 @@ namespace Talmerex.VisualGuard.Security.Membership
         }
 
         private VGMembershipManager OwnerOrDefault => Owner ?? VGSecurityManager.Runtime.Membership;
+
+        /// <summary>What the account's identity module tells of it.</summary>
+        public Talmerex.VisualGuard.Security.IdentityModule.VGIdentityInformation IdentityInformation => new Talmerex.VisualGuard.Security.IdentityModule.VGIdentityInformation(this);
+
+        /// <summary>The account's identity, as the identity modules take it.</summary>
+        public Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation Principal => this;
+
+        string Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation.IdentityModuleName => IdentityInformation.ModuleName;
+
+        Talmerex.VisualGuard.Security.IdentityModule.VGIdentityInformation Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation.Claims => IdentityInformation;
 
         public override string ToString() => UserName;
     }

@@ -1,0 +1,11 @@
+namespace Talmerex.VisualGuard.Security.Logging
+{
+    /// <summary>The event ids the repository itself declares (custom ids of the applications start at 100).</summary>
+    public enum VGPredefinedMessageId
+    {
+        LogonAttemptSucceed = 1,
+        LogonAttemptFailed = 2,
+        CannotLoadSecurityProfileData = 3,
+        CannotCreateToken = 4
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Talmerex.VisualGuard.Security.Monitoring.Graphs.GraphSeriesContainer
+{
+    /// <summary>Counts the authentication tokens alive, for a user or an application when one is set.</summary>
+    public class VGActiveTokenGraphSeries : VGIGraphSeries
+    {
+        public string Title => "Active tokens";
+        public Guid? UserId { get; set; }
+        public Guid? AppId { get; set; }
+
+        public override string ToString() => Title;
+    }
+}

@@ -1,0 +1,12 @@
+using Talmerex.VisualGuard.Security.IdentityModule;
+
+namespace Talmerex.VisualGuard.Security.Role
+{
+    /// <summary>The identity of an account as its identity module gives it.</summary>
+    public interface VGIPrincipalInformation
+    {
+        string IdentityModuleName { get; }
+
+        VGIdentityInformation Claims { get; }
+    }
+}
