@@ -1,36 +1,7 @@
-// Stand-in for DevExpress: declares the namespaces the callers import, some of which hold no type the callers use.
-namespace DevExpress.Data { internal static class NamespaceMarker { } }
+// Stand-in for DevExpress: namespaces the callers import that hold no type the callers use.
 namespace DevExpress.Data.Filtering { internal static class NamespaceMarker { } }
-namespace DevExpress.Drawing { internal static class NamespaceMarker { } }
-namespace DevExpress.LookAndFeel { internal static class NamespaceMarker { } }
-namespace DevExpress.Printing.Core.Native { internal static class NamespaceMarker { } }
-namespace DevExpress.Utils { internal static class NamespaceMarker { } }
-namespace DevExpress.Utils.Controls { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Extensions { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraBars { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Docking { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraBars.Ribbon.Popup { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraCharts { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraEditors { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraEditors.Controls { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraEditors.Mask { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraEditors.Repository { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Blending { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Columns { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Drawing { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Views.Base { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Views.Grid { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Views.Grid.Handler { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Views.Printing { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraLayout { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraPrinting { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTab { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTreeList { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTreeList.Columns { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTreeList.Nodes { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraLayout.Utils { internal static class NamespaceMarker { } }
-namespace DevExpress.Utils.Behaviors { internal static class NamespaceMarker { } }
-namespace DevExpress.Images { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTreeList.Data { internal static class NamespaceMarker { } }
