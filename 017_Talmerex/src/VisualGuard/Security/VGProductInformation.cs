@@ -21,6 +21,9 @@ namespace Talmerex.VisualGuard.Security
         /// <summary>Oldest runtime version that can read a repository written by this one.</summary>
         public static readonly Version MinimumRuntimeVersion = new Version(1, 0);
 
+        /// <summary>Oldest console that can administer the applications built on this runtime.</summary>
+        public static Version MinimumConsoleVersion => new Version(1, 0);
+
         /// <summary>Version stamped into a new repository.</summary>
         public static readonly Version VersionForNewRepository = new Version(1, 0);
 

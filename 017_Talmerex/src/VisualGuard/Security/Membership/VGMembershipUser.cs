@@ -192,14 +192,14 @@ namespace Talmerex.VisualGuard.Security.Membership
         private VGMembershipManager OwnerOrDefault => Owner ?? VGSecurityManager.Runtime.Membership;
 
         /// <summary>What the account's identity module tells of it.</summary>
-        public Talmerex.VisualGuard.Security.IdentityModule.VGIdentityInformation IdentityInformation => new Talmerex.VisualGuard.Security.IdentityModule.VGIdentityInformation(this);
+        public Talmerex.VisualGuard.Security.Identity.VGIdentityInformation IdentityInformation => new Talmerex.VisualGuard.Security.Identity.VGIdentityInformation(this);
 
         /// <summary>The account's identity, as the identity modules take it.</summary>
         public Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation Principal => this;
 
         string Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation.IdentityModuleName => IdentityInformation.ModuleName;
 
-        Talmerex.VisualGuard.Security.IdentityModule.VGIdentityInformation Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation.Claims => IdentityInformation;
+        Talmerex.VisualGuard.Security.Identity.VGIdentityInformation Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation.Claims => IdentityInformation;
 
         public override string ToString() => UserName;
     }

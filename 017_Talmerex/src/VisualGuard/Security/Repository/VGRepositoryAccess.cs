@@ -15,6 +15,9 @@ namespace Talmerex.VisualGuard.Security.Repository
             this.runtime = runtime;
         }
 
+        /// <summary>The time spent in the repository's storage.</summary>
+        public VGPerformanceTracing Performance { get; } = new VGPerformanceTracing();
+
         /// <summary>Reads the repository's description.</summary>
         public VGRepository GetCurrentRepository() => new VGRepository(runtime, runtime.Storage.Header);
 

@@ -1,4 +1,4 @@
-using Talmerex.VisualGuard.Security.IdentityModule;
+using Talmerex.VisualGuard.Security.Identity;
 
 namespace Talmerex.VisualGuard.Security.Role
 {

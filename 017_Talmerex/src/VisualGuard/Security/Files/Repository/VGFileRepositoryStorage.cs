@@ -127,40 +127,46 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         /// <summary>Reads every file again.</summary>
         public void Reload()
         {
-            lock (sync)
+            using (Talmerex.VisualGuard.Security.Repository.VGPerformanceTracing.Trace("Reload"))
             {
-                Header = Read<VGFileRepositoryHeader>(HeaderFileName) ?? new VGFileRepositoryHeader();
-                Applications = Read<List<VGApplication>>(ApplicationsFileName) ?? new List<VGApplication>();
-                Users = Read<List<VGMembershipUser>>(UsersFileName) ?? new List<VGMembershipUser>();
-                Roles = Read<List<VGRole>>(RolesFileName) ?? new List<VGRole>();
-                Permissions = Read<List<VGPermission>>(PermissionsFileName) ?? new List<VGPermission>();
-                Groups = Read<List<VGGroup>>(GroupsFileName) ?? new List<VGGroup>();
-                PermissionFolders = Read<List<VGPermissionFolder>>(PermissionFoldersFileName) ?? new List<VGPermissionFolder>();
-                PermissionSets = Read<List<VGPermissionSet>>(PermissionSetsFileName) ?? new List<VGPermissionSet>();
-                Modules = Read<List<Talmerex.VisualGuard.Security.Module.VGModule>>(ModulesFileName) ?? new List<Talmerex.VisualGuard.Security.Module.VGModule>();
-                Domains = Read<List<Talmerex.VisualGuard.Security.Domain.VGDomain>>(DomainsFileName) ?? new List<Talmerex.VisualGuard.Security.Domain.VGDomain>();
-                PlacePermissions();
-                MarkRoles();
+                lock (sync)
+                {
+                    Header = Read<VGFileRepositoryHeader>(HeaderFileName) ?? new VGFileRepositoryHeader();
+                    Applications = Read<List<VGApplication>>(ApplicationsFileName) ?? new List<VGApplication>();
+                    Users = Read<List<VGMembershipUser>>(UsersFileName) ?? new List<VGMembershipUser>();
+                    Roles = Read<List<VGRole>>(RolesFileName) ?? new List<VGRole>();
+                    Permissions = Read<List<VGPermission>>(PermissionsFileName) ?? new List<VGPermission>();
+                    Groups = Read<List<VGGroup>>(GroupsFileName) ?? new List<VGGroup>();
+                    PermissionFolders = Read<List<VGPermissionFolder>>(PermissionFoldersFileName) ?? new List<VGPermissionFolder>();
+                    PermissionSets = Read<List<VGPermissionSet>>(PermissionSetsFileName) ?? new List<VGPermissionSet>();
+                    Modules = Read<List<Talmerex.VisualGuard.Security.Module.VGModule>>(ModulesFileName) ?? new List<Talmerex.VisualGuard.Security.Module.VGModule>();
+                    Domains = Read<List<Talmerex.VisualGuard.Security.Domain.VGDomain>>(DomainsFileName) ?? new List<Talmerex.VisualGuard.Security.Domain.VGDomain>();
+                    PlacePermissions();
+                    MarkRoles();
+                }
             }
         }
 
         /// <summary>Writes every file (each through a temporary file, so a file is never half written).</summary>
         public void Save()
         {
-            lock (sync)
+            using (Talmerex.VisualGuard.Security.Repository.VGPerformanceTracing.Trace("Save"))
             {
-                PlacePermissions();
-                Write(HeaderFileName, Header);
-                Write(ApplicationsFileName, Applications);
-                Write(UsersFileName, Users);
-                Write(RolesFileName, Roles);
-                Write(PermissionsFileName, Permissions);
-                Write(GroupsFileName, Groups);
-                Write(PermissionFoldersFileName, PermissionFolders);
-                Write(PermissionSetsFileName, PermissionSets);
-                Write(ModulesFileName, Modules);
-                Write(DomainsFileName, Domains);
-                MarkRoles();
+                lock (sync)
+                {
+                    PlacePermissions();
+                    Write(HeaderFileName, Header);
+                    Write(ApplicationsFileName, Applications);
+                    Write(UsersFileName, Users);
+                    Write(RolesFileName, Roles);
+                    Write(PermissionsFileName, Permissions);
+                    Write(GroupsFileName, Groups);
+                    Write(PermissionFoldersFileName, PermissionFolders);
+                    Write(PermissionSetsFileName, PermissionSets);
+                    Write(ModulesFileName, Modules);
+                    Write(DomainsFileName, Domains);
+                    MarkRoles();
+                }
             }
         }
 
@@ -225,29 +231,35 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         /// <summary>Adds an entry at the end of log.jsonl.</summary>
         public void AppendLog(VGLogRecord record)
         {
-            lock (sync)
+            using (Talmerex.VisualGuard.Security.Repository.VGPerformanceTracing.Trace("AppendLog"))
             {
-                File.AppendAllText(Path.Combine(Folder, LogFileName), JsonConvert.SerializeObject(record, Formatting.None) + "\n", Encoding.UTF8);
+                lock (sync)
+                {
+                    File.AppendAllText(Path.Combine(Folder, LogFileName), JsonConvert.SerializeObject(record, Formatting.None) + "\n", Encoding.UTF8);
+                }
             }
         }
 
         /// <summary>The log entries, oldest first.</summary>
         public List<VGLogRecord> ReadLog()
         {
-            List<VGLogRecord> records = new List<VGLogRecord>();
-            string path = Path.Combine(Folder, LogFileName);
-            if (!File.Exists(path))
+            using (Talmerex.VisualGuard.Security.Repository.VGPerformanceTracing.Trace("ReadLog"))
             {
+                List<VGLogRecord> records = new List<VGLogRecord>();
+                string path = Path.Combine(Folder, LogFileName);
+                if (!File.Exists(path))
+                {
+                    return records;
+                }
+                foreach (string line in File.ReadAllLines(path, Encoding.UTF8))
+                {
+                    if (line.Trim().Length > 0)
+                    {
+                        records.Add(JsonConvert.DeserializeObject<VGLogRecord>(line));
+                    }
+                }
                 return records;
             }
-            foreach (string line in File.ReadAllLines(path, Encoding.UTF8))
-            {
-                if (line.Trim().Length > 0)
-                {
-                    records.Add(JsonConvert.DeserializeObject<VGLogRecord>(line));
-                }
-            }
-            return records;
         }
 
         /// <summary>Empties the log.</summary>

@@ -1,6 +1,7 @@
+using Talmerex.VisualGuard.Security.IdentityModule;
 using Talmerex.VisualGuard.Security.Membership;
 
-namespace Talmerex.VisualGuard.Security.IdentityModule
+namespace Talmerex.VisualGuard.Security.Identity
 {
     /// <summary>
     /// What the identity module of an account tells of it: the module's name ("VGWindows" for Windows
