@@ -13,6 +13,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
 	using Talmerex.VisualGuard.Common.UI;
 	using Talmerex.VisualGuard.Security.App;
 	using Talmerex.VisualGuard.Security.AssemblySystem;
+	using Talmerex.VisualGuard.Security.Scripting;
 	using Talmerex.VisualGuard.Security.Common;
 	using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
     using Talmerex.VisualGuard.Security;

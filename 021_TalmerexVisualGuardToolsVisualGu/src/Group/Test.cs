@@ -3,6 +3,7 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Database;
 using Talmerex.VisualGuard.Security.Common;
+using Talmerex.VisualGuard.Security.Domain.ActiveDirectory;
 using Talmerex.VisualGuard.Security.CommonProfileAttribute;
 using Talmerex.VisualGuard.Security.UserProfile;
 using System.Collections;

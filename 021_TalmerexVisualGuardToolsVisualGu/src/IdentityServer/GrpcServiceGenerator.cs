@@ -1,4 +1,6 @@
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.CraftSystem;
+using Talmerex.VisualGuard.Security.IdentityServer;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -3,6 +3,8 @@ using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
+using Talmerex.VisualGuard.Security.IdentityModule.VGModule.IdentityServerIdentity;
+using Talmerex.VisualGuard.Security.IdentityModule.VGModule.WorkflowIdentity;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings.ResourceFiles;
 

@@ -16,6 +16,7 @@ using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.IdentityModule;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Module;
+using Talmerex.VisualGuard.Security.Module.ModuleOptions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionMatrix.ResourceFiles;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionMatrix.View;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PBIntegration
 {

@@ -14,6 +14,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
     using Talmerex.VisualGuard.Common.UI.Editor;
     using Talmerex.VisualGuard.Security;
     using Talmerex.VisualGuard.Security.Membership;
+    using Talmerex.VisualGuard.Security.Scripting.Expressions.Util.TypeConversion;
     using Talmerex.VisualGuard.Security.Common;
     using Talmerex.VisualGuard.Common.UI.PropertyGrid;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;

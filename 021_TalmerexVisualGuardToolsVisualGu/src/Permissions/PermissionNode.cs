@@ -18,6 +18,8 @@ using Talmerex.VisualGuard.Security.AssemblySystem.ApplicationLoader;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Permission;
+using Talmerex.VisualGuard.Security.Scripting;
+using Talmerex.VisualGuard.Security.Scripting.Expressions.Util.TypeConversion;
 using Talmerex.VisualGuard.Security.Tools.Documentation;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
 using Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader;

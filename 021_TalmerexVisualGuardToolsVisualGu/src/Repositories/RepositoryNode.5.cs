@@ -12,6 +12,7 @@ using Talmerex.VisualGuard.Security.Monitoring;
 using Talmerex.VisualGuard.Security.Repository;
 using Talmerex.VisualGuard.Security.Repository.RepositoryData.Information;
 using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
+using Talmerex.VisualGuard.Security.Scripting;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
+using Talmerex.VisualGuard.Security.IdentityModule.VGModule.IdentityServerIdentity;
+using Talmerex.VisualGuard.Security.IdentityModule.VGModule.WorkflowIdentity;
 using Talmerex.VisualGuard.Security.Common.Crypto;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Module;
@@ -15,10 +17,14 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Domains.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Encryption.ResourceFiles;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Adfs.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.IdentityServer.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.ResourceFiles;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Modules.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.ResourceFiles;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.WebPortal.ResourceFiles;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.SMTPSettings.ResourceFiles;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings
 {

@@ -14,6 +14,7 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Modules;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings.ResourceFiles;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.SMTPSettings;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.WebPortal;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Authentication;
+using Talmerex.VisualGuard.Security.Identity;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Role;
 using Talmerex.VisualGuard.Common.UI;

@@ -1,5 +1,6 @@
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.IdentityServer;
 using Talmerex.VisualGuard.Security.Membership;
 using System;
 using System.Collections.Generic;

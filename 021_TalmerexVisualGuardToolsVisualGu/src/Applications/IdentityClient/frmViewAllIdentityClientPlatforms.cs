@@ -2,6 +2,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.IdentityServer;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.ResourcesFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;

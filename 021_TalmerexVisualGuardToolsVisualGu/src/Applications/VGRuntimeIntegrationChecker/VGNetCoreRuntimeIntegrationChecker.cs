@@ -8,6 +8,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGRuntimeIn
     using Talmerex.VisualGuard.Security.App;
     using Talmerex.VisualGuard.Security.AssemblySystem;
     using Talmerex.VisualGuard.Security.Common;
+    using Talmerex.VisualGuard.Security.Scripting;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.AppDomainManager;
 
     /// <summary>

@@ -1,4 +1,5 @@
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.CraftSystem.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using System;
 using System.Windows.Forms;

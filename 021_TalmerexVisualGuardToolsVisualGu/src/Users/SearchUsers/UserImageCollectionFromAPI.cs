@@ -4,6 +4,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers {
     using System.Drawing;
     using Talmerex.VisualGuard.Security;
     using Talmerex.VisualGuard.Security.Common;
+    using Talmerex.VisualGuard.Security.Identity;
     using Talmerex.VisualGuard.Security.Membership;
     using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.ResourceFiles;
     using Talmerex.VisualGuard.Security.Role;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using Talmerex.VisualGuard.Security.Principal;
-using Talmerex.VisualGuard.Security.Runtime;
 using System.Data.SqlClient;
 using System.DirectoryServices.ActiveDirectory;
 
@@ -14,8 +12,6 @@ using Talmerex.VisualGuard.Common.UI;
 using System.Security.AccessControl;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Common;
-using Talmerex.VisualGuard.Common.UI.ADFinder;
-using Talmerex.VisualGuard.Security.Domain.ActiveDirectory;
 using System.Linq;
 using Talmerex.VisualGuard.Security.Domain;
 
