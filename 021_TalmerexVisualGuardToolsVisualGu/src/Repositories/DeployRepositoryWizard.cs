@@ -13,7 +13,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList.Columns;
 using Talmerex.VisualGuard.Security;
-using UIResource = Talmerex.VisualGuard.Security.Action.Design.Common.UIResource.ImageResource;
 
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Nodes;

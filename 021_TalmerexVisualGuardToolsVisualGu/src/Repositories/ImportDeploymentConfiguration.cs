@@ -8,7 +8,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Platform = Talmerex.VisualGuard.Security.Membership.Platform;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {
