@@ -69,6 +69,7 @@ namespace Talmerex.VisualGuard.Security
             PermissionSets = new VGPermissionSetManager(this);
             EventLogs = new VGEventLogManager(this);
             Monitoring = new Talmerex.VisualGuard.Security.Monitoring.VGMonitoringManager(this);
+            PowerBuilder = new VGPowerBuilderManager(this);
             Actions = new VGActionManager(this);
             MFA = new Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager(this);
             IdentityServers = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityServerManager(this);
@@ -332,6 +333,7 @@ namespace Talmerex.VisualGuard.Security
         public VGPermissionSetManager PermissionSets { get; private set; }
         public VGEventLogManager EventLogs { get; private set; }
         public Talmerex.VisualGuard.Security.Monitoring.VGMonitoringManager Monitoring { get; private set; }
+        public VGPowerBuilderManager PowerBuilder { get; private set; }
         public VGActionManager Actions { get; private set; }
         public Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager MFA { get; private set; }
 

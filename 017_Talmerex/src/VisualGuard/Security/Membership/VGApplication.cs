@@ -62,6 +62,14 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public DateTime CreationDate { get; set; } = DateTime.Now;
 
+        /// <summary>The objects of the PowerBuilder target, as last scanned (PowerBuilder applications).</summary>
+        [JsonProperty]
+        internal VGPBTargetStructure PBTargetStructure { get; set; }
+
+        /// <summary>The data windows to database tables mapping (PowerBuilder applications).</summary>
+        [JsonProperty]
+        internal VGPBPSDBItemsToComponentsMappings PBComponentMappings { get; set; }
+
         public override string ToString() => Name;
     }
 }

@@ -109,6 +109,21 @@ namespace Talmerex.VisualGuard.Security.Membership
             return copy;
         }
 
+        [JsonProperty("Extensions")]
+        private List<Talmerex.VisualGuard.Security.Permission.Extension.PowerServer.VGPermissionExtPowerServerInformation> extensions = new List<Talmerex.VisualGuard.Security.Permission.Extension.PowerServer.VGPermissionExtPowerServerInformation>();
+
+        /// <summary>The rights the permission carries for servers such as PowerServer.</summary>
+        public IReadOnlyList<Talmerex.VisualGuard.Security.Permission.Extension.VGPermissionExtension> Extensions => extensions;
+
+        /// <summary>Adds the extension, or replaces the one with its id.</summary>
+        public void SetExtension(Talmerex.VisualGuard.Security.Permission.Extension.PowerServer.VGPermissionExtPowerServerInformation extension)
+        {
+            RemoveExtension(extension.Id);
+            extensions.Add(extension);
+        }
+
+        public void RemoveExtension(Guid id) => extensions.RemoveAll(e => e.Id == id);
+
         public override string ToString() => FullName;
     }
 }
