@@ -26,6 +26,13 @@ namespace Talmerex.VisualGuard.Common.UI.Properties
         internal const string DeleteNodeQuestion = "Do you want to delete '{0}'?";
         internal const string TypeCodeToConfirm = "Type {0} to confirm.";
         internal const string NoDocumentationError = "No documentation can be generated for '{0}'.";
+        internal const string FindWindowsAccountsCaption = "Select Windows accounts";
+        internal const string FindWindowsAccountsLabel = "Part of the account or common name of the users or groups to find:";
+        internal const string SearchButtonText = "&Search";
+        internal const string AccountColumnText = "Account";
+        internal const string NameColumnText = "Name";
+        internal const string DirectorySearchError = "The directory could not be searched: {0}";
+        internal const string NoAccountFound = "No account was found.";
         internal const string OkButtonText = "OK";
         internal const string ErrorCaption = "Error";
         internal const string UnexpectedError = "An unexpected error occurred.";
