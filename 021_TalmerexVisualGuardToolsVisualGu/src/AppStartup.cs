@@ -11,6 +11,7 @@ using Talmerex.VisualGuard.Security.Common;
 using System.Reflection;
 using System.Globalization;
 using DevExpress.LookAndFeel;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
 {

@@ -1,4 +1,5 @@
 using System;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Domains
 {

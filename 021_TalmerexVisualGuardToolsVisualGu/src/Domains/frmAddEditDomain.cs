@@ -23,6 +23,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Data;
+using Talmerex.VisualGuard.Common.UI;
 using PACS = Talmerex.PACS.Runtime;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Domains

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Security.Cryptography;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.IdentityServer.ResourceFiles;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.IdentityServer
 {

@@ -14,6 +14,7 @@ using System.Web;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport.ResourceFiles;
+using Talmerex.VisualGuard.Security;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport
 {

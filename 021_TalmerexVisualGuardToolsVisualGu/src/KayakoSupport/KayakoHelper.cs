@@ -20,6 +20,7 @@ using Talmerex.VisualGuard.Security.Installer;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport.ResourceFiles;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp;
 using System.IO;
+using Talmerex.VisualGuard.Security;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
 {

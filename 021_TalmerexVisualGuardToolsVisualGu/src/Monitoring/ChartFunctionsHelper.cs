@@ -9,6 +9,7 @@ using Talmerex.VisualGuard.Security.Logging;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Monitoring.Graphs;
 using Talmerex.VisualGuard.Security.Monitoring.Graphs.GraphSeriesContainer;
+using Talmerex.VisualGuard.Security.Monitoring.Graphs.VGGraphDataPoint;
 using ChartTitle = DevExpress.XtraCharts.ChartTitle;
 using Random = System.Random;
 

@@ -34,6 +34,8 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Properties;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
+using Talmerex.VisualGuard.Security.Permission.Extension;
+using Talmerex.VisualGuard.Security.Permission.Extension.PowerServer;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
 {

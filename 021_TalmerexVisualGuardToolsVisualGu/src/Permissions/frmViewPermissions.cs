@@ -7,6 +7,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
   using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions.ResourceFiles;
   using Talmerex.VisualGuard.Security.Permission;
   using Talmerex.VisualGuard.Security.Membership;
+  using Talmerex.VisualGuard.Common.UI;
 
   /// <summary>
   /// Modal window listing one entity's effective permissions through ucViewPermissions.

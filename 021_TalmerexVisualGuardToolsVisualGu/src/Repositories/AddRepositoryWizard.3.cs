@@ -20,6 +20,8 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.ResourceFiles;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
+using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Security;
 
 
 

@@ -23,6 +23,8 @@ using Talmerex.VisualGuard.Security.Oracle.Repository;
 using Talmerex.VisualGuard.Security.VGIdentityServerClient;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.PACS.Runtime;
+using Talmerex.VisualGuard.Security.Authentication;
+using Talmerex.VisualGuard.Security;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {

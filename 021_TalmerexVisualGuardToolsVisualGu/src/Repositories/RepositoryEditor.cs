@@ -11,6 +11,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using Talmerex.VisualGuard.Security;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {

@@ -22,6 +22,7 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Security.Repository;
 using Talmerex.VisualGuard.Security.Role;
 using System.Linq;
+using Talmerex.VisualGuard.Security;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {

@@ -25,6 +25,7 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Windows;
+using Talmerex.VisualGuard.Security.Configuration;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {

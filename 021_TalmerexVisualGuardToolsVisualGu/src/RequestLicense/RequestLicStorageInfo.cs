@@ -3,6 +3,7 @@ using Talmerex.VisualGuard.Security.Common;
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense
 {
     using System;
+    using Talmerex.VisualGuard.Security;
 
     [Serializable]
     class RequestLicStorageInfo

@@ -25,6 +25,8 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.WebPortal.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.SMTPSettings.ResourceFiles;
+using Talmerex.VisualGuard.Security.Domain;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings
 {

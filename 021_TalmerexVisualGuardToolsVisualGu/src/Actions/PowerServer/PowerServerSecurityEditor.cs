@@ -15,6 +15,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Talmerex.VisualGuard.Security.PowerBuilder.DBComponentMapping;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer
 {

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Talmerex.VisualGuard.Security.Permission.Extension.PowerServer;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer
 {

@@ -15,6 +15,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Properties;
+using Talmerex.VisualGuard.Security.PowerBuilder.PBReader;
+using Talmerex.VisualGuard.Security.PowerBuilder.PBLStructure;
+using Talmerex.VisualGuard.Security.PowerBuilder.DBComponentMapping;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.PBComponentMappings
 {

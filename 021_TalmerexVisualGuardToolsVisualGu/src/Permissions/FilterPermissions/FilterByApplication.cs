@@ -5,6 +5,7 @@ using Talmerex.VisualGuard.Security.Membership;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions.FilterPermissions
 {

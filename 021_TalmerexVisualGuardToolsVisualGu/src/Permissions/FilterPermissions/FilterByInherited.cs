@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Talmerex.VisualGuard.Security.Membership;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions.ResourceFiles;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions.FilterPermissions
 {

@@ -4,6 +4,7 @@ using System.DirectoryServices;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Talmerex.VisualGuard.Common.UI.Nodes;
+using Talmerex.VisualGuard.Common.UI;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard
 {
