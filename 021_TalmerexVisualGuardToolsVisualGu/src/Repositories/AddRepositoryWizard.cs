@@ -29,7 +29,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
         /// <summary>
         /// Defaults to the administrator user type until another type is selected.
         /// </summary>
-        Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.UserType currentSelectedUserType = UserType.VGAdministrator;
+        Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.UserType currentSelectedUserType = UserType.VisualGuardUser;
 
         private RootNode rootNode;
 

@@ -256,7 +256,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
                 // shows the wait cursor.
                 if (roleItem == null) { return; }
 
-                frmViewPermissions frmViewPermissions = new frmViewPermissions(roleItem._role.IsSharedRole ? ViewPermissionControlType.SharedRole : ViewPermissionControlType.Role, this._runtime, roleItem._role, roleItem.Name);
+                frmViewPermissions frmViewPermissions = new frmViewPermissions(roleItem._role.IsSharedRole ? ViewPermissionControlType.SharedRoleEditor : ViewPermissionControlType.RoleEditor, this._runtime, roleItem._role, roleItem.Name);
                 frmViewPermissions.ShowDialog();
             }
         }

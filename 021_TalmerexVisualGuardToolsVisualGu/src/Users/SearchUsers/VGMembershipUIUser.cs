@@ -49,6 +49,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 
         public bool IsSelected { get; set; }
 
+        /// <summary>True when the user holds the administrator role of the repository.</summary>
+        public bool IsAdmin => runtime.Administration.HasAdminRole(EngineMembershipUser);
+
         public Image ImgViewPermissions => Properties.Resources.Search_16x16;
 
         public Image Deselect => Properties.Resources._282_user_delete;
