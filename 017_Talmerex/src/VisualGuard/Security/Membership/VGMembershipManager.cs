@@ -31,7 +31,53 @@ namespace Talmerex.VisualGuard.Security.Membership
             return runtime.Principal == null ? null : GetUser(runtime.Principal.Identity.Name);
         }
 
-        public VGMembershipUser GetUser(string userName) => Own(Storage.FindUser(userName));
+        /// <summary>The account with that name, or the Windows account with that security identifier.</summary>
+        public VGMembershipUser GetUser(string userName) => Own(Storage.FindUser(userName) ?? Storage.Users.FirstOrDefault(u => u.Sid != null && u.Sid == userName));
+
+        /// <summary>The Windows account declared for the directory account, or null.</summary>
+        public VGMembershipUser GetUser(Talmerex.VisualGuard.Security.Domain.ActiveDirectory.VGIActiveDirectoryAccount account)
+        {
+            return Own(Storage.Users.FirstOrDefault(u => u.AuthenticationMode == VGAuthenticationMode.Windows && (u.Sid == account.SidValue || string.Equals(u.UserName, account.Name, StringComparison.OrdinalIgnoreCase))));
+        }
+
+        /// <summary>
+        /// Declares a directory account as a Windows account of the repository (in the group, when one is
+        /// given); it receives the default role of the current application, if that has one.
+        /// </summary>
+        public VGMembershipUser AddActiveDirectoryEntity(Talmerex.VisualGuard.Security.Domain.ActiveDirectory.VGIActiveDirectoryAccount account, VGGroup group, out VGMembershipCreateStatus status)
+        {
+            if (account == null || string.IsNullOrEmpty(account.Name))
+            {
+                status = VGMembershipCreateStatus.InvalidUserName;
+                return null;
+            }
+            if (Storage.FindUser(account.Name) != null || GetUser(account) != null)
+            {
+                status = VGMembershipCreateStatus.DuplicateUserName;
+                return null;
+            }
+            if (Storage.Users.Count >= MaxUsers)
+            {
+                status = VGMembershipCreateStatus.MaxUsersExceeded;
+                return null;
+            }
+            VGMembershipUser user = new VGMembershipUser(account.Name) { AuthenticationMode = VGAuthenticationMode.Windows, Sid = account.SidValue };
+            Storage.Users.Add(user);
+            VGGroup stored = group == null ? null : Storage.Groups.FirstOrDefault(g => g.Id == group.Id);
+            if (stored != null)
+            {
+                stored.Members.Add(user.Id);
+            }
+            VGApplication application = Storage.FindApplication(runtime.ApplicationId);
+            VGRole defaultRole = application == null ? null : Storage.FindRole(application.DefaultRoleId);
+            if (defaultRole != null)
+            {
+                defaultRole.Members.Add(user.Id);
+            }
+            Storage.Save();
+            status = VGMembershipCreateStatus.Success;
+            return Own(user);
+        }
 
         public VGMembershipUser GetUserById(Guid id) => Own(Storage.FindUser(id));
 
