@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
-using Talmerex.KayakoRestApi.Core.TicketAttachments;
 
 namespace Talmerex.KayakoRestApi.Core.Tickets
 {

@@ -40,7 +40,7 @@ namespace Talmerex.KayakoRestApi.Core.Tickets
     }
 }
 
-namespace Talmerex.KayakoRestApi.Core.TicketAttachments
+namespace Talmerex.KayakoRestApi.Core.Tickets
 {
     public class TicketAttachmentRequest
     {

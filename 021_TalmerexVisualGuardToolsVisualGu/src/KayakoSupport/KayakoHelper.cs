@@ -11,7 +11,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Talmerex.KayakoRestApi;
-using Talmerex.KayakoRestApi.Core.TicketAttachments;
 using Talmerex.KayakoRestApi.Core.Tickets;
 using Talmerex.KayakoRestApi.Core.Users;
 using Talmerex.PACS.Runtime;
