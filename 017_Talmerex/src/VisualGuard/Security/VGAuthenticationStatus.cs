@@ -26,6 +26,7 @@ namespace Talmerex.VisualGuard.Security
         ExpiredPassword = 1024,
         Canceled = 2048,
         NoGrantedRoles = 4096,
-        FailedUserAuthenticationModeIsNotValid = 8192
+        FailedUserAuthenticationModeIsNotValid = 8192,
+        UnauthorizedInRepository = 16384
     }
 }

@@ -8,6 +8,9 @@ namespace Talmerex.VisualGuard.Security
     public interface VGIPrincipal : IPrincipal
     {
         VGRole[] Roles { get; }
+
+        /// <summary>The id of the principal's account in the repository, as text.</summary>
+        string RepositoryId { get; }
         /// <summary>True when one of the roles has this id.</summary>
         bool IsInRole(Guid roleId);
         bool HasPermission(Guid permissionId);

@@ -23,6 +23,8 @@ namespace Talmerex.VisualGuard.Security
 
         public IIdentity Identity { get; }
         public VGRole[] Roles { get; }
+
+        public string RepositoryId => Identity is VGIdentity identity ? identity.UserId.ToString() : null;
         public VGIPermission[] Permissions => permissions.ToArray();
 
         internal IEnumerable<VGPermission> GrantedPermissions => permissions;

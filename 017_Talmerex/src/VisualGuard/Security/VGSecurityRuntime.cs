@@ -70,6 +70,8 @@ namespace Talmerex.VisualGuard.Security
             EventLogs = new VGEventLogManager(this);
             Monitoring = new Talmerex.VisualGuard.Security.Monitoring.VGMonitoringManager(this);
             PowerBuilder = new VGPowerBuilderManager(this);
+            AdfsServers = new VGAdfsServerManager(this);
+            Cache = new Talmerex.VisualGuard.Security.Common.VGRuntimeCache();
             Actions = new VGActionManager(this);
             MFA = new Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager(this);
             IdentityServers = new Talmerex.VisualGuard.Security.IdentityServer.VGIdentityServerManager(this);
@@ -334,6 +336,11 @@ namespace Talmerex.VisualGuard.Security
         public VGEventLogManager EventLogs { get; private set; }
         public Talmerex.VisualGuard.Security.Monitoring.VGMonitoringManager Monitoring { get; private set; }
         public VGPowerBuilderManager PowerBuilder { get; private set; }
+        public VGAdfsServerManager AdfsServers { get; private set; }
+        public Talmerex.VisualGuard.Security.Common.VGRuntimeCache Cache { get; private set; }
+
+        /// <summary>How this runtime reaches its repository (the file repository: directly).</summary>
+        public Talmerex.VisualGuard.Security.Repository.VGConnectionType ConnectionType => Talmerex.VisualGuard.Security.Repository.VGConnectionType.Direct;
         public VGActionManager Actions { get; private set; }
         public Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager MFA { get; private set; }
 

@@ -22,6 +22,12 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Description { get; set; }
 
+        /// <summary>The signing certificate (PKCS #12, base 64), or null.</summary>
+        public string Certificate { get; set; }
+
+        /// <summary>The certificate's password, protected with the repository's key.</summary>
+        public string ProtectedCertificatePassword { get; set; }
+
         public override string ToString() => Name;
     }
 }

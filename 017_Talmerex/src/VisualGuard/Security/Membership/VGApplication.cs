@@ -62,6 +62,51 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public DateTime CreationDate { get; set; } = DateTime.Now;
 
+        /// <summary>The repository the application was read from (set by the storage).</summary>
+        internal Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage Storage { get; set; }
+
+        /// <summary>The role new accounts receive, or null.</summary>
+        public VGRole DefaultRole => Storage == null ? null : Storage.FindRole(DefaultRoleId);
+
+        /// <summary>The role of anonymous sessions, or null.</summary>
+        public VGRole AnonymousRole => Storage == null ? null : Storage.FindRole(AnonymousRoleId);
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.App.VGRoleSelectionMode RoleSelectionMode { get; set; }
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.App.VGGroupSelectionMode GroupSelectionMode { get; set; }
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.App.VGGroupSelectionDisplayMode GroupSelectionDisplayMode { get; set; }
+
+        /// <summary>What the application may do on the repository's accounts (membership managers).</summary>
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.App.VGMembershipAccessLevel MemberShipAccessLevel { get; set; }
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.App.VGApplicationFrameworkType FrameworkType { get; set; }
+
+        /// <summary>The language the application is written in.</summary>
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.Common.VGLanguages Language { get; set; }
+
+        /// <summary>The application's main assembly (or PowerBuilder target) the console reads its types and actions from.</summary>
+        [JsonProperty]
+        public string SecuredAssemblyPath { get; set; }
+
+        /// <summary>The other assemblies of the application the console reads.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<string> OtherAssembly { get; set; } = new System.Collections.Generic.List<string>();
+
+        /// <summary>The web portal the application is published in, if any.</summary>
+        [JsonProperty]
+        public Guid WebPortalId { get; set; }
+
+        /// <summary>When the application was last saved (universal time).</summary>
+        [JsonProperty]
+        public DateTime LastModification { get; set; } = DateTime.UtcNow;
+
         /// <summary>The objects of the PowerBuilder target, as last scanned (PowerBuilder applications).</summary>
         [JsonProperty]
         internal VGPBTargetStructure PBTargetStructure { get; set; }

@@ -53,6 +53,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             {
                 Storage.Applications[Storage.Applications.IndexOf(stored)] = application;
             }
+            application.LastModification = DateTime.UtcNow;
             Storage.Save();
         }
 

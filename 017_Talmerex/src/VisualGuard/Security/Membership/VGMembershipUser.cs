@@ -78,6 +78,10 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string ModuleName { get; set; }
 
+        /// <summary>The ADFS server a federated account authenticates through, or null.</summary>
+        [JsonProperty]
+        public Guid? AdfsServerId { get; set; }
+
         /// <summary>The security identifier of a Windows account (S-1-...), or null.</summary>
         [JsonProperty]
         public string Sid { get; set; }

@@ -24,6 +24,11 @@ namespace Talmerex.VisualGuard.Security.Membership
             LogEnabled = header.LogEnabled;
             ComputerId = header.ComputerId;
             GroupDisplayInfo = header.GroupFriendlyInfo;
+            UseUpdateMethod = header.UseUpdateMethod;
+            TokenDuration = header.TokenDuration;
+            CacheDuration = header.CacheDuration;
+            IsAllowedMultiUserProfile = header.IsAllowedMultiUserProfile;
+            LastModification = header.LastModification;
             LicenseRequestInfo = header.LicenseRequestInfo;
             License = new VGLicense(header.Id, header.ComputerId) { SerialNumber = header.SerialNumber ?? string.Empty };
         }
@@ -39,6 +44,20 @@ namespace Talmerex.VisualGuard.Security.Membership
         public bool LogEnabled { get; set; }
         public Guid ComputerId { get; }
         public VGLicenseRequestInfo LicenseRequestInfo { get; set; }
+
+        public bool UseUpdateMethod { get; set; }
+        public TimeSpan TokenDuration { get; set; }
+        public TimeSpan CacheDuration { get; set; }
+        public bool IsAllowedMultiUserProfile { get; set; }
+
+        /// <summary>When the description was last saved (universal time).</summary>
+        public DateTime LastModification { get; private set; }
+
+        /// <summary>The code the repository's maintenance (migration) is asked for: its storage format version.</summary>
+        public string MigrationCode => FormatVersion.ToString(System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>The oldest runtime that can read this repository.</summary>
+        public Version MinimumSupportedRuntimeVersion => VGProductInformation.MinimumRuntimeVersion;
 
         /// <summary>How groups are named where they are shown.</summary>
         public VGGroupFriendlyInfo GroupDisplayInfo { get; set; }
@@ -67,6 +86,11 @@ namespace Talmerex.VisualGuard.Security.Membership
             header.LogEnabled = LogEnabled;
             header.LicenseRequestInfo = LicenseRequestInfo;
             header.SerialNumber = License.SerialNumber;
+            header.UseUpdateMethod = UseUpdateMethod;
+            header.TokenDuration = TokenDuration;
+            header.CacheDuration = CacheDuration;
+            header.IsAllowedMultiUserProfile = IsAllowedMultiUserProfile;
+            header.LastModification = LastModification = DateTime.UtcNow;
         }
 
         public override string ToString() => RepositoryName;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace Talmerex.VisualGuard.Security.Membership
@@ -87,6 +88,15 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// role is read from its repository.
         /// </summary>
         public bool IsMembershipManagerRole { get; internal set; }
+
+        /// <summary>The repository the role was read from (set by the storage).</summary>
+        internal Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage Storage { get; set; }
+
+        /// <summary>The permissions granted to the role directly.</summary>
+        public VGPermission[] GrantedPermissions => Storage == null ? new VGPermission[0] : Permissions.Select(g => Storage.FindPermission(g.PermissionId)).Where(p => p != null).ToArray();
+
+        /// <summary>The permission sets granted to the role.</summary>
+        public VGPermissionSet[] PermissionSets => Storage == null ? new VGPermissionSet[0] : PermissionSetIds.Select(id => Storage.FindPermissionSet(id)).Where(s => s != null).ToArray();
 
         public override string ToString() => Name;
     }

@@ -11,5 +11,7 @@ namespace Talmerex.VisualGuard.Security.Repository
         }
 
         public Exception Exception { get; }
+
+        public Exception Error => Exception;
     }
 }

@@ -101,5 +101,29 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         /// <summary>Largest number of accounts the repository accepts.</summary>
         [JsonProperty]
         public int MaxUsers { get; set; } = int.MaxValue;
+
+        /// <summary>The ADFS servers of federated accounts.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGAdfsServer> AdfsServers { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGAdfsServer>();
+
+        /// <summary>Whether clients keep their permissions up to date by asking for changes rather than reloading them.</summary>
+        [JsonProperty]
+        public bool UseUpdateMethod { get; set; }
+
+        /// <summary>How long an authentication token stays valid.</summary>
+        [JsonProperty]
+        public System.TimeSpan TokenDuration { get; set; } = System.TimeSpan.FromHours(8);
+
+        /// <summary>How long a runtime keeps what it read before reading the repository again.</summary>
+        [JsonProperty]
+        public System.TimeSpan CacheDuration { get; set; } = System.TimeSpan.FromMinutes(5);
+
+        /// <summary>Whether users may have several profiles.</summary>
+        [JsonProperty]
+        public bool IsAllowedMultiUserProfile { get; set; }
+
+        /// <summary>When the repository's description was last changed (universal time).</summary>
+        [JsonProperty]
+        public System.DateTime LastModification { get; set; } = System.DateTime.UtcNow;
     }
 }

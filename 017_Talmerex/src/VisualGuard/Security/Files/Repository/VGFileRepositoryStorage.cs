@@ -273,9 +273,14 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
 
         private void MarkRoles()
         {
+            foreach (VGApplication application in Applications)
+            {
+                application.Storage = this;
+            }
             HashSet<Guid> managers = new HashSet<Guid>(Applications.Where(a => a.IsMembershipManager).Select(a => a.RepositoryId));
             foreach (VGRole role in Roles)
             {
+                role.Storage = this;
                 role.IsMembershipManagerRole = managers.Contains(role.ApplicationId);
             }
         }

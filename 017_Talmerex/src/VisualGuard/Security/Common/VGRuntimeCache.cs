@@ -1,0 +1,25 @@
+using System;
+
+namespace Talmerex.VisualGuard.Security.Common
+{
+    /// <summary>The times of the repository (VGSecurityRuntime.Cache): the repository keeps universal times, shown in local time.</summary>
+    public class VGRuntimeCache
+    {
+        internal VGRuntimeCache()
+        {
+        }
+
+        /// <summary>A time of the repository in the local time of this computer.</summary>
+        public DateTime GetLocalTime(DateTime value)
+        {
+            if (value == DateTime.MinValue || value == DateTime.MaxValue)
+            {
+                return value;
+            }
+            return value.Kind == DateTimeKind.Local ? value : DateTime.SpecifyKind(value, DateTimeKind.Utc).ToLocalTime();
+        }
+
+        /// <summary>The time of the repository's storage (a file repository is on this computer).</summary>
+        public DateTime GetServerTime() => DateTime.UtcNow;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Talmerex.VisualGuard.Security.Repository
+{
+    /// <summary>How a runtime reaches its repository: directly (files, database) or through a server.</summary>
+    public enum VGConnectionType
+    {
+        Direct = 0,
+        VGServer = 1,
+        VGIdentityServer = 2
+    }
+}
