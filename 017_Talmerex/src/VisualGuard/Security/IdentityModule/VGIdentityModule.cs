@@ -13,6 +13,8 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
         /// <summary>The name the module is declared under.</summary>
         public string Name { get; internal set; }
 
+        public string ModuleName => Name;
+
         /// <summary>True when the module checks the given credentials.</summary>
         public abstract bool ValidateUser(string userName, string password);
 

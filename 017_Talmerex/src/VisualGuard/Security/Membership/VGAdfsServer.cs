@@ -23,9 +23,11 @@ namespace Talmerex.VisualGuard.Security.Membership
         public string Description { get; set; }
 
         /// <summary>The signing certificate (PKCS #12, base 64), or null.</summary>
+        [JsonProperty]
         public string Certificate { get; set; }
 
         /// <summary>The certificate's password, protected with the repository's key.</summary>
+        [JsonProperty]
         public string ProtectedCertificatePassword { get; set; }
 
         public override string ToString() => Name;

@@ -31,6 +31,16 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public Guid ParentId { get; set; }
 
+        /// <summary>The repository the group was read from (set by the storage).</summary>
+        internal Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage Storage { get; set; }
+
+        /// <summary>The parent group, or null at the top; setting it moves the group (UpdateGroup writes it).</summary>
+        public VGGroup Parent
+        {
+            get { return Storage == null || ParentId == Guid.Empty ? null : Storage.Groups.Find(g => g.Id == ParentId); }
+            set { ParentId = value == null ? Guid.Empty : value.Id; }
+        }
+
         [JsonProperty]
         public List<Guid> Members { get; set; } = new List<Guid>();
 

@@ -18,6 +18,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         Rejected,
         MaxUsersExceeded,
         InvalidComment,
-        InvalidWindowsAccount
+        InvalidComments = InvalidComment,
+        InvalidWindowsAccount,
+        InvalidWindowAccount = InvalidWindowsAccount
     }
 }

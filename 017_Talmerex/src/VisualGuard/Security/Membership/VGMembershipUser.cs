@@ -209,6 +209,9 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         Talmerex.VisualGuard.Security.Identity.VGIdentityInformation Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation.Claims => IdentityInformation;
 
+        /// <summary>The characters a new account's name may not hold.</summary>
+        public static readonly char[] DefaultInvalidCharsForName = new char[] { '/', ':', '*', '?', '"', '<', '>', '|' };
+
         public override string ToString() => UserName;
     }
 }

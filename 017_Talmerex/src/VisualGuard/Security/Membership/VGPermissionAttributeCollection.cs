@@ -20,5 +20,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         }
 
         public bool Contains(string name) => GetAttributeByName(name) != null;
+
+        /// <summary>The attributes, in their order.</summary>
+        public System.Collections.Generic.List<VGPermissionAttribute> GetAllAttributes() => new System.Collections.Generic.List<VGPermissionAttribute>(this);
     }
 }

@@ -4,6 +4,7 @@ namespace Talmerex.VisualGuard.Security.Repository
     public enum VGConnectionType
     {
         Direct = 0,
+        Local = Direct,
         VGServer = 1,
         VGIdentityServer = 2
     }

@@ -26,6 +26,10 @@ namespace Talmerex.VisualGuard.Security.Role
 
         public Guid AppId { get; }
         public Guid RoleId { get; }
+        public Guid RepositoryId => RoleId;
+
+        /// <summary>Whether this is the Administrator role of the repository's administration application.</summary>
+        public bool IsMasterAdminRole => Equals(MasterAdministratorRole);
         public bool IsRoleAssignedToDescendantGroups { get; }
 
         public override bool Equals(object obj) => obj is VGRoleId other && other.AppId == AppId && other.RoleId == RoleId;

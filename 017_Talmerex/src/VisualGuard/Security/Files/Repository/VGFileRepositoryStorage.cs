@@ -277,6 +277,10 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
             {
                 application.Storage = this;
             }
+            foreach (VGGroup group in Groups)
+            {
+                group.Storage = this;
+            }
             HashSet<Guid> managers = new HashSet<Guid>(Applications.Where(a => a.IsMembershipManager).Select(a => a.RepositoryId));
             foreach (VGRole role in Roles)
             {
