@@ -11,5 +11,11 @@ namespace Talmerex.VisualGuard.Security.Repository
         }
 
         public Exception Exception { get; }
+
+        /// <summary>Whether the repository's place cannot be reached (its folder or files are gone or locked).</summary>
+        public bool IsConnectionOffline => Exception is System.IO.IOException || Exception is UnauthorizedAccessException;
+
+        /// <summary>Whether the session's token ran out (server repositories; a file repository gives no token).</summary>
+        public bool IsTokenExpired => Exception is TimeoutException;
     }
 }

@@ -159,6 +159,50 @@ namespace Talmerex.VisualGuard.Security.Repository
             }
         }
 
+        /// <summary>Reads every file of the repository, its log included, and writes it again in this runtime's format (the code is the repository's MigrationCode).</summary>
+        public void Maintenance(string migrationCode)
+        {
+            Rewrite(migrationCode, storage =>
+            {
+                storage.Save();
+                System.Collections.Generic.List<Talmerex.VisualGuard.Security.Logging.VGLogRecord> log = storage.ReadLog();
+                storage.ClearLog();
+                log.ForEach(storage.AppendLog);
+            });
+        }
+
+        /// <summary>Writes the repository's entities again without touching its log.</summary>
+        public void PartialMaintenance(string migrationCode) => Rewrite(migrationCode, storage => storage.Save());
+
+        /// <summary>Writes the accounts again (users.json), dropping the memberships of roles and groups to accounts that no longer exist.</summary>
+        public void UserMaintenance(string migrationCode)
+        {
+            Rewrite(migrationCode, storage =>
+            {
+                System.Collections.Generic.HashSet<Guid> users = new System.Collections.Generic.HashSet<Guid>(storage.Users.ConvertAll(u => u.Id));
+                storage.Roles.ForEach(r => r.Members.RemoveAll(id => !users.Contains(id)));
+                storage.Groups.ForEach(g => g.Members.RemoveAll(id => !users.Contains(id)));
+                storage.Save();
+            });
+        }
+
+        private void Rewrite(string migrationCode, Action<VGFileRepositoryStorage> work)
+        {
+            VGFileRepositoryData fileData = data as VGFileRepositoryData;
+            if (fileData == null)
+            {
+                throw new VGInvalidOperationException("the server of the repository '" + data.Name + "' cannot be reached");
+            }
+            VGFileRepositoryStorage storage = VGFileRepositoryStorage.Open(GetFileRepositoryFolder(fileData));
+            if (migrationCode != storage.Header.FormatVersion.ToString(System.Globalization.CultureInfo.InvariantCulture))
+            {
+                throw new VGInvalidOperationException("the maintenance code does not match the repository's format " + storage.Header.FormatVersion);
+            }
+            progress.Primary.SetProgress(1, 2, "Writing the repository...");
+            work(storage);
+            progress.Primary.SetProgress(2, 2, "The maintenance is done.");
+        }
+
         public bool NeedToMigrate(bool checkVersion)
         {
             VGRepositoryUpgradeAction action;

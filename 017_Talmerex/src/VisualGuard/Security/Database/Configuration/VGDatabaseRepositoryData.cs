@@ -30,7 +30,7 @@ namespace Talmerex.VisualGuard.Security.Database.Configuration
 
         /// <summary>The connection string without its password, to show or compare.</summary>
         [XmlIgnore]
-        public string DisplayInformation
+        public override string DisplayInformation
         {
             get
             {

@@ -55,6 +55,13 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
         [XmlIgnore]
         public string RepositoryConnectionTypeName => GetType().Name.Replace("RepositoryData", string.Empty).Replace("VG", string.Empty);
 
+        /// <summary>Where the repository is, to show (without passwords).</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public virtual string DisplayInformation => Name;
+
+        /// <summary>A text that names the repository's place: two data with the same code reach the same repository.</summary>
+        public string GetCode() => GetType().FullName + "|" + DisplayInformation;
+
         public VGRepositoryData Clone() => (VGRepositoryData)MemberwiseClone();
 
         public override string ToString() => Name;

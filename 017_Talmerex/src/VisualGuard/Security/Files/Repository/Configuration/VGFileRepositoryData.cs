@@ -21,6 +21,9 @@ namespace Talmerex.VisualGuard.Security.Files.Repository.Configuration
         [XmlAttribute("path")]
         public string Path { get; set; }
 
+        /// <summary>The folder of the repository's files.</summary>
+        public override string DisplayInformation => Talmerex.VisualGuard.Security.Repository.VGRepositoryManager.GetFileRepositoryFolder(this);
+
         public override string TypeName => "Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.File.FileRepositoryNode, VisualGuardConsole";
     }
 }
