@@ -11,6 +11,9 @@ namespace Talmerex.VisualGuard.Security
 
         /// <summary>The id of the principal's account in the repository, as text.</summary>
         string RepositoryId { get; }
+
+        /// <summary>The session token of the principal, made on first use.</summary>
+        Talmerex.VisualGuard.Security.Common.VGToken Token { get; }
         /// <summary>True when one of the roles has this id.</summary>
         bool IsInRole(Guid roleId);
         bool HasPermission(Guid permissionId);

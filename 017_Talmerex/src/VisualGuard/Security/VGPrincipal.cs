@@ -24,6 +24,23 @@ namespace Talmerex.VisualGuard.Security
         public IIdentity Identity { get; }
         public VGRole[] Roles { get; }
 
+        private Talmerex.VisualGuard.Security.Common.VGToken token;
+
+        /// <summary>Makes the session token (set by the runtime that authenticated the principal).</summary>
+        internal Func<Talmerex.VisualGuard.Security.Common.VGToken> TokenFactory { get; set; }
+
+        public Talmerex.VisualGuard.Security.Common.VGToken Token
+        {
+            get
+            {
+                if (token == null && TokenFactory != null)
+                {
+                    token = TokenFactory();
+                }
+                return token;
+            }
+        }
+
         public string RepositoryId => Identity is VGIdentity identity ? identity.UserId.ToString() : null;
         public VGIPermission[] Permissions => permissions.ToArray();
 

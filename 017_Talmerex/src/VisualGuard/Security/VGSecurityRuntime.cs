@@ -293,6 +293,17 @@ namespace Talmerex.VisualGuard.Security
             return header.TokenKey;
         }
 
+        /// <summary>Loads the security of the principal a session token was made for (by a runtime on the same repository).</summary>
+        public VGAuthorizationState LoadSecurity(VGToken token)
+        {
+            VGMembershipUser user = token == null ? null : Storage.FindUser(token.UserName ?? string.Empty);
+            if (user == null || user.IsLockedOut || !VGAuthenticationToken.Verify(token.Data, user.Id, Storage.Header.TokenKey))
+            {
+                return new VGAuthorizationState(VGAuthorizationStatus.Failure);
+            }
+            return LoadSecurity(user, user.AuthenticationMode);
+        }
+
         /// <summary>Authenticates with a password or with a token made by <see cref="CreateAuthenticationToken"/>.</summary>
         public VGAuthenticationState AuthenticateWithToken(string userName, string passwordOrToken)
         {
@@ -530,6 +541,7 @@ namespace Talmerex.VisualGuard.Security
                 }
             }
             VGPrincipal principal = new VGPrincipal(new VGIdentity(user.UserName, user.Id, mode), roles, permissions.Values);
+            principal.TokenFactory = () => new VGToken(user.UserName, VGAuthenticationToken.Create(user.Id, DateTime.UtcNow + Storage.Header.TokenDuration, GetRepositoryKey()));
             Principal = principal;
             Thread.CurrentPrincipal = principal;
             return new VGAuthorizationState(args.Status);

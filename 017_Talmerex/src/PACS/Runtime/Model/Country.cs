@@ -5,6 +5,9 @@ namespace Talmerex.PACS.Runtime.Model
     {
         public int Id { get; set; }
         public string Name { get; set; }
+
+        /// <summary>The culture of the country's language (a Windows LCID, e.g. 1036 for French (France)).</summary>
+        public int LanguageId { get; set; }
         public override string ToString() => Name;
     }
 }

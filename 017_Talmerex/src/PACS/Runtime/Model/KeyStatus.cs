@@ -14,6 +14,9 @@ namespace Talmerex.PACS.Runtime.Model
         LicenseKeyAssociated,
         Used,
         Installed,
-        Refused
+        Refused,
+        Downloaded,
+        LicenseKeyPurchased,
+        RequestDenied
     }
 }
