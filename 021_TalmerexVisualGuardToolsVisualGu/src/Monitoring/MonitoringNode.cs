@@ -6,6 +6,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring {
     using global::Talmerex.VisualGuard.Security;
     using global::Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
     using global::Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders;
+    using global::Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring.Resources;
     using global::Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 
     /// <summary>

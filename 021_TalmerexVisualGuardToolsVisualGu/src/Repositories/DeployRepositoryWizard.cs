@@ -19,6 +19,7 @@ using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security.Action.Design.Wizard;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Deployment;
+using Talmerex.VisualGuard.Security.Deployment.Actions;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.WinForm;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;

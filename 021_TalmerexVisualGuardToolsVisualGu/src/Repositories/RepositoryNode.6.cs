@@ -5,11 +5,13 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 
 using Talmerex.VisualGuard.Common.UI;
+using Talmerex.VisualGuard.Common.UI.ADFinder;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.App;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.CraftSystem.Security;
+using Talmerex.VisualGuard.Security.Domain.ActiveDirectory;
 using Talmerex.VisualGuard.Security.IdentityModule;
 using Talmerex.VisualGuard.Security.License;
 using Talmerex.VisualGuard.Security.Membership;

@@ -1,6 +1,7 @@
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Common.UI.Nodes;
+using Talmerex.VisualGuard.Security.Permission.Extension;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer.PowerServerItem;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
+using Talmerex.VisualGuard.Common.UI.ADFinder;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Properties;
 using Talmerex.VisualGuard.Common.UI;
 

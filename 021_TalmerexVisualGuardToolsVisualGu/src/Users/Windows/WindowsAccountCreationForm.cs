@@ -12,6 +12,8 @@ using Talmerex.VisualGuard.Common.UI;
 using System.Security.AccessControl;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Common;
+using Talmerex.VisualGuard.Common.UI.ADFinder;
+using Talmerex.VisualGuard.Security.Domain.ActiveDirectory;
 using System.Linq;
 using Talmerex.VisualGuard.Security.Domain;
 

@@ -1,3 +1,6 @@
+using Talmerex.VisualGuard.Security.PowerBuilder.DBComponentMapping;
+using Talmerex.VisualGuard.Security.PowerBuilder.PBLStructure;
+using Talmerex.VisualGuard.Security.PowerBuilder.PBReader;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer;
 using System.Collections.Generic;
 

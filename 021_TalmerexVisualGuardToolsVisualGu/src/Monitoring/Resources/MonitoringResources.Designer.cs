@@ -1,4 +1,4 @@
-namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring {
+namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring.Resources {
     /// <summary>
     ///   A strongly-typed resource class for looking up the texts of the console (MonitoringResources.resx).
     /// </summary>
@@ -14,7 +14,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring.MonitoringResources", typeof(MonitoringResources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring.Resources.MonitoringResources", typeof(MonitoringResources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
