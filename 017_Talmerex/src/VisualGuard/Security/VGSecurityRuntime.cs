@@ -71,6 +71,7 @@ namespace Talmerex.VisualGuard.Security
             Monitoring = new Talmerex.VisualGuard.Security.Monitoring.VGMonitoringManager(this);
             PowerBuilder = new VGPowerBuilderManager(this);
             AdfsServers = new VGAdfsServerManager(this);
+            WebPortals = new VGWebPortalManager(this);
             Cache = new Talmerex.VisualGuard.Security.Common.VGRuntimeCache();
             Actions = new VGActionManager(this);
             MFA = new Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager(this);
@@ -348,6 +349,7 @@ namespace Talmerex.VisualGuard.Security
         public Talmerex.VisualGuard.Security.Monitoring.VGMonitoringManager Monitoring { get; private set; }
         public VGPowerBuilderManager PowerBuilder { get; private set; }
         public VGAdfsServerManager AdfsServers { get; private set; }
+        public VGWebPortalManager WebPortals { get; private set; }
         public Talmerex.VisualGuard.Security.Common.VGRuntimeCache Cache { get; private set; }
 
         /// <summary>How this runtime reaches its repository (the file repository: directly).</summary>

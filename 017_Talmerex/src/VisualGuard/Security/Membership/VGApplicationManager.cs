@@ -22,6 +22,15 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public VGApplication GetApplication(Guid applicationId) => Storage.FindApplication(applicationId);
 
+        /// <summary>Publishes the application in the web portal, or in none when it is null.</summary>
+        public void SetWebPortal(VGApplication application, VGWebPortal webPortal)
+        {
+            VGApplication stored = Storage.FindApplication(application.RepositoryId) ?? application;
+            stored.WebPortalId = webPortal == null ? Guid.Empty : webPortal.Id;
+            application.WebPortalId = stored.WebPortalId;
+            UpdateApplication(stored);
+        }
+
         public VGApplication GetApplication(string name) => Storage.FindApplication(name);
 
         public VGApplicationCollection GetAllApplications() => new VGApplicationCollection(Storage.Applications);

@@ -102,6 +102,10 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public int MaxUsers { get; set; } = int.MaxValue;
 
+        /// <summary>The web portals applications can be published in.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGWebPortal> WebPortals { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGWebPortal>();
+
         /// <summary>The ADFS servers of federated accounts.</summary>
         [JsonProperty]
         public System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGAdfsServer> AdfsServers { get; set; } = new System.Collections.Generic.List<Talmerex.VisualGuard.Security.Membership.VGAdfsServer>();
