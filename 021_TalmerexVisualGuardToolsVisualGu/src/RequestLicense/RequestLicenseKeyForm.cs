@@ -126,14 +126,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense
 		/// </summary>
 		private void GetValuesFromApplicationStorage()
 		{
-			VGRequestLicStorageInfo lastState = null;
-			lastState = VGApplicationStorage.GetValue<VGRequestLicStorageInfo>("VGRequestLicStorageInfo", null);
+			RequestLicStorageInfo lastState = null;
+			lastState = VGApplicationStorage.GetValue<RequestLicStorageInfo>("VGRequestLicStorageInfo", null);
 			// A fresh default object stands in when nothing was saved, so the fields below are
 			// always assigned.
 			if (lastState == null)
 			{
 				//nothing to restore
-				lastState = new VGRequestLicStorageInfo();
+				lastState = new RequestLicStorageInfo();
 			}
 			if (lastState != null)
 			{
@@ -163,7 +163,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense
 		/// </summary>
 		private void SetValuesToApplicationStorage()
 		{
-			VGRequestLicStorageInfo lastState = new VGRequestLicStorageInfo();
+			RequestLicStorageInfo lastState = new RequestLicStorageInfo();
 			lastState.Email = emailTextBox.Text.Trim();
 			lastState.FirstName = nameTextBox.Text.Trim();
 			lastState.LastName = txtLastName.Text.Trim();
