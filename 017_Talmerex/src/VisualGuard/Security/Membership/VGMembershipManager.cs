@@ -19,6 +19,26 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         private VGFileRepositoryStorage Storage => runtime.Storage;
 
+        /// <summary>The roles the account is a member of: those of membership manager applications (special) or the others.</summary>
+        internal Talmerex.VisualGuard.Security.Role.VGRoleId[] GetRoleIds(VGMembershipUser user, bool special)
+        {
+            return Storage.Roles.Where(r => r.Members.Contains(user.Id) && r.IsMembershipManagerRole == special).Select(r => r.RoleId).ToArray();
+        }
+
+        /// <summary>Makes the account a member of exactly these roles (among the special or the other ones); UpdateUser writes it.</summary>
+        internal void SetRoleIds(VGMembershipUser user, Talmerex.VisualGuard.Security.Role.VGRoleId[] roleIds, bool special)
+        {
+            System.Collections.Generic.HashSet<Guid> wanted = new System.Collections.Generic.HashSet<Guid>((roleIds ?? new Talmerex.VisualGuard.Security.Role.VGRoleId[0]).Select(r => r.RoleId));
+            foreach (VGRole role in Storage.Roles.Where(r => r.IsMembershipManagerRole == special))
+            {
+                role.Members.Remove(user.Id);
+                if (wanted.Contains(role.RepositoryId))
+                {
+                    role.Members.Add(user.Id);
+                }
+            }
+        }
+
         public bool RequiresUniqueEmail => Storage.Header.PasswordPolicy.RequiresUniqueEmail;
         public bool RequiresQuestionAndAnswer => Storage.Header.PasswordPolicy.RequiresQuestionAndAnswer;
         public bool EnablePasswordReset => Storage.Header.PasswordPolicy.EnablePasswordReset;

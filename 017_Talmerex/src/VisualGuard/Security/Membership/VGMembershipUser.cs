@@ -212,6 +212,18 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>The characters a new account's name may not hold.</summary>
         public static readonly char[] DefaultInvalidCharsForName = new char[] { '/', ':', '*', '?', '"', '<', '>', '|' };
 
+        Talmerex.VisualGuard.Security.Role.VGRoleId[] Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation.Roles
+        {
+            get { return OwnerOrDefault.GetRoleIds(this, false); }
+            set { OwnerOrDefault.SetRoleIds(this, value, false); }
+        }
+
+        Talmerex.VisualGuard.Security.Role.VGRoleId[] Talmerex.VisualGuard.Security.Role.VGIPrincipalInformation.SpecialRoles
+        {
+            get { return OwnerOrDefault.GetRoleIds(this, true); }
+            set { OwnerOrDefault.SetRoleIds(this, value, true); }
+        }
+
         public override string ToString() => UserName;
     }
 }

@@ -8,5 +8,11 @@ namespace Talmerex.VisualGuard.Security.Role
         string IdentityModuleName { get; }
 
         VGIdentityInformation Claims { get; }
+
+        /// <summary>The roles of the account (membership manager roles apart).</summary>
+        VGRoleId[] Roles { get; set; }
+
+        /// <summary>The membership manager roles of the account.</summary>
+        VGRoleId[] SpecialRoles { get; set; }
     }
 }
