@@ -62,7 +62,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         public void SetValue(VGCommonProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
 
 
-        public Talmerex.VisualGuard.Security.Role.VGRoleId RoleId => new Talmerex.VisualGuard.Security.Role.VGRoleId(ApplicationId, RepositoryId);
+        public Talmerex.VisualGuard.Security.Role.VGRoleId RoleId => new Talmerex.VisualGuard.Security.Role.VGRoleId(ApplicationId, RepositoryId) { IsMembershipManagerRole = IsMembershipManagerRole };
 
         /// <summary>Application the role belongs to; a shared role is offered to every application.</summary>
         [JsonProperty]

@@ -24,7 +24,13 @@ namespace Talmerex.VisualGuard.Security.Role
         /// <summary>The Administrator role of the repository's administration application.</summary>
         public static readonly VGRoleId MasterAdministratorRole = new VGRoleId(VGFileRepositoryStorage.ConsoleApplicationId, VGFileRepositoryStorage.AdministratorRoleId);
 
+        /// <summary>The fixed id the console gives the membership manager role of an application.</summary>
+        public static readonly Guid MembershipManagerRoleId = new Guid("3c2d7f60-9a1e-4b8c-8f0d-6e5a4b3c2d1f");
+
         public Guid AppId { get; }
+
+        /// <summary>Whether the role belongs to a membership manager application (set when the id is taken from the role).</summary>
+        public bool IsMembershipManagerRole { get; internal set; }
         public Guid RoleId { get; }
         public Guid RepositoryId => RoleId;
 
