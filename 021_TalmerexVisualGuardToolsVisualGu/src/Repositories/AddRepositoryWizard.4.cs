@@ -25,6 +25,7 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.PACS.Runtime;
 using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 {

@@ -6,7 +6,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense
     using Talmerex.VisualGuard.Security;
 
     [Serializable]
-    class RequestLicStorageInfo
+    class VGRequestLicStorageInfo
     {
         /// <summary>
         /// Key under which the record is saved and read back.
@@ -29,23 +29,23 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense
 
         internal Int32 Country { get; set; }
 
-        internal static RequestLicStorageInfo GetValueFromApplicationStorage()
+        internal static VGRequestLicStorageInfo GetValueFromApplicationStorage()
         {
-            RequestLicStorageInfo requestLicStorageInfo = null;
-            // Passing a typed null as the default picks the RequestLicStorageInfo overload and
+            VGRequestLicStorageInfo requestLicStorageInfo = null;
+            // Passing a typed null as the default picks the VGRequestLicStorageInfo overload and
             // makes a missing entry come back as null.
-            requestLicStorageInfo = VGApplicationStorage.GetValue(RequestLic_StorageInfo, (RequestLicStorageInfo)null);
+            requestLicStorageInfo = VGApplicationStorage.GetValue(RequestLic_StorageInfo, (VGRequestLicStorageInfo)null);
             // Callers never get null: with nothing saved yet they get an empty record whose
             // strings are null and Country is 0.
             if (requestLicStorageInfo == null)
             {
-                requestLicStorageInfo = new RequestLicStorageInfo();
+                requestLicStorageInfo = new VGRequestLicStorageInfo();
             }
 
             return requestLicStorageInfo;
         }
 
-        internal static void SetValueToApplicationStorage(RequestLicStorageInfo obj)
+        internal static void SetValueToApplicationStorage(VGRequestLicStorageInfo obj)
         {
             // A null record is ignored, so the saved entry is left as it was.
             if (obj != null)

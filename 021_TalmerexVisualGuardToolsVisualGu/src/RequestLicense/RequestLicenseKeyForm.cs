@@ -126,14 +126,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense
 		/// </summary>
 		private void GetValuesFromApplicationStorage()
 		{
-			RequestLicStorageInfo lastState = null;
-			lastState = VGApplicationStorage.GetValue<RequestLicStorageInfo>("VGRequestLicStorageInfo", null);
+			VGRequestLicStorageInfo lastState = null;
+			lastState = VGApplicationStorage.GetValue<VGRequestLicStorageInfo>("VGRequestLicStorageInfo", null);
 			// A fresh default object stands in when nothing was saved, so the fields below are
 			// always assigned.
 			if (lastState == null)
 			{
 				//nothing to restore
-				lastState = new RequestLicStorageInfo();
+				lastState = new VGRequestLicStorageInfo();
 			}
 			if (lastState != null)
 			{
@@ -163,7 +163,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.RequestLicense
 		/// </summary>
 		private void SetValuesToApplicationStorage()
 		{
-			RequestLicStorageInfo lastState = new RequestLicStorageInfo();
+			VGRequestLicStorageInfo lastState = new VGRequestLicStorageInfo();
 			lastState.Email = emailTextBox.Text.Trim();
 			lastState.FirstName = nameTextBox.Text.Trim();
 			lastState.LastName = txtLastName.Text.Trim();
