@@ -9,7 +9,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// here takes the permission's default value).
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGGrantedPermission
+    public class VGGrantedPermission : VGIGrantedPermission
     {
         public VGGrantedPermission()
         {
@@ -19,6 +19,26 @@ namespace Talmerex.VisualGuard.Security.Membership
         {
             PermissionId = permissionId;
         }
+
+        /// <summary>The grant of the permission with its attributes' default values (to check actions against it).</summary>
+        public VGGrantedPermission(VGPermission permission, bool isBuiltIn) : this(permission.Id)
+        {
+            this.permission = permission;
+            IsBuiltIn = isBuiltIn;
+        }
+
+        private VGPermission permission;
+
+        /// <summary>Whether the permission granted is one of the repository's own.</summary>
+        public bool IsBuiltIn { get; }
+
+        VGPermission VGIGrantedPermission.Permission => permission;
+
+        string VGIGrantedPermission.Name => permission == null ? null : permission.Name;
+
+        string VGIGrantedPermission.Description => permission == null ? null : permission.Description;
+
+        VGPermissionAttributeCollection VGIGrantedPermission.Attributes => permission == null ? new VGPermissionAttributeCollection() : permission.CloneForGrant(this).Attributes;
 
         [JsonProperty]
         public Guid PermissionId { get; set; }

@@ -109,6 +109,14 @@ namespace Talmerex.VisualGuard.Security.Membership
             return copy;
         }
 
+        private string savedState;
+
+        /// <summary>Remembers the permission as the repository holds it (called by the storage after reading or writing).</summary>
+        internal void MarkSaved() => savedState = JsonConvert.SerializeObject(this);
+
+        /// <summary>The permission as last read from or written to the repository, before the changes not yet saved.</summary>
+        public VGPermission BeforeUpdate => savedState == null ? this : JsonConvert.DeserializeObject<VGPermission>(savedState);
+
         [JsonProperty("Extensions")]
         private List<Talmerex.VisualGuard.Security.Permission.Extension.PowerServer.VGPermissionExtPowerServerInformation> extensions = new List<Talmerex.VisualGuard.Security.Permission.Extension.PowerServer.VGPermissionExtPowerServerInformation>();
 

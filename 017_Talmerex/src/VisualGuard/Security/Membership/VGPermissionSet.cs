@@ -45,6 +45,14 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public List<Guid> GrantedPermissionSets { get; set; } = new List<Guid>();
 
+        private string savedState;
+
+        /// <summary>Remembers the set as the repository holds it (called by the storage after reading or writing).</summary>
+        internal void MarkSaved() => savedState = JsonConvert.SerializeObject(this);
+
+        /// <summary>The set as last read from or written to the repository, before the changes not yet saved.</summary>
+        public VGPermissionSet BeforeUpdate => savedState == null ? this : JsonConvert.DeserializeObject<VGPermissionSet>(savedState);
+
         public override string ToString() => Name;
     }
 }
