@@ -7,7 +7,8 @@ namespace Talmerex.VisualGuard.Common.UI
     /// <summary>
     /// Shows an error: a message, and on demand the details of the exception. Continue (when
     /// allowed) goes on, Quit (when allowed) ends the program; otherwise OK closes the window.
-    /// A wrapped exception is presented as an unexpected error, its own message following.
+    /// A wrapped exception is presented as an unexpected error, its own message following; an
+    /// exception the repository sent is presented with the repository's message as it came.
     /// </summary>
     public class UnhandledExceptionForm : Form
     {
@@ -20,7 +21,7 @@ namespace Talmerex.VisualGuard.Common.UI
         private bool allowsToQuit;
         private bool allowsToContinue;
 
-        public UnhandledExceptionForm(Exception exception, bool shouldWrapException)
+        public UnhandledExceptionForm(Exception exception, bool shouldWrapException = false, bool exHaveBeenSentFromRepository = false)
         {
             this.exception = exception;
             this.Text = Properties.Resources.ErrorCaption;
@@ -40,7 +41,7 @@ namespace Talmerex.VisualGuard.Common.UI
             this.messageLabel.Location = new Point(60, 12);
             this.messageLabel.Size = new Size(388, 84);
             string message = exception == null ? string.Empty : exception.Message;
-            this.messageLabel.Text = shouldWrapException ? Properties.Resources.UnexpectedError + Environment.NewLine + message : message;
+            this.messageLabel.Text = shouldWrapException && !exHaveBeenSentFromRepository ? Properties.Resources.UnexpectedError + Environment.NewLine + message : message;
 
             this.detailsTextBox = new TextBox();
             this.detailsTextBox.Multiline = true;
