@@ -1,0 +1,52 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
+
+namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
+{
+    /// <summary>
+    /// The log of a repository or of one of its applications, in its own window: the auditing
+    /// control fills it, and the window's size and the control's filters are kept between uses.
+    /// </summary>
+    public class LoggingForm : Form
+    {
+        private readonly ucAuditing auditing;
+        private readonly Action<ucAuditing> initialize;
+
+        public LoggingForm(RepositoryNode repository)
+            : this(repository.DisplayName, control => control.InitializeControls(repository, ucAuditingType.LoggingForm))
+        {
+        }
+
+        public LoggingForm(ApplicationNode application)
+            : this(application.DisplayName, control => control.InitializeControls(application, ucAuditingType.LoggingForm))
+        {
+        }
+
+        private LoggingForm(string name, Action<ucAuditing> initialize)
+        {
+            this.initialize = initialize;
+            auditing = new ucAuditing { Dock = DockStyle.Fill };
+            Controls.Add(auditing);
+            Text = SR.DisplayLogMenuText.TrimEnd('.') + " - " + name;
+            ClientSize = new Size(900, 600);
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            auditing.RestoreValuesFromApplicationStorage(this);
+            initialize(auditing);
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            auditing.SaveValuesToApplicationStorage(this);
+            base.OnFormClosing(e);
+        }
+    }
+}
