@@ -65,10 +65,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap DatabaseAccountNode {
+        internal static System.Drawing.Icon DatabaseAccountNode {
             get {
                 object obj = ResourceManager.GetObject("DatabaseAccountNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -149,10 +149,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap FederatedUserNode {
+        internal static System.Drawing.Icon FederatedUserNode {
             get {
                 object obj = ResourceManager.GetObject("FederatedUserNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -170,10 +170,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap GroupNode {
+        internal static System.Drawing.Icon GroupNode {
             get {
                 object obj = ResourceManager.GetObject("GroupNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -184,17 +184,17 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap ImportRepository {
+        internal static System.Drawing.Icon ImportRepository {
             get {
                 object obj = ResourceManager.GetObject("ImportRepository", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap Information {
+        internal static System.Drawing.Icon Information {
             get {
                 object obj = ResourceManager.GetObject("Information", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -226,10 +226,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap MembershipRoleNode {
+        internal static System.Drawing.Icon MembershipRoleNode {
             get {
                 object obj = ResourceManager.GetObject("MembershipRoleNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -324,10 +324,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap RoleNode {
+        internal static System.Drawing.Icon RoleNode {
             get {
                 object obj = ResourceManager.GetObject("RoleNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -373,10 +373,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap SharedRoleNode {
+        internal static System.Drawing.Icon SharedRoleNode {
             get {
                 object obj = ResourceManager.GetObject("SharedRoleNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -401,17 +401,17 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap VGServerRepositoryNode {
+        internal static System.Drawing.Icon VGServerRepositoryNode {
             get {
                 object obj = ResourceManager.GetObject("VGServerRepositoryNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap VGUserNode {
+        internal static System.Drawing.Icon VGUserNode {
             get {
                 object obj = ResourceManager.GetObject("VGUserNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -429,17 +429,17 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap Warning {
+        internal static System.Drawing.Icon Warning {
             get {
                 object obj = ResourceManager.GetObject("Warning", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap WindowsAccountNode {
+        internal static System.Drawing.Icon WindowsAccountNode {
             get {
                 object obj = ResourceManager.GetObject("WindowsAccountNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -590,10 +590,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap delete_Repository {
+        internal static System.Drawing.Icon delete_Repository {
             get {
                 object obj = ResourceManager.GetObject("delete_Repository", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -681,10 +681,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap mfa_account_161 {
+        internal static System.Drawing.Icon mfa_account_161 {
             get {
                 object obj = ResourceManager.GetObject("mfa_account_161", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
@@ -719,6 +719,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
         internal static System.Drawing.Bitmap remove_disabled {
             get {
                 object obj = ResourceManager.GetObject("remove_disabled", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap resx {
+            get {
+                object obj = ResourceManager.GetObject("resx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
