@@ -398,7 +398,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
         {
             if (this.IsPrintable)
             {
-                CommonUIHelperFunctions.GenerateDocumentation(Runtime, filepath, Pagesize, DocumentationOptions,null);
+                CommonUIHelperFunctions.GenerateDocumentation(Runtime, filepath, Pagesize, DocumentationOptions);
             }
         }
 

@@ -115,7 +115,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
         // documentation item.
         DocumentationOptions = VGDocumentationItem.Group;
 
-        CommonUIHelperFunctions.GenerateDocumentation(_repository.Runtime, filepath, Pagesize, DocumentationOptions, null);
+        CommonUIHelperFunctions.GenerateDocumentation(_repository.Runtime, filepath, Pagesize, DocumentationOptions);
 
       }
     }

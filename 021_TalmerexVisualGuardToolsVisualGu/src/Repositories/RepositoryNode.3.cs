@@ -284,7 +284,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                                         {
                                             userName = customUserCreationForm.CustomIdentityClaims.GetUserName();
                                         }
-                                        this.ThrowMessageIfUserCreationNotSuccessfull(objVGMembershipCreateStatus, userName, SR.AddCustomUser);
+                                        ThrowMessageIfUserCreationNotSuccessfull(objVGMembershipCreateStatus, userName, SR.AddCustomUser);
                                     }
                                 }
                             }
@@ -306,7 +306,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                                 {
                                     userName = customUserCreationForm.CustomIdentityClaims.GetUserName();
                                 }
-                                this.ThrowMessageIfUserCreationNotSuccessfull(objVGMembershipCreateStatus, userName, SR.AddCustomUser);
+                                ThrowMessageIfUserCreationNotSuccessfull(objVGMembershipCreateStatus, userName, SR.AddCustomUser);
                             }
                         }
                     }

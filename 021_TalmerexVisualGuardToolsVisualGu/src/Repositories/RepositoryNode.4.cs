@@ -293,7 +293,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
             if (IsPrintable)
             {
                 DocumentationOptions |= VGTools.Documentation.VGDocumentationItem.StartEachChapterOnANewPage;
-                CommonUIHelperFunctions.GenerateDocumentation(this.Runtime, filepath, Pagesize, DocumentationOptions, null);
+                CommonUIHelperFunctions.GenerateDocumentation(this.Runtime, filepath, Pagesize, DocumentationOptions);
             }
         }
 

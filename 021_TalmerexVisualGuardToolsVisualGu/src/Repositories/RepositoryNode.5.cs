@@ -213,7 +213,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                         if (Runtime.RepositoryData is VGFileRepositoryData)
                         {
                             VGRepository data = Runtime.Repository.GetCurrentRepository();
-                            blnIsSampleRepository = RepositoryNode.IsSampleFileRepoId(data.Id);
+                            blnIsSampleRepository = IsSampleFileRepoId(data.Id);
                         }
                     }
                     catch (Exception ex)

@@ -102,7 +102,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
                 // The caller's option is ignored; this node always documents profile attributes
                 // only.
                 DocumentationOptions = VGDocumentationItem.ProfileAttributes;
-                CommonUIHelperFunctions.GenerateDocumentation(_repository.Runtime, filepath, Pagesize, DocumentationOptions, null);
+                CommonUIHelperFunctions.GenerateDocumentation(_repository.Runtime, filepath, Pagesize, DocumentationOptions);
             }
         }
     }

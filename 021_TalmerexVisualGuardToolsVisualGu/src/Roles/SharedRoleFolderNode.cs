@@ -223,7 +223,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
             // Nothing is generated unless both rights checked in the constructor were granted.
             if (IsPrintable)
             {
-                CommonUIHelperFunctions.GenerateDocumentation(Repository.Runtime, filepath, Pagesize, DocumentationOptions,null);
+                CommonUIHelperFunctions.GenerateDocumentation(Repository.Runtime, filepath, Pagesize, DocumentationOptions);
             }
         }
 

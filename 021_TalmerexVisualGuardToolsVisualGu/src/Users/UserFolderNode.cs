@@ -166,7 +166,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
 			// When the folder is not printable, nothing is written and no error is raised.
 			if (IsPrintable) 
 			{
-				CommonUIHelperFunctions.GenerateDocumentation(this.Repository.Runtime, filepath, Pagesize, DocumentationOptions, null);	//generate the whole folder
+				CommonUIHelperFunctions.GenerateDocumentation(this.Repository.Runtime, filepath, Pagesize, DocumentationOptions);	//generate the whole folder
 			}
 		}
 
