@@ -25,7 +25,7 @@ namespace Program.Tests.Runtime
                 Assert.True(saved.LastModification >= repository.CreationDate.ToUniversalTime().AddSeconds(-1));
 
                 VGApplication application = reopened.Application.GetCurrentApplication();
-                Assert.Equal("Sales", application.DefaultRole.Name);
+                Assert.Equal("Sales", reopened.Roles.GetRole(application.DefaultRole.RoleId).Name);
                 Assert.Null(application.AnonymousRole);
                 VGRole administrator = reopened.Storage.FindRole(f.Administrator.RepositoryId);
                 Assert.Equal(new[] { f.Restricted.Id }, administrator.GrantedPermissions.Select(p => p.Id).ToArray());

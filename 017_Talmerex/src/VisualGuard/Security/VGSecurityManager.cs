@@ -65,6 +65,21 @@ namespace Talmerex.VisualGuard.Security
             }
         }
 
+        /// <summary>
+        /// Forgets what was read from the repository with this code (VGRepositoryData.GetCode()):
+        /// a default runtime on it is dropped, so the next use reads the repository again.
+        /// </summary>
+        public static void CleanCache(string repositoryCode)
+        {
+            lock (sync)
+            {
+                if (defaultRuntime != null && defaultRuntime.RepositoryData != null && defaultRuntime.RepositoryData.GetCode() == repositoryCode)
+                {
+                    defaultRuntime = null;
+                }
+            }
+        }
+
         public static void AddRuntimeProvider(VGIRuntimeProvider provider, VGExecutionContextType context)
         {
             AddRuntimeProvider(provider, (int)context);

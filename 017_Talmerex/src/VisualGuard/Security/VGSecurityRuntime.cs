@@ -51,6 +51,24 @@ namespace Talmerex.VisualGuard.Security
             CreateManagers();
         }
 
+        /// <summary>
+        /// A runtime on the repository of a repository server. The server's protocol has no client
+        /// here, so the server is reported as not reachable.
+        /// </summary>
+        public static VGSecurityRuntime CreateRuntimeForVGServer(string url, string applicationName, Guid applicationId, bool useCache, int timeoutSeconds)
+        {
+            throw new System.Net.WebException("the repository server '" + url + "' cannot be reached", System.Net.WebExceptionStatus.ConnectFailure);
+        }
+
+        /// <summary>
+        /// A runtime on the repository behind an identity server. The server's protocol has no
+        /// client here, so the server is reported as not reachable.
+        /// </summary>
+        public static VGSecurityRuntime CreateRuntimeForVGIdentityServer(string url, string applicationName, bool useCache, Guid applicationId, int timeoutSeconds)
+        {
+            throw new System.Net.WebException("the identity server '" + url + "' cannot be reached", System.Net.WebExceptionStatus.ConnectFailure);
+        }
+
         /// <summary>A runtime on an open repository, for the given application.</summary>
         public VGSecurityRuntime(VGFileRepositoryStorage storage, Guid applicationId)
         {

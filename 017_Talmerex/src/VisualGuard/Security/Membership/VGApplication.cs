@@ -45,7 +45,30 @@ namespace Talmerex.VisualGuard.Security.Membership
         public System.Collections.Generic.Dictionary<string, string> ProfileValues { get; set; } = new System.Collections.Generic.Dictionary<string, string>();
 
         [JsonProperty]
-        public string Version { get; set; }
+        [JsonConverter(typeof(Newtonsoft.Json.Converters.VersionConverter))]
+        public Version Version { get; set; }
+
+        /// <summary>The application this one is a new version of (Guid.Empty for a first version).</summary>
+        [JsonProperty]
+        public Guid CopyOf { get; set; }
+
+        /// <summary>The first version of the application this one descends from (Guid.Empty for a first version).</summary>
+        [JsonProperty]
+        public Guid OriginalId { get; set; }
+
+        /// <summary>Role of anonymous sessions among the system roles (only while the application has an anonymous role).</summary>
+        [JsonProperty]
+        public Guid AnonymousSystemRoleId { get; set; }
+
+        /// <summary>Accounts given the right to manage the application's accounts.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<Guid> MembershipManagerIds { get; set; } = new System.Collections.Generic.List<Guid>();
+
+        /// <summary>The application's stored record (the console reads its settings through it).</summary>
+        public VGApplication Application => this;
+
+        /// <summary>True for the repository's own administration application, which cannot be removed or renamed.</summary>
+        public bool IsBuiltIn => IsMembershipManager;
 
         /// <summary>Role given to a user created through the membership of this application.</summary>
         [JsonProperty]
@@ -66,10 +89,19 @@ namespace Talmerex.VisualGuard.Security.Membership
         internal Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage Storage { get; set; }
 
         /// <summary>The role new accounts receive, or null.</summary>
-        public VGRole DefaultRole => Storage == null ? null : Storage.FindRole(DefaultRoleId);
+        public Talmerex.VisualGuard.Security.Role.VGRoleId DefaultRole => RoleIdOf(DefaultRoleId);
 
         /// <summary>The role of anonymous sessions, or null.</summary>
-        public VGRole AnonymousRole => Storage == null ? null : Storage.FindRole(AnonymousRoleId);
+        public Talmerex.VisualGuard.Security.Role.VGRoleId AnonymousRole => RoleIdOf(AnonymousRoleId);
+
+        /// <summary>The system role of anonymous sessions, or null.</summary>
+        public Talmerex.VisualGuard.Security.Role.VGRoleId AnonymousSystemRole => AnonymousRoleId == Guid.Empty ? null : RoleIdOf(AnonymousSystemRoleId);
+
+        private Talmerex.VisualGuard.Security.Role.VGRoleId RoleIdOf(Guid roleId)
+        {
+            VGRole role = Storage == null || roleId == Guid.Empty ? null : Storage.FindRole(roleId);
+            return role == null ? null : role.RoleId;
+        }
 
         [JsonProperty]
         public Talmerex.VisualGuard.Security.App.VGRoleSelectionMode RoleSelectionMode { get; set; }

@@ -100,13 +100,118 @@ namespace Talmerex.VisualGuard.Security.Membership
             UpdateApplication(application);
         }
 
-        public void SetAnonymousSystemRole(VGApplication application, VGRole role) => SetAnonymousRole(application, role);
-
-        /// <summary>Records a new version of the application.</summary>
-        public void CreateNewVersion(VGApplication application, string version)
+        public void SetAnonymousSystemRole(VGApplication application, VGRole role)
         {
-            application.Version = version;
+            application.AnonymousSystemRoleId = role == null ? Guid.Empty : role.RepositoryId;
             UpdateApplication(application);
+        }
+
+        /// <summary>
+        /// Creates an application declared from its secured assembly (the name must be new); the
+        /// console gives its administrator the right to manage it.
+        /// </summary>
+        public VGApplication CreateApplication(string assemblyPath, string name, Common.VGLanguages language, VGApplicationType applicationType)
+        {
+            return CreateApplication(assemblyPath, name, language, applicationType, default(App.VGApplicationFrameworkType));
+        }
+
+        public VGApplication CreateApplication(string assemblyPath, string name, Common.VGLanguages language, VGApplicationType applicationType, App.VGApplicationFrameworkType frameworkType)
+        {
+            VGApplication application = CreateApplication(name, string.Empty);
+            application.SecuredAssemblyPath = assemblyPath;
+            application.Language = language;
+            application.ApplicationType = applicationType;
+            application.FrameworkType = frameworkType;
+            UpdateApplication(application);
+            return application;
+        }
+
+        /// <summary>
+        /// Creates the next version of the application: a copy named after the version, with copies
+        /// of its roles, permission folders, permissions and permission sets, and the members and
+        /// grants of its roles.
+        /// </summary>
+        public VGApplication CreateNewVersion(VGApplication application, Version version)
+        {
+            string name = application.Name + " " + version;
+            if (Storage.FindApplication(name) != null)
+            {
+                throw new ArgumentException("an application named '" + name + "' already exists", "version");
+            }
+            VGApplication copy = Newtonsoft.Json.JsonConvert.DeserializeObject<VGApplication>(Newtonsoft.Json.JsonConvert.SerializeObject(application));
+            copy.RepositoryId = Guid.NewGuid();
+            copy.Name = name;
+            copy.Version = version;
+            copy.CopyOf = application.RepositoryId;
+            copy.OriginalId = application.OriginalId == Guid.Empty ? application.RepositoryId : application.OriginalId;
+            copy.CreationDate = DateTime.Now;
+
+            Dictionary<Guid, Guid> ids = new Dictionary<Guid, Guid>();
+            foreach (VGPermissionFolder folder in Storage.PermissionFolders.Where(f => f.ApplicationId == application.RepositoryId).ToList())
+            {
+                VGPermissionFolder folderCopy = Clone(folder);
+                folderCopy.Id = Guid.NewGuid();
+                folderCopy.ApplicationId = copy.RepositoryId;
+                ids[folder.Id] = folderCopy.Id;
+                Storage.PermissionFolders.Add(folderCopy);
+            }
+            foreach (VGPermissionFolder folder in Storage.PermissionFolders.Where(f => f.ApplicationId == copy.RepositoryId))
+            {
+                folder.Parent = NewId(ids, folder.Parent);
+            }
+            foreach (VGPermission permission in Storage.Permissions.Where(p => p.ApplicationId == application.RepositoryId).ToList())
+            {
+                VGPermission permissionCopy = Clone(permission);
+                permissionCopy.Id = Guid.NewGuid();
+                permissionCopy.ApplicationId = copy.RepositoryId;
+                permissionCopy.FolderId = NewId(ids, permission.FolderId);
+                ids[permission.Id] = permissionCopy.Id;
+                Storage.Permissions.Add(permissionCopy);
+            }
+            foreach (VGPermissionSet set in Storage.PermissionSets.Where(p => p.ApplicationId == application.RepositoryId).ToList())
+            {
+                VGPermissionSet setCopy = Clone(set);
+                setCopy.Id = Guid.NewGuid();
+                setCopy.ApplicationId = copy.RepositoryId;
+                ids[set.Id] = setCopy.Id;
+                Storage.PermissionSets.Add(setCopy);
+            }
+            foreach (VGPermissionSet set in Storage.PermissionSets.Where(p => p.ApplicationId == copy.RepositoryId))
+            {
+                set.GrantedPermissions.ForEach(g => g.PermissionId = NewId(ids, g.PermissionId));
+                set.GrantedPermissionSets = set.GrantedPermissionSets.Select(id => NewId(ids, id)).ToList();
+            }
+            foreach (VGRole role in Storage.Roles.Where(r => r.ApplicationId == application.RepositoryId && !r.IsSharedRole).ToList())
+            {
+                VGRole roleCopy = Clone(role);
+                roleCopy.RepositoryId = Guid.NewGuid();
+                roleCopy.ApplicationId = copy.RepositoryId;
+                roleCopy.Permissions.ForEach(g => g.PermissionId = NewId(ids, g.PermissionId));
+                roleCopy.PermissionSetIds = role.PermissionSetIds.Select(id => NewId(ids, id)).ToList();
+                ids[role.RepositoryId] = roleCopy.RepositoryId;
+                Storage.Roles.Add(roleCopy);
+                foreach (VGGroup group in Storage.Groups.Where(g => g.RoleIds.Contains(role.RepositoryId)))
+                {
+                    group.RoleIds.Add(roleCopy.RepositoryId);
+                }
+            }
+            copy.DefaultRoleId = NewId(ids, application.DefaultRoleId);
+            copy.AnonymousRoleId = NewId(ids, application.AnonymousRoleId);
+            copy.AnonymousSystemRoleId = NewId(ids, application.AnonymousSystemRoleId);
+            Storage.Applications.Add(copy);
+            Storage.Save();
+            return Storage.FindApplication(copy.RepositoryId);
+        }
+
+        private static Guid NewId(Dictionary<Guid, Guid> ids, Guid id)
+        {
+            Guid newId;
+            return ids.TryGetValue(id, out newId) ? newId : id;
+        }
+
+        private static T Clone<T>(T item)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(Newtonsoft.Json.JsonConvert.SerializeObject(item));
         }
 
         public void SetAnonymousRole(VGApplication application, VGRole role)

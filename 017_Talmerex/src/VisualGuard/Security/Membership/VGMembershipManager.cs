@@ -194,6 +194,204 @@ namespace Talmerex.VisualGuard.Security.Membership
             return Own(user);
         }
 
+        /// <summary>
+        /// Creates an account with a password, its names and whether it must change its password at
+        /// the next log on; it becomes a member of the group, when one is given (Guid.Empty: none).
+        /// </summary>
+        public VGMembershipUser CreateUser(string userName, string password, string email, string passwordQuestion, string passwordAnswer, bool isApproved, string comment, string firstName, string lastName, bool mustChangePasswordAtNextLogon, Guid groupId, out VGMembershipCreateStatus status)
+        {
+            status = VGMembershipCreateStatus.Success;
+            VGMembershipUser user = CreateUser(userName, password, email, passwordQuestion, passwordAnswer, isApproved, comment, ref status);
+            if (user != null)
+            {
+                user.FirstName = firstName;
+                user.LastName = lastName;
+                user.MustChangePasswordAtNextLogon = mustChangePasswordAtNextLogon;
+                AddToGroup(user, groupId);
+                Storage.Save();
+            }
+            return user;
+        }
+
+        /// <summary>
+        /// Creates an account with no password: it logs on with a code sent to its e-mail address or
+        /// mobile number, so it needs at least one of them.
+        /// </summary>
+        public VGMembershipUser CreatePasswordLessAccount(string userName, string email, string mobileNumber, string firstName, string lastName, bool isApproved, bool isLockedOut, string comment, Guid groupId, out VGMembershipCreateStatus status)
+        {
+            userName = userName == null ? string.Empty : userName.Trim();
+            status = CheckNewAccount(userName, email);
+            if (status == VGMembershipCreateStatus.Success && string.IsNullOrEmpty(email) && string.IsNullOrEmpty(mobileNumber))
+            {
+                status = VGMembershipCreateStatus.InvalidEmail;
+            }
+            if (status != VGMembershipCreateStatus.Success)
+            {
+                return null;
+            }
+            VGMembershipUser user = new VGMembershipUser(userName)
+            {
+                Email = email,
+                MobileNumber = mobileNumber,
+                FirstName = firstName,
+                LastName = lastName,
+                IsApproved = isApproved,
+                IsLockedOut = isLockedOut,
+                Comment = comment
+            };
+            Storage.Users.Add(user);
+            AddToGroup(user, groupId);
+            Storage.Save();
+            return Own(user);
+        }
+
+        /// <summary>
+        /// Copies an account into a new repository account with its own name and password; it takes
+        /// the comment of the original, and its groups and direct roles when asked.
+        /// </summary>
+        public VGMembershipUser DuplicateVGUser(VGMembershipUser original, string userName, string password, string email, string firstName, string lastName, string passwordQuestion, string passwordAnswer, bool mustChangePasswordAtNextLogon, VGDuplicateUserEventArgs e, out VGMembershipCreateStatus status)
+        {
+            VGMembershipUser user = CreateUser(userName, password, email, passwordQuestion, passwordAnswer, original.IsApproved, original.Comment, firstName, lastName, mustChangePasswordAtNextLogon, Guid.Empty, out status);
+            if (user != null)
+            {
+                CopyMemberships(original, user, e);
+            }
+            return user;
+        }
+
+        /// <summary>Copies an account into a new Windows account of the repository, with its groups and direct roles when asked.</summary>
+        public VGMembershipUser DuplicateWindowAccountUser(VGMembershipUser original, Talmerex.VisualGuard.Security.Domain.ActiveDirectory.VGIActiveDirectoryAccount account, VGDuplicateUserEventArgs e, out VGMembershipCreateStatus status)
+        {
+            VGMembershipUser user = AddActiveDirectoryEntity(account, null, out status);
+            if (user != null)
+            {
+                user.Comment = original.Comment;
+                CopyMemberships(original, user, e);
+            }
+            return user;
+        }
+
+        /// <summary>A database login as account: a file repository has no database logins (see VGRepositoryAccess.GetAllDBUsers).</summary>
+        public VGMembershipUser DuplicateDBUser(VGMembershipUser original, Talmerex.VisualGuard.Security.Repository.VGDBUser dbUser, VGDuplicateUserEventArgs e, out VGMembershipCreateStatus status)
+        {
+            return AddDBUser(dbUser, null, out status);
+        }
+
+        public VGMembershipUser AddDBUser(Talmerex.VisualGuard.Security.Repository.VGDBUser dbUser, out VGMembershipCreateStatus status)
+        {
+            return AddDBUser(dbUser, null, out status);
+        }
+
+        /// <summary>
+        /// Declares a login of the repository's database as an account; only a database repository
+        /// has logins, so a file repository refuses it.
+        /// </summary>
+        public VGMembershipUser AddDBUser(Talmerex.VisualGuard.Security.Repository.VGDBUser dbUser, VGGroup group, out VGMembershipCreateStatus status)
+        {
+            status = dbUser == null || string.IsNullOrEmpty(dbUser.Name) ? VGMembershipCreateStatus.InvalidUserName : VGMembershipCreateStatus.ProviderError;
+            return null;
+        }
+
+        public VGMembershipUser AddFederatedUser(VGAdfsServer server, string login, string password, out VGMembershipCreateStatus status)
+        {
+            return AddFederatedUser(server, login, password, null, out status);
+        }
+
+        /// <summary>
+        /// Declares an account of an ADFS server after the server has authenticated it; the server
+        /// cannot be reached from here, so the account is refused.
+        /// </summary>
+        public VGMembershipUser AddFederatedUser(VGAdfsServer server, string login, string password, VGGroup group, out VGMembershipCreateStatus status)
+        {
+            status = server == null || string.IsNullOrEmpty(login) ? VGMembershipCreateStatus.InvalidUserName : VGMembershipCreateStatus.ProviderError;
+            return null;
+        }
+
+        /// <summary>
+        /// Creates the account in a directory domain and declares it; the domain's directory cannot
+        /// be reached from here, so the account is refused.
+        /// </summary>
+        public VGMembershipUser CreateActiveDirectoryUser(Talmerex.VisualGuard.Security.Domain.VGDomain domain, string userName, string password, string email, string comment, string firstName, string lastName, VGGroup group, out VGMembershipCreateStatus status)
+        {
+            status = string.IsNullOrEmpty(userName) ? VGMembershipCreateStatus.InvalidUserName : VGMembershipCreateStatus.ProviderError;
+            return null;
+        }
+
+        /// <summary>
+        /// Gives the account the right to manage the accounts of the application (kept with the
+        /// application); an account the application already lists is left as it is.
+        /// </summary>
+        public void GrantMembershipPermission(VGMembershipUser user, VGApplication application)
+        {
+            VGApplication stored = application == null ? null : Storage.FindApplication(application.RepositoryId);
+            if (user == null || stored == null)
+            {
+                throw new ArgumentNullException(user == null ? "user" : "application");
+            }
+            if (!stored.MembershipManagerIds.Contains(user.Id))
+            {
+                stored.MembershipManagerIds.Add(user.Id);
+                Storage.Save();
+            }
+            if (!ReferenceEquals(stored, application))
+            {
+                application.MembershipManagerIds = new System.Collections.Generic.List<Guid>(stored.MembershipManagerIds);
+            }
+        }
+
+        private VGMembershipCreateStatus CheckNewAccount(string userName, string email)
+        {
+            if (userName.Length == 0 || userName.IndexOfAny(VGMembershipUser.DefaultInvalidCharsForName) >= 0)
+            {
+                return VGMembershipCreateStatus.InvalidUserName;
+            }
+            if (Storage.FindUser(userName) != null)
+            {
+                return VGMembershipCreateStatus.DuplicateUserName;
+            }
+            if (Storage.Users.Count >= MaxUsers)
+            {
+                return VGMembershipCreateStatus.MaxUsersExceeded;
+            }
+            if (!string.IsNullOrEmpty(email) && !Regex.IsMatch(email, "\\S+@\\S+\\.\\S+"))
+            {
+                return VGMembershipCreateStatus.InvalidEmail;
+            }
+            if (RequiresUniqueEmail && !string.IsNullOrEmpty(email) && GetUserNameByEmail(email) != null)
+            {
+                return VGMembershipCreateStatus.DuplicateEmail;
+            }
+            return VGMembershipCreateStatus.Success;
+        }
+
+        private void AddToGroup(VGMembershipUser user, Guid groupId)
+        {
+            VGGroup group = groupId == Guid.Empty ? null : Storage.Groups.FirstOrDefault(g => g.Id == groupId);
+            if (group != null && !group.Members.Contains(user.Id))
+            {
+                group.Members.Add(user.Id);
+            }
+        }
+
+        private void CopyMemberships(VGMembershipUser original, VGMembershipUser user, VGDuplicateUserEventArgs e)
+        {
+            if (e != null && e.IsAssignIdenticalGroupsToUser)
+            {
+                foreach (VGGroup group in Storage.Groups.Where(g => g.Members.Contains(original.Id)))
+                {
+                    AddToGroup(user, group.Id);
+                }
+            }
+            if (e != null && e.IsGrantIdenticalRolesToUser)
+            {
+                foreach (VGRole role in Storage.Roles.Where(r => r.Members.Contains(original.Id) && !r.Members.Contains(user.Id)))
+                {
+                    role.Members.Add(user.Id);
+                }
+            }
+            Storage.Save();
+        }
+
         /// <summary>Writes the account's changes to the repository.</summary>
         public void UpdateUser(VGMembershipUser user)
         {
@@ -285,7 +483,9 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Save();
         }
 
-        public VGMembershipUserSupport MemberShipUserSupported { get; } = new VGMembershipUserSupport();
+        public VGMembershipUserSupport MemberShipUserSupported => support ?? (support = new VGMembershipUserSupport(this));
+
+        private VGMembershipUserSupport support;
 
         /// <summary>Number of accounts (of one authentication module when a name is given: none here).</summary>
         public int GetPrincipalCount() => Storage.Users.Count;

@@ -106,6 +106,45 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public DateTime? ValidUntil { get; set; }
 
+        /// <summary>First day the account may log on, in universal time (DateTime.MinValue: no limit); kept as <see cref="ValidFrom"/>.</summary>
+        public DateTime StartDate
+        {
+            get => ValidFrom.HasValue ? ValidFrom.Value.ToUniversalTime() : DateTime.MinValue;
+            set => ValidFrom = value == DateTime.MinValue ? (DateTime?)null : value.ToLocalTime();
+        }
+
+        /// <summary>Last day the account may log on, in universal time (DateTime.MaxValue: no limit); kept as <see cref="ValidUntil"/>.</summary>
+        public DateTime EndDate
+        {
+            get => ValidUntil.HasValue ? ValidUntil.Value.ToUniversalTime() : DateTime.MaxValue;
+            set => ValidUntil = value == DateTime.MaxValue ? (DateTime?)null : value.ToLocalTime();
+        }
+
+        [JsonProperty]
+        public string Title { get; set; }
+
+        [JsonProperty]
+        public string MobileNumber { get; set; }
+
+        /// <summary>Whether the account proved it owns its e-mail address (a code sent there was entered back).</summary>
+        [JsonProperty]
+        public bool IsEmailValidated { get; set; }
+
+        /// <summary>Whether the account proved it owns its mobile number.</summary>
+        [JsonProperty]
+        public bool IsMobileNumberValidated { get; set; }
+
+        /// <summary>Whether the account enrolled an authenticator application.</summary>
+        [JsonProperty]
+        public bool IsMicrosoftAuthenticatorValidated { get; set; }
+
+        /// <summary>Whether the account has a second factor to log on with.</summary>
+        public bool IsMFAEnabled => MFAEnrollments.Count > 0 || IsEmailValidated || IsMobileNumberValidated || IsMicrosoftAuthenticatorValidated;
+
+        public DateTime CreationDateLT => CreationDate;
+
+        public DateTime LastModificationLT => LastModificationDate;
+
         [JsonProperty]
         public string PasswordQuestion { get; set; }
 
@@ -182,6 +221,19 @@ namespace Talmerex.VisualGuard.Security.Membership
         {
             IsLockedOut = false;
             FailedPasswordAttemptCount = 0;
+            OwnerOrDefault.UpdateUser(this);
+            return true;
+        }
+
+        /// <summary>Sets the question asked before a password reset and its answer (kept hashed), and writes the account.</summary>
+        public bool ChangePasswordQuestionAndAnswer(string question, string answer)
+        {
+            if (string.IsNullOrEmpty(question) || string.IsNullOrEmpty(answer))
+            {
+                return false;
+            }
+            PasswordQuestion = question;
+            SetPasswordAnswer(answer);
             OwnerOrDefault.UpdateUser(this);
             return true;
         }

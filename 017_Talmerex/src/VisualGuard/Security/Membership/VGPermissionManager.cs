@@ -69,6 +69,13 @@ namespace Talmerex.VisualGuard.Security.Membership
             return CreatePermission(application, null, name, description);
         }
 
+        public VGPermission CreatePermission(VGApplication application, string name, string description, VGPermissionFolder folder)
+        {
+            return CreatePermission(application, folder, name, description);
+        }
+
+        public List<VGPermission> GetAllPermissionByApp(VGApplication application) => GetAllPermissionByApp(application.RepositoryId);
+
         /// <summary>Creates a permission in a folder (null: at the top of the application).</summary>
         public VGPermission CreatePermission(VGApplication application, VGPermissionFolder folder, string name, string description)
         {

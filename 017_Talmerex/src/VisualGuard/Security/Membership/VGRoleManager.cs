@@ -96,6 +96,26 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public VGRoleCollection GetAllSharedRolesAsCollection() => new VGRoleCollection(Storage.Roles.Where(r => r.IsSharedRole).ToList());
 
+        /// <summary>The application's own roles (not the shared ones).</summary>
+        public VGRoleCollection GetAllRolesAsCollection(VGApplication application) => GetAllRolesAsCollection(application.RepositoryId);
+
+        public VGRoleCollection GetAllRolesAsCollection(Guid applicationId) => new VGRoleCollection(Storage.Roles.Where(r => !r.IsSharedRole && r.ApplicationId == applicationId).ToList());
+
+        /// <summary>The shared roles an application can use (every shared role of the repository).</summary>
+        public VGRoleCollection GetAllSharedRolesAsCollection(VGApplication application) => GetAllSharedRolesAsCollection();
+
+        /// <summary>Creates a role of the application with its description.</summary>
+        public VGRole CreateRole(string name, string description, VGApplication application)
+        {
+            VGRole role = CreateRole(name, application);
+            if (!string.IsNullOrEmpty(description))
+            {
+                role.Description = description;
+                Storage.Save();
+            }
+            return role;
+        }
+
         /// <summary>The roles an application may give: its own and the shared ones.</summary>
         public VGRoleCollection GetRolesOfApplication(Guid applicationId)
         {
@@ -182,7 +202,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>The role of anonymous sessions of the application, or null.</summary>
         public VGRole GetAnonymousSystemRole(VGApplication application)
         {
-            return application == null || application.AnonymousRoleId == Guid.Empty ? null : Storage.FindRole(application.AnonymousRoleId);
+            return application == null || application.AnonymousRoleId == Guid.Empty || application.AnonymousSystemRoleId == Guid.Empty ? null : Storage.FindRole(application.AnonymousSystemRoleId);
         }
 
         public void AddUsersToRole(List<VGMembershipUser> users, VGRole role)
@@ -254,6 +274,20 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Save();
         }
 
+        /// <summary>
+        /// Deletes the role; its memberships go with it only when removeMemberships is set,
+        /// otherwise a role that still has members is kept and the call throws.
+        /// </summary>
+        public void DeleteRole(VGRole role, bool removeMemberships)
+        {
+            VGRole stored = Storage.FindRole(role.RepositoryId);
+            if (!removeMemberships && stored != null && stored.Members.Count > 0)
+            {
+                throw new InvalidOperationException("the role '" + role.Name + "' still has members");
+            }
+            DeleteRole(role);
+        }
+
         public void DeleteRole(VGRole role)
         {
             Storage.Roles.RemoveAll(r => r.RepositoryId == role.RepositoryId);
@@ -279,6 +313,28 @@ namespace Talmerex.VisualGuard.Security.Membership
         public VGRoleCollection GetRolesForUserById(Guid userId)
         {
             return new VGRoleCollection(Storage.Roles.Where(r => r.Members.Contains(userId)).ToList());
+        }
+
+        /// <summary>One page of the role's members, by name; totalRecords is the number of members.</summary>
+        public VGMembershipUserCollection GetUsersInRole(VGRole role, int pageIndex, int pageSize, out int totalRecords)
+        {
+            return GetUsersInRole(role, pageIndex, pageSize, Common.VGPrincipalSortByColumnType.Name, Common.VGSortOrderType.Ascending, out totalRecords);
+        }
+
+        /// <summary>One page of the role's members in the order asked.</summary>
+        public VGMembershipUserCollection GetUsersInRole(VGRole role, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            Func<VGMembershipUser, object> key;
+            switch (sortBy)
+            {
+                case Common.VGPrincipalSortByColumnType.FirstName: key = u => u.FirstName ?? string.Empty; break;
+                case Common.VGPrincipalSortByColumnType.LastName: key = u => u.LastName ?? string.Empty; break;
+                case Common.VGPrincipalSortByColumnType.Email: key = u => u.Email ?? string.Empty; break;
+                case Common.VGPrincipalSortByColumnType.CreationDate: key = u => u.CreationDate; break;
+                case Common.VGPrincipalSortByColumnType.LastModificationDate: key = u => u.LastModificationDate; break;
+                default: key = u => (u.UserName ?? string.Empty).ToLowerInvariant(); break;
+            }
+            return new VGMembershipUserCollection(Common.VGPaging.Page(GetUsersInRole(role), key, sortOrder, pageIndex, pageSize, out totalRecords));
         }
 
         public VGMembershipUserCollection GetUsersInRole(VGRole role)

@@ -57,6 +57,16 @@ namespace Talmerex.VisualGuard.Security.Repository
         /// <summary>The repository's clock (the machine's, for a file repository).</summary>
         public DateTime GetStorageTime() => DateTime.Now;
 
+        /// <summary>Deletes the repository, which must be the one the runtime works on.</summary>
+        public void DeleteRepository(Talmerex.VisualGuard.Security.Membership.VGRepository repository)
+        {
+            if (repository == null || repository.Id != GetCurrentRepository().Id)
+            {
+                throw new ArgumentException("only the repository the runtime is connected to can be deleted", "repository");
+            }
+            DeleteRepository();
+        }
+
         /// <summary>Deletes the repository's files (the folder too when nothing else is left in it).</summary>
         public void DeleteRepository()
         {
