@@ -125,14 +125,23 @@ namespace Talmerex.VisualGuard.Common.UI
         }
 
         /// <summary>
-        /// Shows the error owned by owner; Quit ends the program.
+        /// Shows the error owned by owner, with Continue and Quit.
         /// </summary>
-        public static DialogResult ShowException(IWin32Window owner, Exception e, bool allowsToQuit, bool allowsToContinue, string message, string caption)
+        public static DialogResult ShowException(IWin32Window owner, Exception e)
+        {
+            return ShowException(owner, e, true, true, null, null);
+        }
+
+        /// <summary>
+        /// Shows the error owned by owner: Quit (showActions) ends the program, Continue
+        /// (shouldContinueAfterException) goes on; message and caption replace the defaults.
+        /// </summary>
+        public static DialogResult ShowException(IWin32Window owner, Exception e, bool showActions, bool shouldContinueAfterException, string message, string caption)
         {
             using (UnhandledExceptionForm form = new UnhandledExceptionForm(e, true))
             {
-                form.AllowsToQuit = allowsToQuit;
-                form.AllowsToContinue = allowsToContinue;
+                form.AllowsToQuit = showActions;
+                form.AllowsToContinue = shouldContinueAfterException;
                 if (!string.IsNullOrEmpty(message))
                 {
                     form.MessageText = message;

@@ -31,6 +31,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         private static readonly object childAddedEvent = new object();
         private static readonly object childRemovedEvent = new object();
         private static readonly object propertyAttributesChangedEvent = new object();
+        private static readonly object addedToParentEvent = new object();
 
         private static IServiceProvider commonServiceProvider;
 
@@ -824,6 +825,29 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
+        /// Renames the node without saving: checks the new name first when checkName, and raises
+        /// Renamed when notify. False when the name was refused.
+        /// </summary>
+        public bool Rename(string newName, bool notify, bool checkName)
+        {
+            if (checkName && newName != this.Name && !IsNewNameValid(newName, true))
+            {
+                return false;
+            }
+            newName = newName ?? string.Empty;
+            if (this.name == newName)
+            {
+                return true;
+            }
+            this.name = newName;
+            if (notify && !this.isDisposed)
+            {
+                OnRenamed(new NodeChangedEventArgs(NodeChangedAction.Rename, this, this.parent, false));
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Sets the name without checking it and raises Renamed.
         /// </summary>
         public void RenameWithoutChecking(string newName, bool saveData)
@@ -947,10 +971,20 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// Called on the child once it is added to its parent.
+        /// Raised on a node once it is added to a parent.
+        /// </summary>
+        public event NodeChangedEventHandler AddedToParent
+        {
+            add { Events.AddHandler(addedToParentEvent, value); }
+            remove { Events.RemoveHandler(addedToParentEvent, value); }
+        }
+
+        /// <summary>
+        /// Called on the child once it is added to its parent: raises AddedToParent.
         /// </summary>
         protected virtual void OnAddedToParent(NodeChangedEventArgs e)
         {
+            Raise(addedToParentEvent, e);
         }
 
         /// <summary>
@@ -1095,14 +1129,31 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// Selects the node in the tree.
+        /// Selects the node in the tree (scrolled into view).
         /// </summary>
         public void SelectNode()
+        {
+            SelectNode(true);
+        }
+
+        public void SelectNode(bool ensureVisible)
         {
             ISelectNodeService selectService = GetService<ISelectNodeService>();
             if (selectService != null)
             {
-                selectService.Select(this, true);
+                selectService.Select(this, ensureVisible);
+            }
+        }
+
+        /// <summary>
+        /// Shows the help page keyword for the control, through the window of the tree.
+        /// </summary>
+        public void ShowHelp(Control control, string keyword)
+        {
+            IShowHelpService helpService = GetService<IShowHelpService>();
+            if (helpService != null)
+            {
+                helpService.ShowHelp(control, keyword);
             }
         }
 
@@ -1188,7 +1239,12 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         /// </summary>
         public DialogResult ShowException(Exception e, bool allowsToQuit, bool allowsToContinue, string message)
         {
-            return UnhandledExceptionForm.ShowException(GetOwner(), e, allowsToQuit, allowsToContinue, message, null);
+            return ShowException(e, allowsToQuit, allowsToContinue, message, null);
+        }
+
+        public DialogResult ShowException(Exception e, bool allowsToQuit, bool allowsToContinue, string message, string caption)
+        {
+            return UnhandledExceptionForm.ShowException(GetOwner(), e, allowsToQuit, allowsToContinue, message, caption);
         }
 
         #endregion
