@@ -93,7 +93,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
         if (_image == null)
         {
           // The bitmap is built on first access and cached for the life of the node.
-          _image = NamedImage.CreateImage(Resources.ImageResource.GroupNode.ToBitmap(), "GroupProfileNode");
+          _image = NamedImage.CreateImage(ImageResource.GroupNode.ToBitmap(), "GroupProfileNode");
         }
 
         return _image;
