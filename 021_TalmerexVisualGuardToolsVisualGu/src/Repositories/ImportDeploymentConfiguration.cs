@@ -55,7 +55,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 
                     // The path is checked again here because the text box can be typed into
                     // directly.
-                    if (!File.Exists(txtConfigurationFilePath.Text))
+                    if (!System.IO.File.Exists(txtConfigurationFilePath.Text))
                     {
                         MessageBox.Show(SR.FileNotFound(txtConfigurationFilePath.Text));
                         return;
@@ -105,7 +105,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 // A chosen file that no longer exists leaves the previous selection unchanged.
-                if (!File.Exists(ofd.FileName))
+                if (!System.IO.File.Exists(ofd.FileName))
                 {
                     MessageBox.Show(SR.FileNotFound(ofd.FileName));
                     return;
