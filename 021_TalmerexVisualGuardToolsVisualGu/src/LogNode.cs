@@ -21,7 +21,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
         /// <summary>
         /// Without an explicit action, the default action goes to the linked node.
         /// </summary>
-        public LogNode(Node linkedNode, string text, NodeMenuItem[] menus)
+        public LogNode(Node linkedNode, string text, params NodeMenuItem[] menus)
             : this(linkedNode, text, menus, GoToReferenceAction)
         {
         }

@@ -1105,7 +1105,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
 
                 // Only the by-date criteria refreshes on its own, and only after initial loading;
                 // the others wait for the filter button.
-                if (flagAuditDataLoaded && searchCriteria == EventLogSearchFactory.EventLogSearchCriteria.ByDate)
+                if (flagAuditDataLoaded && searchCriteria == EventLogSearchFactory.EventLogSearchCriteria.SearchByDate)
                 {
                     RefreshList(true);
                 }
