@@ -294,23 +294,23 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy
 						if (this.ApplicationPolicy.Preference.Count > 0)
 						{
 							this.IsOverridePreferences = true;
-							this.toggleLinkEmail.IsOn = this.ApplicationPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.Link);
-							this.toggleOTPEmail.IsOn = this.ApplicationPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.OTP);
+							this.toggleLinkEmail.IsOn = this.ApplicationPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+							this.toggleOTPEmail.IsOn = this.ApplicationPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
-							this.toggleLinkSMS.IsOn = this.ApplicationPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.Link);
-							this.toggleOTPSMS.IsOn = this.ApplicationPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.OTP);
-							this.toggleMicrosoftTOTP.IsOn = this.ApplicationPolicy.HasPreference(VGMFATransportMode.MicrosoftAuth, VGMFAAuthMode.OTP);
+							this.toggleLinkSMS.IsOn = this.ApplicationPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+							this.toggleOTPSMS.IsOn = this.ApplicationPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
+							this.toggleMicrosoftTOTP.IsOn = this.ApplicationPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.MicrosoftAuth, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
 						}
 						else
 						{
 							this.IsOverridePreferences = false;
-							this.toggleLinkEmail.IsOn = this.RepositoryPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.Link);
-							this.toggleOTPEmail.IsOn = this.RepositoryPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.OTP);
+							this.toggleLinkEmail.IsOn = this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+							this.toggleOTPEmail.IsOn = this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
-							this.toggleLinkSMS.IsOn = this.RepositoryPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.Link);
-							this.toggleOTPSMS.IsOn = this.RepositoryPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.OTP);
-							this.toggleMicrosoftTOTP.IsOn = this.RepositoryPolicy.HasPreference(VGMFATransportMode.MicrosoftAuth, VGMFAAuthMode.OTP);
+							this.toggleLinkSMS.IsOn = this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+							this.toggleOTPSMS.IsOn = this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
+							this.toggleMicrosoftTOTP.IsOn = this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.MicrosoftAuth, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 							grpPreferences.Enabled = false;
 						}
 
@@ -347,13 +347,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy
 						// In the disabled branch, each repository preference is ANDed with the
 						// licence flag. A method the licence lacks therefore shows as off even if
 						// the repository lists it.
-						this.toggleLinkEmail.IsOn = this.AllowEmail && this.RepositoryPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.Link);
-						this.toggleOTPEmail.IsOn = this.AllowEmail && this.RepositoryPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.OTP);
+						this.toggleLinkEmail.IsOn = this.AllowEmail && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+						this.toggleOTPEmail.IsOn = this.AllowEmail && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
-						this.toggleLinkSMS.IsOn = this.AllowSMS && this.RepositoryPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.Link);
-						this.toggleOTPSMS.IsOn = this.AllowSMS && this.RepositoryPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.OTP);
+						this.toggleLinkSMS.IsOn = this.AllowSMS && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+						this.toggleOTPSMS.IsOn = this.AllowSMS && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
-						this.toggleMicrosoftTOTP.IsOn = this.AllowTOTP && this.RepositoryPolicy.HasPreference(VGMFATransportMode.MicrosoftAuth, VGMFAAuthMode.OTP);
+						this.toggleMicrosoftTOTP.IsOn = this.AllowTOTP && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.MicrosoftAuth, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
 						grpPreferences.Enabled = false;
 
@@ -482,12 +482,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy
 				// With the override on, the switches show the application's own stored
 				// preferences, limited by the licence. Edits made before re-checking the box are
 				// not kept.
-				this.toggleLinkEmail.IsOn = this.AllowEmail && mfaPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.Link);
-				this.toggleOTPEmail.IsOn = this.AllowEmail && mfaPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.OTP);
+				this.toggleLinkEmail.IsOn = this.AllowEmail && mfaPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+				this.toggleOTPEmail.IsOn = this.AllowEmail && mfaPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
-				this.toggleLinkSMS.IsOn = this.AllowSMS && mfaPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.Link);
-				this.toggleOTPSMS.IsOn = this.AllowSMS && mfaPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.OTP);
-				this.toggleMicrosoftTOTP.IsOn = this.AllowTOTP && mfaPolicy.HasPreference(VGMFATransportMode.MicrosoftAuth, VGMFAAuthMode.OTP);
+				this.toggleLinkSMS.IsOn = this.AllowSMS && mfaPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+				this.toggleOTPSMS.IsOn = this.AllowSMS && mfaPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
+				this.toggleMicrosoftTOTP.IsOn = this.AllowTOTP && mfaPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.MicrosoftAuth, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 			}
 			else
 			{
@@ -500,12 +500,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy
 				toggleOTPSMS.Enabled = false;
 				toggleMicrosoftTOTP.Enabled = false;
 
-				this.toggleLinkEmail.IsOn = this.AllowEmail && this.RepositoryPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.Link);
-				this.toggleOTPEmail.IsOn = this.AllowEmail && this.RepositoryPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.OTP);
+				this.toggleLinkEmail.IsOn = this.AllowEmail && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+				this.toggleOTPEmail.IsOn = this.AllowEmail && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
-				this.toggleLinkSMS.IsOn = this.AllowSMS && this.RepositoryPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.Link);
-				this.toggleOTPSMS.IsOn = this.AllowSMS && this.RepositoryPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.OTP);
-				this.toggleMicrosoftTOTP.IsOn = this.AllowTOTP && this.RepositoryPolicy.HasPreference(VGMFATransportMode.MicrosoftAuth, VGMFAAuthMode.OTP);
+				this.toggleLinkSMS.IsOn = this.AllowSMS && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link);
+				this.toggleOTPSMS.IsOn = this.AllowSMS && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
+				this.toggleMicrosoftTOTP.IsOn = this.AllowTOTP && this.RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.MicrosoftAuth, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 			}
 		}
 
@@ -618,23 +618,23 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy
 			List<MFAPriority> lstPriorities = new List<MFAPriority>();
 			if (this.toggleLinkEmail.IsOn)
 			{
-				lstPriorities.Add(new MFAPriority(VGMFATransportMode.Email, VGMFAAuthMode.Link));
+				lstPriorities.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link));
 			}
 			if (this.toggleLinkSMS.IsOn)
 			{
-				lstPriorities.Add(new MFAPriority(VGMFATransportMode.SMS, VGMFAAuthMode.Link));
+				lstPriorities.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.Link));
 			}
 			if (this.toggleOTPEmail.IsOn)
 			{
-				lstPriorities.Add(new MFAPriority(VGMFATransportMode.Email, VGMFAAuthMode.OTP));
+				lstPriorities.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP));
 			}
 			if (this.toggleOTPSMS.IsOn)
 			{
-				lstPriorities.Add(new MFAPriority(VGMFATransportMode.SMS, VGMFAAuthMode.OTP));
+				lstPriorities.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP));
 			}
 			if (this.toggleMicrosoftTOTP.IsOn)
 			{
-				lstPriorities.Add(new MFAPriority(VGMFATransportMode.MicrosoftAuth, VGMFAAuthMode.OTP));
+				lstPriorities.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.MicrosoftAuth, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP));
 			}
 			return lstPriorities;
 		}

@@ -344,11 +344,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy
 					}
 					else
 					{
-						toggleLinkEmail.IsOn = RepositoryPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.MagicLink);
-						toggleOTPEmail.IsOn = RepositoryPolicy.HasPreference(VGMFATransportMode.Email, VGMFAAuthMode.OTP);
-						toggleLinkSMS.IsOn = RepositoryPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.MagicLink);
-						toggleOTPSMS.IsOn = RepositoryPolicy.HasPreference(VGMFATransportMode.SMS, VGMFAAuthMode.OTP);
-						toggleMicrosoftTOTP.IsOn = RepositoryPolicy.HasPreference(VGMFATransportMode.TOTP, VGMFAAuthMode.OTP);
+						toggleLinkEmail.IsOn = RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.MagicLink);
+						toggleOTPEmail.IsOn = RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
+						toggleLinkSMS.IsOn = RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.MagicLink);
+						toggleOTPSMS.IsOn = RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
+						toggleMicrosoftTOTP.IsOn = RepositoryPolicy.HasPreference(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.TOTP, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP);
 
 						// A missing grace login count is shown as zero. On save it is written back
 						// as an explicit zero.
@@ -400,23 +400,23 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy
 			List<MFAPriority> result = new List<MFAPriority>();
 			if (toggleLinkEmail.IsOn)
 			{
-				result.Add(new MFAPriority(VGMFATransportMode.Email, VGMFAAuthMode.MagicLink));
+				result.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.MagicLink));
 			}
 			if (toggleLinkSMS.IsOn)
 			{
-				result.Add(new MFAPriority(VGMFATransportMode.SMS, VGMFAAuthMode.MagicLink));
+				result.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.MagicLink));
 			}
 			if (toggleOTPEmail.IsOn)
 			{
-				result.Add(new MFAPriority(VGMFATransportMode.Email, VGMFAAuthMode.OTP));
+				result.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.Email, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP));
 			}
 			if (toggleOTPSMS.IsOn)
 			{
-				result.Add(new MFAPriority(VGMFATransportMode.SMS, VGMFAAuthMode.OTP));
+				result.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.SMS, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP));
 			}
 			if (toggleMicrosoftTOTP.IsOn)
 			{
-				result.Add(new MFAPriority(VGMFATransportMode.TOTP, VGMFAAuthMode.OTP));
+				result.Add(new MFAPriority(global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFATransportMode.TOTP, global::Talmerex.VisualGuard.Security.VGMFAService.Entity.VGMFAAuthMode.OTP));
 			}
 			return result;
 		}
