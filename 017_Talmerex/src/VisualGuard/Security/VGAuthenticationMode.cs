@@ -53,6 +53,7 @@ namespace Talmerex.VisualGuard.Security
         AuthenticationModule = 32768,
         ExternalRepository = 65536,
         OAuth = 131072,
+        OAuth2 = OAuth,
         Other = 262144,
         Unique = 524288,
         Manual = 1048576,

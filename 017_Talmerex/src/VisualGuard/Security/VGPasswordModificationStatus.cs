@@ -12,6 +12,12 @@ namespace Talmerex.VisualGuard.Security
         OldPasswordDoesNotMatch = 4,
         PasswordConfirmationDoesNotMatch = 8,
         NewPasswordDoesNotPassValidation = 16,
-        UserNotFound = 32
+        UserNotFound = 32,
+        /// <summary>Same as <see cref="Success"/>.</summary>
+        PasswordChanged = Success,
+        /// <summary>Same as <see cref="UserAccountLockedOut"/>.</summary>
+        accountIsLocked = UserAccountLockedOut,
+        /// <summary>Same as <see cref="NewPasswordDoesNotPassValidation"/>.</summary>
+        PasswordIsNotValid = NewPasswordDoesNotPassValidation
     }
 }

@@ -194,6 +194,12 @@ namespace Talmerex.VisualGuard.Security
         /// <summary>How accounts of the repository may log on.</summary>
         public VGAuthenticationMode SupportedAuthenticationModes => Storage.Header.SupportedAuthenticationModes;
 
+        /// <summary>Whether two accounts may not share an e-mail address (the repository's password policy).</summary>
+        public bool RequiresUniqueEmail => Membership.RequiresUniqueEmail;
+
+        /// <summary>Whether an account must have a password question and answer (the repository's password policy).</summary>
+        public bool RequiresQuestionAndAnswer => Membership.RequiresQuestionAndAnswer;
+
         /// <summary>Whether the configured application allows anonymous sessions (it has an anonymous role).</summary>
         public bool IsAnonymousSessionSupported()
         {
@@ -680,10 +686,10 @@ namespace Talmerex.VisualGuard.Security
                 Severity = entry.Severity,
                 Title = Expand(entry.Title, entry, identity),
                 Message = Expand(entry.Message, entry, identity),
-                UserName = identity == null ? null : identity.Name,
-                UserId = identity == null ? Guid.Empty : identity.UserId,
-                ApplicationId = ApplicationId,
-                MachineName = Environment.MachineName
+                UserName = entry.UserName ?? (identity == null ? null : identity.Name),
+                UserId = entry.UserId != Guid.Empty ? entry.UserId : identity == null ? Guid.Empty : identity.UserId,
+                ApplicationId = entry.ApplicationId != Guid.Empty ? entry.ApplicationId : ApplicationId,
+                MachineName = entry.MachineName ?? Environment.MachineName
             };
             Storage.AppendLog(record);
         }

@@ -37,6 +37,8 @@ namespace Talmerex.VisualGuard.Security.Identity
 
         public string GetEmail() => user.Email;
 
+        public string GetMobileNumber() => user.MobileNumber;
+
         /// <summary>Only Windows accounts tell whether they are a person or a group.</summary>
         public bool IsSupportedIdentityAccountType() => ModuleName == WindowsModuleName;
 

@@ -11,6 +11,11 @@ namespace Talmerex.VisualGuard.Security.Logging
     /// </summary>
     public class VGLogEntry
     {
+        /// <summary>An informational entry with no text yet, stamped now.</summary>
+        public VGLogEntry() : this(0, null, null)
+        {
+        }
+
         public VGLogEntry(int eventId, string title, string message)
             : this(eventId, title, message, TraceEventType.Information, null)
         {
@@ -37,6 +42,21 @@ namespace Talmerex.VisualGuard.Security.Logging
         public TraceEventType Severity { get; set; }
         public StringDictionary Parameters { get; }
         public DateTime TimeStamp { get; set; }
+
+        /// <summary>The account the entry is about, when given (else the runtime's principal is written).</summary>
+        public string UserName { get; private set; }
+        public Guid UserId { get; private set; }
+
+        /// <summary>The application the entry is about, when given (else the runtime's application is written).</summary>
+        public Guid ApplicationId { get; private set; }
+
+        /// <summary>The machine the entry comes from, when given (else this machine is written).</summary>
+        public string MachineName { get; private set; }
+
+        public void SetUserName(string userName) => UserName = userName;
+        public void SetUserId(Guid userId) => UserId = userId;
+        public void SetApplicationId(Guid applicationId) => ApplicationId = applicationId;
+        public void SetMachineName(string machineName) => MachineName = machineName;
 
         public override string ToString() => EventId + " " + Title;
     }

@@ -102,6 +102,8 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public bool CanDeleteRepository(params object[] subjects) => IsAdministrator;
 
+        public bool CanDeleteUser(params object[] subjects) => IsAdministrator;
+
         public bool CanDeleteRoleProfileAttribute(params object[] subjects) => IsAdministrator;
 
         public bool CanDeleteVGIdentityAppClient(params object[] subjects) => IsAdministrator;

@@ -25,6 +25,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         public int EventId { get; }
         public DateTime TimeStamp { get; }
         public DateTime Date => TimeStamp;
+        public DateTime TimeStampLT => TimeStamp.ToLocalTime();
         public string Title { get; }
         public string Message { get; }
         public TraceEventType Severity { get; }

@@ -27,6 +27,34 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Description { get; set; }
 
+        /// <summary>The name shown for the group (its name when none is set).</summary>
+        public string DisplayName
+        {
+            get => string.IsNullOrEmpty(displayName) ? Name : displayName;
+            set => displayName = value;
+        }
+
+        [JsonProperty("DisplayName")]
+        private string displayName;
+
+        /// <summary>Free data the applications keep with the group.</summary>
+        [JsonProperty]
+        public string Data1 { get; set; }
+
+        [JsonProperty]
+        public string Data2 { get; set; }
+
+        [JsonProperty]
+        public string Data3 { get; set; }
+
+        /// <summary>A contextual group is one an account chooses to work in (its profile values apply then).</summary>
+        [JsonProperty]
+        public bool IsContextual { get; set; }
+
+        /// <summary>Whether the members of this contextual group have their own profile values in it.</summary>
+        [JsonProperty]
+        public bool IsMultiUserProfileSupported { get; set; }
+
         /// <summary>Parent group; Guid.Empty for a root group.</summary>
         [JsonProperty]
         public Guid ParentId { get; set; }

@@ -81,6 +81,12 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>The groups whose value of the attribute is the given one.</summary>
         public List<VGGroup> FindGroupsByProfileAttributeValue(Guid attributeId, object value) => Storage.Groups.Where(g => VGProfileValues.Matches(g.ProfileValues, attributeId, value)).ToList();
 
+        /// <summary>The contextual groups of the account that keep their own profile values for their members.</summary>
+        public List<VGGroup> GetAllGroupsAllowedForMultiProfileValuesByUserId(Guid userId)
+        {
+            return Storage.Groups.Where(g => g.IsContextual && g.IsMultiUserProfileSupported && g.Members.Contains(userId)).OrderBy(g => g.Name).ToList();
+        }
+
         public List<VGGroup> GetRootGroups() => Storage.Groups.Where(g => g.ParentId == Guid.Empty).ToList();
 
         public List<VGGroup> GetChildGroups(VGGroup group) => Storage.Groups.Where(g => g.ParentId == group.Id).ToList();

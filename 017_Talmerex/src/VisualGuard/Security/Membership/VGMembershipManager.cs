@@ -521,14 +521,23 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void DisapproveUser(VGMembershipUser user) => Change(user, u => u.IsApproved = false);
 
-        /// <summary>Sets a new password without the old one; the user must change it at the next log on.</summary>
-        public void ForcePassword(VGMembershipUser user, string password)
+        /// <summary>
+        /// Sets a new password without the old one; the user must change it at the next log on. A
+        /// locked account or a password against the policy is refused.
+        /// </summary>
+        public VGPasswordModificationStatus ForcePassword(VGMembershipUser user, string password)
         {
+            VGMembershipUser stored = Storage.FindUser(user.Id) ?? user;
+            if (stored.IsLockedOut)
+            {
+                return VGPasswordModificationStatus.Failure | VGPasswordModificationStatus.UserAccountLockedOut;
+            }
             if (!runtime.ValidatePassword(user.UserName, password))
             {
-                throw new ArgumentException("the password does not follow the password policy", "password");
+                return VGPasswordModificationStatus.Failure | VGPasswordModificationStatus.NewPasswordDoesNotPassValidation;
             }
             Change(user, u => { u.SetPassword(password); u.MustChangePasswordAtNextLogon = true; });
+            return VGPasswordModificationStatus.PasswordChanged;
         }
 
         public VGMembershipUserCollection FindUsersByState(VGMemberShipUserState state)

@@ -62,6 +62,9 @@ namespace Talmerex.VisualGuard.Security.Membership
         public void SetValue(VGCommonProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
 
 
+        /// <summary>The role itself (the stored record the console reads).</summary>
+        public VGRole Role => this;
+
         public Talmerex.VisualGuard.Security.Role.VGRoleId RoleId => new Talmerex.VisualGuard.Security.Role.VGRoleId(ApplicationId, RepositoryId) { IsMembershipManagerRole = IsMembershipManagerRole };
 
         /// <summary>Application the role belongs to; a shared role is offered to every application.</summary>

@@ -8,6 +8,9 @@ namespace Talmerex.VisualGuard.Security.Scripting
         public const string CSharp = "C#";
         public const string VBNet = "VB.Net";
 
+        /// <summary>The languages security scripts can be written in, as the console lists them.</summary>
+        public static string[] GetSupportedLanguageList() => new[] { CSharp, VBNet };
+
         public static VGLanguages ConvertLanguageFromString(string language)
         {
             return string.Equals(language, VBNet, System.StringComparison.OrdinalIgnoreCase) || string.Equals(language, "VB", System.StringComparison.OrdinalIgnoreCase)

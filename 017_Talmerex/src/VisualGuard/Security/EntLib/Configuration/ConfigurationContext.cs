@@ -49,6 +49,23 @@ namespace Talmerex.VisualGuard.Security.EntLib.Configuration
             }
         }
 
+        /// <summary>True when the file holds the section and it reads as its settings.</summary>
+        public bool IsValidSection(string sectionName)
+        {
+            try
+            {
+                return GetConfiguration(sectionName) != null;
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
+            catch (XmlException)
+            {
+                return false;
+            }
+        }
+
         /// <summary>Writes the section into the file (created when missing), keeping its other sections.</summary>
         public void WriteConfiguration(string sectionName, object value, Type[] includedTypes)
         {

@@ -64,6 +64,18 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
 
         public VGRepositoryData Clone() => (VGRepositoryData)MemberwiseClone();
 
+        /// <summary>The web portal the programs sign in through (as text), if any.</summary>
+        [XmlAttribute("webPortal")]
+        public string WebPortal { get; set; }
+
+        /// <summary>
+        /// Hides the secrets of the data before they are written into a configuration file; the
+        /// data of a file repository (its folder) hold none.
+        /// </summary>
+        public virtual void Encrypt()
+        {
+        }
+
         public override string ToString() => Name;
     }
 }

@@ -28,10 +28,6 @@ namespace Talmerex.VisualGuard.Security.VGIdentityServerClient.Repository.Config
         [XmlAttribute("url")]
         public string Url { get; set; }
 
-        /// <summary>Identifier (as text) of the web portal the programs sign in through.</summary>
-        [XmlAttribute("webPortal")]
-        public string WebPortal { get; set; }
-
         public override string TypeName => "Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.VGIdentityServer.VGIdentityServerRepositoryNode, VisualGuardConsole";
     }
 }

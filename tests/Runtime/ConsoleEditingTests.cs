@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.EntLib.Configuration;
+using Talmerex.VisualGuard.Security.Logging;
+using Talmerex.VisualGuard.Security.Membership;
+using Xunit;
+
+namespace Program.Tests.Runtime
+{
+    public class ConsoleEditingTests
+    {
+        [Fact]
+        public void ForcedPasswordIsRefusedForALockedAccountOrAgainstThePolicy()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                Assert.Equal(VGPasswordModificationStatus.PasswordChanged, f.Runtime.Membership.ForcePassword(f.Clerk, "newpwd"));
+                Assert.True(f.Reopen().Membership.GetUser("clerk").MustChangePasswordAtNextLogon);
+                Assert.True((f.Runtime.Membership.ForcePassword(f.Clerk, "") & VGPasswordModificationStatus.PasswordIsNotValid) != 0);
+                f.Runtime.Membership.LockUser(f.Clerk);
+                Assert.True((f.Runtime.Membership.ForcePassword(f.Clerk, "otherpwd") & VGPasswordModificationStatus.accountIsLocked) != 0);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationFileIsValidOnlyWithAReadableSection()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "vgctx-" + Guid.NewGuid().ToString("N") + ".config");
+            try
+            {
+                File.WriteAllText(file, "<configuration><appSettings /></configuration>");
+                Assert.False(new ConfigurationContext(file).IsValidSection("VisualGuardConfiguration"));
+                File.WriteAllText(file, "<configuration><VisualGuardConfiguration><Repositories><x</VisualGuardConfiguration></configuration>");
+                Assert.False(new ConfigurationContext(file).IsValidSection("VisualGuardConfiguration"));
+                File.Delete(file);
+                Talmerex.VisualGuard.Security.Configuration.VGSecuritySettingsHelper.SetSecuritySettings(file, new Talmerex.VisualGuard.Security.Configuration.VGSecuritySettings());
+                Assert.True(new ConfigurationContext(file).IsValidSection("VisualGuardConfiguration"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MultiProfileGroupsOfAnAccountAreItsContextualOnes()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGGroup branch = f.Runtime.Groups.CreateGroup("Branch", null);
+                VGGroup team = f.Runtime.Groups.CreateGroup("Team", null);
+                branch.IsContextual = true;
+                branch.IsMultiUserProfileSupported = true;
+                team.IsMultiUserProfileSupported = true;
+                f.Runtime.Groups.UpdateGroup(branch);
+                f.Runtime.Groups.UpdateGroup(team);
+                f.Runtime.Groups.AddUserToGroup(f.JSmith, branch);
+                f.Runtime.Groups.AddUserToGroup(f.JSmith, team);
+
+                Assert.Equal(new[] { "Branch" }, f.Reopen().Groups.GetAllGroupsAllowedForMultiProfileValuesByUserId(f.JSmith.Id).Select(g => g.Name).ToArray());
+            }
+        }
+
+        [Fact]
+        public void LogEntryNamesItsOwnAccountInsteadOfThePrincipal()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGLogEntry entry = new VGLogEntry { EventId = 7, Title = "t", Message = "m" };
+                entry.SetUserName("someone");
+                entry.SetMachineName("HOST1");
+                f.Runtime.WriteLog(entry);
+
+                VGEventLog read = f.Reopen().EventLogs.GetAllEventLog().Single(l => l.EventId == 7);
+                Assert.Equal("someone", read.UserName);
+                Assert.Equal("HOST1", read.MachineName);
+                Assert.Equal(f.Application.RepositoryId, read.ApplicationId);
+            }
+        }
+    }
+}
