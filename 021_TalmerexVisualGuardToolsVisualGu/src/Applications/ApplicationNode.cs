@@ -383,7 +383,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
             get
             {
                 List<ActionNode> actions = new List<ActionNode>();
-                PermissionNode[] allPermissions = PermissionNode.GetAllPermissions(this.Repository);
+                PermissionNode[] allPermissions = PermissionNode.GetAllPermissions(this.Repository).ToArray();
 
                 foreach (PermissionNode permission in allPermissions)
                 {
@@ -1234,7 +1234,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
             canViewIdentityClientPlatforms = true;
             // The identity-client verb stays disabled for file repositories and for users without
             // the right to read identity clients.
-            if (!(repository is File.FileRepositoryNode) && _runtime.Administration.CanReadAllVGIdentityAppClients() && canViewIdentityClientPlatforms)
+            if (!(repository is Repositories.File.FileRepositoryNode) && _runtime.Administration.CanReadAllVGIdentityAppClients() && canViewIdentityClientPlatforms)
             {
                 configureIdentityClientForAppVerb.Enabled = true;
             }

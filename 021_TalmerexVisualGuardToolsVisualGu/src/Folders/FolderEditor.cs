@@ -55,7 +55,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders
         }
 
         public VGFolderUIInformationHolder(string strFolderName, string strDescription,
-                                            Guid id, Talmerex.VisualGuard.Security.Membership.VGPermissionFolder permissionFolder)
+                                            Guid id, Talmerex.VisualGuard.Security.Membership.VGPermissionFolder permissionFolder = null)
         {
             this.Name = strFolderName;
             this.Description = strDescription;

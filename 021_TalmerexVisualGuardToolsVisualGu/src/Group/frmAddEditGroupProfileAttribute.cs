@@ -22,7 +22,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 
         #region Constructor
 
-        public frmAddEditGroupProfileAttribute(VGSecurityRuntime runtime,List<string> lstAttributeCategories,VGCommonProfileAttribute profileAttribute)
+        public frmAddEditGroupProfileAttribute(VGSecurityRuntime runtime,List<string> lstAttributeCategories,VGCommonProfileAttribute profileAttribute = null)
         {
             InitializeComponent();
             // A null attribute means "create new", so the icon and caption switch between the new

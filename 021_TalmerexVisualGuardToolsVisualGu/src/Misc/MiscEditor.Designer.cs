@@ -57,7 +57,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Misc
             // 
             // btnRefresh
             // 
-            this.btnRefresh.ImageOptions.Image = global::VisualGuardConsole.ImageResource.Refresh___16x16;
+            this.btnRefresh.ImageOptions.Image = global::Talmerex.VisualGuard.Tools.VisualGuardConsole.ImageResource.Refresh___16x16;
             resources.ApplyResources(this.btnRefresh, "btnRefresh");
             this.btnRefresh.Name = "btnRefresh";
             this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
@@ -67,7 +67,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Misc
             this.header1.BackColor = System.Drawing.SystemColors.Control;
             this.header1.CausesValidation = false;
             resources.ApplyResources(this.header1, "header1");
-            this.header1.Image = global::VisualGuardConsole.ImageResource._012_options_48;
+            this.header1.Image = global::Talmerex.VisualGuard.Tools.VisualGuardConsole.ImageResource._012_options_48;
             this.header1.Name = "header1";
             // 
             // txtWorkflowImpersonatedUser
