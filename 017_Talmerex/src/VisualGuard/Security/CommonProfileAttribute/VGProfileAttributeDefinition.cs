@@ -15,6 +15,52 @@ namespace Talmerex.VisualGuard.Security.CommonProfileAttribute
         public VGCommonProfileDataType DataTypeEnum { get; }
         public object DefaultValue { get; set; }
 
+        /// <summary>The regular expression the attribute's values must match (none: any value).</summary>
+        public string ValidationExpression { get; set; }
+
+        public virtual string AttributeDefinitionDescription
+        {
+            get
+            {
+                string text = "Type: " + DataTypeEnum;
+                return string.IsNullOrEmpty(ValidationExpression) ? text : text + ", matching " + ValidationExpression;
+            }
+        }
+
+        public object GetDefaultValue() => DefaultValue;
+
+        public virtual bool ValidateAttributeDefinition(out Exception ex)
+        {
+            ex = null;
+            if (DefaultValue != null && Convert.ToString(DefaultValue, CultureInfo.InvariantCulture).Length > 0 && !IsValid(DefaultValue))
+            {
+                ex = new ArgumentException("the default value '" + DefaultValue + "' is not a valid " + DataTypeEnum + " value");
+                return false;
+            }
+            return true;
+        }
+
+        public bool ValidateAttributeValue(object value, out Exception ex)
+        {
+            ex = null;
+            if (string.IsNullOrEmpty(ValidationExpression) || value == null)
+            {
+                return true;
+            }
+            if (!System.Text.RegularExpressions.Regex.IsMatch(Convert.ToString(value, CultureInfo.InvariantCulture), ValidationExpression))
+            {
+                ex = new ArgumentException("the value '" + value + "' does not match " + ValidationExpression);
+                return false;
+            }
+            return true;
+        }
+
+        public bool CheckValue(object value, out Exception ex)
+        {
+            ex = IsValid(value) ? null : new ArgumentException("the value '" + value + "' is not a valid " + AttributeDefinitionDescription + " value");
+            return ex == null;
+        }
+
         public virtual bool IsValid(object value)
         {
             if (value == null)

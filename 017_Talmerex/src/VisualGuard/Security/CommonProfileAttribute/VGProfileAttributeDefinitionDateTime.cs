@@ -14,6 +14,20 @@ namespace Talmerex.VisualGuard.Security.CommonProfileAttribute
         public DateTime MinDate { get; set; } = DateTime.MinValue;
         public DateTime MaxDate { get; set; } = DateTime.MaxValue;
 
+        public override string AttributeDefinitionDescription => base.AttributeDefinitionDescription
+            + (MinDate == DateTime.MinValue ? string.Empty : ", from " + MinDate.ToString("d", CultureInfo.CurrentCulture))
+            + (MaxDate == DateTime.MaxValue ? string.Empty : ", until " + MaxDate.ToString("d", CultureInfo.CurrentCulture));
+
+        public override bool ValidateAttributeDefinition(out Exception ex)
+        {
+            if (MinDate > MaxDate)
+            {
+                ex = new ArgumentException("the first date " + MinDate.ToString("d", CultureInfo.CurrentCulture) + " is after the last one " + MaxDate.ToString("d", CultureInfo.CurrentCulture));
+                return false;
+            }
+            return base.ValidateAttributeDefinition(out ex);
+        }
+
         public override bool IsValid(object value)
         {
             if (value == null)

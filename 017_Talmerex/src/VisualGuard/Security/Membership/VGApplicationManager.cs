@@ -84,7 +84,18 @@ namespace Talmerex.VisualGuard.Security.Membership
         }
 
         /// <summary>The profile attributes of applications, with this application's values.</summary>
-        public List<VGApplicationProfileAttribute> GetAllProfileAttributes(VGApplication application) => Storage.Header.ApplicationProfileAttributes.OrderBy(a => a.ViewOrder).ToList();
+        public List<VGApplicationProfileAttribute> GetAllProfileAttributes(VGApplication application)
+        {
+            List<VGApplicationProfileAttribute> attributes = new List<VGApplicationProfileAttribute>();
+            foreach (VGApplicationProfileAttribute attribute in Storage.Header.ApplicationProfileAttributes.OrderBy(a => a.ViewOrder))
+            {
+                VGApplicationProfileAttribute copy = Clone(attribute);
+                string value;
+                copy.Value = application != null && application.ProfileValues.TryGetValue(attribute.PropertyName ?? string.Empty, out value) ? value : null;
+                attributes.Add(copy);
+            }
+            return attributes;
+        }
 
         /// <summary>Removes the application's value of the attribute.</summary>
         public void DeleteProfileAttribute(VGApplication application, VGApplicationProfileAttribute attribute)

@@ -71,6 +71,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                     ? new VGProfileAttributeDefinitionDateTime { MinDate = MinDate ?? DateTime.MinValue, MaxDate = MaxDate ?? DateTime.MaxValue }
                     : new VGProfileAttributeDefinition(DataType);
                 definition.DefaultValue = DefaultValue;
+                definition.ValidationExpression = ValidationExpression;
                 return definition;
             }
             set
@@ -86,6 +87,22 @@ namespace Talmerex.VisualGuard.Security.Membership
                 MaxDate = date == null ? (DateTime?)null : date.MaxDate;
             }
         }
+
+        public VGCommonProfileDataType DataTypeEnum => DataType;
+
+        /// <summary>The group the attribute is shown in.</summary>
+        [JsonProperty]
+        public string GroupName { get; set; }
+
+        /// <summary>Shown but not editable in the console (IsReadOnly forbids changes through the API).</summary>
+        [JsonProperty]
+        public bool IsReadOnlyForUI { get; set; }
+
+        /// <summary>Changes of the attribute's values are written to the event log.</summary>
+        [JsonProperty]
+        public bool SaveInLog { get; set; }
+
+        public string AttributeDefinitionDescription => ProfileAttributeDefinition.AttributeDefinitionDescription;
 
         public override string ToString() => DisplayName ?? PropertyName;
     }

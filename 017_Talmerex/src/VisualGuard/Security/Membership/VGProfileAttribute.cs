@@ -57,6 +57,42 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public VGAttribute_InformationType AttributeType { get; set; } = VGAttribute_InformationType.Personal;
 
+        /// <summary>Same as <see cref="Category"/>: the group the attribute is shown in.</summary>
+        public string GroupName { get => Category; set => Category = value; }
+
+        /// <summary>Same as <see cref="IsSearchable"/>.</summary>
+        public bool AllowSearch { get => IsSearchable; set => IsSearchable = value; }
+
+        /// <summary>Same as <see cref="AttributeType"/>.</summary>
+        public VGAttribute_InformationType VGAttributeInformationType { get => AttributeType; set => AttributeType = value; }
+
+        /// <summary>Shown but not editable in the console (IsReadOnly forbids changes through the API).</summary>
+        [JsonProperty]
+        public bool IsReadOnlyForUI { get; set; }
+
+        /// <summary>An account may have one value per contextual group it works in.</summary>
+        [JsonProperty]
+        public bool IsMultiProfileSupported { get; set; }
+
+        /// <summary>Changes of the attribute's values are written to the event log.</summary>
+        [JsonProperty]
+        public bool SaveInLog { get; set; }
+
+        /// <summary>The value is handed to the applications as a claim of the signed-in account.</summary>
+        [JsonProperty]
+        public bool IsAvailableAsClaim { get; set; }
+
+        /// <summary>The choices of a drop-down attribute.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<string> DropDownItems { get; set; } = new System.Collections.Generic.List<string>();
+
+        /// <summary>Default value of a binary attribute.</summary>
+        [JsonProperty]
+        public byte[] DefaultBinaryData { get; set; }
+
+        /// <summary>The default picture of an image attribute, as the console holds it while editing (kept in <see cref="DefaultBinaryData"/> once saved as bytes).</summary>
+        public object DefaultImageValue { get; set; }
+
         public override string ToString() => DisplayName ?? PropertyName;
     }
 }

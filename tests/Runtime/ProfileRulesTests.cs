@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using Talmerex.VisualGuard.Security.CommonProfileAttribute;
+using Talmerex.VisualGuard.Security.Membership;
+using Xunit;
+
+namespace Program.Tests.Runtime
+{
+    public class ProfileRulesTests
+    {
+        [Fact]
+        public void AttributeValuesFollowTheTypeTheRangeAndTheExpression()
+        {
+            VGGroupProfileAttribute code = new VGGroupProfileAttribute { PropertyName = "Code", DataType = VGCommonProfileDataType.String, ValidationExpression = "^[A-Z]{3}$" };
+            Exception ex;
+            Assert.True(code.ProfileAttributeDefinition.ValidateAttributeValue("ABC", out ex));
+            Assert.False(code.ProfileAttributeDefinition.ValidateAttributeValue("abcd", out ex));
+            Assert.NotNull(ex);
+
+            VGGroupProfileAttribute count = new VGGroupProfileAttribute { PropertyName = "Count", DataType = VGCommonProfileDataType.Integer, DefaultValue = "many" };
+            Assert.False(count.ProfileAttributeDefinition.ValidateAttributeDefinition(out ex));
+            Assert.False(count.ProfileAttributeDefinition.CheckValue("1.5", out ex));
+            Assert.True(count.ProfileAttributeDefinition.CheckValue("12", out ex));
+
+            VGProfileAttributeDefinitionDateTime range = new VGProfileAttributeDefinitionDateTime { MinDate = new DateTime(2030, 1, 1), MaxDate = new DateTime(2020, 1, 1) };
+            Assert.False(range.ValidateAttributeDefinition(out ex));
+        }
+
+        [Fact]
+        public void ApplicationAttributesCarryTheApplicationsValueAndHideSecrets()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Storage.Header.ApplicationProfileAttributes.Add(new VGApplicationProfileAttribute { PropertyName = "ApiKey", IsEncrypted = true });
+                f.Storage.Header.ApplicationProfileAttributes.Add(new VGApplicationProfileAttribute { PropertyName = "Url" });
+                f.Runtime.Application.UpdateProfileValue(f.Application, "ApiKey", "secret");
+                f.Runtime.Application.UpdateProfileValue(f.Application, "Url", "http://x");
+
+                var attributes = f.Reopen().Application.GetAllProfileAttributes(f.Application).ToDictionary(a => a.PropertyName);
+                Assert.Equal("secret", attributes["ApiKey"].Value);
+                Assert.NotEqual("secret", attributes["ApiKey"].DisplayValue);
+                Assert.Equal("http://x", attributes["Url"].DisplayValue);
+                Assert.Null(f.Storage.Header.ApplicationProfileAttributes[0].Value);
+            }
+        }
+    }
+}
