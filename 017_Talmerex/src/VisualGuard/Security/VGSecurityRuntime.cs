@@ -90,6 +90,7 @@ namespace Talmerex.VisualGuard.Security
             PowerBuilder = new VGPowerBuilderManager(this);
             AdfsServers = new VGAdfsServerManager(this);
             WebPortals = new VGWebPortalManager(this);
+            Deployment = new Talmerex.VisualGuard.Security.Deployment.VGDeploymentManager(this);
             Cache = new Talmerex.VisualGuard.Security.Common.VGRuntimeCache();
             Actions = new VGActionManager(this);
             MFA = new Talmerex.VisualGuard.Security.MFA.Policy.VGMFAManager(this);
@@ -366,6 +367,19 @@ namespace Talmerex.VisualGuard.Security
         public VGApplicationManager Application { get; private set; }
         public VGRoleManager Roles { get; private set; }
         public VGMembershipManager Membership { get; private set; }
+
+        /// <summary>Deployment of this repository's applications to other repositories.</summary>
+        public Talmerex.VisualGuard.Security.Deployment.VGDeploymentManager Deployment { get; private set; }
+
+        /// <summary>
+        /// Imports a deployment file (written by Deployment.CreateDeployFileFor...) into the
+        /// repository. The account and database names are those of a database target; a file
+        /// repository needs none.
+        /// </summary>
+        public void ImportConfiguration(string fileName, string userName, string password, string clientDB, string identityDB, string technicalDB)
+        {
+            Deployment.Import(fileName);
+        }
         public VGPermissionManager Permissions { get; private set; }
         public VGGroupManager Groups { get; private set; }
         public VGPermissionSetManager PermissionSets { get; private set; }

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.Common;
+using Talmerex.VisualGuard.Security.Files.Repository;
+using Talmerex.VisualGuard.Security.Membership;
+
+namespace Talmerex.VisualGuard.Security.Deployment
+{
+    /// <summary>
+    /// Deployment of applications from the runtime's repository (VGSecurityRuntime.Deployment):
+    /// into another repository directly, or into a deployment file that the target repository
+    /// imports (VGSecurityRuntime.ImportConfiguration).
+    /// </summary>
+    public class VGDeploymentManager
+    {
+        private readonly VGSecurityRuntime runtime;
+        private readonly VGProgressReporter progress = new VGProgressReporter();
+
+        internal VGDeploymentManager(VGSecurityRuntime runtime)
+        {
+            this.runtime = runtime;
+        }
+
+        public VGIProgressReporter ProgressReporter => progress;
+
+        private VGFileRepositoryStorage Storage => runtime.Storage;
+
+        public bool CreateDeployFileForApplication(string fileName, VGApplication application, VGApplicationOverwriteOptions overwrite, VGApplicationDeploymentMode mode, VGDeploymentOptions options, out Exception exception)
+        {
+            return Write(fileName, () => Package(new[] { application }, overwrite, mode, VGRepositoryOverwriteOptions.Never, options), out exception);
+        }
+
+        /// <summary>Writes every application (not the administration one) and the shared roles into the file.</summary>
+        public bool CreateDeployFileForFullRepository(string fileName, VGRepositoryOverwriteOptions overwrite, VGDeploymentOptions options, out Exception exception)
+        {
+            return Write(fileName, () => FullPackage(overwrite, options), out exception);
+        }
+
+        public bool DeployApplication(VGSecurityRuntime target, VGApplication application, VGApplicationOverwriteOptions overwrite, VGApplicationDeploymentMode mode, VGDeploymentOptions options, out Exception exception)
+        {
+            return Run(() => Apply(target.Storage, Package(new[] { application }, overwrite, mode, VGRepositoryOverwriteOptions.Never, options)), out exception);
+        }
+
+        public bool DeployFullRepository(VGSecurityRuntime target, VGRepositoryOverwriteOptions overwrite, VGDeploymentOptions options, out Exception exception)
+        {
+            return Run(() => Apply(target.Storage, FullPackage(overwrite, options)), out exception);
+        }
+
+        /// <summary>Applies a deployment file to the repository.</summary>
+        internal void Import(string fileName)
+        {
+            Apply(Storage, JsonConvert.DeserializeObject<VGDeploymentPackage>(File.ReadAllText(fileName)));
+        }
+
+        private VGDeploymentPackage FullPackage(VGRepositoryOverwriteOptions overwrite, VGDeploymentOptions options)
+        {
+            VGDeploymentPackage package = Package(Storage.Applications.Where(a => !a.IsMembershipManager), VGApplicationOverwriteOptions.Overwrite, VGApplicationDeploymentMode.Replace, overwrite, options);
+            package.Roles.AddRange(Storage.Roles.Where(r => r.IsSharedRole).Select(Clone));
+            return package;
+        }
+
+        private VGDeploymentPackage Package(IEnumerable<VGApplication> applications, VGApplicationOverwriteOptions overwrite, VGApplicationDeploymentMode mode, VGRepositoryOverwriteOptions repositoryOverwrite, VGDeploymentOptions options)
+        {
+            VGDeploymentPackage package = new VGDeploymentPackage
+            {
+                RepositoryName = Storage.Header.Name,
+                ApplicationOverwrite = overwrite,
+                Mode = mode,
+                RepositoryOverwrite = repositoryOverwrite,
+                UpgradeMinimumSupportedRuntimeVersion = options != null && options.UpgradeMinimumSupportedRuntimeVersion
+            };
+            foreach (VGApplication application in applications)
+            {
+                Guid id = application.RepositoryId;
+                package.Applications.Add(Clone(Storage.FindApplication(id) ?? application));
+                package.Roles.AddRange(Storage.Roles.Where(r => r.ApplicationId == id && !r.IsSharedRole).Select(Clone));
+                package.PermissionFolders.AddRange(Storage.PermissionFolders.Where(f => f.ApplicationId == id).Select(Clone));
+                package.Permissions.AddRange(Storage.Permissions.Where(p => p.ApplicationId == id).Select(Clone));
+                package.PermissionSets.AddRange(Storage.PermissionSets.Where(s => s.ApplicationId == id).Select(Clone));
+            }
+            return package;
+        }
+
+        /// <summary>
+        /// Puts the package's applications into the target: an application the target already has
+        /// is replaced only as the overwrite option says (by version), and then its roles,
+        /// folders, permissions and sets are replaced (Replace), added to and updated (Merge) or
+        /// only updated (Refresh). Role members unknown to the target are dropped.
+        /// </summary>
+        private void Apply(VGFileRepositoryStorage target, VGDeploymentPackage package)
+        {
+            int step = 0;
+            HashSet<Guid> users = new HashSet<Guid>(target.Users.Select(u => u.Id));
+            foreach (VGRole role in package.Roles)
+            {
+                role.Members = role.Members.Where(users.Contains).ToList();
+            }
+            foreach (VGApplication application in package.Applications)
+            {
+                Guid id = application.RepositoryId;
+                VGApplication existing = target.FindApplication(id);
+                progress.Primary.SetProgress(++step, package.Applications.Count, "Deploying " + application.Name + "...");
+                if (existing == null || MayOverwrite(package.ApplicationOverwrite, application.Version, existing.Version))
+                {
+                    VGApplicationDeploymentMode mode = existing == null ? VGApplicationDeploymentMode.Replace : package.Mode;
+                    if (existing != null)
+                    {
+                        target.Applications.Remove(existing);
+                    }
+                    target.Applications.Add(application);
+                    Put(target.Roles, package.Roles.Where(r => r.ApplicationId == id && !r.IsSharedRole), r => r.RepositoryId, r => r.ApplicationId == id && !r.IsSharedRole, mode);
+                    Put(target.PermissionFolders, package.PermissionFolders.Where(f => f.ApplicationId == id), f => f.Id, f => f.ApplicationId == id, mode);
+                    Put(target.Permissions, package.Permissions.Where(p => p.ApplicationId == id), p => p.Id, p => p.ApplicationId == id, mode);
+                    Put(target.PermissionSets, package.PermissionSets.Where(s => s.ApplicationId == id), s => s.Id, s => s.ApplicationId == id, mode);
+                }
+            }
+            if (package.RepositoryOverwrite != VGRepositoryOverwriteOptions.Never)
+            {
+                Put(target.Roles, package.Roles.Where(r => r.IsSharedRole), r => r.RepositoryId, r => false, VGApplicationDeploymentMode.Merge);
+            }
+            target.Save();
+        }
+
+        private static bool MayOverwrite(VGApplicationOverwriteOptions option, Version deployed, Version existing)
+        {
+            int order = (deployed ?? new Version(0, 0)).CompareTo(existing ?? new Version(0, 0));
+            switch (option)
+            {
+                case VGApplicationOverwriteOptions.Overwrite: return true;
+                case VGApplicationOverwriteOptions.IfMoreRecentVersion: return order > 0;
+                case VGApplicationOverwriteOptions.IfRecentOrEqualVersion: return order >= 0;
+                case VGApplicationOverwriteOptions.IfEqualVersion: return order == 0;
+                default: return false;
+            }
+        }
+
+        private static void Put<T>(List<T> target, IEnumerable<T> items, Func<T, Guid> id, Func<T, bool> ofApplication, VGApplicationDeploymentMode mode)
+        {
+            List<T> deployed = items.ToList();
+            if (mode == VGApplicationDeploymentMode.Replace)
+            {
+                target.RemoveAll(t => ofApplication(t));
+                target.AddRange(deployed);
+                return;
+            }
+            foreach (T item in deployed)
+            {
+                int index = target.FindIndex(t => id(t) == id(item));
+                if (index >= 0)
+                {
+                    target[index] = item;
+                }
+                else if (mode == VGApplicationDeploymentMode.Merge)
+                {
+                    target.Add(item);
+                }
+            }
+        }
+
+        private static bool Write(string fileName, Func<VGDeploymentPackage> package, out Exception exception)
+        {
+            return Run(() => File.WriteAllText(fileName, JsonConvert.SerializeObject(package(), Formatting.Indented)), out exception);
+        }
+
+        private static bool Run(System.Action action, out Exception exception)
+        {
+            exception = null;
+            try
+            {
+                action();
+                return true;
+            }
+            catch (Exception e)
+            {
+                exception = e;
+                return false;
+            }
+        }
+
+        private static T Clone<T>(T item) => JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(item));
+    }
+}
