@@ -1178,7 +1178,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                                 {
                                     // The containing folder is opened only when the file really
                                     // exists; a failure to launch Explorer is traced, not shown.
-                                    if (File.Exists(this.saveFileDialog.FileName))
+                                    if (System.IO.File.Exists(this.saveFileDialog.FileName))
                                     {
                                         string targetFolder = Path.GetDirectoryName(this.saveFileDialog.FileName);
                                         if (Directory.Exists(targetFolder))
