@@ -43,5 +43,23 @@ namespace Program.Tests.Runtime
                 Assert.Null(f.Storage.Header.ApplicationProfileAttributes[0].Value);
             }
         }
+    
+        [Fact]
+        public void DropDownAttributeDefaultMustBeOneOfItsChoices()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                var choices = new System.Collections.Generic.List<string> { "North", "South" };
+                Assert.Throws<ArgumentException>(() => f.Runtime.Profile.CreateDropDownProfileAttribute("Zone", "Zone", null, choices, "East",
+                    true, false, false, false, false, 0, "", Talmerex.VisualGuard.Security.UserProfile.VGAttribute_InformationType.Personal, false, false));
+                f.Runtime.Profile.CreateDropDownProfileAttribute("Zone", "Zone", null, choices, "South",
+                    true, false, true, false, true, 0, "Place", Talmerex.VisualGuard.Security.UserProfile.VGAttribute_InformationType.Personal, true, false);
+
+                VGProfileAttribute read = f.Reopen().Profile.GetAllProfileAttributes().Single(a => a.PropertyName == "Zone");
+                Assert.Equal(choices, read.DropDownItems);
+                Assert.True(read.IsReadOnlyForUI && read.IsMultiProfileSupported && read.SaveInLog);
+                Assert.Equal("Place", read.GroupName);
+            }
+        }
     }
 }

@@ -83,6 +83,54 @@ namespace Talmerex.VisualGuard.Security.UserProfile
             return attribute;
         }
 
+        /// <summary>Creates an attribute with every setting the console's attribute dialog has.</summary>
+        public VGProfileAttribute CreateProfileAttribute(string propertyName, VGProfileDataType dataType, string displayName, string description, int maxLength, string defaultValue, object defaultObject,
+            bool isVisible, bool isReadOnly, bool isReadOnlyForUI, bool isRequired, bool allowSearch, bool isMultiProfileSupported, int viewOrder, string groupName, string validationExpression,
+            VGAttribute_InformationType attributeType, bool saveInLog, bool isAvailableAsClaim)
+        {
+            VGProfileAttribute attribute = CreateProfileAttribute(propertyName, dataType, displayName, description, maxLength, validationExpression, isVisible, isRequired, isReadOnly, allowSearch, viewOrder, groupName, defaultValue, attributeType);
+            attribute.DefaultImageValue = defaultObject;
+            return Complete(attribute, isReadOnlyForUI, isMultiProfileSupported, saveInLog, isAvailableAsClaim);
+        }
+
+        /// <summary>Creates a drop-down attribute; its default value, when given, must be one of its choices.</summary>
+        public VGProfileAttribute CreateDropDownProfileAttribute(string propertyName, string displayName, string description, List<string> items, string defaultValue,
+            bool isVisible, bool isReadOnly, bool isReadOnlyForUI, bool isRequired, bool isMultiProfileSupported, int viewOrder, string groupName,
+            VGAttribute_InformationType attributeType, bool saveInLog, bool isAvailableAsClaim)
+        {
+            if (items == null || items.Count == 0)
+            {
+                throw new ArgumentException("a drop-down attribute needs at least one choice", "items");
+            }
+            if (!string.IsNullOrEmpty(defaultValue) && !items.Contains(defaultValue))
+            {
+                throw new ArgumentException("the default value '" + defaultValue + "' is not one of the choices", "defaultValue");
+            }
+            VGProfileAttribute attribute = CreateProfileAttribute(propertyName, VGProfileDataType.DropDown, displayName, description, 0, string.Empty, isVisible, isRequired, isReadOnly, true, viewOrder, groupName, defaultValue, attributeType);
+            attribute.DropDownItems = new List<string>(items);
+            return Complete(attribute, isReadOnlyForUI, isMultiProfileSupported, saveInLog, isAvailableAsClaim);
+        }
+
+        /// <summary>Creates a binary (image) attribute with its default data, if any.</summary>
+        public VGProfileAttribute CreateBinaryDataProfileAttribute(string propertyName, string displayName, string description, byte[] defaultData,
+            bool isVisible, bool isReadOnly, bool isReadOnlyForUI, bool isRequired, bool allowSearch, bool isMultiProfileSupported, int viewOrder, string groupName,
+            VGAttribute_InformationType attributeType, bool saveInLog, bool isAvailableAsClaim)
+        {
+            VGProfileAttribute attribute = CreateProfileAttribute(propertyName, VGProfileDataType.BinaryData, displayName, description, 0, string.Empty, isVisible, isRequired, isReadOnly, allowSearch, viewOrder, groupName, string.Empty, attributeType);
+            attribute.DefaultBinaryData = defaultData;
+            return Complete(attribute, isReadOnlyForUI, isMultiProfileSupported, saveInLog, isAvailableAsClaim);
+        }
+
+        private VGProfileAttribute Complete(VGProfileAttribute attribute, bool isReadOnlyForUI, bool isMultiProfileSupported, bool saveInLog, bool isAvailableAsClaim)
+        {
+            attribute.IsReadOnlyForUI = isReadOnlyForUI;
+            attribute.IsMultiProfileSupported = isMultiProfileSupported;
+            attribute.SaveInLog = saveInLog;
+            attribute.IsAvailableAsClaim = isAvailableAsClaim;
+            Storage.Save();
+            return attribute;
+        }
+
         public VGProfileAttribute UpdateProfileAttribute(VGProfileAttribute attribute)
         {
             int index = Storage.Header.UserProfileAttributes.FindIndex(a => a.Id == attribute.Id);
