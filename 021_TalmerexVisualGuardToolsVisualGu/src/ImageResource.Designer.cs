@@ -268,10 +268,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole {
             }
         }
 
-        internal static System.Drawing.Bitmap PermissionSetNode {
+        internal static System.Drawing.Icon PermissionSetNode {
             get {
                 object obj = ResourceManager.GetObject("PermissionSetNode", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((System.Drawing.Icon)(obj));
             }
         }
 
