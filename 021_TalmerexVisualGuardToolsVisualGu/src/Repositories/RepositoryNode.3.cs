@@ -95,7 +95,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                             this.UserFolder.GetEditor();
                             return;
                         }
-                        this.ThrowMessageIfUserCreationNotSuccessfull(objVGMembershipCreateStatus, frm.UserName, SR.AddWindowsAccountStatusBarText);
+                        ThrowMessageIfUserCreationNotSuccessfull(objVGMembershipCreateStatus, frm.UserName, SR.AddWindowsAccountStatusBarText);
                     }
                 }
             }
