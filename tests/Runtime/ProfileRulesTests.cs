@@ -61,5 +61,25 @@ namespace Program.Tests.Runtime
                 Assert.Equal("Place", read.GroupName);
             }
         }
+    
+        [Fact]
+        public void SearchesByRangeCompareNumbersAndDatesNotText()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGGroupProfileAttribute size = f.Runtime.Groups.CreateProfileAttribute("Size", VGCommonProfileDataType.Integer, "Size", null);
+                VGGroup small = f.Runtime.Groups.CreateGroup("Small", null);
+                VGGroup big = f.Runtime.Groups.CreateGroup("Big", null);
+                small.SetValue(size, 9);
+                big.SetValue(size, 10);
+                f.Runtime.Groups.UpdateGroup(small);
+                f.Runtime.Groups.UpdateGroup(big);
+
+                int total;
+                var found = f.Reopen().Groups.FindGroupsByProfileAttributeValue(size, 5.0, 9.5, 0, 10, Talmerex.VisualGuard.Security.Common.VGSortOrderType.Ascending, Talmerex.VisualGuard.Security.Common.VGGroupSortByColumnType.GroupName, out total);
+                Assert.Equal(new[] { "Small" }, found.Select(g => g.Name).ToArray());
+                Assert.Equal(1, total);
+            }
+        }
     }
 }

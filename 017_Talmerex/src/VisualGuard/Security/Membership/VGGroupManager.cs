@@ -138,6 +138,41 @@ namespace Talmerex.VisualGuard.Security.Membership
         }
 
         /// <summary>Groups whose name matches (% and * for any text).</summary>
+        /// <summary>One page of the groups whose name matches (% and * are wildcards).</summary>
+        public List<VGGroup> FindGroupsByName(int pageIndex, int pageSize, string name, Common.VGSortOrderType sortOrder, Common.VGGroupSortByColumnType sortBy, out int totalRecords)
+        {
+            return Page(Storage.Groups.Where(g => VGMembershipManager.Matches(g.Name, name)), pageIndex, pageSize, sortOrder, sortBy, out totalRecords);
+        }
+
+        /// <summary>One page of the groups whose value of the attribute is the given one.</summary>
+        public List<VGGroup> FindGroupsByProfileAttributeValue(VGCommonProfileAttribute attribute, object value, int pageIndex, int pageSize, Common.VGSortOrderType sortOrder, Common.VGGroupSortByColumnType sortBy, out int totalRecords)
+        {
+            return Page(Storage.Groups.Where(g => VGProfileValues.Matches(g.ProfileValues, attribute.Id, value)), pageIndex, pageSize, sortOrder, sortBy, out totalRecords);
+        }
+
+        /// <summary>One page of the groups whose value of the attribute lies between the bounds.</summary>
+        public List<VGGroup> FindGroupsByProfileAttributeValue(VGCommonProfileAttribute attribute, DateTime from, DateTime to, int pageIndex, int pageSize, Common.VGSortOrderType sortOrder, Common.VGGroupSortByColumnType sortBy, out int totalRecords)
+        {
+            return Page(Storage.Groups.Where(g => VGProfileValues.InRange(g.ProfileValues, attribute.Id, from, to)), pageIndex, pageSize, sortOrder, sortBy, out totalRecords);
+        }
+
+        public List<VGGroup> FindGroupsByProfileAttributeValue(VGCommonProfileAttribute attribute, double from, double to, int pageIndex, int pageSize, Common.VGSortOrderType sortOrder, Common.VGGroupSortByColumnType sortBy, out int totalRecords)
+        {
+            return Page(Storage.Groups.Where(g => VGProfileValues.InRange(g.ProfileValues, attribute.Id, from, to)), pageIndex, pageSize, sortOrder, sortBy, out totalRecords);
+        }
+
+        private static List<VGGroup> Page(IEnumerable<VGGroup> groups, int pageIndex, int pageSize, Common.VGSortOrderType sortOrder, Common.VGGroupSortByColumnType sortBy, out int totalRecords)
+        {
+            Func<VGGroup, object> key;
+            switch (sortBy)
+            {
+                case Common.VGGroupSortByColumnType.Id: key = g => g.Id; break;
+                case Common.VGGroupSortByColumnType.LastModification: key = g => g.LastModification; break;
+                default: key = g => (g.Name ?? string.Empty).ToLowerInvariant(); break;
+            }
+            return Common.VGPaging.Page(groups, key, sortOrder, pageIndex, pageSize, out totalRecords);
+        }
+
         public List<VGGroup> FindGroupsByName(string name) => Storage.Groups.Where(g => VGMembershipManager.Matches(g.Name, name)).ToList();
 
         /// <summary>Every group below the group, at any depth.</summary>

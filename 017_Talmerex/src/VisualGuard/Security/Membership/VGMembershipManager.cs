@@ -627,6 +627,29 @@ namespace Talmerex.VisualGuard.Security.Membership
             return Find(u => u.LastLoginDate < since, pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
         }
 
+        /// <summary>The accounts that have not logged on since the date; excludeNewUsers leaves out those that never logged on.</summary>
+        public VGMembershipUserCollection FindInactiveUsersByLastActivityDate(DateTime since, bool excludeNewUsers, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => u.LastLoginDate < since && (!excludeNewUsers || u.LastLoginDate != default(DateTime)), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        /// <summary>One page of the accounts whose e-mail address contains the text.</summary>
+        public VGMembershipUserCollection FindUsersByEmail(string email, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => Matches(u.Email, email) && !string.IsNullOrEmpty(u.Email), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        /// <summary>One page of the accounts whose value of the attribute lies between the bounds.</summary>
+        public VGMembershipUserCollection FindUsersByProfileAttributeValue(Guid attributeId, DateTime from, DateTime to, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => VGProfileValues.InRange(u.ProfileValues, attributeId, from, to), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        public VGMembershipUserCollection FindUsersByProfileAttributeValue(Guid attributeId, double from, double to, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
+        {
+            return Find(u => VGProfileValues.InRange(u.ProfileValues, attributeId, from, to), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
         internal static bool Matches(string value, string pattern)
         {
             string text = (pattern ?? string.Empty).Replace("%", "*");

@@ -34,6 +34,38 @@ namespace Talmerex.VisualGuard.Security.Membership
             return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
+        /// <summary>True when the stored value lies between the bounds (numbers as numbers, dates as dates).</summary>
+        public static bool InRange(Dictionary<Guid, string> values, Guid attributeId, IComparable from, IComparable to)
+        {
+            string stored;
+            if (values == null || !values.TryGetValue(attributeId, out stored))
+            {
+                return false;
+            }
+            IComparable value;
+            if (from is DateTime)
+            {
+                DateTime date;
+                if (!DateTime.TryParse(stored, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out date))
+                {
+                    return false;
+                }
+                value = date;
+            }
+            else
+            {
+                double number;
+                if (!double.TryParse(stored, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                {
+                    return false;
+                }
+                value = number;
+                from = Convert.ToDouble(from, CultureInfo.InvariantCulture);
+                to = Convert.ToDouble(to, CultureInfo.InvariantCulture);
+            }
+            return value.CompareTo(from) >= 0 && value.CompareTo(to) <= 0;
+        }
+
         /// <summary>True when the stored text stands for the value (dates compared as dates, text without case).</summary>
         public static bool Matches(Dictionary<Guid, string> values, Guid attributeId, object value)
         {
