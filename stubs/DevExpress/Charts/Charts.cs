@@ -130,11 +130,21 @@ namespace DevExpress.XtraCharts
         public void EndInit() { }
     }
 
-    public class BarSeriesView : SeriesViewBase { internal override ViewType Kind => ViewType.Bar; }
+    /// <summary>An animation set on a series view; the stand-in draws the series without animating and keeps what is set.</summary>
+    public class SeriesAnimationBase { }
+    public class BarGrowUpAnimation : SeriesAnimationBase { }
+    public class XYSeriesUnwindAnimation : SeriesAnimationBase { }
+
+    public class XYDiagram2DSeriesViewBase : SeriesViewBase
+    {
+        public SeriesAnimationBase SeriesAnimation { get; set; }
+    }
+
+    public class BarSeriesView : XYDiagram2DSeriesViewBase { internal override ViewType Kind => ViewType.Bar; }
     public class SideBySideBarSeriesView : BarSeriesView { }
     public class StackedBarSeriesView : BarSeriesView { internal override ViewType Kind => ViewType.StackedBar; }
     public class FullStackedBarSeriesView : StackedBarSeriesView { internal override ViewType Kind => ViewType.FullStackedBar; }
-    public class PointSeriesView : SeriesViewBase { internal override ViewType Kind => ViewType.Point; }
+    public class PointSeriesView : XYDiagram2DSeriesViewBase { internal override ViewType Kind => ViewType.Point; }
     public class LineSeriesView : PointSeriesView { public LineStyle LineStyle { get; } = new LineStyle(); public MarkerOptions LineMarkerOptions { get; } = new MarkerOptions(); public DefaultBoolean MarkerVisibility { get; set; } = DefaultBoolean.Default; internal override ViewType Kind => ViewType.Line; }
     public class SplineSeriesView : LineSeriesView { }
     public class AreaSeriesView : LineSeriesView { internal override ViewType Kind => ViewType.Area; }
