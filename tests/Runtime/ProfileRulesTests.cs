@@ -81,5 +81,35 @@ namespace Program.Tests.Runtime
                 Assert.Equal(1, total);
             }
         }
+    
+        [Fact]
+        public void GroupAttributeWithRulesThatDoNotHoldTogetherIsRefused()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                var reversed = new VGProfileAttributeDefinitionDateTime { MinDate = new DateTime(2030, 1, 1), MaxDate = new DateTime(2020, 1, 1) };
+                Assert.Throws<ArgumentException>(() => f.Runtime.Groups.CreateProfileAttribute("Start", VGCommonProfileDataType.DateTime, "Start", null, true, false, false, false, true, 0, "", reversed, false));
+                Assert.Empty(f.Reopen().Groups.GetAllProfileAttributes(0, 100));
+
+                var range = new VGProfileAttributeDefinitionDateTime { MinDate = new DateTime(2020, 1, 1), MaxDate = new DateTime(2030, 1, 1) };
+                f.Runtime.Groups.CreateProfileAttribute("Start", VGCommonProfileDataType.DateTime, "Start", null, true, false, true, false, true, 0, "Dates", range, true);
+                VGGroupProfileAttribute read = f.Reopen().Groups.GetAllProfileAttributes(0, 100).Single();
+                Assert.False(read.ProfileAttributeDefinition.IsValid(new DateTime(2031, 1, 1)));
+                Assert.True(read.IsReadOnlyForUI && read.SaveInLog);
+            }
+        }
+
+        [Fact]
+        public void RefreshedRoleDropsItsUnsavedChanges()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Sales.Description = "not saved";
+                f.Sales.Members.Clear();
+                f.Runtime.Roles.Refresh(f.Sales);
+                Assert.Null(f.Sales.Description);
+                Assert.Contains(f.Clerk.Id, f.Sales.Members);
+            }
+        }
     }
 }

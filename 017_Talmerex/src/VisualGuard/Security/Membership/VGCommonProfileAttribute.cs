@@ -90,6 +90,33 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public VGCommonProfileDataType DataTypeEnum => DataType;
 
+        /// <summary>Refuses a definition whose rules do not hold together (see VGIProfileAttributeDefinition.ValidateAttributeDefinition).</summary>
+        internal static void CheckDefinition(VGIProfileAttributeDefinition definition)
+        {
+            Exception ex;
+            if (definition != null && !definition.ValidateAttributeDefinition(out ex))
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>Takes the settings of the console's attribute dialog.</summary>
+        internal void SetSettings(bool isVisible, bool isReadOnly, bool isReadOnlyForUI, bool isRequired, bool allowSearch, int viewOrder, string groupName, VGIProfileAttributeDefinition definition, bool saveInLog)
+        {
+            IsVisible = isVisible;
+            IsReadOnly = isReadOnly;
+            IsReadOnlyForUI = isReadOnlyForUI;
+            IsRequired = isRequired;
+            AllowSearch = allowSearch;
+            if (viewOrder > 0)
+            {
+                ViewOrder = viewOrder;
+            }
+            GroupName = groupName;
+            ProfileAttributeDefinition = definition;
+            SaveInLog = saveInLog;
+        }
+
         /// <summary>The group the attribute is shown in.</summary>
         [JsonProperty]
         public string GroupName { get; set; }

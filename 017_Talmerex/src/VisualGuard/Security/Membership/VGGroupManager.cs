@@ -24,6 +24,17 @@ namespace Talmerex.VisualGuard.Security.Membership
             return Common.VGPaging.Page(Storage.Header.GroupProfileAttributes, a => (object)a.ViewOrder, Common.VGSortOrderType.Ascending, pageIndex, pageSize, out total);
         }
 
+        /// <summary>Creates an attribute with the settings of the console's attribute dialog; a definition whose rules do not hold together is refused.</summary>
+        public VGGroupProfileAttribute CreateProfileAttribute(string propertyName, CommonProfileAttribute.VGCommonProfileDataType dataType, string displayName, string description, bool isVisible, bool isReadOnly, bool isReadOnlyForUI,
+            bool isRequired, bool allowSearch, int viewOrder, string groupName, CommonProfileAttribute.VGIProfileAttributeDefinition definition, bool saveInLog)
+        {
+            VGCommonProfileAttribute.CheckDefinition(definition);
+            VGGroupProfileAttribute attribute = CreateProfileAttribute(propertyName, definition == null ? dataType : definition.DataTypeEnum, displayName, description);
+            attribute.SetSettings(isVisible, isReadOnly, isReadOnlyForUI, isRequired, allowSearch, viewOrder, groupName, definition, saveInLog);
+            Storage.Save();
+            return attribute;
+        }
+
         public VGGroupProfileAttribute CreateProfileAttribute(string propertyName, CommonProfileAttribute.VGCommonProfileDataType dataType, string displayName, string description)
         {
             if (string.IsNullOrEmpty(propertyName))

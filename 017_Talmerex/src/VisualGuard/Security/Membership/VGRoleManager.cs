@@ -24,6 +24,17 @@ namespace Talmerex.VisualGuard.Security.Membership
             return Common.VGPaging.Page(Storage.Header.RoleProfileAttributes, a => (object)a.ViewOrder, Common.VGSortOrderType.Ascending, pageIndex, pageSize, out total);
         }
 
+        /// <summary>Creates an attribute with the settings of the console's attribute dialog; a definition whose rules do not hold together is refused.</summary>
+        public VGRoleProfileAttribute CreateProfileAttribute(string propertyName, CommonProfileAttribute.VGCommonProfileDataType dataType, string displayName, string description, bool isVisible, bool isReadOnly, bool isReadOnlyForUI,
+            bool isRequired, bool allowSearch, int viewOrder, string groupName, CommonProfileAttribute.VGIProfileAttributeDefinition definition, bool saveInLog)
+        {
+            VGCommonProfileAttribute.CheckDefinition(definition);
+            VGRoleProfileAttribute attribute = CreateProfileAttribute(propertyName, definition == null ? dataType : definition.DataTypeEnum, displayName, description);
+            attribute.SetSettings(isVisible, isReadOnly, isReadOnlyForUI, isRequired, allowSearch, viewOrder, groupName, definition, saveInLog);
+            Storage.Save();
+            return attribute;
+        }
+
         public VGRoleProfileAttribute CreateProfileAttribute(string propertyName, CommonProfileAttribute.VGCommonProfileDataType dataType, string displayName, string description)
         {
             if (string.IsNullOrEmpty(propertyName))
@@ -296,6 +307,24 @@ namespace Talmerex.VisualGuard.Security.Membership
                 group.RoleIds.Remove(role.RepositoryId);
             }
             Storage.Save();
+        }
+
+        /// <summary>Reads the role again as the repository files hold it, into the given object.</summary>
+        public void Refresh(VGRole role)
+        {
+            VGRole stored = VGFileRepositoryStorage.Open(Storage.Folder).FindRole(role.RepositoryId);
+            if (stored == null)
+            {
+                throw new ArgumentException("the role '" + role.Name + "' is no longer in the repository", "role");
+            }
+            Newtonsoft.Json.JsonConvert.PopulateObject(Newtonsoft.Json.JsonConvert.SerializeObject(stored), role,
+                new Newtonsoft.Json.JsonSerializerSettings { ObjectCreationHandling = Newtonsoft.Json.ObjectCreationHandling.Replace });
+            VGRole live = Storage.FindRole(role.RepositoryId);
+            if (live != null && !ReferenceEquals(live, role))
+            {
+                Storage.Roles[Storage.Roles.IndexOf(live)] = role;
+            }
+            role.Storage = Storage;
         }
 
         /// <summary>Reads the repository files again.</summary>
