@@ -37,5 +37,26 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
                 }
             }
         }
+
+        /// <summary>
+        /// Animates the drawing of a new series: bars grow up from the axis, lines and areas
+        /// unwind along it.
+        /// </summary>
+        internal static void ApplyAnimationToChart(Series series)
+        {
+            XYDiagram2DSeriesViewBase view = series.View as XYDiagram2DSeriesViewBase;
+            if (view == null)
+            {
+                return;
+            }
+            if (view is BarSeriesView)
+            {
+                view.SeriesAnimation = new BarGrowUpAnimation();
+            }
+            else
+            {
+                view.SeriesAnimation = new XYSeriesUnwindAnimation();
+            }
+        }
     }
 }

@@ -89,13 +89,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
             var migrationDllPath = Path.Combine(AppContext.BaseDirectory, "Talmerex.VisualGuard.Security.Migration.dll");
             try
             {
-                if (!File.Exists(migrationDllPath))
+                if (!System.IO.File.Exists(migrationDllPath))
                 {
                     VGTrace.WriteVerbose("Migration DLL file not exists : " + migrationDllPath);
                     return;
                 }
 
-                File.Delete(migrationDllPath);
+                System.IO.File.Delete(migrationDllPath);
                 VGTrace.WriteVerbose("Deleted Migration DLL file: " + migrationDllPath);
             }
             catch (Exception ex)

@@ -624,14 +624,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                     ReturnControl = nudCustomNumeric;
                     break;
                 case ControlType.VGImage:
-                    VisualGuard.Tools.VisualGuardConsole.UserProfile.ucSelectImage VGImage = null;
+                    Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile.ucSelectImage VGImage = null;
                     if (!isControlAlreadyCreated)
                     {
-                        VGImage = new VisualGuard.Tools.VisualGuardConsole.UserProfile.ucSelectImage();
+                        VGImage = new Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile.ucSelectImage();
                     }
                     else
                     {
-                        VGImage = ReturnControl as VisualGuard.Tools.VisualGuardConsole.UserProfile.ucSelectImage;
+                        VGImage = ReturnControl as Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile.ucSelectImage;
                         VGImage.ValueChanged -= new EventHandler(txt_TextChanged);
                     }
 
@@ -730,7 +730,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
         private void SetDateTimeFormat(DateTimePicker dt)
         {
             dt.Format = DateTimePickerFormat.Custom;
-            dt.CustomFormat = VisualGuard.Tools.VisualGuardConsole.CommonUIHelper.CommonUIHelperFunctions.DateTimeFormat;
+            dt.CustomFormat = Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper.CommonUIHelperFunctions.DateTimeFormat;
         }
 
         private Control SetProperties(Control control, InputParams parameters, int row, int column)

@@ -107,7 +107,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers {
 							// loop moves on.
 							if (this.runtime.Membership.GetUser().RepositoryId == userItem.RepositoryID)
 							{
-								System.Windows.Forms.MessageBox.Show(Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SR.UnableToUnApproveYourAccount, this.btnUnApprove.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+								System.Windows.Forms.MessageBox.Show(Talmerex.VisualGuard.Tools.VisualGuardConsole.SR.UnableToUnApproveYourAccount, this.btnUnApprove.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 								continue;
 							}
 							if (this.runtime.Membership.MemberShipUserSupported.SupportedApproval(userItem.EngineMembershipUser))
