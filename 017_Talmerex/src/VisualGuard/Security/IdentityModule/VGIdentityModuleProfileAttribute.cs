@@ -19,6 +19,27 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
         [JsonProperty]
         public string DataType { get; set; }
 
+        /// <summary>The module that supplies the attribute.</summary>
+        [JsonProperty]
+        public Guid ModuleId { get; set; }
+
+        /// <summary>The name of the value in the module's claims.</summary>
+        [JsonProperty]
+        public string PropertyName { get; set; }
+
+        [JsonProperty]
+        public string Description { get; set; }
+
+        /// <summary>The attribute cannot be changed through the module.</summary>
+        [JsonProperty]
+        public bool IsReadOnly { get; set; }
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.UserProfile.VGProfileDataType AttributeType { get; set; }
+
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.UserProfile.VGAttribute_InformationType AttributeInformationType { get; set; }
+
         public override string ToString() => DisplayName;
     }
 }

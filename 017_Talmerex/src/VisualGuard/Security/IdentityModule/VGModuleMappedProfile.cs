@@ -18,5 +18,12 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
 
         [JsonProperty]
         public Guid ProfileAttributeId { get; set; }
+
+        /// <summary>Same as <see cref="ProfileAttributeId"/>.</summary>
+        public Guid VGProfileAttributeId { get => ProfileAttributeId; set => ProfileAttributeId = value; }
+
+        /// <summary>The module of the mapped attribute.</summary>
+        [JsonProperty]
+        public Guid ModuleId { get; set; }
     }
 }

@@ -117,6 +117,9 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public VGGroup CreateGroup(string name, VGGroup parent) => CreateGroup(name, null, parent);
 
+        /// <summary>Creates a root group.</summary>
+        public VGGroup CreateGroup(string name) => CreateGroup(name, null, null);
+
         public VGGroup CreateGroup(string name, string description, VGGroup parent)
         {
             if (string.IsNullOrEmpty(name))

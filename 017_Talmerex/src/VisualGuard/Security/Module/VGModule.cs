@@ -7,6 +7,9 @@ namespace Talmerex.VisualGuard.Security.Module
     public class VGModule
     {
         [JsonProperty]
+        public System.Guid Id { get; set; } = System.Guid.NewGuid();
+
+        [JsonProperty]
         public string Name { get; set; }
 
         [JsonProperty]

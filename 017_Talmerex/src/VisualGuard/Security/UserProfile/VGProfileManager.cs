@@ -187,7 +187,7 @@ namespace Talmerex.VisualGuard.Security.UserProfile
             {
                 return null;
             }
-            VGModuleMappedProfile mapped = new VGModuleMappedProfile { ModuleName = moduleAttribute.ModuleName, ModuleProfileAttributeId = moduleAttribute.Id, ProfileAttributeId = profileAttribute.Id };
+            VGModuleMappedProfile mapped = new VGModuleMappedProfile { ModuleName = moduleAttribute.ModuleName, ModuleId = moduleAttribute.ModuleId, ModuleProfileAttributeId = moduleAttribute.Id, ProfileAttributeId = profileAttribute.Id };
             Storage.Header.ModuleMappedProfiles.Add(mapped);
             Storage.Save();
             return mapped;
