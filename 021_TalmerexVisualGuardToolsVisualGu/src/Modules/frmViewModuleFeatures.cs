@@ -9,7 +9,9 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
+using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Security.Module;
 using Talmerex.VisualGuard.Security.Module.ModuleOptions;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Modules
