@@ -269,7 +269,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
 
                 // Reading GrantedPermissions refreshes from the store when the cache is empty, so
                 // the old list is current before the diff.
-                GrantedPermissionNode[] oldPerms = this.GrantedPermissions.GrantedPermissions;
+                GrantedPermissionNode[] oldPerms = new List<GrantedPermissionNode>(this.GrantedPermissions.GrantedPermissions).ToArray();
                 List<GrantedPermissionNode> permsToAdd = new List<GrantedPermissionNode>();
                 List<GrantedPermissionNode> permsToRemove = new List<GrantedPermissionNode>();
 

@@ -44,8 +44,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 
         public VGAuthenticationMode AuthenticationMode => EngineMembershipUser.AuthenticationMode;
 
-        /// <summary>The kind of account, shown in the "Type" column.</summary>
-        public string Type => AuthenticationMode.ToString();
+        /// <summary>The icon of the kind of account (its identity module, administrator or not),
+        /// shown in the "Type" column; the column sorts by AuthenticationMode.</summary>
+        public Image Type => UserImageCollectionFromAPI.GetUserImageByModuleName(runtime, EngineMembershipUser);
 
         public bool IsSelected { get; set; }
 

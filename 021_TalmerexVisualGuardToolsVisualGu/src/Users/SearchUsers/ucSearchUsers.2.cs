@@ -834,7 +834,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers {
 
 		private void chkMarkSelection_chkAllSelcted(object sender, EventArgs e)
 		{
-			UpdateSelectedUsersGrid();
+			UpdateSelectedUsersGrid(true);
 			SuggestSelectedUsersGridAutomatically();
 		}
 
