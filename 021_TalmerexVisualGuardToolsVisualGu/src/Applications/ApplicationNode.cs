@@ -3079,7 +3079,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
             }
         }
 
-        public VGIApplicationLoader GetAssemblyLoader(bool silentMode, bool forceToLoad)
+        public VGIApplicationLoader GetAssemblyLoader(bool silentMode = false, bool forceToLoad = false)
         {
             return this.GetAssemblyLoader(silentMode, forceToLoad, false);
         }

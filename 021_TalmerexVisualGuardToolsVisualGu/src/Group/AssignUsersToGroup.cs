@@ -26,6 +26,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
             ucSearchUsers1.OperationCompleted += this.OnUsersAssigned;
         }
 
+        public AssignUsersToGroup(VGGroup group, RepositoryNode repository)
+            : this(new List<VGGroup> { group }, repository)
+        {
+        }
+
         private void OnUsersAssigned(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
