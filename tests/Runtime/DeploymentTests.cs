@@ -52,5 +52,25 @@ namespace Program.Tests.Runtime
                 Assert.Equal("changed", target.Reopen().Application.GetApplication(source.Application.RepositoryId).Description);
             }
         }
+    
+        [Fact]
+        public void RepositoryParametersAddWhatTheTargetLacksAndReplaceOnlyWhenAsked()
+        {
+            using (RuntimeFixture source = new RuntimeFixture())
+            using (RuntimeFixture target = new RuntimeFixture())
+            {
+                VGRole everyone = source.Runtime.Roles.CreateSharedRole("Everyone", "all");
+                var parameters = Talmerex.VisualGuard.Security.Deployment.Actions.VGDeployParametersRepositoryAction.RepositoryParameter.SharedRoles;
+                Exception error;
+                Assert.True(source.Runtime.Deployment.DeployRepositoryParameter(target.Runtime, parameters, VGRepositoryOverwriteOptions.Never, null, out error));
+                everyone.Description = "changed";
+                source.Runtime.Roles.UpdateRole(everyone);
+
+                source.Runtime.Deployment.DeployRepositoryParameter(target.Runtime, parameters, VGRepositoryOverwriteOptions.Never, null, out error);
+                Assert.Equal("all", target.Reopen().Roles.GetRole(everyone.RepositoryId).Description);
+                source.Runtime.Deployment.DeployRepositoryParameter(target.Runtime, parameters, VGRepositoryOverwriteOptions.Overwrite, null, out error);
+                Assert.Equal("changed", target.Reopen().Roles.GetRole(everyone.RepositoryId).Description);
+            }
+        }
     }
 }

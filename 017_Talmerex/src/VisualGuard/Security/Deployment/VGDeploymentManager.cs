@@ -49,6 +49,134 @@ namespace Talmerex.VisualGuard.Security.Deployment
             return Run(() => Apply(target.Storage, FullPackage(overwrite, options)), out exception);
         }
 
+        /// <summary>Writes the chosen repository settings (not its licence key) into the file.</summary>
+        public bool CreateDeployFileForRepositoryParameter(string fileName, Actions.VGDeployParametersRepositoryAction.RepositoryParameter parameters, VGRepositoryOverwriteOptions overwrite, VGDeploymentOptions options, out Exception exception)
+        {
+            return Write(fileName, () => ParametersPackage(parameters, overwrite, options), out exception);
+        }
+
+        public bool DeployRepositoryParameter(VGSecurityRuntime target, Actions.VGDeployParametersRepositoryAction.RepositoryParameter parameters, VGRepositoryOverwriteOptions overwrite, VGDeploymentOptions options, out Exception exception)
+        {
+            return Run(() => Apply(target.Storage, ParametersPackage(parameters, overwrite, options)), out exception);
+        }
+
+        private VGDeploymentPackage ParametersPackage(Actions.VGDeployParametersRepositoryAction.RepositoryParameter parameters, VGRepositoryOverwriteOptions overwrite, VGDeploymentOptions options)
+        {
+            VGDeploymentPackage package = Package(new VGApplication[0], VGApplicationOverwriteOptions.Never, VGApplicationDeploymentMode.Merge, overwrite, options);
+            package.Parameters = parameters;
+            package.Header = Clone(Storage.Header);
+            // The licence, its serial numbers and the token key stay with their repository.
+            package.Header.LicenseRequestInfo = null;
+            package.Header.SerialNumber = string.Empty;
+            package.Header.MFASerialNumber = string.Empty;
+            package.Header.TokenKey = null;
+            if (Has(parameters, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Users))
+            {
+                package.Users.AddRange(Storage.Users.Select(Clone));
+            }
+            if (Has(parameters, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Groups))
+            {
+                package.Groups.AddRange(Storage.Groups.Select(Clone));
+            }
+            if (Has(parameters, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Modules))
+            {
+                package.Modules.AddRange(Storage.Modules.Select(Clone));
+            }
+            if (Has(parameters, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Domains))
+            {
+                package.Domains.AddRange(Storage.Domains.Select(Clone));
+            }
+            if ((parameters & Actions.VGDeployParametersRepositoryAction.RepositoryParameter.SharedRoles) != 0)
+            {
+                package.Roles.AddRange(Storage.Roles.Where(r => r.IsSharedRole).Select(Clone));
+            }
+            return package;
+        }
+
+        /// <summary>
+        /// Puts the chosen settings into the target: with Never, only what the target lacks is
+        /// added; otherwise what it has is replaced too.
+        /// </summary>
+        private static void ApplyParameters(VGFileRepositoryStorage target, VGDeploymentPackage package)
+        {
+            Actions.VGDeployParametersRepositoryAction.RepositoryParameter p = package.Parameters;
+            bool replace = package.RepositoryOverwrite != VGRepositoryOverwriteOptions.Never;
+            VGFileRepositoryHeader from = package.Header;
+            VGFileRepositoryHeader to = target.Header;
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.RepositoryInformation) && replace)
+            {
+                to.Description = from.Description;
+                to.PasswordPolicy = from.PasswordPolicy;
+                to.SupportedAuthenticationModes = from.SupportedAuthenticationModes;
+                to.TokenDuration = from.TokenDuration;
+                to.CacheDuration = from.CacheDuration;
+                to.UseUpdateMethod = from.UseUpdateMethod;
+                to.IsAllowedMultiUserProfile = from.IsAllowedMultiUserProfile;
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.SMTP) && (replace || to.SmtpData == null))
+            {
+                to.SmtpData = from.SmtpData;
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.ProfileAttributes))
+            {
+                Merge(to.UserProfileAttributes, from.UserProfileAttributes, a => a.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.GroupProfile))
+            {
+                Merge(to.GroupProfileAttributes, from.GroupProfileAttributes, a => a.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.RoleProfile))
+            {
+                Merge(to.RoleProfileAttributes, from.RoleProfileAttributes, a => a.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.AdfsServer))
+            {
+                Merge(to.AdfsServers, from.AdfsServers, a => a.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.IdentityServers))
+            {
+                Merge(to.IdentityServers, from.IdentityServers, a => a.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Users))
+            {
+                Merge(target.Users, package.Users, u => u.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Groups))
+            {
+                Merge(target.Groups, package.Groups, g => g.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Modules))
+            {
+                Merge(target.Modules, package.Modules, m => m.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Domains))
+            {
+                Merge(target.Domains, package.Domains, d => d.Id, replace);
+            }
+            if (Has(p, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.SharedRoles))
+            {
+                Merge(target.Roles, package.Roles.Where(r => r.IsSharedRole).ToList(), r => r.RepositoryId, replace);
+            }
+        }
+
+        private static bool Has(Actions.VGDeployParametersRepositoryAction.RepositoryParameter parameters, Actions.VGDeployParametersRepositoryAction.RepositoryParameter one) => (parameters & one) == one;
+
+        private static void Merge<T>(List<T> target, List<T> items, Func<T, Guid> id, bool replace)
+        {
+            foreach (T item in items)
+            {
+                int index = target.FindIndex(t => id(t) == id(item));
+                if (index < 0)
+                {
+                    target.Add(item);
+                }
+                else if (replace)
+                {
+                    target[index] = item;
+                }
+            }
+        }
+
         /// <summary>Applies a deployment file to the repository.</summary>
         internal void Import(string fileName)
         {
@@ -117,7 +245,11 @@ namespace Talmerex.VisualGuard.Security.Deployment
                     Put(target.PermissionSets, package.PermissionSets.Where(s => s.ApplicationId == id), s => s.Id, s => s.ApplicationId == id, mode);
                 }
             }
-            if (package.RepositoryOverwrite != VGRepositoryOverwriteOptions.Never)
+            if (package.Parameters != Actions.VGDeployParametersRepositoryAction.RepositoryParameter.None)
+            {
+                ApplyParameters(target, package);
+            }
+            else if (package.RepositoryOverwrite != VGRepositoryOverwriteOptions.Never)
             {
                 Put(target.Roles, package.Roles.Where(r => r.IsSharedRole), r => r.RepositoryId, r => false, VGApplicationDeploymentMode.Merge);
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security.Files.Repository;
 using Talmerex.VisualGuard.Security.Membership;
 
 namespace Talmerex.VisualGuard.Security.Deployment
@@ -23,5 +24,13 @@ namespace Talmerex.VisualGuard.Security.Deployment
         [JsonProperty] public List<VGPermissionFolder> PermissionFolders { get; set; } = new List<VGPermissionFolder>();
         [JsonProperty] public List<VGPermission> Permissions { get; set; } = new List<VGPermission>();
         [JsonProperty] public List<VGPermissionSet> PermissionSets { get; set; } = new List<VGPermissionSet>();
+
+        /// <summary>The repository settings carried (none for an application deployment).</summary>
+        [JsonProperty] public Actions.VGDeployParametersRepositoryAction.RepositoryParameter Parameters { get; set; }
+        [JsonProperty] public VGFileRepositoryHeader Header { get; set; }
+        [JsonProperty] public List<VGMembershipUser> Users { get; set; } = new List<VGMembershipUser>();
+        [JsonProperty] public List<VGGroup> Groups { get; set; } = new List<VGGroup>();
+        [JsonProperty] public List<Talmerex.VisualGuard.Security.Module.VGModule> Modules { get; set; } = new List<Talmerex.VisualGuard.Security.Module.VGModule>();
+        [JsonProperty] public List<Talmerex.VisualGuard.Security.Domain.VGDomain> Domains { get; set; } = new List<Talmerex.VisualGuard.Security.Domain.VGDomain>();
     }
 }
