@@ -61,7 +61,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile
 					return string.Empty;
 				}
 
-				if(string.IsNullOrEmpty(objVGProfileAttribute.DefaultValue.Trim()))
+				if(string.IsNullOrEmpty(Convert.ToString(objVGProfileAttribute.DefaultValue).Trim()))
 				{
 					return string.Empty;
 				}

@@ -12,6 +12,7 @@ using Talmerex.VisualGuard.Security.VGMFAService.Entity;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile.ResourceFiles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.ModuleExecution;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
