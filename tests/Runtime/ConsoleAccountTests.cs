@@ -142,5 +142,27 @@ namespace Program.Tests.Runtime
                 Assert.True(f.Reopen().Authenticate("jsmith", "pwd").IsFailed);
             }
         }
+    
+        [Fact]
+        public void ModuleAccountIsDeclaredFromItsClaimsWithoutAPassword()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGMembershipCreateStatus status;
+                var nameless = new Talmerex.VisualGuard.Security.Identity.VGIdentityInformation(new VGMembershipUser());
+                Assert.Null(f.Runtime.Membership.CreateCustomUser(nameless, out status));
+                Assert.Equal(VGMembershipCreateStatus.InvalidUserName, status);
+
+                var claims = new Talmerex.VisualGuard.Security.Identity.VGIdentityInformation(new VGMembershipUser("okta.user") { ModuleName = "Okta", Email = "o@example.com" });
+                VGMembershipUser user = f.Runtime.Membership.CreateCustomUser(claims, out status);
+                Assert.Equal(VGMembershipCreateStatus.Success, status);
+                f.Runtime.Membership.CreateCustomUser(claims, out status);
+                Assert.Equal(VGMembershipCreateStatus.DuplicateUserName, status);
+
+                VGMembershipUser read = f.Reopen().Membership.GetUser("okta.user");
+                Assert.Equal("Okta", read.IdentityInformation.ModuleName);
+                Assert.True(f.Reopen().Authenticate("okta.user", "").IsFailed);
+            }
+        }
     }
 }

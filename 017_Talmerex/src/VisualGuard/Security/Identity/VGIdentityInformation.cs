@@ -39,6 +39,13 @@ namespace Talmerex.VisualGuard.Security.Identity
 
         public string GetMobileNumber() => user.MobileNumber;
 
+        public bool IsSupportedUserName() => !string.IsNullOrEmpty(user.UserName);
+
+        public string GetUserName() => user.UserName;
+
+        /// <summary>The account the claims describe (for a new account: not yet in the repository).</summary>
+        internal VGMembershipUser User => user;
+
         /// <summary>Only Windows accounts tell whether they are a person or a group.</summary>
         public bool IsSupportedIdentityAccountType() => ModuleName == WindowsModuleName;
 

@@ -23,6 +23,21 @@ namespace Talmerex.VisualGuard.Security.IdentityServer
             return Storage.Header.IdentityAppClients.Where(c => c.ApplicationId == applicationId).ToList();
         }
 
+        /// <summary>Adds the client, or replaces the stored one with the same id, and saves.</summary>
+        public void SaveIdentityAppClient(VGIdentityAppClient client)
+        {
+            int index = Storage.Header.IdentityAppClients.FindIndex(c => c.Id == client.Id);
+            if (index < 0)
+            {
+                Storage.Header.IdentityAppClients.Add(client);
+            }
+            else
+            {
+                Storage.Header.IdentityAppClients[index] = client;
+            }
+            Storage.Save();
+        }
+
         /// <summary>Deletes the client (a built-in client cannot be deleted).</summary>
         public void DeleteIdentityAppClient(VGIdentityAppClient client)
         {

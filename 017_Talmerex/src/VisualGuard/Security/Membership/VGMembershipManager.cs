@@ -392,6 +392,45 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Save();
         }
 
+        public VGMembershipUser CreateCustomUser(Talmerex.VisualGuard.Security.Identity.VGIdentityInformation claims, out VGMembershipCreateStatus status)
+        {
+            return CreateCustomUser(claims, null, out status);
+        }
+
+        /// <summary>
+        /// Declares an account of an authentication module from the claims its editor filled (its
+        /// name, e-mail and module); it has no password in the repository.
+        /// </summary>
+        public VGMembershipUser CreateCustomUser(Talmerex.VisualGuard.Security.Identity.VGIdentityInformation claims, VGGroup group, out VGMembershipCreateStatus status)
+        {
+            if (claims == null || !claims.IsSupportedUserName())
+            {
+                status = VGMembershipCreateStatus.InvalidUserName;
+                return null;
+            }
+            string userName = claims.GetUserName().Trim();
+            status = CheckNewAccount(userName, claims.GetEmail());
+            if (status != VGMembershipCreateStatus.Success)
+            {
+                return null;
+            }
+            VGMembershipUser source = claims.User;
+            VGMembershipUser user = new VGMembershipUser(userName)
+            {
+                AuthenticationMode = VGAuthenticationMode.Custom,
+                ModuleName = claims.ModuleName,
+                Email = claims.GetEmail(),
+                FirstName = source.FirstName,
+                LastName = source.LastName,
+                MobileNumber = source.MobileNumber,
+                Comment = source.Comment
+            };
+            Storage.Users.Add(user);
+            AddToGroup(user, group == null ? Guid.Empty : group.Id);
+            Storage.Save();
+            return Own(user);
+        }
+
         /// <summary>Writes the account's changes to the repository.</summary>
         public void UpdateUser(VGMembershipUser user)
         {
