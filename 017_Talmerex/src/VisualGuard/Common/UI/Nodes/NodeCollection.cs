@@ -101,9 +101,17 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         /// </summary>
         public void Clear()
         {
+            Clear(false);
+        }
+
+        /// <summary>
+        /// Removes every child, saving each removal when saveData.
+        /// </summary>
+        public void Clear(bool saveData)
+        {
             foreach (Node node in this.list.ToArray())
             {
-                node.RemoveNode(false);
+                node.RemoveNode(saveData);
             }
         }
 
