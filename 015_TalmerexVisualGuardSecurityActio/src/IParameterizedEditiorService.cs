@@ -1,6 +1,7 @@
 namespace Talmerex.VisualGuard.Security.Action.Design
 {
     using Talmerex.VisualGuard.Security.Common;
+    using Talmerex.VisualGuard.Security.Permission;
 
     /// <summary>
     /// Edition service for VG action.

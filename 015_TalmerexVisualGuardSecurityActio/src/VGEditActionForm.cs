@@ -7,6 +7,7 @@ using Talmerex.VisualGuard.Security.Action.Design.Wizard;
 using System.CodeDom;
 using System.Reflection;
 using Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor;
+using Talmerex.VisualGuard.Security.App;
 using System.IO;
 using System.ComponentModel;
 using System.ComponentModel.Design;

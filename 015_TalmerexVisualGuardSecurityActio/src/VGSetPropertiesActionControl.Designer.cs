@@ -8,7 +8,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 	using System.Drawing.Design;
 	using System.Windows.Forms;
 
-	using ExpressionEditor.Util;
+	using Talmerex.VisualGuard.Common.UI;
 
 	using Talmerex.VisualGuard.Security;
 	using Talmerex.VisualGuard.Security.Action.Design.Properties;

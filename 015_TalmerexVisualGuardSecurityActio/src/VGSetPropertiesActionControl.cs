@@ -19,7 +19,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 	using Talmerex.VisualGuard.Security.Permission;
 	using Talmerex.VisualGuard.Security.Script;
 
-	using ExpressionEditor.Util;
+	using Talmerex.VisualGuard.Common.UI;
 
 	/// <summary>
 	/// The property editor permission.

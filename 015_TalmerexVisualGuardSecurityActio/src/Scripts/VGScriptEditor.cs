@@ -230,6 +230,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design.Scripts
         private void InitializeSource(string text, SyntaxSettings settings)
         {
             this.settings = settings;
+            this.keywords = string.Empty;
             for (int i = 0; i < settings.Keywords.Length; i++)
             {
                 string keyword = settings.Keywords[i];

@@ -8,7 +8,7 @@ namespace Talmerex.VisualGuard.Security.Action
 	[AttributeUsage(AttributeTargets.Class, Inherited = false)]
 	[Serializable()]
 	[System.Runtime.InteropServices.ComVisible(true)]
-	internal sealed class VGSupportedActionVersionAttribute : Attribute
+	internal sealed class VGSupportedActionVersionAttribute : System.Attribute
 	{
 		#region Internal Constructors
 
