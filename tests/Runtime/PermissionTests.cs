@@ -182,5 +182,34 @@ namespace Program.Tests.Runtime
                 Assert.False(screen.UsersMenuItem.Visible);
             }
         }
+
+        [Fact]
+        public void SetPropertiesActionFromTheDesignerSetsItsPlainValues()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                // Field values as the action designer lists them; the event-arguments entry is not a field of the target.
+                var values = new[]
+                {
+                    new Talmerex.VisualGuard.Security.Script.VGPropertyValueCollection("usersMenuItem", new[] { new Talmerex.VisualGuard.Security.Script.VGPropertyValue("Visible", false) }),
+                    new Talmerex.VisualGuard.Security.Script.VGPropertyValueCollection("#EventArgs", new[] { new Talmerex.VisualGuard.Security.Script.VGPropertyValue("Cancel", true) }),
+                };
+                var args = new Talmerex.VisualGuard.Security.Permission.VGHashtable(new System.Collections.Hashtable { { "PropertyValues", values } });
+                var granted = new Talmerex.VisualGuard.Security.Permission.VGGrantedAction(typeof(Talmerex.VisualGuard.Security.Script.VGSetPropertiesAction).AssemblyQualifiedName,
+                    args, "", typeof(Screen).AssemblyQualifiedName, "", "Set properties", "");
+                granted.SerializeArguments();
+                Assert.Equal(typeof(Screen), granted.RuntimeTargetType);
+                Assert.Equal(new[] { "usersMenuItem.Visible" }, granted.Action.Properties.Keys.ToArray());
+
+                f.Runtime.Actions.AddActionToPermission(f.Restricted, granted);
+                f.Runtime.PermissionsLoading += (s, e) => e.Roles = e.Roles.Where(r => r.Name == "Administrator").ToArray();
+                f.Runtime.Authenticate("jsmith", "pwd");
+                Screen screen = new Screen();
+
+                f.Runtime.SetSecurity(screen);
+
+                Assert.False(screen.UsersMenuItem.Visible);
+            }
+        }
     }
 }

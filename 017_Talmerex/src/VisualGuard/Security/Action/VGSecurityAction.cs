@@ -62,6 +62,53 @@ namespace Talmerex.VisualGuard.Security.Action
             return types.ToArray();
         }
 
+        /// <summary>
+        /// Null-message true when the action can run on that event of the type: no event (the action
+        /// runs when SetSecurity is called), or a public event of the type that IsSupportedEvent.
+        /// </summary>
+        public static bool CheckEvent(Type targetType, string eventName, out string message)
+        {
+            message = null;
+            if (string.IsNullOrEmpty(eventName))
+            {
+                return true;
+            }
+            if (targetType == null)
+            {
+                message = "the action has no target type";
+                return false;
+            }
+            EventInfo eventInfo = targetType.GetEvent(eventName, BindingFlags.Public | BindingFlags.Instance);
+            if (eventInfo == null)
+            {
+                message = "the type '" + targetType.FullName + "' has no event '" + eventName + "'";
+                return false;
+            }
+            if (!IsSupportedEvent(eventInfo))
+            {
+                message = "the event '" + eventName + "' does not take a sender and event arguments";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>True for an event whose handler takes (object sender, an EventArgs) and returns nothing.</summary>
+        public static bool IsSupportedEvent(EventInfo eventInfo)
+        {
+            MethodInfo invoke = eventInfo == null || eventInfo.EventHandlerType == null ? null : eventInfo.EventHandlerType.GetMethod("Invoke");
+            if (invoke == null || invoke.ReturnType != typeof(void))
+            {
+                return false;
+            }
+            ParameterInfo[] parameters = invoke.GetParameters();
+            return parameters.Length == 2 && parameters[0].ParameterType == typeof(object) && typeof(EventArgs).IsAssignableFrom(parameters[1].ParameterType);
+        }
+
+        /// <summary>Takes the arguments of a granted action; the set-properties and script actions read theirs.</summary>
+        public virtual void ReadArguments(System.Collections.Hashtable args)
+        {
+        }
+
         /// <summary>Identity of the action within its permission.</summary>
         [JsonProperty]
         public Guid Id { get; set; } = Guid.NewGuid();

@@ -1,0 +1,46 @@
+using System;
+using System.Collections;
+using Talmerex.VisualGuard.Security.Action;
+
+namespace Talmerex.VisualGuard.Security.Scripting
+{
+    /// <summary>
+    /// An action that runs a script (a VGDynamicScript class) on the target. Its arguments:
+    /// "SourceCode" (the VGScript) and "TypeName" (the short name of the script's class, which lives
+    /// in the dynamic scripts' namespace).
+    /// </summary>
+    [Serializable]
+    [VGActionDisplayName("Execute script")]
+    public class VGExecuteScriptAction : VGSecurityAction
+    {
+        private const string DynamicScriptNameSpace = "Talmerex.VisualGuard.Security.DynamicScripts";
+
+        /// <summary>The namespace the script classes are written in.</summary>
+        public static string GetDynamicScriptNameSpace() => DynamicScriptNameSpace;
+
+        /// <summary>A new name for a script class.</summary>
+        public static string GenerateTypeName() => "Script" + Guid.NewGuid().ToString("N");
+
+        public string GetTypeNameFromArgs(Hashtable args) => args == null ? null : args["TypeName"] as string;
+
+        /// <summary>The script class's full name, null when the arguments name none.</summary>
+        public string GetFullTypeNameFromArgs(Hashtable args)
+        {
+            string typeName = GetTypeNameFromArgs(args);
+            return string.IsNullOrEmpty(typeName) ? null : DynamicScriptNameSpace + "." + typeName;
+        }
+
+        public VGScript GetScriptFromArgs(Hashtable args) => args == null ? null : args["SourceCode"] as VGScript;
+
+        /// <summary>The action's script, once the granted action gave its arguments.</summary>
+        public VGScript Script { get; private set; }
+
+        public string TypeName { get; private set; }
+
+        public override void ReadArguments(Hashtable args)
+        {
+            Script = GetScriptFromArgs(args);
+            TypeName = GetTypeNameFromArgs(args);
+        }
+    }
+}
