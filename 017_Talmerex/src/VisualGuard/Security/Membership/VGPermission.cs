@@ -80,6 +80,21 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public List<VGSecurityAction> Actions { get; set; } = new List<VGSecurityAction>();
 
+        private static readonly Guid NameAttributeId = new Guid("6f1c2a51-3d1e-4b7a-9a43-0d2f5e1b7c01");
+        private static readonly Guid FullNameAttributeId = new Guid("6f1c2a51-3d1e-4b7a-9a43-0d2f5e1b7c02");
+        private static readonly Guid DescriptionAttributeId = new Guid("6f1c2a51-3d1e-4b7a-9a43-0d2f5e1b7c03");
+
+        /// <summary>The permission's own describing values offered as arguments beside its attributes: its name, full name and description.</summary>
+        public VGPermissionAttributeCollection GetStandardAttributes()
+        {
+            return new VGPermissionAttributeCollection
+            {
+                new VGPermissionAttribute("PermissionName", Name) { Id = NameAttributeId },
+                new VGPermissionAttribute("PermissionFullName", FullName) { Id = FullNameAttributeId },
+                new VGPermissionAttribute("PermissionDescription", Description) { Id = DescriptionAttributeId },
+            };
+        }
+
         public object this[string attributeName]
         {
             get

@@ -6,7 +6,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// <summary>A named argument of a permission (for example 'Country'), with its value.</summary>
     [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGPermissionAttribute
+    public class VGPermissionAttribute : Talmerex.VisualGuard.Security.Permission.VGIPermissionAttribute
     {
         public VGPermissionAttribute()
         {
@@ -17,6 +17,10 @@ namespace Talmerex.VisualGuard.Security.Membership
             Name = name;
             Value = value;
         }
+
+        /// <summary>Identity of the argument, by which parameterized values name it.</summary>
+        [JsonProperty]
+        public Guid Id { get; set; } = Guid.NewGuid();
 
         [JsonProperty]
         public string Name { get; set; }

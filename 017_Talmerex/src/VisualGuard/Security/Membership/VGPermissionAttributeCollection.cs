@@ -22,6 +22,6 @@ namespace Talmerex.VisualGuard.Security.Membership
         public bool Contains(string name) => GetAttributeByName(name) != null;
 
         /// <summary>The attributes, in their order.</summary>
-        public System.Collections.Generic.List<VGPermissionAttribute> GetAllAttributes() => new System.Collections.Generic.List<VGPermissionAttribute>(this);
+        public VGPermissionAttribute[] GetAllAttributes() => System.Linq.Enumerable.ToArray(this);
     }
 }

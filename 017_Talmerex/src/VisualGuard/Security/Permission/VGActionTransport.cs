@@ -29,7 +29,7 @@ namespace Talmerex.VisualGuard.Security.Permission
             private set { applicationProcessorProvider = value; }
         }
 
-        public VGGrantedAction Action { get; }
+        public VGGrantedAction Action { get; set; }
         public VGPermission Permission { get; }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.CodeDom.Compiler;
 using Talmerex.VisualGuard.Security.Common;
 
 namespace Talmerex.VisualGuard.Security.Scripting
@@ -10,6 +12,35 @@ namespace Talmerex.VisualGuard.Security.Scripting
 
         /// <summary>The languages security scripts can be written in, as the console lists them.</summary>
         public static string[] GetSupportedLanguageList() => new[] { CSharp, VBNet };
+
+        /// <summary>
+        /// Compiles the script in memory in its language, against the assemblies loaded in this
+        /// domain (so that it sees the target's types); the results hold the errors.
+        /// </summary>
+        public static CompilerResults CompileScript(VGScript script)
+        {
+            using (CodeDomProvider provider = CodeDomProvider.CreateProvider(script.Language == VGLanguages.VBNet ? "VisualBasic" : "CSharp"))
+            {
+                CompilerParameters parameters = new CompilerParameters { GenerateInMemory = true, GenerateExecutable = false };
+                foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    string location;
+                    try
+                    {
+                        location = assembly.IsDynamic ? null : assembly.Location;
+                    }
+                    catch (NotSupportedException)
+                    {
+                        location = null;
+                    }
+                    if (!string.IsNullOrEmpty(location) && !parameters.ReferencedAssemblies.Contains(location))
+                    {
+                        parameters.ReferencedAssemblies.Add(location);
+                    }
+                }
+                return provider.CompileAssemblyFromSource(parameters, script.Source ?? string.Empty);
+            }
+        }
 
         public static VGLanguages ConvertLanguageFromString(string language)
         {
