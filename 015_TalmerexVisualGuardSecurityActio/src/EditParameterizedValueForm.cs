@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Windows.Forms.Design;
-using Talmerex.VisualGuard.Security.Attribute;
 using Talmerex.VisualGuard.Security.Action;
 using System.Diagnostics.CodeAnalysis;
 using Talmerex.VisualGuard.Security.Scripting.Expressions.Tools;

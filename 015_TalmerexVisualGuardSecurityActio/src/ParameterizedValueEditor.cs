@@ -6,7 +6,6 @@ using Control = System.Windows.Forms.Control;
 using Cursors = System.Windows.Forms.Cursors;
 using System.Drawing.Design;
 using Talmerex.VisualGuard.Security;
-using Talmerex.VisualGuard.Configuration;
 
 
 namespace Talmerex.VisualGuard.Security.Action.Design
