@@ -10,7 +10,7 @@ using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Permission;
 using Talmerex.VisualGuard.Security.Script;
 using Talmerex.VisualGuard.Security.Scripting;
-using Talmerex.VisualGuard.Security.Scripting.Expressions;
+
 using Talmerex.VisualGuard.Security.Scripting.Expressions.Tools;
 
 namespace Talmerex.VisualGuard.Security

@@ -7,7 +7,7 @@ using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Scripting.Expressions.Parsing;
 using Talmerex.VisualGuard.Security.Scripting.Expressions.Tools;
 
-namespace Talmerex.VisualGuard.Security.Scripting.Expressions
+namespace Talmerex.VisualGuard.Security
 {
     /// <summary>
     /// An expression of a security action, checked against the target type when it is written:
