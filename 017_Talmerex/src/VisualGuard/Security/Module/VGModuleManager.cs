@@ -35,13 +35,13 @@ namespace Talmerex.VisualGuard.Security.Module
         {
             if (string.IsNullOrEmpty(assemblyPath) || !File.Exists(assemblyPath))
             {
-                throw new FileNotFoundException("the module's assembly is not found", assemblyPath);
+                throw new VGModuleException(VGModuleErrorStatus.NoFileExist, "the module's assembly is not found: " + assemblyPath);
             }
-            Type moduleType = FindIdentityModuleType(assemblyPath);
+            Type moduleType = FindModuleType(assemblyPath, VGModuleErrorStatus.MultipleVGModuleFound);
             string name = moduleType == null ? Path.GetFileNameWithoutExtension(assemblyPath) : moduleType.Name;
             if (GetModule(name) != null)
             {
-                throw new ArgumentException("a module named '" + name + "' is already declared", "assemblyPath");
+                throw new VGModuleException(VGModuleErrorStatus.ModuleNameAlreadyExist, "a module named '" + name + "' is already declared");
             }
             VGModule module = new VGModule
             {
@@ -66,20 +66,51 @@ namespace Talmerex.VisualGuard.Security.Module
             Storage.Save();
         }
 
-        /// <summary>Points the module at a new version of its assembly.</summary>
+        /// <summary>Points the module at a new version of its assembly, which must hold the same module.</summary>
         public void Update(VGModule module, string assemblyPath)
         {
-            if (!File.Exists(assemblyPath))
+            if (string.IsNullOrEmpty(assemblyPath) || !File.Exists(assemblyPath))
             {
-                throw new FileNotFoundException("the module's assembly is not found", assemblyPath);
+                throw new VGModuleException(VGModuleErrorStatus.NoFileExist, "the module's assembly is not found: " + assemblyPath);
             }
             VGModule stored = GetModule(module.Name);
             if (stored == null)
             {
-                throw new ArgumentException("the module '" + module.Name + "' is not declared", "module");
+                throw new VGModuleException(VGModuleErrorStatus.ModuleNotFound, "the module '" + module.Name + "' is not declared");
+            }
+            if (stored.ModuleType == VGModuleType.Identity)
+            {
+                Type moduleType = FindModuleType(assemblyPath, VGModuleErrorStatus.MultipleVGModule);
+                if (moduleType == null)
+                {
+                    throw new VGModuleException(VGModuleErrorStatus.NoVGModuleExistInsideZipOrDll, "the assembly holds no identity module");
+                }
+                if (!string.Equals(moduleType.Name, stored.Name, StringComparison.OrdinalIgnoreCase))
+                {
+                    throw new VGModuleException(VGModuleErrorStatus.ModuleNameDiffer, "the assembly holds the module '" + moduleType.Name + "', not '" + stored.Name + "'");
+                }
             }
             stored.AssemblyPath = Path.GetFullPath(assemblyPath);
             Storage.Save();
+        }
+
+        /// <summary>The identity module type of the assembly (null when none); more than one is refused with the given status.</summary>
+        private static Type FindModuleType(string assemblyPath, VGModuleErrorStatus multipleStatus)
+        {
+            Type[] found;
+            try
+            {
+                found = FindIdentityModuleTypes(assemblyPath);
+            }
+            catch (BadImageFormatException exception)
+            {
+                throw new VGModuleException(VGModuleErrorStatus.NoVGModuleExistInsideZipOrDll, "the file is not an assembly", exception);
+            }
+            if (found.Length > 1)
+            {
+                throw new VGModuleException(multipleStatus, "the assembly holds several identity modules");
+            }
+            return found.FirstOrDefault();
         }
 
         public void Delete(VGModule module)
@@ -107,7 +138,9 @@ namespace Talmerex.VisualGuard.Security.Module
             };
         }
 
-        internal static Type FindIdentityModuleType(string assemblyPath)
+        internal static Type FindIdentityModuleType(string assemblyPath) => FindIdentityModuleTypes(assemblyPath).FirstOrDefault();
+
+        private static Type[] FindIdentityModuleTypes(string assemblyPath)
         {
             Assembly assembly = Assembly.LoadFrom(assemblyPath);
             Type[] types;
@@ -119,7 +152,7 @@ namespace Talmerex.VisualGuard.Security.Module
             {
                 types = exception.Types.Where(t => t != null).ToArray();
             }
-            return types.FirstOrDefault(t => typeof(VGIdentityModule).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null);
+            return types.Where(t => typeof(VGIdentityModule).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null).ToArray();
         }
 
         private VGModule Describe(VGModule module)
