@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Talmerex.VisualGuard.Security.Module;
 
@@ -25,6 +26,12 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
         public virtual List<VGModuleAction> GetActions(Membership.VGMembershipUser user) => new List<VGModuleAction>();
 
         /// <summary>The icon standing for an account of the module, or null.</summary>
+        /// <summary>Carries out an operation the module offers (GetActions), on the account or, without one, on the module.</summary>
+        public virtual void ExecuteAction(Talmerex.VisualGuard.Security.Module.VGModuleAction action, Membership.VGMembershipUser user)
+        {
+            throw new NotSupportedException("the module '" + Name + "' does not carry out the operation '" + (action == null ? null : action.OperationName) + "'");
+        }
+
         public virtual System.Drawing.Icon GetImage(object principal, bool isAdmin) => null;
 
         /// <summary>The profile attributes the module knows of its accounts.</summary>

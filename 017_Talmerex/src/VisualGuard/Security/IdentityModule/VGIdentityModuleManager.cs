@@ -54,6 +54,40 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
             return module == null ? new List<VGModuleAction>() : module.GetActions(user);
         }
 
+        /// <summary>
+        /// Has the module that offered the operation carry it out: the account's module, or, with no
+        /// account, the identity module whose operations (GetActions(null)) include one of that name.
+        /// </summary>
+        public void ExecuteAction(VGModuleAction action, VGMembershipUser user)
+        {
+            if (action == null)
+            {
+                throw new ArgumentNullException("action");
+            }
+            VGIdentityModule module = null;
+            if (user != null)
+            {
+                module = string.IsNullOrEmpty(user.ModuleName) ? null : GetIdentityModule(user.ModuleName);
+            }
+            else
+            {
+                foreach (string name in GetAllCustomIdentityModule())
+                {
+                    VGIdentityModule candidate = GetIdentityModule(name);
+                    if (candidate != null && candidate.GetActions(null).Any(a => a.OperationName == action.OperationName))
+                    {
+                        module = candidate;
+                        break;
+                    }
+                }
+            }
+            if (module == null)
+            {
+                throw new InvalidOperationException("no identity module offers the operation '" + action.OperationName + "'");
+            }
+            module.ExecuteAction(action, user);
+        }
+
         /// <summary>The image the account's module gives it, or null.</summary>
         public System.Drawing.Icon GetUserImage(object principal, string moduleName, bool isAdmin)
         {
