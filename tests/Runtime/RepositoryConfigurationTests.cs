@@ -145,6 +145,22 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void EntraClientSecretsAreKeptProtectedAndShownByTheirHint()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                var domain = f.Runtime.Domains.CreateDomain("Cloud", "client-1", "tenant-1", "First~Secret1234");
+                domain.DomainTypeInformation.ClientCredentials.Add(new Talmerex.VisualGuard.Security.Domain.VGEntraClientCredentialsInformation("Second~Secret5678"));
+                f.Runtime.Domains.UpdateDomain(domain);
+
+                Assert.DoesNotContain("Second~Secret5678", File.ReadAllText(Path.Combine(f.Folder, "domains.json")));
+                var stored = f.Reopen().Domains.GetAllDomains().Single().DomainTypeInformation.ClientCredentials.Single();
+                Assert.Equal("...5678", stored.Hint);
+                Assert.Equal("Second~Secret5678", stored.ClientSecret);
+            }
+        }
+
+        [Fact]
         public void ApplicationStorageKeepsTheTypeOfValues()
         {
             string previous = VGApplicationStorage.FileName;

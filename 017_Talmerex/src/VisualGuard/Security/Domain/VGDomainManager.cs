@@ -96,6 +96,10 @@ namespace Talmerex.VisualGuard.Security.Domain
             {
                 domain.DomainTypeInformation.ProtectedClientSecret = VGSecretProtector.Protect(domain.DomainTypeInformation.ClientSecret, key);
                 domain.DomainTypeInformation.UserCredentials.ProtectedPassword = VGSecretProtector.Protect(domain.DomainTypeInformation.UserCredentials.Password, key);
+                foreach (VGEntraClientCredential credential in domain.DomainTypeInformation.ClientCredentials ?? new System.Collections.Generic.List<VGEntraClientCredentialsInformation>())
+                {
+                    credential.ProtectedClientSecret = VGSecretProtector.Protect(credential.ClientSecret, key);
+                }
             }
             return domain;
         }
@@ -108,6 +112,10 @@ namespace Talmerex.VisualGuard.Security.Domain
             {
                 domain.DomainTypeInformation.ClientSecret = VGSecretProtector.Unprotect(domain.DomainTypeInformation.ProtectedClientSecret, key);
                 domain.DomainTypeInformation.UserCredentials.Password = VGSecretProtector.Unprotect(domain.DomainTypeInformation.UserCredentials.ProtectedPassword, key);
+                foreach (VGEntraClientCredential credential in domain.DomainTypeInformation.ClientCredentials ?? new System.Collections.Generic.List<VGEntraClientCredentialsInformation>())
+                {
+                    credential.ClientSecret = VGSecretProtector.Unprotect(credential.ProtectedClientSecret, key);
+                }
             }
             return domain;
         }

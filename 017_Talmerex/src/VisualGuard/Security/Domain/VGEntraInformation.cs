@@ -21,6 +21,10 @@ namespace Talmerex.VisualGuard.Security.Domain
         [JsonProperty]
         public VGEntraIDAuthenticationType AuthenticationType { get; set; }
 
+        /// <summary>The client secrets of a client-credentials connection.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<VGEntraClientCredentialsInformation> ClientCredentials { get; set; } = new System.Collections.Generic.List<VGEntraClientCredentialsInformation>();
+
         [JsonProperty]
         public VGUserCredentials UserCredentials { get; set; } = new VGUserCredentials();
     }
