@@ -100,6 +100,27 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void GroupListAndNumberAttributesKeepTheirChoicesAndRange()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                var zones = new VGProfileAttributeDefinitionDropDownList { Items = new[] { "Zone 1", "Zone 2" }, DefaultValue = "Zone 1" };
+                f.Runtime.Groups.CreateProfileAttribute("Zone", VGCommonProfileDataType.ListValue, "Zone", null, true, false, false, false, true, 0, "", zones, false);
+                var size = new VGProfileAttributeDefinitionInteger { MinValue = 1, MaxValue = 50 };
+                f.Runtime.Groups.CreateProfileAttribute("Size", VGCommonProfileDataType.Integer, "Size", null, true, false, false, false, true, 1, "", size, false);
+                Assert.Throws<ArgumentException>(() => f.Runtime.Groups.CreateProfileAttribute("Empty", VGCommonProfileDataType.ListValue, "Empty", null, true, false, false, false, true, 2, "", new VGProfileAttributeDefinitionDropDownList(), false));
+
+                var read = f.Reopen().Groups.GetAllProfileAttributes(0, 100);
+                var readZones = (VGProfileAttributeDefinitionDropDownList)read.Single(a => a.Name == "Zone").ProfileAttributeDefinition;
+                Assert.Equal(new[] { "Zone 1", "Zone 2" }, readZones.Items);
+                Assert.False(readZones.IsValid("Zone 3"));
+                var readSize = (VGProfileAttributeDefinitionInteger)read.Single(a => a.Name == "Size").ProfileAttributeDefinition;
+                Assert.True(readSize.IsValid(50));
+                Assert.False(readSize.IsValid(51));
+            }
+        }
+
+        [Fact]
         public void RefreshedRoleDropsItsUnsavedChanges()
         {
             using (RuntimeFixture f = new RuntimeFixture())

@@ -67,9 +67,35 @@ namespace Talmerex.VisualGuard.Security.Membership
         {
             get
             {
-                VGProfileAttributeDefinition definition = DataType == VGCommonProfileDataType.DateTime
-                    ? new VGProfileAttributeDefinitionDateTime { MinDate = MinDate ?? DateTime.MinValue, MaxDate = MaxDate ?? DateTime.MaxValue }
-                    : new VGProfileAttributeDefinition(DataType);
+                VGProfileAttributeDefinition definition = CreateDefinition(DataType);
+                VGProfileAttributeDefinitionDateTime date = definition as VGProfileAttributeDefinitionDateTime;
+                if (date != null)
+                {
+                    date.MinDate = MinDate ?? DateTime.MinValue;
+                    date.MaxDate = MaxDate ?? DateTime.MaxValue;
+                }
+                VGProfileAttributeDefinitionString text = definition as VGProfileAttributeDefinitionString;
+                if (text != null && MaxLength.HasValue)
+                {
+                    text.MaxLength = MaxLength.Value;
+                }
+                VGProfileAttributeDefinitionInteger integer = definition as VGProfileAttributeDefinitionInteger;
+                if (integer != null)
+                {
+                    integer.MinValue = MinValue.HasValue ? (int)MinValue.Value : int.MinValue;
+                    integer.MaxValue = MaxValue.HasValue ? (int)MaxValue.Value : int.MaxValue;
+                }
+                VGProfileAttributeDefinitionDouble number = definition as VGProfileAttributeDefinitionDouble;
+                if (number != null)
+                {
+                    number.MinValue = MinValue ?? double.MinValue;
+                    number.MaxValue = MaxValue ?? double.MaxValue;
+                }
+                VGProfileAttributeDefinitionDropDownList list = definition as VGProfileAttributeDefinitionDropDownList;
+                if (list != null)
+                {
+                    list.Items = Items ?? new string[0];
+                }
                 definition.DefaultValue = DefaultValue;
                 definition.ValidationExpression = ValidationExpression;
                 return definition;
@@ -85,6 +111,49 @@ namespace Talmerex.VisualGuard.Security.Membership
                 VGProfileAttributeDefinitionDateTime date = value as VGProfileAttributeDefinitionDateTime;
                 MinDate = date == null ? (DateTime?)null : date.MinDate;
                 MaxDate = date == null ? (DateTime?)null : date.MaxDate;
+                VGProfileAttributeDefinitionString text = value as VGProfileAttributeDefinitionString;
+                MaxLength = text == null ? (int?)null : text.MaxLength;
+                VGProfileAttributeDefinitionInteger integer = value as VGProfileAttributeDefinitionInteger;
+                VGProfileAttributeDefinitionDouble number = value as VGProfileAttributeDefinitionDouble;
+                MinValue = integer != null ? integer.MinValue : number != null ? number.MinValue : (double?)null;
+                MaxValue = integer != null ? integer.MaxValue : number != null ? number.MaxValue : (double?)null;
+                VGProfileAttributeDefinitionDropDownList list = value as VGProfileAttributeDefinitionDropDownList;
+                Items = list == null ? null : list.Items;
+            }
+        }
+
+        /// <summary>The longest text value (text attributes).</summary>
+        [JsonProperty]
+        public int? MaxLength { get; set; }
+
+        /// <summary>The range of number values (whole-number and decimal attributes).</summary>
+        [JsonProperty]
+        public double? MinValue { get; set; }
+
+        [JsonProperty]
+        public double? MaxValue { get; set; }
+
+        /// <summary>The choices of a list attribute.</summary>
+        [JsonProperty]
+        public string[] Items { get; set; }
+
+        /// <summary>The definition of a data type's rules, with their defaults.</summary>
+        internal static VGProfileAttributeDefinition CreateDefinition(VGCommonProfileDataType dataType)
+        {
+            switch (dataType)
+            {
+                case VGCommonProfileDataType.DateTime:
+                    return new VGProfileAttributeDefinitionDateTime();
+                case VGCommonProfileDataType.Text:
+                    return new VGProfileAttributeDefinitionString();
+                case VGCommonProfileDataType.Integer:
+                    return new VGProfileAttributeDefinitionInteger();
+                case VGCommonProfileDataType.Decimal:
+                    return new VGProfileAttributeDefinitionDouble();
+                case VGCommonProfileDataType.ListOfValue:
+                    return new VGProfileAttributeDefinitionDropDownList();
+                default:
+                    return new VGProfileAttributeDefinition(dataType);
             }
         }
 

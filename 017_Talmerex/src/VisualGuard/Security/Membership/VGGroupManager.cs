@@ -86,7 +86,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>The rules of the values of a data type.</summary>
         public CommonProfileAttribute.VGIProfileAttributeDefinition GetProfileAttributeDefinition(CommonProfileAttribute.VGCommonProfileDataType dataType)
         {
-            return dataType == CommonProfileAttribute.VGCommonProfileDataType.DateTime ? new CommonProfileAttribute.VGProfileAttributeDefinitionDateTime() : new CommonProfileAttribute.VGProfileAttributeDefinition(dataType);
+            return VGCommonProfileAttribute.CreateDefinition(dataType);
         }
 
         /// <summary>The groups whose value of the attribute is the given one.</summary>
