@@ -18,6 +18,7 @@ namespace Talmerex.VisualGuard.Common.UI
         private readonly Button detailsButton;
         private readonly Button continueButton;
         private readonly Button quitButton;
+        private readonly PictureBox icon;
         private bool allowsToQuit;
         private bool allowsToContinue;
 
@@ -32,7 +33,7 @@ namespace Talmerex.VisualGuard.Common.UI
             this.ShowInTaskbar = false;
             this.ClientSize = new Size(460, 150);
 
-            PictureBox icon = new PictureBox();
+            PictureBox icon = this.icon = new PictureBox();
             icon.Image = SystemIcons.Error.ToBitmap();
             icon.SizeMode = PictureBoxSizeMode.AutoSize;
             icon.Location = new Point(12, 12);
@@ -85,6 +86,29 @@ namespace Talmerex.VisualGuard.Common.UI
             get { return this.messageLabel.Text; }
             set { this.messageLabel.Text = value ?? string.Empty; }
         }
+
+        /// <summary>
+        /// Whether the Details button that shows the exception's text is offered.
+        /// </summary>
+        public bool ShowDetails
+        {
+            get { return this.detailsButton.Visible; }
+            set { this.detailsButton.Visible = value; }
+        }
+
+        /// <summary>
+        /// Whether the error icon is shown beside the message.
+        /// </summary>
+        public bool ShowImage
+        {
+            get { return this.icon.Visible; }
+            set { this.icon.Visible = value; }
+        }
+
+        /// <summary>
+        /// Whether a link to the support site is offered; this form has no such link to show.
+        /// </summary>
+        public bool ShowSupportUrlLink { get; set; } = true;
 
         public bool AllowsToQuit
         {
