@@ -36,6 +36,31 @@ namespace Talmerex.VisualGuard.Security.Logging
             TimeStamp = DateTime.Now;
         }
 
+        /// <summary>
+        /// An entry written for an account (userId, else principalId: ids as text) of an application
+        /// on a machine at a given time, as a monitoring sample is.
+        /// </summary>
+        public VGLogEntry(string userId, string principalId, string applicationId, string machineName, DateTime timeStamp, int eventId, string title, string message,
+            TraceEventType severity, StringDictionary parameters, VGEventLogData eventData)
+            : this(eventId, title, message, severity, parameters)
+        {
+            Guid id;
+            if (Guid.TryParse(userId ?? principalId, out id))
+            {
+                UserId = id;
+            }
+            if (Guid.TryParse(applicationId, out id))
+            {
+                ApplicationId = id;
+            }
+            MachineName = machineName;
+            TimeStamp = timeStamp;
+            EventData = eventData;
+        }
+
+        /// <summary>The predefined event the entry records (null when none).</summary>
+        public VGEventLogData EventData { get; }
+
         public int EventId { get; set; }
         public string Title { get; set; }
         public string Message { get; set; }
