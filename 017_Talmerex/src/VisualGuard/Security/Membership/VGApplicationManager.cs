@@ -43,7 +43,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             if (Storage.FindApplication(name) != null)
             {
-                throw new ArgumentException("an application named '" + name + "' already exists", "name");
+                throw new VGAdministrationException("an application named '" + name + "' already exists");
             }
             VGApplication application = new VGApplication(name) { Description = description };
             Storage.Applications.Add(application);
@@ -147,7 +147,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             string name = application.Name + " " + version;
             if (Storage.FindApplication(name) != null)
             {
-                throw new ArgumentException("an application named '" + name + "' already exists", "version");
+                throw new VGAdministrationException("an application named '" + name + "' already exists");
             }
             VGApplication copy = Newtonsoft.Json.JsonConvert.DeserializeObject<VGApplication>(Newtonsoft.Json.JsonConvert.SerializeObject(application));
             copy.RepositoryId = Guid.NewGuid();

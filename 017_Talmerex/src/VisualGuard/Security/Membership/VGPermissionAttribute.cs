@@ -18,6 +18,15 @@ namespace Talmerex.VisualGuard.Security.Membership
             Value = value;
         }
 
+        /// <summary>A new argument of the given type, with its description and default value (its value until a grant gives one).</summary>
+        public VGPermissionAttribute(string name, string description, object defaultValue, Type valueType)
+            : this(name, defaultValue)
+        {
+            Description = description;
+            DefaultValue = defaultValue;
+            ValueType = valueType;
+        }
+
         /// <summary>Identity of the argument, by which parameterized values name it.</summary>
         [JsonProperty]
         public Guid Id { get; set; } = Guid.NewGuid();
