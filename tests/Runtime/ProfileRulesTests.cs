@@ -121,6 +121,23 @@ namespace Program.Tests.Runtime
         }
 
         [Fact]
+        public void GroupValuesAreReadBackInTheirOwnType()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                VGGroupProfileAttribute size = f.Runtime.Groups.CreateProfileAttribute("Size", VGCommonProfileDataType.Integer, "Size", null);
+                VGGroupProfileAttribute start = f.Runtime.Groups.CreateProfileAttribute("Start", VGCommonProfileDataType.DateTime, "Start", null);
+                VGGroup group = f.Runtime.Groups.CreateGroup("Branch A");
+                group.SetValue(size, 42);
+                group.SetValue(start, new DateTime(2026, 5, 1, 8, 30, 0));
+
+                Assert.Equal(42, group.GetValue<int>(size.Id));
+                Assert.Equal(new DateTime(2026, 5, 1, 8, 30, 0), group.GetValue<DateTime>(start.Id));
+                Assert.Null(group.GetValue<int?>(Guid.NewGuid()));
+            }
+        }
+
+        [Fact]
         public void RefreshedRoleDropsItsUnsavedChanges()
         {
             using (RuntimeFixture f = new RuntimeFixture())

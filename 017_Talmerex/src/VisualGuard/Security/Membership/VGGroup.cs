@@ -91,6 +91,9 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>The value of the attribute (its default when none is set); written by UpdateGroup.</summary>
         public object GetValue(VGCommonProfileAttribute attribute) => VGProfileValues.Get(ProfileValues, attribute.Id, attribute.DefaultValue);
 
+        /// <summary>The value of the profile attribute of that id, as T (default when it has none).</summary>
+        public T GetValue<T>(Guid attributeId) => VGProfileValues.Get<T>(ProfileValues, attributeId);
+
         public void SetValue(VGCommonProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
 
 

@@ -13,6 +13,26 @@ namespace Talmerex.VisualGuard.Security.Membership
             return values != null && values.TryGetValue(attributeId, out value) ? value : defaultValue;
         }
 
+        /// <summary>The stored value as T (default when none is stored).</summary>
+        public static T Get<T>(Dictionary<Guid, string> values, Guid attributeId)
+        {
+            string value;
+            if (values == null || !values.TryGetValue(attributeId, out value) || value == null)
+            {
+                return default(T);
+            }
+            Type type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (type == typeof(string) || type == typeof(object))
+            {
+                return (T)(object)value;
+            }
+            if (type == typeof(DateTime))
+            {
+                return (T)(object)DateTime.Parse(value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+            }
+            return (T)System.ComponentModel.TypeDescriptor.GetConverter(type).ConvertFromInvariantString(value);
+        }
+
         public static void Set(Dictionary<Guid, string> values, Guid attributeId, object value)
         {
             if (value == null)
