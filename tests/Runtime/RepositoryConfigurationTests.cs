@@ -174,6 +174,10 @@ namespace Program.Tests.Runtime
                 Assert.Equal(VGAuthenticationMode.Windows, VGApplicationStorage.GetValue("mode", VGAuthenticationMode.None));
                 VGApplicationStorage.DeleteValue("UILANGUAGE");
                 Assert.Null(VGApplicationStorage.GetValue("UILANGUAGE"));
+
+                VGApplicationStorage.SetValue("contact", "jane@example.com", true);
+                Assert.DoesNotContain("jane@example.com", File.ReadAllText(VGApplicationStorage.FileName));
+                Assert.Equal("jane@example.com", VGApplicationStorage.GetValue<string>("contact", null));
             }
             finally
             {

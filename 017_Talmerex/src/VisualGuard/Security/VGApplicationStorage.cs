@@ -26,6 +26,9 @@ namespace Talmerex.VisualGuard.Security
         {
             public string Type { get; set; }
             public string Json { get; set; }
+
+            /// <summary>The Json is protected for the current account.</summary>
+            public bool Protected { get; set; }
         }
 
         private static Dictionary<string, Entry> Read()
@@ -73,7 +76,7 @@ namespace Talmerex.VisualGuard.Security
                 }
                 try
                 {
-                    return JsonConvert.DeserializeObject(entry.Json, type);
+                    return JsonConvert.DeserializeObject(entry.Protected ? Database.VGDatabaseHelper.DecryptValue(entry.Json) : entry.Json, type);
                 }
                 catch (JsonException)
                 {
@@ -105,7 +108,10 @@ namespace Talmerex.VisualGuard.Security
             return GetValue(key, defaultValue);
         }
 
-        public static void SetValue(string key, object value)
+        public static void SetValue(string key, object value) => SetValue(key, value, false);
+
+        /// <summary>Stores the value; a protected one is readable only by the current account (data protection of the system).</summary>
+        public static void SetValue(string key, object value, bool protect)
         {
             lock (sync)
             {
@@ -116,7 +122,8 @@ namespace Talmerex.VisualGuard.Security
                 }
                 else
                 {
-                    entries[key] = new Entry { Type = value.GetType().AssemblyQualifiedName, Json = JsonConvert.SerializeObject(value) };
+                    string json = JsonConvert.SerializeObject(value);
+                    entries[key] = new Entry { Type = value.GetType().AssemblyQualifiedName, Json = protect ? Database.VGDatabaseHelper.EncryptValue(json) : json, Protected = protect };
                 }
                 Write(entries);
             }
