@@ -8,6 +8,7 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Group;
 
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
+using CommonProfileAttribute = Talmerex.VisualGuard.Security.CommonProfileAttribute;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
 {

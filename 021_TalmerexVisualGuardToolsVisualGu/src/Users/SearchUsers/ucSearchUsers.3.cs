@@ -179,7 +179,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 				if (totalResults == 0 && ucPagingAllUsers.PageIndex > 0)
 				{
 					int loadPageIndex = ucPagingAllUsers.PageIndex - 1;
-					lstUsersWithRole = runtime.Roles.GetUsersInRole(selectedRole, loadPageIndex, ucPagingAllUsers.PageSize, ref totalResults);
+					lstUsersWithRole = runtime.Roles.GetUsersInRole(selectedRole, loadPageIndex, ucPagingAllUsers.PageSize, out totalResults);
 					// CurrentPage is one-based, hence the +1 on the zero-based index.
 					ucPagingAllUsers.CurrentPage = loadPageIndex + 1;
 				}
