@@ -43,6 +43,33 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void SetValue(VGProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
 
+        /// <summary>Profile values given within a group (contextual profile), by group id then attribute id.</summary>
+        [JsonProperty]
+        public System.Collections.Generic.Dictionary<Guid, System.Collections.Generic.Dictionary<Guid, string>> GroupProfileValues { get; set; } = new System.Collections.Generic.Dictionary<Guid, System.Collections.Generic.Dictionary<Guid, string>>();
+
+        /// <summary>The value of the attribute within the group; a null group reads the user's own value. Null when none is set.</summary>
+        public object GetValue(VGGroup group, Guid attributeId) => VGProfileValues.GetObject(ValuesOf(group, false), attributeId);
+
+        /// <summary>Sets the value of the attribute within the group (a null group sets the user's own value); null removes it.</summary>
+        public void SetValue(VGGroup group, Guid attributeId, object value) => VGProfileValues.Set(ValuesOf(group, true), attributeId, value);
+
+        public void SetValue<T>(VGGroup group, Guid attributeId, T value) => SetValue(group, attributeId, (object)value);
+
+        private System.Collections.Generic.Dictionary<Guid, string> ValuesOf(VGGroup group, bool create)
+        {
+            if (group == null)
+            {
+                return ProfileValues;
+            }
+            System.Collections.Generic.Dictionary<Guid, string> values;
+            if (!GroupProfileValues.TryGetValue(group.Id, out values) && create)
+            {
+                values = new System.Collections.Generic.Dictionary<Guid, string>();
+                GroupProfileValues[group.Id] = values;
+            }
+            return values;
+        }
+
         /// <summary>Same as <see cref="UserName"/>.</summary>
         public string Name => UserName;
 

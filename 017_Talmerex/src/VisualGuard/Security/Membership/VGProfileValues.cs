@@ -45,8 +45,39 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
         }
 
+        /// <summary>Marks a value kept as the bytes of its type (pictures): marker, type name, marker, base64.</summary>
+        private const char BinaryMark = '\u0001';
+
+        /// <summary>The stored value; a value kept as bytes comes back as its own type.</summary>
+        public static object GetObject(Dictionary<Guid, string> values, Guid attributeId)
+        {
+            string value;
+            if (values == null || !values.TryGetValue(attributeId, out value) || value == null)
+            {
+                return null;
+            }
+            int end = value.Length > 0 && value[0] == BinaryMark ? value.IndexOf(BinaryMark, 1) : -1;
+            if (end < 0)
+            {
+                return value;
+            }
+            Type type = Type.GetType(value.Substring(1, end - 1), false);
+            byte[] bytes = Convert.FromBase64String(value.Substring(end + 1));
+            return type == null ? bytes : System.ComponentModel.TypeDescriptor.GetConverter(type).ConvertFrom(bytes);
+        }
+
         public static string Text(object value)
         {
+            if (value != null && !(value is IConvertible) && !(value is byte[]))
+            {
+                System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(value.GetType());
+                if (converter.CanConvertTo(typeof(byte[])))
+                {
+                    byte[] bytes = (byte[])converter.ConvertTo(null, CultureInfo.InvariantCulture, value, typeof(byte[]));
+                    return BinaryMark + value.GetType().AssemblyQualifiedName + BinaryMark + Convert.ToBase64String(bytes);
+                }
+            }
+
             if (value is DateTime)
             {
                 return ((DateTime)value).ToString("o", CultureInfo.InvariantCulture);
