@@ -26,6 +26,8 @@ namespace Program.Tests.Runtime
                 Assert.Null(f.Runtime.Membership.AddActiveDirectoryEntity(root, null, out status));
                 Assert.Equal(VGMembershipCreateStatus.DuplicateUserName, status);
                 Assert.Equal(user.Id, f.Reopen().Membership.GetUser(root.SidValue).Id);
+                Assert.Equal(user.Id, f.Runtime.Membership.GetUserById(root.SidValue).Id);
+                Assert.Equal(user.Id, f.Runtime.Membership.GetUserById(user.RepositoryId).Id);
             }
         }
     }

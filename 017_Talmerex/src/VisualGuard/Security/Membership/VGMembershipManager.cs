@@ -101,6 +101,17 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public VGMembershipUser GetUserById(Guid id) => Own(Storage.FindUser(id));
 
+        /// <summary>The account with the id given as text; text that is no id is taken as a Windows account's SID.</summary>
+        public VGMembershipUser GetUserById(string id)
+        {
+            Guid guid;
+            if (Guid.TryParse(id, out guid))
+            {
+                return GetUserById(guid);
+            }
+            return Own(Storage.Users.FirstOrDefault(u => u.Sid != null && string.Equals(u.Sid, id, StringComparison.OrdinalIgnoreCase)));
+        }
+
         public VGMembershipUserCollection GetAllUsers()
         {
             return new VGMembershipUserCollection(Storage.Users.OrderBy(u => u.UserName, StringComparer.OrdinalIgnoreCase).Select(Own));

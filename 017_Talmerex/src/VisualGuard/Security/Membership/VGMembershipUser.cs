@@ -26,9 +26,10 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public object ProviderUserKey => Id;
 
-        public Guid RepositoryID => Id;
+        /// <summary>The account's id as text, the form the console keys and shows accounts by.</summary>
+        public string RepositoryID => Id.ToString();
 
-        public Guid RepositoryId => Id;
+        public string RepositoryId => Id.ToString();
 
         /// <summary>The second-factor methods (transport names) the user enrolled in.</summary>
         [JsonProperty]
