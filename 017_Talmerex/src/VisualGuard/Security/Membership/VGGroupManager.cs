@@ -229,6 +229,24 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public List<VGGroup> GetGroupsFromUser(VGMembershipUser user) => Storage.Groups.Where(g => g.Members.Contains(user.Id)).ToList();
 
+        /// <summary>The groups of the account given by name or by id text (empty when there is no such account).</summary>
+        public List<VGGroup> GetGroupsFromUser(string user)
+        {
+            VGMembershipUser found = UserOf(user);
+            return found == null ? new List<VGGroup>() : GetGroupsFromUser(found);
+        }
+
+        /// <summary>Adds the account (by name or id text) to the groups with the given ids.</summary>
+        public void AddUserToGroups(string user, List<Guid> groupIds) => AddUserToGroups(user, GroupsOf(groupIds));
+
+        /// <summary>Removes the account (by name or id text) from the groups with the given ids.</summary>
+        public void RemoveUserFromGroups(string user, List<Guid> groupIds) => RemoveUserFromGroups(user, GroupsOf(groupIds));
+
+        private List<VGGroup> GroupsOf(List<Guid> groupIds) => Storage.Groups.Where(g => groupIds.Contains(g.Id)).ToList();
+
+        /// <summary>The account named so, else the account with that id text.</summary>
+        private VGMembershipUser UserOf(string user) => runtime.Membership.GetUser(user) ?? runtime.Membership.GetUserById(user);
+
         public void AddUserToGroup(VGMembershipUser user, VGGroup group) => AddUsersToGroup(new List<VGMembershipUser> { user }, group);
 
         public void AddUsersToGroup(List<VGMembershipUser> users, VGGroup group)
@@ -260,7 +278,7 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void AddUserToGroups(string userName, List<VGGroup> groups)
         {
-            VGMembershipUser user = runtime.Membership.GetUser(userName);
+            VGMembershipUser user = UserOf(userName);
             if (user != null)
             {
                 AddUserToGroups(user.Id, groups);
@@ -292,7 +310,7 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void RemoveUserFromGroups(string userName, List<VGGroup> groups)
         {
-            VGMembershipUser user = runtime.Membership.GetUser(userName);
+            VGMembershipUser user = UserOf(userName);
             if (user != null)
             {
                 RemoveUserFromGroups(user.Id, groups);
