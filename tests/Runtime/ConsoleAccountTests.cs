@@ -162,6 +162,10 @@ namespace Program.Tests.Runtime
                 VGMembershipUser read = f.Reopen().Membership.GetUser("okta.user");
                 Assert.Equal("Okta", read.IdentityInformation.ModuleName);
                 Assert.True(f.Reopen().Authenticate("okta.user", "").IsFailed);
+                int total = 0;
+                Assert.Equal("okta.user", f.Runtime.Membership.FindUsersByAuthenticationMode("okta", 0, 10, Talmerex.VisualGuard.Security.Common.VGPrincipalSortByColumnType.Name, Talmerex.VisualGuard.Security.Common.VGSortOrderType.Ascending, ref total).Single().UserName);
+                f.Runtime.Membership.FindUsersByAuthenticationMode("Other", 0, 10, Talmerex.VisualGuard.Security.Common.VGPrincipalSortByColumnType.Name, Talmerex.VisualGuard.Security.Common.VGSortOrderType.Ascending, ref total);
+                Assert.Equal(0, total);
             }
         }
     }

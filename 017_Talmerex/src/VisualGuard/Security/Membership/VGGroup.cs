@@ -96,6 +96,8 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void SetValue(VGCommonProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
 
+        public void SetValue(Guid attributeId, object value) => VGProfileValues.Set(ProfileValues, attributeId, value);
+
 
         /// <summary>The group's id, parent and roles (with whether descendants receive them) as saved.</summary>
         public VGGroupInformation VGGroupInformationBeforeSaving

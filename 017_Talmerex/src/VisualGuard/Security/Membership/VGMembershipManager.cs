@@ -462,6 +462,13 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// Deletes the account and its role memberships.
         /// </summary>
         /// <exception cref="VGIsMemberOfAnotherApplicationException">the account still holds a role of another application.</exception>
+        /// <summary>Deletes the account (found by its id) as <see cref="DeleteUser(string)"/> does.</summary>
+        public bool DeleteUser(VGMembershipUser user)
+        {
+            VGMembershipUser stored = Storage.FindUser(user.Id);
+            return stored != null && DeleteUser(stored.UserName);
+        }
+
         public bool DeleteUser(string userName)
         {
             VGMembershipUser user = Storage.FindUser(userName);
@@ -618,6 +625,12 @@ namespace Talmerex.VisualGuard.Security.Membership
         public VGMembershipUserCollection FindUsersByAuthenticationMode(VGAuthenticationMode mode, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
         {
             return Find(u => (u.AuthenticationMode & mode) != 0, pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
+        }
+
+        /// <summary>The user-defined (custom) accounts checked by the identity module of that name.</summary>
+        public VGMembershipUserCollection FindUsersByAuthenticationMode(string moduleName, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, ref int totalRecords)
+        {
+            return Find(u => (u.AuthenticationMode & VGAuthenticationMode.UserDefinedAuthentication) != 0 && string.Equals(u.ModuleName, moduleName, StringComparison.OrdinalIgnoreCase), pageIndex, pageSize, sortBy, sortOrder, out totalRecords);
         }
 
         /// <summary>Accounts whose name contains the text (% and * are wildcards for any text).</summary>

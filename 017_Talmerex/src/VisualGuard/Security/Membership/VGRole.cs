@@ -64,6 +64,8 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void SetValue(VGCommonProfileAttribute attribute, object value) => VGProfileValues.Set(ProfileValues, attribute.Id, value);
 
+        public void SetValue(Guid attributeId, object value) => VGProfileValues.Set(ProfileValues, attributeId, value);
+
 
         /// <summary>The role itself (the stored record the console reads).</summary>
         public VGRole Role => this;

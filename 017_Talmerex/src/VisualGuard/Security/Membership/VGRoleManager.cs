@@ -405,6 +405,8 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Save();
         }
 
+        public void RemoveUsersFromRoles(List<VGMembershipUser> users, List<VGRole> roles) => RemoveUsersFromRoles(new VGMembershipUserCollection(users), new VGRoleCollection(roles));
+
         public void RemoveUsersFromRoles(VGMembershipUserCollection users, VGRoleCollection roles)
         {
             foreach (VGMembershipUser user in users)
