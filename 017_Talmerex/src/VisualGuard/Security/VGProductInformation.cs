@@ -10,13 +10,15 @@ namespace Talmerex.VisualGuard.Security
         public const string CompanyName = "Talmerex";
         public const string Copyright = "Copyright © Talmerex";
         public const string Edition = "Standard";
-        public const string FileVersion = "1.0.0.0";
 
         /// <summary>Registry key of the product under HKEY_CURRENT_USER or HKEY_LOCAL_MACHINE.</summary>
         public const string ProductKey = @"Software\" + CompanyName + @"\" + ProductName;
 
         public static readonly Version Version = new Version(1, 0, 0, 0);
         public static string AssemblyVersion => Version.ToString();
+
+        /// <summary>File version of the product; a runtime newer than it needs a newer console.</summary>
+        public static Version FileVersion => Version;
 
         /// <summary>Oldest runtime version that can read a repository written by this one.</summary>
         public static readonly Version MinimumRuntimeVersion = new Version(1, 0);
