@@ -378,6 +378,12 @@ namespace Talmerex.VisualGuard.Security.Membership
             return stored;
         }
 
+        /// <summary>Sets the flag for the role on each of the groups; returns the stored groups.</summary>
+        public List<VGGroup> SetIsAllowedGrantingGroupRoleToDescendantGroups(List<VGGroup> groups, VGRole role, bool isAllowed)
+        {
+            return groups.Select(g => SetIsAllowedGrantingGroupRoleToDescendantGroups(g, role, isAllowed)).ToList();
+        }
+
         private void Touch(VGGroup group)
         {
             group.LastModification = DateTime.Now;
