@@ -26,7 +26,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         public VGProfileDataType DataType { get; set; }
 
         [JsonProperty]
-        public object DefaultValue { get; set; }
+        public string DefaultValue { get; set; }
 
         /// <summary>Longest text (or largest number) accepted; 0 for no limit.</summary>
         [JsonProperty]
