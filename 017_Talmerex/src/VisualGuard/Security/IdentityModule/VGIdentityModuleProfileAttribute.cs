@@ -16,8 +16,9 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
         [JsonProperty]
         public string DisplayName { get; set; }
 
+        /// <summary>The type of the value; a module attribute maps only to a user profile attribute of the same type.</summary>
         [JsonProperty]
-        public string DataType { get; set; }
+        public Talmerex.VisualGuard.Security.UserProfile.VGProfileDataType DataType { get; set; }
 
         /// <summary>The module that supplies the attribute.</summary>
         [JsonProperty]
