@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Talmerex.VisualGuard.Security.Module;
 using Xunit;
 
@@ -28,6 +29,26 @@ namespace Program.Tests.Runtime
                     File.Delete(notAnAssembly);
                 }
             }
+        }
+
+        [Fact]
+        public void ModuleSettingsComeBackAsTheModulesOwnType()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Storage.Modules.Add(new VGModule { Name = "Okta", VGModuleConfigurationObject = new Settings { Tenant = "acme" } });
+                f.Storage.Save();
+
+                VGModule read = Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage.Open(f.Folder).Modules.Single();
+                Assert.Equal("acme", Assert.IsType<Settings>(read.VGModuleConfigurationObject).Tenant);
+            }
+        }
+
+        public class Settings : VGIModuleConfigurationObject
+        {
+            public string Tenant { get; set; }
+
+            public VGIModuleConfigurationObject Clone() => new Settings { Tenant = Tenant };
         }
     }
 }

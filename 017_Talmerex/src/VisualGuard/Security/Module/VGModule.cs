@@ -23,9 +23,9 @@ namespace Talmerex.VisualGuard.Security.Module
         [JsonProperty]
         public bool IsInternalModule { get; set; }
 
-        /// <summary>The module's settings (as the module wrote them), or null.</summary>
-        [JsonProperty]
-        public string VGModuleConfigurationObject { get; set; }
+        /// <summary>The module's settings (kept with their type name, so they come back as the module's own type), or null.</summary>
+        [JsonProperty(TypeNameHandling = TypeNameHandling.Auto)]
+        public VGIModuleConfigurationObject VGModuleConfigurationObject { get; set; }
 
         /// <summary>True when the module's type lets the console edit its settings.</summary>
         public bool IsModuleConfigurationSupported { get; internal set; }
