@@ -9,7 +9,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     [JsonObject(MemberSerialization.OptIn)]
     public class VGIdentityAppClient
     {
-        [JsonProperty] public Guid Id { get; set; } = Guid.NewGuid();
+        [JsonProperty] public string Id { get; set; } = Guid.NewGuid().ToString();
         [JsonProperty] public Guid ApplicationId { get; set; }
         [JsonProperty] public string Name { get; set; }
         [JsonProperty] public string Description { get; set; }
