@@ -61,7 +61,8 @@ namespace Talmerex.VisualGuard.Security.IdentityServer
             return Open(server);
         }
 
-        public void UpdateIdentityServer(VGIdentityServer server)
+        /// <summary>Writes the server's changes; returns it as stored, with its state before the next change.</summary>
+        public VGIdentityServer UpdateIdentityServer(VGIdentityServer server)
         {
             int index = Storage.Header.IdentityServers.FindIndex(s => s.Id == server.Id);
             if (index < 0)
@@ -74,6 +75,7 @@ namespace Talmerex.VisualGuard.Security.IdentityServer
             }
             Storage.Header.IdentityServers[index] = Protect(server);
             Storage.Save();
+            return Open(server);
         }
 
         /// <summary>Deletes the server (a built-in server cannot be deleted).</summary>
