@@ -355,7 +355,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
             // which needs enableCreateAction.
             if (this.Application.ApplicationType != Security.VGApplicationType.Definition
                  && this.Application.ApplicationType != Security.VGApplicationType.PowerBuilder
-                 && this.Application.Language == Security.Scripting.VGLanguages.VBnet)
+                 && this.Application.Language == Security.Common.VGLanguages.VBnet)
             {
                 enableCreateAction = false;
             }

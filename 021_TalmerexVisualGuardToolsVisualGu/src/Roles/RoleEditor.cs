@@ -377,7 +377,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
 
             // The paging arguments 0 and int.MaxValue fetch every attribute in one call. An empty
             // list removes the tab.
-            List<VGProfileAttribute> attVGRolesList = node.Repository.Runtime.Roles.GetAllProfileAttributes(0, int.MaxValue);
+            List<VGRoleProfileAttribute> attVGRolesList = node.Repository.Runtime.Roles.GetAllProfileAttributes(0, int.MaxValue);
 
             if (attVGRolesList.Count <= 0)
             {

@@ -39,7 +39,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
         {
             get
             {
-                return _role.Id;
+                return _role.Id.ToString();
             }
         }
 

@@ -568,7 +568,7 @@ namespace Talmerex.VisualGuard.Security
                     VGPermissionSet set = Storage.FindPermissionSet(setId);
                     if (set != null)
                     {
-                        grants.AddRange(set.GrantedPermissions);
+                        grants.AddRange(set.Permissions);
                     }
                 }
                 foreach (VGGrantedPermission grant in grants)

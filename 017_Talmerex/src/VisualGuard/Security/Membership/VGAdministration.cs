@@ -80,6 +80,10 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public bool CanCreateSharedRoles(params object[] subjects) => IsAdministrator;
 
+        public bool CanCreateRoles(params object[] subjects) => IsAdministrator;
+
+        public bool CanCreateSystemRoles(params object[] subjects) => IsAdministrator;
+
         public bool CanCreateUser(params object[] subjects) => IsAdministrator;
 
         public bool CanCreateUserWithGroup(params object[] subjects) => IsAdministrator;
@@ -103,6 +107,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         public bool CanDeleteRepository(params object[] subjects) => IsAdministrator;
 
         public bool CanDeleteUser(params object[] subjects) => IsAdministrator;
+
+        public bool CanDeleteRole(params object[] subjects) => IsAdministrator;
 
         public bool CanDeleteRoleProfileAttribute(params object[] subjects) => IsAdministrator;
 

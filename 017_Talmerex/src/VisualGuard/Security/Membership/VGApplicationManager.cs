@@ -189,8 +189,8 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             foreach (VGPermissionSet set in Storage.PermissionSets.Where(p => p.ApplicationId == copy.RepositoryId))
             {
-                set.GrantedPermissions.ForEach(g => g.PermissionId = NewId(ids, g.PermissionId));
-                set.GrantedPermissionSets = set.GrantedPermissionSets.Select(id => NewId(ids, id)).ToList();
+                set.Permissions.ForEach(g => g.PermissionId = NewId(ids, g.PermissionId));
+                set.PermissionSetIds = set.PermissionSetIds.Select(id => NewId(ids, id)).ToList();
             }
             foreach (VGRole role in Storage.Roles.Where(r => r.ApplicationId == application.RepositoryId && !r.IsSharedRole).ToList())
             {

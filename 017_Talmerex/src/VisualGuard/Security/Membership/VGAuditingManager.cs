@@ -171,11 +171,11 @@ namespace Talmerex.VisualGuard.Security.Membership
                 yield break;
             }
             List<Guid> here = new List<Guid>(chain) { setId };
-            foreach (VGGrantedPermission grant in set.GrantedPermissions)
+            foreach (VGGrantedPermission grant in set.Permissions)
             {
                 yield return new Path { PermissionId = grant.PermissionId, Grant = grant, Group = group, Role = role, SetIds = here, GrantedTo = grantedTo };
             }
-            foreach (Guid included in set.GrantedPermissionSets)
+            foreach (Guid included in set.PermissionSetIds)
             {
                 foreach (Path path in SetPaths(included, here, role, grantedTo, group))
                 {

@@ -11,7 +11,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// </summary>
     [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGPermission : VGIPermission, VGIDocumentationMembershipObject
+    public class VGPermission : VGIPermission, VGIDocumentationMembershipObject, VGIGrantedPermission
     {
         public VGPermission()
         {
@@ -107,6 +107,9 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>
         /// A copy whose attribute values are those of the grant (the defaults where the grant has none).
         /// </summary>
+        /// <summary>A permission stands for its own grant with its attributes' values.</summary>
+        VGPermission VGIGrantedPermission.Permission => this;
+
         public VGPermission CloneForGrant(VGGrantedPermission grant)
         {
             VGPermission copy = (VGPermission)MemberwiseClone();

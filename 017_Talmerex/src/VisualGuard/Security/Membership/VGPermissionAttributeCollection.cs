@@ -7,6 +7,19 @@ namespace Talmerex.VisualGuard.Security.Membership
     [Serializable]
     public class VGPermissionAttributeCollection : Collection<VGPermissionAttribute>
     {
+        public VGPermissionAttributeCollection()
+        {
+        }
+
+        /// <summary>A collection of the given attributes, in their order.</summary>
+        public VGPermissionAttributeCollection(System.Collections.Generic.IEnumerable<VGPermissionAttribute> attributes)
+        {
+            foreach (VGPermissionAttribute attribute in attributes)
+            {
+                Add(attribute);
+            }
+        }
+
         public VGPermissionAttribute GetAttributeByName(string name)
         {
             foreach (VGPermissionAttribute attribute in this)

@@ -58,7 +58,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             foreach (VGPermissionSet set in Storage.PermissionSets)
             {
-                set.GrantedPermissions.RemoveAll(g => g.PermissionId == permission.Id);
+                set.Permissions.RemoveAll(g => g.PermissionId == permission.Id);
             }
             Storage.Save();
         }
@@ -116,9 +116,9 @@ namespace Talmerex.VisualGuard.Security.Membership
                 }
                 foreach (VGPermissionSet set in Storage.PermissionSets)
                 {
-                    foreach (VGGrantedPermission grant in set.GrantedPermissions.Where(g => g.PermissionId == source.Id).ToList())
+                    foreach (VGGrantedPermission grant in set.Permissions.Where(g => g.PermissionId == source.Id).ToList())
                     {
-                        set.GrantedPermissions.Add(new VGGrantedPermission(copy.Id) { Attributes = new Dictionary<string, string>(grant.Attributes) });
+                        set.Permissions.Add(new VGGrantedPermission(copy.Id) { Attributes = new Dictionary<string, string>(grant.Attributes) });
                     }
                 }
             }
@@ -136,7 +136,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 VGPermissionSet set = Storage.FindPermissionSet(setId);
                 if (set != null)
                 {
-                    grants.AddRange(set.GrantedPermissions);
+                    grants.AddRange(set.Permissions);
                 }
             }
             Dictionary<Guid, VGPermission> result = new Dictionary<Guid, VGPermission>();

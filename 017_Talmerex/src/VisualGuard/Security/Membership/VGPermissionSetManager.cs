@@ -20,11 +20,31 @@ namespace Talmerex.VisualGuard.Security.Membership
         public VGPermissionSet GetPermissionSet(Guid id) => Storage.FindPermissionSet(id);
 
         /// <summary>The permission set as stored now.</summary>
-        public VGPermissionSet Refresh(VGPermissionSet permissionSet) => Storage.FindPermissionSet(permissionSet.Id) ?? permissionSet;
-
-        public List<VGPermissionSet> GetPermissionSetByApplication(VGApplication application)
+        /// <remarks>A copy of the set read before a change is brought up to date in place.</remarks>
+        public VGPermissionSet Refresh(VGPermissionSet permissionSet)
         {
-            return Storage.PermissionSets.Where(s => s.ApplicationId == application.RepositoryId).OrderBy(s => s.Name, StringComparer.OrdinalIgnoreCase).ToList();
+            VGPermissionSet stored = Storage.FindPermissionSet(permissionSet.Id);
+            if (stored == null)
+            {
+                return permissionSet;
+            }
+            if (!ReferenceEquals(stored, permissionSet))
+            {
+                permissionSet.ApplicationId = stored.ApplicationId;
+                permissionSet.Name = stored.Name;
+                permissionSet.Comment = stored.Comment;
+                permissionSet.IsBuiltin = stored.IsBuiltin;
+                permissionSet.LastModification = stored.LastModification;
+                permissionSet.Permissions = stored.Permissions.Select(g => new VGGrantedPermission(g.PermissionId) { Attributes = new Dictionary<string, string>(g.Attributes) }).ToList();
+                permissionSet.PermissionSetIds = new List<Guid>(stored.PermissionSetIds);
+                permissionSet.Storage = Storage;
+            }
+            return stored;
+        }
+
+        public VGPermissionSetCollection GetPermissionSetByApplication(VGApplication application)
+        {
+            return new VGPermissionSetCollection(Storage.PermissionSets.Where(s => s.ApplicationId == application.RepositoryId).OrderBy(s => s.Name, StringComparer.OrdinalIgnoreCase));
         }
 
         public List<VGPermissionSet> GetPermissionSetByApplication(VGApplication application, int pageIndex, int pageSize)
@@ -82,8 +102,8 @@ namespace Talmerex.VisualGuard.Security.Membership
                 Name = "Copy of " + source.Name,
                 Comment = source.Comment,
                 ApplicationId = source.ApplicationId,
-                GrantedPermissions = source.GrantedPermissions.Select(g => new VGGrantedPermission(g.PermissionId) { Attributes = new Dictionary<string, string>(g.Attributes) }).ToList(),
-                GrantedPermissionSets = new List<Guid>(source.GrantedPermissionSets)
+                Permissions = source.Permissions.Select(g => new VGGrantedPermission(g.PermissionId) { Attributes = new Dictionary<string, string>(g.Attributes) }).ToList(),
+                PermissionSetIds = new List<Guid>(source.PermissionSetIds)
             };
             Storage.PermissionSets.Add(copy);
             Storage.Save();
@@ -96,7 +116,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.PermissionSets.RemoveAll(s => s.Id == permissionSet.Id);
             foreach (VGPermissionSet other in Storage.PermissionSets)
             {
-                other.GrantedPermissionSets.Remove(permissionSet.Id);
+                other.PermissionSetIds.Remove(permissionSet.Id);
             }
             foreach (VGRole role in Storage.Roles)
             {
@@ -108,11 +128,11 @@ namespace Talmerex.VisualGuard.Security.Membership
         public VGGrantedPermission GrantPermissionToPermissionSet(VGPermission permission, VGPermissionSet permissionSet)
         {
             VGPermissionSet stored = Stored(permissionSet);
-            VGGrantedPermission grant = stored.GrantedPermissions.FirstOrDefault(g => g.PermissionId == permission.Id);
+            VGGrantedPermission grant = stored.Permissions.FirstOrDefault(g => g.PermissionId == permission.Id);
             if (grant == null)
             {
                 grant = new VGGrantedPermission(permission.Id);
-                stored.GrantedPermissions.Add(grant);
+                stored.Permissions.Add(grant);
                 Storage.Save();
             }
             return grant;
@@ -120,7 +140,7 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void RevokePermissionToPermissionSet(VGPermission permission, VGPermissionSet permissionSet)
         {
-            Stored(permissionSet).GrantedPermissions.RemoveAll(g => g.PermissionId == permission.Id);
+            Stored(permissionSet).Permissions.RemoveAll(g => g.PermissionId == permission.Id);
             Storage.Save();
         }
 
@@ -132,16 +152,16 @@ namespace Talmerex.VisualGuard.Security.Membership
             {
                 throw new InvalidOperationException("the permission set '" + included.Name + "' already includes '" + stored.Name + "'");
             }
-            if (!stored.GrantedPermissionSets.Contains(included.Id))
+            if (!stored.PermissionSetIds.Contains(included.Id))
             {
-                stored.GrantedPermissionSets.Add(included.Id);
+                stored.PermissionSetIds.Add(included.Id);
                 Storage.Save();
             }
         }
 
         public void RevokePermissionSetToPermissionSet(VGPermissionSet included, VGPermissionSet permissionSet)
         {
-            Stored(permissionSet).GrantedPermissionSets.Remove(included.Id);
+            Stored(permissionSet).PermissionSetIds.Remove(included.Id);
             Storage.Save();
         }
 
@@ -171,7 +191,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// </summary>
         public VGGrantedPermissionAttributeCollection GetAttributes(VGPermissionSet permissionSet, VGPermission permission)
         {
-            VGGrantedPermission grant = Stored(permissionSet).GrantedPermissions.FirstOrDefault(g => g.PermissionId == permission.Id) ?? new VGGrantedPermission(permission.Id);
+            VGGrantedPermission grant = Stored(permissionSet).Permissions.FirstOrDefault(g => g.PermissionId == permission.Id) ?? new VGGrantedPermission(permission.Id);
             return new VGGrantedPermissionAttributeCollection(grant, Storage.FindPermission(permission.Id) ?? permission);
         }
 
@@ -192,7 +212,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 VGPermissionSet set = Storage.FindPermissionSet(id);
                 if (set != null)
                 {
-                    foreach (Guid included in set.GrantedPermissionSets)
+                    foreach (Guid included in set.PermissionSetIds)
                     {
                         pending.Enqueue(included);
                     }

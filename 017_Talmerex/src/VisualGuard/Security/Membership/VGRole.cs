@@ -101,10 +101,10 @@ namespace Talmerex.VisualGuard.Security.Membership
         internal Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage Storage { get; set; }
 
         /// <summary>The permissions granted to the role directly.</summary>
-        public VGPermission[] GrantedPermissions => Storage == null ? new VGPermission[0] : Permissions.Select(g => Storage.FindPermission(g.PermissionId)).Where(p => p != null).ToArray();
+        public List<VGPermission> GrantedPermissions => Storage == null ? new List<VGPermission>() : Permissions.Select(g => Storage.FindPermission(g.PermissionId)).Where(p => p != null).ToList();
 
-        /// <summary>The permission sets granted to the role.</summary>
-        public VGPermissionSet[] PermissionSets => Storage == null ? new VGPermissionSet[0] : PermissionSetIds.Select(id => Storage.FindPermissionSet(id)).Where(s => s != null).ToArray();
+        /// <summary>Identifiers of the permission sets granted to the role (the sets: VGPermissionSetManager.GetPermissionSetInRole).</summary>
+        public Guid[] PermissionSets => PermissionSetIds.ToArray();
 
         public override string ToString() => Name;
     }

@@ -439,6 +439,12 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Save();
         }
 
+        /// <summary>Same as <see cref="GrantPermissionToRole(VGPermission, VGRole)"/>, the role first.</summary>
+        public VGGrantedPermission GrantPermissionToRole(VGRole role, VGPermission permission) => GrantPermissionToRole(permission, role);
+
+        /// <summary>Same as <see cref="RevokePermissionFromRole(VGPermission, VGRole)"/>, the role first.</summary>
+        public void RevokePermissionFromRole(VGRole role, VGPermission permission) => RevokePermissionFromRole(permission, role);
+
         private VGRole StoredRole(VGRole role)
         {
             VGRole stored = role == null ? null : Storage.FindRole(role.RepositoryId);

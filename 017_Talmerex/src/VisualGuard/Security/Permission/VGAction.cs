@@ -5,7 +5,7 @@ using Talmerex.VisualGuard.Security.Action;
 namespace Talmerex.VisualGuard.Security.Permission
 {
     /// <summary>A security action of a permission, as the console shows and edits it.</summary>
-    public class VGAction
+    public class VGAction : Talmerex.VisualGuard.Security.Membership.VGIDocumentationMembershipObject
     {
         private VGGrantedAction granted;
 

@@ -7,14 +7,17 @@ namespace Talmerex.VisualGuard.Security.Permission
     [Serializable]
     public class VGActionTransport
     {
-        public VGActionTransport(VGGrantedAction action, VGPermission permission)
+        /// <summary>The permission is taken with the attribute values of its grant.</summary>
+        public VGActionTransport(VGGrantedAction action, VGIGrantedPermission permission)
         {
             Action = action;
-            Permission = permission;
+            VGGrantedPermission grant = permission as VGGrantedPermission;
+            Permission = permission as VGPermission
+                ?? (grant != null && permission.Permission != null ? permission.Permission.CloneForGrant(grant) : permission?.Permission);
         }
 
         /// <summary>With the provider that describes the application's types to the action's editor.</summary>
-        public VGActionTransport(VGGrantedAction action, VGPermission permission, Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.VGIApplicationProcessorProvider provider)
+        public VGActionTransport(VGGrantedAction action, VGIGrantedPermission permission, Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.VGIApplicationProcessorProvider provider)
             : this(action, permission)
         {
             ApplicationProcessorProvider = provider;

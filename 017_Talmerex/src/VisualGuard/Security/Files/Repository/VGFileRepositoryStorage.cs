@@ -282,7 +282,7 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
                 group.Storage = this;
             }
             Permissions.ForEach(p => p.MarkSaved());
-            PermissionSets.ForEach(s => s.MarkSaved());
+            PermissionSets.ForEach(s => s.MarkSaved(this));
             HashSet<Guid> managers = new HashSet<Guid>(Applications.Where(a => a.IsMembershipManager).Select(a => a.RepositoryId));
             foreach (VGRole role in Roles)
             {
