@@ -43,6 +43,29 @@ namespace Talmerex.VisualGuard.Security
             CreateManagers();
         }
 
+        /// <summary>
+        /// A new runtime on the same repository and application as another, with its logged-on
+        /// user (a session of its own, reading the repository again).
+        /// </summary>
+        public VGSecurityRuntime(VGSecurityRuntime runtime)
+        {
+            if (runtime == null)
+            {
+                throw new ArgumentNullException("runtime");
+            }
+            configurationFile = runtime.configurationFile;
+            repositoryData = runtime.repositoryData;
+            applicationId = runtime.applicationId;
+            if (repositoryData == null && configurationFile == null)
+            {
+                storage = VGFileRepositoryStorage.Open(runtime.Storage.Folder);
+            }
+            AllowedAuthenticationModes = runtime.AllowedAuthenticationModes;
+            CreateManagers();
+            Principal = runtime.Principal;
+            AuthenticationState = runtime.AuthenticationState;
+        }
+
         /// <summary>A runtime on the repository and application given by the data.</summary>
         public VGSecurityRuntime(VGRepositoryData repositoryData)
         {
@@ -299,7 +322,7 @@ namespace Talmerex.VisualGuard.Security
                 throw new ArgumentException("the principal is not an authenticated user of the repository", "principal");
             }
             VGFileRepositoryHeader header = Storage.Header;
-            return VGAuthenticationToken.Create(identity.UserId, DateTime.UtcNow.AddHours(1), GetRepositoryKey());
+            return VGAuthenticationToken.Create(identity.UserId, DateTime.UtcNow.AddHours(1), GetCommunicationKey());
         }
 
         /// <summary>The repository's secret key (Base64, 256 bits), made on first use.</summary>
@@ -319,11 +342,42 @@ namespace Talmerex.VisualGuard.Security
             return header.TokenKey;
         }
 
+        /// <summary>The key that signs the tokens standing for a logged-on user: the repository's communication key, else its storage key.</summary>
+        internal string GetCommunicationKey()
+        {
+            Talmerex.VisualGuard.Security.Repository.VGRepositoryCryptography cryptography = Storage.Header.Cryptography;
+            return cryptography != null && !string.IsNullOrEmpty(cryptography.CommunicationKey) ? cryptography.CommunicationKey : GetRepositoryKey();
+        }
+
+        /// <summary>Checks the federation (ADFS) services before a federation server is declared.</summary>
+        public Talmerex.VisualGuard.Security.Authentication.VGAdfsAuthenticateService ADFSAuthenticateService { get; } = new Talmerex.VisualGuard.Security.Authentication.VGAdfsAuthenticateService();
+
+        /// <summary>
+        /// Loads the roles and permissions of an identity already authenticated (a principal's
+        /// identity of a runtime on the same repository, or a Windows identity), found by its
+        /// account id or name. The authentication response of an external provider is not needed
+        /// for accounts of the repository.
+        /// </summary>
+        public VGAuthorizationState LoadSecurity(System.Security.Principal.IIdentity identity, object authenticationResponse)
+        {
+            if (identity == null || !identity.IsAuthenticated)
+            {
+                return new VGAuthorizationState(VGAuthorizationStatus.Failure | VGAuthorizationStatus.NoRolesFound);
+            }
+            VGIdentity vgIdentity = identity as VGIdentity;
+            VGMembershipUser user = vgIdentity != null && vgIdentity.UserId != Guid.Empty ? Storage.FindUser(vgIdentity.UserId) : Storage.FindUser(identity.Name ?? string.Empty);
+            if (user == null || user.IsLockedOut || !user.IsApproved)
+            {
+                return new VGAuthorizationState(VGAuthorizationStatus.Failure | VGAuthorizationStatus.NoRolesFound);
+            }
+            return LoadSecurity(user, vgIdentity != null && vgIdentity.Mode != VGAuthenticationMode.None ? vgIdentity.Mode : user.AuthenticationMode);
+        }
+
         /// <summary>Loads the security of the principal a session token was made for (by a runtime on the same repository).</summary>
         public VGAuthorizationState LoadSecurity(VGToken token)
         {
             VGMembershipUser user = token == null ? null : Storage.FindUser(token.UserName ?? string.Empty);
-            if (user == null || user.IsLockedOut || !VGAuthenticationToken.Verify(token.Data, user.Id, Storage.Header.TokenKey))
+            if (user == null || user.IsLockedOut || !VGAuthenticationToken.Verify(token.Data, user.Id, GetCommunicationKey()))
             {
                 return new VGAuthorizationState(VGAuthorizationStatus.Failure);
             }
@@ -338,7 +392,7 @@ namespace Talmerex.VisualGuard.Security
                 return Authenticate(userName, passwordOrToken);
             }
             VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
-            if (user == null || !VGAuthenticationToken.Verify(passwordOrToken, user.Id, Storage.Header.TokenKey))
+            if (user == null || !VGAuthenticationToken.Verify(passwordOrToken, user.Id, GetCommunicationKey()))
             {
                 AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError);
             }
@@ -581,7 +635,7 @@ namespace Talmerex.VisualGuard.Security
                 }
             }
             VGPrincipal principal = new VGPrincipal(new VGIdentity(user.UserName, user.Id, mode), roles, permissions.Values);
-            principal.TokenFactory = () => new VGToken(user.UserName, VGAuthenticationToken.Create(user.Id, DateTime.UtcNow + Storage.Header.TokenDuration, GetRepositoryKey()));
+            principal.TokenFactory = () => new VGToken(user.UserName, VGAuthenticationToken.Create(user.Id, DateTime.UtcNow + Storage.Header.TokenDuration, GetCommunicationKey()));
             Principal = principal;
             Thread.CurrentPrincipal = principal;
             return new VGAuthorizationState(args.Status);

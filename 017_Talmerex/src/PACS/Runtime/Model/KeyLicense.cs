@@ -6,5 +6,11 @@ namespace Talmerex.PACS.Runtime.Model
         public string RequestIdentifier { get; set; }
         public string LicenseKey { get; set; }
         public KeyStatus KeyStatus { get; set; }
+
+        /// <summary>Reads the licence server's answer (JSON); an empty answer gives null.</summary>
+        public static explicit operator KeyLicense(string json)
+        {
+            return string.IsNullOrEmpty(json) ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<KeyLicense>(json);
+        }
     }
 }

@@ -21,5 +21,11 @@ namespace Talmerex.PACS.Runtime.Model
         public string LicenseProcessName { get; set; }
         public LicenseProcessType LicenseProcessType { get; set; }
         public KeyStatus KeyStatus { get; set; }
+
+        /// <summary>Reads the licence server's answer (JSON); an empty answer gives null.</summary>
+        public static explicit operator KeyRequest(string json)
+        {
+            return string.IsNullOrEmpty(json) ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<KeyRequest>(json);
+        }
     }
 }

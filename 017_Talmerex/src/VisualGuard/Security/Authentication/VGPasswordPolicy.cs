@@ -36,9 +36,9 @@ namespace Talmerex.VisualGuard.Security.Authentication
         [JsonProperty]
         public int ConsecutiveBadLoginsAllowed { get; set; } = 5;
 
-        /// <summary>Ticks within which the wrong passwords are counted.</summary>
+        /// <summary>Minutes within which the wrong passwords are counted.</summary>
         [JsonProperty]
-        public long PasswordAttemptWindow { get; set; } = TimeSpan.FromMinutes(10).Ticks;
+        public int PasswordAttemptWindow { get; set; } = 10;
 
         [JsonProperty]
         public int GraceLoginsAllowed { get; set; }

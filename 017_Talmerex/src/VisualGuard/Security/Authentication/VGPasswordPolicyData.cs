@@ -10,7 +10,7 @@ namespace Talmerex.VisualGuard.Security.Authentication
         public long MaxAge { get; set; } = long.MaxValue;
         public int HistoryLength { get; set; }
         public int ConsecutiveBadLoginsAllowed { get; set; } = 5;
-        public long PasswordAttemptWindow { get; set; } = System.TimeSpan.FromMinutes(10).Ticks;
+        public int PasswordAttemptWindow { get; set; } = 10;
         public int GraceLoginsAllowed { get; set; }
         public int AutoUnlockBlockedAccountAfterDelayInMinutes { get; set; }
         public bool RequiresUniqueEmail { get; set; }

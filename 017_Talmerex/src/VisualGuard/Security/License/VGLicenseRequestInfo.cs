@@ -60,8 +60,50 @@ namespace Talmerex.VisualGuard.Security.License
             [JsonProperty]
             public int Number { get; set; }
 
+            /// <summary>The number of users asked for (0 unless a number is specified).</summary>
+            public int NumberOfUser => Type == RequestedNumberType.SpecifiedNumber ? Number : 0;
+
             public override string ToString() => Type == RequestedNumberType.SpecifiedNumber ? Number.ToString() : Type.ToString();
         }
+
+        public VGLicenseRequestInfo()
+        {
+        }
+
+        /// <summary>A new request of the contact given for the repository, its installation (machineId) and product.</summary>
+        public VGLicenseRequestInfo(Guid repositoryId, string email, string name, string lastName, string company, string phoneNumber, System.Globalization.CultureInfo culture, string state, string comments, RequestedNumberOfUser maxUsers, string machineId, string productName)
+        {
+            RepositoryId = repositoryId;
+            Email = email;
+            Name = name;
+            LastName = lastName;
+            Company = company;
+            PhoneNumber = phoneNumber;
+            CultureName = culture == null ? string.Empty : culture.Name;
+            State = state;
+            Comments = comments;
+            MaxUsers = maxUsers;
+            MachineId = machineId;
+            ProductName = productName;
+            Status = RequestStatus.NotRequested;
+        }
+
+        [JsonProperty]
+        public Guid RepositoryId { get; set; }
+
+        /// <summary>The language of the contact's country (culture name).</summary>
+        [JsonProperty]
+        public string CultureName { get; set; }
+
+        [JsonProperty]
+        public string Comments { get; set; }
+
+        /// <summary>The installation the key is asked for (the repository licence's serial number).</summary>
+        [JsonProperty]
+        public string MachineId { get; set; }
+
+        [JsonProperty]
+        public string ProductName { get; set; }
 
         [JsonProperty]
         public string RequestId { get; set; }

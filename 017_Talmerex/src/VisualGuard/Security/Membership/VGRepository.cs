@@ -30,6 +30,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             IsAllowedMultiUserProfile = header.IsAllowedMultiUserProfile;
             LastModification = header.LastModification;
             LicenseRequestInfo = header.LicenseRequestInfo;
+            MigrationCode = string.IsNullOrEmpty(header.MigrationCode) ? FormatVersion.ToString(System.Globalization.CultureInfo.InvariantCulture) : header.MigrationCode;
             License = new VGLicense(header.Id, header.ComputerId) { SerialNumber = header.SerialNumber ?? string.Empty };
         }
 
@@ -53,8 +54,11 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>When the description was last saved (universal time).</summary>
         public DateTime LastModification { get; private set; }
 
-        /// <summary>The code the repository's maintenance (migration) is asked for: its storage format version.</summary>
-        public string MigrationCode => FormatVersion.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        /// <summary>
+        /// The code the repository's maintenance (migration) is asked for: the one the administrator
+        /// set, else its storage format version.
+        /// </summary>
+        public string MigrationCode { get; set; }
 
         /// <summary>The oldest runtime that can read this repository.</summary>
         public Version MinimumSupportedRuntimeVersion => VGProductInformation.MinimumRuntimeVersion;
@@ -85,6 +89,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             header.SupportedAuthenticationModes = SupportedAuthenticationModes;
             header.LogEnabled = LogEnabled;
             header.LicenseRequestInfo = LicenseRequestInfo;
+            header.MigrationCode = MigrationCode == FormatVersion.ToString(System.Globalization.CultureInfo.InvariantCulture) ? null : MigrationCode;
             header.SerialNumber = License.SerialNumber;
             header.UseUpdateMethod = UseUpdateMethod;
             header.TokenDuration = TokenDuration;

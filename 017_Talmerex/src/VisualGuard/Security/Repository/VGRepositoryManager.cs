@@ -194,14 +194,115 @@ namespace Talmerex.VisualGuard.Security.Repository
                 throw new VGInvalidOperationException("the server of the repository '" + data.Name + "' cannot be reached");
             }
             VGFileRepositoryStorage storage = VGFileRepositoryStorage.Open(GetFileRepositoryFolder(fileData));
-            if (migrationCode != storage.Header.FormatVersion.ToString(System.Globalization.CultureInfo.InvariantCulture))
+            string expected = string.IsNullOrEmpty(storage.Header.MigrationCode) ? storage.Header.FormatVersion.ToString(System.Globalization.CultureInfo.InvariantCulture) : storage.Header.MigrationCode;
+            if (migrationCode != expected)
             {
-                throw new VGInvalidOperationException("the maintenance code does not match the repository's format " + storage.Header.FormatVersion);
+                throw new VGInvalidOperationException("the maintenance code does not match the repository's migration code");
             }
             progress.Primary.SetProgress(1, 2, "Writing the repository...");
             work(storage);
             progress.Primary.SetProgress(2, 2, "The maintenance is done.");
         }
+
+        /// <summary>
+        /// Makes the repository FIPS compliant: the approved algorithms it uses (AES, SHA-256,
+        /// HMAC-SHA256) are self-tested with known answers, the communication key in use is kept
+        /// as a backup, and a new 256-bit communication key made with the system's random
+        /// generator is activated.
+        /// </summary>
+        /// <exception cref="VGFIPSComplianceException">a step failed; its StatusCode tells which.</exception>
+        public void ApplyFIPSComplianceChanges()
+        {
+            VGFileRepositoryData fileData = data as VGFileRepositoryData;
+            if (fileData == null)
+            {
+                throw new VGInvalidOperationException("the server of the repository '" + data.Name + "' cannot be reached");
+            }
+            progress.Primary.SetProgress(1, 4, "Testing the cryptographic algorithms...");
+            string failure = HealthTest();
+            if (failure != null)
+            {
+                throw new VGFIPSComplianceException(VGFIPSComplianceStatusCodes.HealtTestFailure, "the self-test of " + failure + " failed");
+            }
+            VGFileRepositoryStorage storage = VGFileRepositoryStorage.Open(GetFileRepositoryFolder(fileData));
+            VGRepositoryCryptography cryptography = storage.Header.Cryptography ?? new VGRepositoryCryptography();
+            progress.Primary.SetProgress(2, 4, "Backing up the communication key...");
+            try
+            {
+                cryptography.PreviousCommunicationKey = cryptography.CommunicationKey ?? storage.Header.TokenKey;
+            }
+            catch (Exception exception)
+            {
+                throw new VGFIPSComplianceException(VGFIPSComplianceStatusCodes.BackupCryptographyCommFailure, "the communication key could not be backed up: " + exception.Message, exception);
+            }
+            progress.Primary.SetProgress(3, 4, "Activating a new communication key...");
+            try
+            {
+                cryptography.CommunicationKey = VGRepositoryCryptography.NewKey();
+                cryptography.CommunicationKeyDate = DateTime.Now;
+                cryptography.FIPSCompliant = true;
+                storage.Header.Cryptography = cryptography;
+                storage.Save();
+            }
+            catch (Exception exception)
+            {
+                throw new VGFIPSComplianceException(VGFIPSComplianceStatusCodes.ActiveCommKeyFailure, "the new communication key could not be activated: " + exception.Message, exception);
+            }
+            progress.Primary.SetProgress(4, 4, "The repository is FIPS compliant.");
+        }
+
+        /// <summary>Known-answer tests of the algorithms (FIPS 197, FIPS 180-2, RFC 4231); the name of the first that fails, or null.</summary>
+        private static string HealthTest()
+        {
+            try
+            {
+                using (System.Security.Cryptography.Aes aes = System.Security.Cryptography.Aes.Create())
+                {
+                    aes.Mode = System.Security.Cryptography.CipherMode.ECB;
+                    aes.Padding = System.Security.Cryptography.PaddingMode.None;
+                    aes.Key = FromHex("000102030405060708090a0b0c0d0e0f");
+                    using (System.Security.Cryptography.ICryptoTransform encryptor = aes.CreateEncryptor())
+                    {
+                        byte[] block = FromHex("00112233445566778899aabbccddeeff");
+                        if (ToHex(encryptor.TransformFinalBlock(block, 0, block.Length)) != "69c4e0d86a7b0430d8cdb78070b4c55a")
+                        {
+                            return "AES";
+                        }
+                    }
+                }
+                using (System.Security.Cryptography.SHA256 sha = System.Security.Cryptography.SHA256.Create())
+                {
+                    if (ToHex(sha.ComputeHash(System.Text.Encoding.ASCII.GetBytes("abc"))) != "ba7816bf8f01cfea414140de5dae2223b00361a396177a9cb410ff61f20015ad")
+                    {
+                        return "SHA-256";
+                    }
+                }
+                using (System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.ASCII.GetBytes("Jefe")))
+                {
+                    if (ToHex(hmac.ComputeHash(System.Text.Encoding.ASCII.GetBytes("what do ya want for nothing?"))) != "5bdcc146bf60754e6a042426089575c75a003f089d2739839dec58b964ec3843")
+                    {
+                        return "HMAC-SHA256";
+                    }
+                }
+                return null;
+            }
+            catch (System.Security.Cryptography.CryptographicException exception)
+            {
+                return "the cryptographic provider (" + exception.Message + ")";
+            }
+        }
+
+        private static byte[] FromHex(string hex)
+        {
+            byte[] bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            }
+            return bytes;
+        }
+
+        private static string ToHex(byte[] bytes) => BitConverter.ToString(bytes).Replace("-", string.Empty).ToLowerInvariant();
 
         public bool NeedToMigrate(bool checkVersion)
         {

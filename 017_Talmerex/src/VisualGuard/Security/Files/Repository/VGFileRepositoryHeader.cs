@@ -126,6 +126,14 @@ namespace Talmerex.VisualGuard.Security.Files.Repository
         [JsonProperty]
         public bool IsAllowedMultiUserProfile { get; set; }
 
+        /// <summary>The code asked for before a maintenance of the repository (empty: its format version).</summary>
+        [JsonProperty]
+        public string MigrationCode { get; set; }
+
+        /// <summary>The repository's cryptography: its keys, those waiting for activation, and whether they are backed up.</summary>
+        [JsonProperty]
+        public Talmerex.VisualGuard.Security.Repository.VGRepositoryCryptography Cryptography { get; set; }
+
         /// <summary>When the repository's description was last changed (universal time).</summary>
         [JsonProperty]
         public System.DateTime LastModification { get; set; } = System.DateTime.UtcNow;

@@ -60,11 +60,12 @@ namespace Talmerex.VisualGuard.Security.MFA.Policy
             user.MFAEnrollments.Remove(transportMode.ToString());
         }
 
-        /// <summary>Installs a second-factor licence serial number.</summary>
-        public void SetMFALicense(string serialNumber)
+        /// <summary>Installs a second-factor licence serial number and gives the licence it stands for.</summary>
+        public Talmerex.VisualGuard.Security.Repository.License.VGMFALicense SetMFALicense(string serialNumber)
         {
             Storage.Header.MFASerialNumber = serialNumber ?? string.Empty;
             Storage.Save();
+            return new Talmerex.VisualGuard.Security.Repository.License.VGMFALicense(Storage.Header.MFASerialNumber);
         }
 
         /// <summary>Reads the licence again from the repository.</summary>
