@@ -70,6 +70,27 @@ namespace Talmerex.VisualGuard.Security.Permission
             set { Set("Tag", value); }
         }
 
+        /// <summary>The event the application triggers, for an action of type "event".</summary>
+        public string EventToExecute
+        {
+            get { return Get("EventToExecute"); }
+            set { Set("EventToExecute", value); }
+        }
+
+        /// <summary>The name the editor gives the action (calling object, action and target), kept with its settings.</summary>
+        public new string DisplayName
+        {
+            get { return Get("DisplayName") ?? base.DisplayName; }
+            set { Set("DisplayName", value); }
+        }
+
+        /// <summary>The description the editor writes (target, action or event, parameters, condition), kept with its settings.</summary>
+        public new string Description
+        {
+            get { return Get("Description") ?? base.Description; }
+            set { Set("Description", value); }
+        }
+
         private string Get(string name)
         {
             string value;
