@@ -460,6 +460,11 @@ namespace Talmerex.VisualGuard.Security
         public Talmerex.VisualGuard.Security.Module.VGModuleManager Modules { get; private set; }
         public Talmerex.VisualGuard.Security.IdentityModule.VGIdentityModuleManager IdentityModules { get; private set; }
 
+        /// <summary>The runtime modules of the repository, loaded from their assemblies.</summary>
+        public Talmerex.VisualGuard.Security.Module.VGRuntimeModuleManager RuntimeModules => runtimeModules ?? (runtimeModules = new Talmerex.VisualGuard.Security.Module.VGRuntimeModuleManager(this));
+
+        private Talmerex.VisualGuard.Security.Module.VGRuntimeModuleManager runtimeModules;
+
         /// <summary>The logged-on user, or null.</summary>
         public VGIPrincipal Principal { get; private set; }
 

@@ -22,9 +22,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 
         public VGMembershipUser EngineMembershipUser { get; }
 
-        public Guid RepositoryID => EngineMembershipUser.RepositoryId;
+        public string RepositoryID => EngineMembershipUser.RepositoryID;
 
-        public Guid RepositoryId => EngineMembershipUser.RepositoryId;
+        public string RepositoryId => EngineMembershipUser.RepositoryId;
 
         public string UserName => EngineMembershipUser.UserName;
 

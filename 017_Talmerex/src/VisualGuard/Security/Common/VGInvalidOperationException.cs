@@ -12,5 +12,14 @@ namespace Talmerex.VisualGuard.Security.Common
         public VGInvalidOperationException(string message, Exception innerException) : base(message, innerException)
         {
         }
+
+        /// <summary>An operation refused with the level at which the refusal is traced and shown (a warning, an error, ...).</summary>
+        public VGInvalidOperationException(string message, System.Diagnostics.TraceLevel traceLevel) : base(message)
+        {
+            TraceLevel = traceLevel;
+        }
+
+        /// <summary>The level of the refusal: Error unless given.</summary>
+        public System.Diagnostics.TraceLevel TraceLevel { get; } = System.Diagnostics.TraceLevel.Error;
     }
 }

@@ -14,6 +14,25 @@ namespace Talmerex.VisualGuard.Security.CommonProfileAttribute
         public DateTime MinDate { get; set; } = DateTime.MinValue;
         public DateTime MaxDate { get; set; } = DateTime.MaxValue;
 
+        /// <summary>The default date, DateTime.MinValue when there is none (setting it clears the default).</summary>
+        public new DateTime DefaultValue
+        {
+            get
+            {
+                object value = base.DefaultValue;
+                if (value is DateTime)
+                {
+                    return (DateTime)value;
+                }
+                DateTime date;
+                return DateTime.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out date) ? date : DateTime.MinValue;
+            }
+            set
+            {
+                base.DefaultValue = value == DateTime.MinValue ? (object)null : value;
+            }
+        }
+
         public override string AttributeDefinitionDescription => base.AttributeDefinitionDescription
             + (MinDate == DateTime.MinValue ? string.Empty : ", from " + MinDate.ToString("d", CultureInfo.CurrentCulture))
             + (MaxDate == DateTime.MaxValue ? string.Empty : ", until " + MaxDate.ToString("d", CultureInfo.CurrentCulture));

@@ -98,6 +98,13 @@ namespace Talmerex.VisualGuard.Security.Membership
             return Storage.Groups.Where(g => g.IsContextual && g.IsMultiUserProfileSupported && g.Members.Contains(userId)).OrderBy(g => g.Name).ToList();
         }
 
+        /// <summary>Same as <see cref="GetAllGroupsAllowedForMultiProfileValuesByUserId(Guid)"/>, for the account's id as text (none when it is not an id).</summary>
+        public List<VGGroup> GetAllGroupsAllowedForMultiProfileValuesByUserId(string userId)
+        {
+            Guid id;
+            return Guid.TryParse(userId, out id) ? GetAllGroupsAllowedForMultiProfileValuesByUserId(id) : new List<VGGroup>();
+        }
+
         public List<VGGroup> GetRootGroups() => Storage.Groups.Where(g => g.ParentId == Guid.Empty).ToList();
 
         public List<VGGroup> GetChildGroups(VGGroup group) => Storage.Groups.Where(g => g.ParentId == group.Id).ToList();
@@ -214,6 +221,12 @@ namespace Talmerex.VisualGuard.Security.Membership
         public VGMembershipUserCollection GetUsersFromGroup(VGGroup group, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)
         {
             return new VGMembershipUserCollection(Common.VGPaging.Page(GetUsersFromGroup(group), u => (object)(u.UserName ?? string.Empty).ToLowerInvariant(), sortOrder, pageIndex, pageSize, out totalRecords));
+        }
+
+        /// <summary>One page of the group's members by name; totalRecords receives the number of members.</summary>
+        public VGMembershipUserCollection GetUsersFromGroup(VGGroup group, int pageIndex, int pageSize, ref int totalRecords)
+        {
+            return GetUsersFromGroup(group, pageIndex, pageSize, Common.VGPrincipalSortByColumnType.Name, Common.VGSortOrderType.Ascending, out totalRecords);
         }
 
         public VGMembershipUserCollection GetUsersFromGroupAndDescendantGroups(VGGroup group, int pageIndex, int pageSize, Common.VGPrincipalSortByColumnType sortBy, Common.VGSortOrderType sortOrder, out int totalRecords)

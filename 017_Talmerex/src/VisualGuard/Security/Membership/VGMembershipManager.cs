@@ -566,7 +566,8 @@ namespace Talmerex.VisualGuard.Security.Membership
             return modes;
         }
 
-        public void LockUser(VGMembershipUser user) => Change(user, u => { u.IsLockedOut = true; u.LastLockoutDate = DateTime.Now; });
+        /// <summary>Locks the account; false when it is not stored in the repository.</summary>
+        public bool LockUser(VGMembershipUser user) => ChangeStored(user, u => { u.IsLockedOut = true; u.LastLockoutDate = DateTime.Now; });
 
         public bool UnlockUser(VGMembershipUser user)
         {
@@ -574,9 +575,11 @@ namespace Talmerex.VisualGuard.Security.Membership
             return true;
         }
 
-        public void ApproveUser(VGMembershipUser user) => Change(user, u => u.IsApproved = true);
+        /// <summary>Approves the account; false when it is not stored in the repository.</summary>
+        public bool ApproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = true);
 
-        public void DisapproveUser(VGMembershipUser user) => Change(user, u => u.IsApproved = false);
+        /// <summary>Withdraws the account's approval; false when it is not stored in the repository.</summary>
+        public bool DisapproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = false);
 
         /// <summary>
         /// Sets a new password without the old one; the user must change it at the next log on. A
@@ -751,6 +754,16 @@ namespace Talmerex.VisualGuard.Security.Membership
                 default: key = u => (u.UserName ?? string.Empty).ToLowerInvariant(); break;
             }
             return new VGMembershipUserCollection(Common.VGPaging.Page(Storage.Users.Where(test), key, sortOrder, pageIndex, pageSize, out totalRecords).Select(Own));
+        }
+
+        private bool ChangeStored(VGMembershipUser user, Action<VGMembershipUser> change)
+        {
+            if (user == null || Storage.FindUser(user.Id) == null)
+            {
+                return false;
+            }
+            Change(user, change);
+            return true;
         }
 
         private void Change(VGMembershipUser user, Action<VGMembershipUser> change)

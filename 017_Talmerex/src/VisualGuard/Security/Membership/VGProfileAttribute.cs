@@ -54,8 +54,16 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public bool IsSearchable { get; set; } = true;
 
+        /// <summary>Who defined the attribute and whether it can be changed.</summary>
         [JsonProperty]
-        public VGAttribute_InformationType AttributeType { get; set; } = VGAttribute_InformationType.Personal;
+        public VGAttribute_InformationType InformationType { get; set; } = VGAttribute_InformationType.Personal;
+
+        /// <summary>An attribute of the administrators' own, or one the security relies on (never changed nor deleted in the console).</summary>
+        [JsonProperty]
+        public ProfileAttributeType AttributeType { get; set; } = ProfileAttributeType.Custom;
+
+        /// <summary>The attribute's stored definition, read the way the console reads a profile's definition.</summary>
+        public VGProfileAttribute Profile => this;
 
         /// <summary>Same as <see cref="Category"/>: the group the attribute is shown in.</summary>
         public string GroupName { get => Category; set => Category = value; }
@@ -63,8 +71,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         /// <summary>Same as <see cref="IsSearchable"/>.</summary>
         public bool AllowSearch { get => IsSearchable; set => IsSearchable = value; }
 
-        /// <summary>Same as <see cref="AttributeType"/>.</summary>
-        public VGAttribute_InformationType VGAttributeInformationType { get => AttributeType; set => AttributeType = value; }
+        /// <summary>Same as <see cref="InformationType"/>.</summary>
+        public VGAttribute_InformationType VGAttributeInformationType { get => InformationType; set => InformationType = value; }
 
         /// <summary>Shown but not editable in the console (IsReadOnly forbids changes through the API).</summary>
         [JsonProperty]

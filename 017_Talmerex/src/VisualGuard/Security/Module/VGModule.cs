@@ -30,6 +30,9 @@ namespace Talmerex.VisualGuard.Security.Module
         /// <summary>True when the module's type lets the console edit its settings.</summary>
         public bool IsModuleConfigurationSupported { get; internal set; }
 
+        /// <summary>The module's attributes mapped onto user profile attributes, as the repository held them when the module was read.</summary>
+        public System.Collections.Generic.List<IdentityModule.VGModuleMappedProfile> ModuleMappedProfileAttributes { get; internal set; } = new System.Collections.Generic.List<IdentityModule.VGModuleMappedProfile>();
+
         public override string ToString() => Name;
     }
 }

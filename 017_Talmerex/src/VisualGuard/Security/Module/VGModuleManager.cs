@@ -158,6 +158,7 @@ namespace Talmerex.VisualGuard.Security.Module
         private VGModule Describe(VGModule module)
         {
             module.IsModuleConfigurationSupported = false;
+            module.ModuleMappedProfileAttributes = runtime.Profile.GetAllModuleProfileMappedAttributes(module.Name);
             if (module.ModuleType == VGModuleType.Identity)
             {
                 try

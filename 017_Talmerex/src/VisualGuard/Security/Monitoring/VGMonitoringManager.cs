@@ -99,13 +99,19 @@ namespace Talmerex.VisualGuard.Security.Monitoring
         {
             VGEventIdGraphSeries events = series as VGEventIdGraphSeries;
             return events != null && record.EventId == events.EventId
-                && (!events.UserId.HasValue || record.UserId == events.UserId.Value)
+                && (events.UserId == null || record.UserId == UserId(series))
                 && (!events.AppId.HasValue || record.ApplicationId == events.AppId.Value);
         }
 
         private static int EventId(VGIGraphSeries series) => (series as VGEventIdGraphSeries)?.EventId ?? 0;
 
-        private static Guid? UserId(VGIGraphSeries series) => (series as VGEventIdGraphSeries)?.UserId ?? (series as VGActiveTokenGraphSeries)?.UserId;
+        /// <summary>The series' account, Guid.Empty when its id is not one; null for every account.</summary>
+        private static Guid? UserId(VGIGraphSeries series)
+        {
+            string text = (series as VGEventIdGraphSeries)?.UserId ?? (series as VGActiveTokenGraphSeries)?.UserId;
+            Guid id;
+            return text == null ? (Guid?)null : Guid.TryParse(text, out id) ? id : Guid.Empty;
+        }
 
         private static Guid? AppId(VGIGraphSeries series) => (series as VGEventIdGraphSeries)?.AppId ?? (series as VGActiveTokenGraphSeries)?.AppId;
 

@@ -5,7 +5,6 @@ namespace Talmerex.VisualGuard.Security.UserProfile
     {
         String = 0,
         Text = String,
-        Information = String,
         Int = 1,
         Int32 = Int,
         Integer = Int,
@@ -21,6 +20,9 @@ namespace Talmerex.VisualGuard.Security.UserProfile
         DropDownList = DropDown,
         DropDownValues = DropDown,
         Image = 6,
-        BinaryData = Image
+        /// <summary>Bytes of any kind (a file), kept without a default value and not searchable.</summary>
+        BinaryData = 7,
+        /// <summary>Information only: the attribute holds no value, the user editor shows no control for it.</summary>
+        Information = 8
     }
 }

@@ -76,7 +76,7 @@ namespace Talmerex.VisualGuard.Security.UserProfile
                 ViewOrder = viewOrder > 0 ? viewOrder : Storage.Header.UserProfileAttributes.Count + 1,
                 DefaultValue = string.IsNullOrEmpty(defaultValue) ? null : defaultValue,
                 Category = category,
-                AttributeType = attributeType
+                InformationType = attributeType
             };
             Storage.Header.UserProfileAttributes.Add(attribute);
             Storage.Save();

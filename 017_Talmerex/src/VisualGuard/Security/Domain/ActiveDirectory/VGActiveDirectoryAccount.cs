@@ -21,7 +21,17 @@ namespace Talmerex.VisualGuard.Security.Domain.ActiveDirectory
             sid.GetBinaryForm(Sid, 0);
         }
 
-        public VGDomainType DomainType => VGDomainType.LocalComputer;
+        /// <summary>An account found in a directory: its name (DOMAIN\name), its path in the directory and the binary form of its security identifier.</summary>
+        public VGActiveDirectoryAccount(string name, string path, byte[] sid, VGDomainType domainType)
+        {
+            Name = name;
+            Path = path;
+            Sid = sid;
+            SidValue = new SecurityIdentifier(sid, 0).Value;
+            DomainType = domainType;
+        }
+
+        public VGDomainType DomainType { get; } = VGDomainType.LocalComputer;
 
         /// <summary>The account of this computer with that name, or null when there is none.</summary>
         public static VGActiveDirectoryAccount Find(string accountName)

@@ -6,7 +6,8 @@ namespace Talmerex.VisualGuard.Security.Monitoring.Graphs.GraphSeriesContainer
     public class VGActiveTokenGraphSeries : VGIGraphSeries
     {
         public string Title => "Active tokens";
-        public Guid? UserId { get; set; }
+        /// <summary>The account's id as text (VGMembershipUser.RepositoryId), or null for every account.</summary>
+        public string UserId { get; set; }
         public Guid? AppId { get; set; }
 
         public override string ToString() => Title;

@@ -14,7 +14,8 @@ namespace Talmerex.VisualGuard.Security.Monitoring.Graphs.GraphSeriesContainer
 
         public int EventId { get; }
         public string Title { get; }
-        public Guid? UserId { get; set; }
+        /// <summary>The account's id as text (VGMembershipUser.RepositoryId), or null for every account.</summary>
+        public string UserId { get; set; }
         public Guid? AppId { get; set; }
 
         public override string ToString() => Title;
