@@ -512,6 +512,16 @@ namespace Talmerex.VisualGuard.Security.Membership
             return !runtime.ChangePassword(userName, oldPassword, newPassword, newPassword).IsFailed;
         }
 
+        /// <summary>Changes the account's password, giving the reason when it is refused (no such account: a failure).</summary>
+        public VGPasswordModificationState ChangePassword(VGMembershipUser user, string oldPassword, string newPassword, string confirmation)
+        {
+            if (user == null)
+            {
+                return new VGPasswordModificationState(VGPasswordModificationStatus.Failure);
+            }
+            return runtime.ChangePassword(user.UserName, oldPassword, newPassword, confirmation);
+        }
+
         /// <summary>Gives the account a new random password and returns it.</summary>
         public string ResetPassword(VGMembershipUser user)
         {
