@@ -20,6 +20,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 	using Talmerex.VisualGuard.Security.Script;
 
 	using Talmerex.VisualGuard.Common.UI;
+	using Keys = System.Windows.Forms.Keys;
 
 	/// <summary>
 	/// The property editor permission.

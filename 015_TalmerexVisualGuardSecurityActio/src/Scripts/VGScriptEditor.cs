@@ -11,6 +11,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design.Scripts
 
     using Talmerex.VisualGuard.Security.Common;
     using Talmerex.VisualGuard.Security.Scripting;
+    using Keys = System.Windows.Forms.Keys;
 
     /// <summary>
     /// Editor for VGScript.

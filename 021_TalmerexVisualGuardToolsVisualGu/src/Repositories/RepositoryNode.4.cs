@@ -35,7 +35,6 @@ using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Security.IdentityModule;
 using Diagnostics = System.Diagnostics;
 using Talmerex.VisualGuard.Security.Module;
-using Keys = System.Windows.Forms.Keys;
 using VGTools = Talmerex.VisualGuard.Security.Tools;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories

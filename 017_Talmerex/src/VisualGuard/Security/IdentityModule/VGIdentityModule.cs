@@ -19,8 +19,8 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
         /// <summary>True when the module checks the given credentials.</summary>
         public abstract bool ValidateUser(string userName, string password);
 
-        /// <summary>Whether the module can check settings before they are saved.</summary>
-        public virtual bool CanValidateConfiguration(VGIModuleConfigurationObject configuration) => false;
+        /// <summary>Whether the module can check its settings (it keeps settings and validates them).</summary>
+        public virtual bool CanValidateConfiguration() => this is VGIModuleConfigurationValidation && this is VGIModuleConfigurationManager;
 
         /// <summary>The operations the module offers on an account.</summary>
         public virtual List<VGModuleAction> GetActions(Membership.VGMembershipUser user) => new List<VGModuleAction>();

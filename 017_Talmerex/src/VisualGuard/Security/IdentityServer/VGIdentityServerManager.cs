@@ -41,8 +41,8 @@ namespace Talmerex.VisualGuard.Security.IdentityServer
             {
                 Name = name,
                 Description = description,
-                SigningCertificate = certificate == null ? null : Convert.ToBase64String(certificate.RawData),
                 SigningCertificatePassword = certificatePassword,
+                SigningCertificate = certificate,
                 IsClustered = isClustered,
                 IssuerUri = issuerUri,
                 IsOverwriteCertificateDetailsWhenDeployed = isOverwriteCertificateDetailsWhenDeployed,
