@@ -215,6 +215,9 @@ namespace Talmerex.VisualGuard.Security
         /// <summary>The repository's name.</summary>
         public string RepositoryName => Storage.Header.Name;
 
+        /// <summary>The storage operations of the runtime on its repository.</summary>
+        public Talmerex.VisualGuard.Security.CraftSystem.VGICraftConnection CraftSystem => new Talmerex.VisualGuard.Security.CraftSystem.VGFileCraftConnection(Storage);
+
         /// <summary>How accounts of the repository may log on.</summary>
         public VGAuthenticationMode SupportedAuthenticationModes => Storage.Header.SupportedAuthenticationModes;
 
