@@ -40,9 +40,10 @@ namespace Talmerex.VisualGuard.Security.Repository
         /// <summary>Raised before a repository is migrated, to let the user refuse it.</summary>
         public event MigrateStorageDelegate CanMigrateStorage;
 
+        /// <summary>A file repository in the folder; a repository created from it lets its accounts log on with the modes given.</summary>
         public static VGRepositoryData CreateRepositoryDataForFile(VGAuthenticationMode supportedModes, string path)
         {
-            return new VGFileRepositoryData(string.Empty, path);
+            return new VGFileRepositoryData(string.Empty, path) { SupportedAuthenticationModes = supportedModes };
         }
 
         public static VGRepositoryData CreateRepositoryDataForSQLServer(VGAuthenticationMode supportedModes, string connectionString)
@@ -146,6 +147,12 @@ namespace Talmerex.VisualGuard.Security.Repository
                 else
                 {
                     throw new VGInvalidOperationException("a file repository has no database accounts");
+                }
+                // A file repository keeps no database accounts.
+                VGAuthenticationMode modes = data.SupportedAuthenticationModes & ~VGAuthenticationMode.Database;
+                if (modes != VGAuthenticationMode.None)
+                {
+                    storage.Header.SupportedAuthenticationModes = modes;
                 }
                 progress.Primary.SetProgress(2, 3, "Writing the repository...");
                 storage.Save();
