@@ -16,10 +16,9 @@ namespace Talmerex.VisualGuard.Security
         WebForm = WebApplication,
         WebSite = WebApplication,
         AspNet = WebApplication,
-        AspDotnet11 = WebApplication,
+        /// <summary>An ASP.NET 2.0 web site: its secured path is the site's folder.</summary>
         AspDotnet20 = WebApplication,
         ASPNet20 = WebApplication,
-        AspDotnet20WAP = WebApplication,
         AspNetCoreWebApp = 3,
         WebApiCore = 4,
         NetCoreConsoleApp = 5,
@@ -34,6 +33,10 @@ namespace Talmerex.VisualGuard.Security
         PLA = 12,
         BizTalk = 13,
         Workflow = 14,
-        WindevApp = 15
+        WindevApp = 15,
+        /// <summary>An ASP.NET 1.1 web application, secured through its assembly.</summary>
+        AspDotnet11 = 16,
+        /// <summary>An ASP.NET 2.0 web application project, secured through its assembly.</summary>
+        AspDotnet20WAP = 17
     }
 }

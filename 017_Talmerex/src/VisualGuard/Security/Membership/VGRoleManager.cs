@@ -390,7 +390,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Save();
         }
 
-        public void AddUserToRoles(VGMembershipUser user, VGRoleCollection roles)
+        public void AddUserToRoles(VGMembershipUser user, IEnumerable<VGRole> roles)
         {
             foreach (VGRole role in roles)
             {

@@ -13,6 +13,11 @@ namespace Talmerex.VisualGuard.Security.Permission
             Action = action ?? throw new ArgumentNullException("action");
         }
 
+        /// <summary>A new action of the given kind (a VGSecurityAction type's assembly-qualified name), to be set up by its editor.</summary>
+        public VGGrantedAction(string actionType) : this(actionType, null, null, null, null, null, null)
+        {
+        }
+
         /// <summary>
         /// An action of the given kind (a VGSecurityAction type's assembly-qualified name) on the
         /// target type, with its arguments, run on the target's event under the condition.
