@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
+using Keys = System.Windows.Forms.Keys;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Permission;
 using Talmerex.VisualGuard.Security.Tools.PBSecurityEditor.Model;
@@ -413,7 +414,7 @@ namespace Talmerex.VisualGuard.Security.Tools.PBSecurityEditor
                     // it goes under the node passed in. Both searches cover only the library node
                     // being built, so a match in another library is never used.
                     TreeNode parentTreeNode = FindNodeByTagId(this.currentPBLNode.Nodes, child.Value.ParentId);
-                    if (parentTreeNode == null)
+                    if (parentTreeNode == null && !string.IsNullOrEmpty(child.Value.ParentName))
                     {
                         parentTreeNode = this.currentPBLNode.Nodes.Find(child.Value.ParentName, true).FirstOrDefault();
                     }

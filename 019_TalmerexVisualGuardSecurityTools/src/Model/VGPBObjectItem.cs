@@ -12,9 +12,9 @@ namespace Talmerex.VisualGuard.Security.Tools.PBSecurityEditor.Model
         public string Name { get; set; }
 
         /// <summary>
-        /// Callers assign this; the shown readers and parsers never fill it.
+        /// Callers assign this; the shown readers and parsers never fill it, so it starts empty.
         /// </summary>
-        public Dictionary<string, VGPBObjectItem> Children { get; set; }
+        public Dictionary<string, VGPBObjectItem> Children { get; set; } = new Dictionary<string, VGPBObjectItem>();
 
         public string SourceCode { get; set; }
 
@@ -30,7 +30,10 @@ namespace Talmerex.VisualGuard.Security.Tools.PBSecurityEditor.Model
 
         public string ParentId { get; set; }
 
-        public string Id { get; set; }
+        /// <summary>
+        /// Unique to each item, so that a parsed child finds its parent by the parent's own id only.
+        /// </summary>
+        public string Id { get; set; } = Guid.NewGuid().ToString();
         
         public string ImageKey { get; set; }
 
