@@ -571,7 +571,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    VGPBSecurityForm vgPBSecurityForm = new VGPBSecurityForm(
+                    Security.Tools.PBSecurityEditor.VGPBSecurityForm vgPBSecurityForm = new Security.Tools.PBSecurityEditor.VGPBSecurityForm(
                         this.Application.SecuredAssemblyPath.Path,
                         grantedAction);
 
