@@ -29,6 +29,7 @@ namespace Talmerex.VisualGuard.Security
         WindowsAuthentication = Windows,
         WindowsAccountsCredential = Windows,
         OSIntegrated = Windows,
+        Specific = VisualGuard,
         Database = 4,
         DatabaseAuthentication = Database,
         DBUser = Database,

@@ -92,6 +92,27 @@ namespace Talmerex.VisualGuard.Security
             throw new System.Net.WebException("the identity server '" + url + "' cannot be reached", System.Net.WebExceptionStatus.ConnectFailure);
         }
 
+        /// <summary>
+        /// A runtime on the file repository in the folder given, for the application given, its
+        /// users logging on with the modes given.
+        /// </summary>
+        public static VGSecurityRuntime CreateRuntimeForFile(string applicationName, VGAuthenticationMode authenticationModes, bool anonymousSessionSupported, Guid applicationId, string path, int cacheDuration)
+        {
+            return new VGSecurityRuntime(new VGFileRepositoryData(applicationName, authenticationModes, anonymousSessionSupported, applicationId, path) { CacheDuration = cacheDuration });
+        }
+
+        /// <summary>A runtime on the SQL Server repository of the connection string.</summary>
+        public static VGSecurityRuntime CreateRuntimeForSQLServer(string applicationName, VGAuthenticationMode authenticationModes, bool anonymousSessionSupported, Guid applicationId, string connectionString, int cacheDuration)
+        {
+            return new VGSecurityRuntime(new Talmerex.VisualGuard.Security.SQLServer.Repository.Configuration.VGSQLServerRepositoryData(applicationName, authenticationModes, false, applicationId, connectionString) { IsAnonymousSessionSupported = anonymousSessionSupported, CacheDuration = cacheDuration });
+        }
+
+        /// <summary>A runtime on the Oracle repository of the connection string, in the schema given.</summary>
+        public static VGSecurityRuntime CreateRuntimeForOracle(string applicationName, VGAuthenticationMode authenticationModes, bool anonymousSessionSupported, Guid applicationId, string connectionString, string schema, int cacheDuration)
+        {
+            return new VGSecurityRuntime(new Talmerex.VisualGuard.Security.Oracle.Repository.Configuration.VGOracleRepositoryData(applicationName, schema, authenticationModes, false, applicationId, connectionString) { IsAnonymousSessionSupported = anonymousSessionSupported, CacheDuration = cacheDuration });
+        }
+
         /// <summary>A runtime on an open repository, for the given application.</summary>
         public VGSecurityRuntime(VGFileRepositoryStorage storage, Guid applicationId)
         {

@@ -177,6 +177,25 @@ namespace Talmerex.VisualGuard.Security.Deployment
             }
         }
 
+        /// <summary>
+        /// Applies a deployment file to the repository; what goes wrong is given back in
+        /// exception (null when the file was applied).
+        /// </summary>
+        public bool ImportDeployFile(string fileName, ref Exception exception)
+        {
+            exception = null;
+            try
+            {
+                Import(fileName);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                exception = ex;
+                return false;
+            }
+        }
+
         /// <summary>Applies a deployment file to the repository.</summary>
         internal void Import(string fileName)
         {

@@ -35,6 +35,10 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
         [XmlAttribute("applicationId")]
         public Guid ApplicationId { get; set; }
 
+        /// <summary>The application's identifier as text (as configuration tools compare it).</summary>
+        [XmlIgnore]
+        public string ApplicationRepositoryId => ApplicationId.ToString();
+
         /// <summary>How the programs configured with these data let users log on.</summary>
         [XmlAttribute("supportedAuthenticationModes")]
         public VGAuthenticationMode SupportedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;

@@ -18,6 +18,14 @@ namespace Talmerex.VisualGuard.Security.Files.Repository.Configuration
             Path = path;
         }
 
+        public VGFileRepositoryData(string name, VGAuthenticationMode authenticationModes, bool anonymousSessionSupported, System.Guid applicationId, string path) : base(name)
+        {
+            SupportedAuthenticationModes = authenticationModes;
+            IsAnonymousSessionSupported = anonymousSessionSupported;
+            ApplicationId = applicationId;
+            Path = path;
+        }
+
         [XmlAttribute("path")]
         public string Path { get; set; }
 
