@@ -22,7 +22,7 @@ namespace Talmerex.VisualGuard.Security.Tools.PBSecurityEditor.Reader
         /// <summary>Offset in the library of the entry's first data block.</summary>
         public long DataOffset { get; set; }
 
-        /// <summary>Size in bytes of the object's data, its comment left out.</summary>
+        /// <summary>Size in bytes of the object's stored data, its comment included.</summary>
         public int Size { get; set; }
 
         /// <summary>Size in bytes of the comment stored ahead of the object's data.</summary>

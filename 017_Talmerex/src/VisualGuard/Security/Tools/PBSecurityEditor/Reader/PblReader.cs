@@ -13,8 +13,9 @@ namespace Talmerex.VisualGuard.Security.Tools.PBSecurityEditor.Reader
     /// ("NOD*", six blocks each) holding the objects' entries ("ENT*"), and data blocks ("DAT*")
     /// chained from each entry.
     /// <para>Entry: "ENT*", the version ("0600": 4 bytes in ANSI, 8 in UTF-16), the offset of the
-    /// first data block, the data size, the modification time (Unix seconds), the comment length,
-    /// the name length in bytes, then the name ("w_main.srw").</para>
+    /// first data block, the data size (comment included), the modification time (Unix seconds),
+    /// the comment length, the name length in bytes with its terminating zero, then the name
+    /// ("w_main.srw").</para>
     /// <para>Data block: "DAT*", the offset of the next block (0 for the last), the count of bytes
     /// used in this block, then up to 502 bytes. An object's comment comes first, then its data.</para>
     /// </summary>
@@ -168,7 +169,7 @@ namespace Talmerex.VisualGuard.Security.Tools.PBSecurityEditor.Reader
             {
                 return new byte[0];
             }
-            int wanted = entry.CommentLength + entry.Size;
+            int wanted = entry.Size;
             MemoryStream data = new MemoryStream();
             HashSet<long> visited = new HashSet<long>();
             long offset = entry.DataOffset;
@@ -186,7 +187,7 @@ namespace Talmerex.VisualGuard.Security.Tools.PBSecurityEditor.Reader
             }
             byte[] all = data.ToArray();
             int start = Math.Min(entry.CommentLength, all.Length);
-            int length = Math.Min(entry.Size, all.Length - start);
+            int length = Math.Max(0, Math.Min(entry.Size - entry.CommentLength, all.Length - start));
             byte[] content = new byte[length];
             Array.Copy(all, start, content, 0, length);
             return content;
