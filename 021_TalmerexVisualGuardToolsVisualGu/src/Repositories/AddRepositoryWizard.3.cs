@@ -600,6 +600,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
             // duplicates. The server and identity server types are offered only when registering
             // an existing repository.
             typeListView.Items.Clear();
+            typeListView.Items.Add(new ListViewItem(SR.FileRepositoryTypeName, fileRepositoryImageIndex));
             typeListView.Items.Add(new ListViewItem(SR.SQLServerRepositoryTypeName, SQLServerRepositoryImageIndex));
             typeListView.Items.Add(new ListViewItem(SR.OracleRepositoryTypeName, OracleRepositoryImageIndex));
             if (IsForExistingRepository)
