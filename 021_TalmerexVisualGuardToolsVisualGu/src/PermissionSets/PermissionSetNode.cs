@@ -8,6 +8,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
     using System.Security.Permissions;
     using System.Text;
     using System.Windows.Forms;
+    using Keys = System.Windows.Forms.Keys;
     using System.ComponentModel;
     using Talmerex.VisualGuard.Common.UI;
     using Talmerex.VisualGuard.Common.UI.Nodes;

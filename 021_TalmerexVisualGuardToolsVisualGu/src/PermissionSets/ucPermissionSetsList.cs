@@ -7,6 +7,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
+    using Keys = System.Windows.Forms.Keys;
     using Talmerex.VisualGuard.Common.UI;
     using Talmerex.VisualGuard.Common.UI.Nodes;
     using Talmerex.VisualGuard.Security;
