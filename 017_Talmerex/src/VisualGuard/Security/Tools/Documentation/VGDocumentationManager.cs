@@ -87,7 +87,7 @@ namespace Talmerex.VisualGuard.Security.Tools.Documentation
                 try
                 {
                     document.Add(new Paragraph("Documentation of the repository", titleFont));
-                    document.Add(new Paragraph(string.Format(CultureInfo.CurrentCulture, "{0}, written on {1:g}", Storage.Folder, DateTime.Now), textFont));
+                    document.Add(new Paragraph(string.Format(CultureInfo.CurrentCulture, "{0}, written on {1:g}", Storage.Header.Name ?? Storage.Folder, DateTime.Now), textFont));
 
                     if (objects.Count == 0)
                     {
