@@ -1,27 +1,27 @@
 using System;
-using System.DirectoryServices;
 using System.Security.Principal;
+using Talmerex.VisualGuard.Security.Domain.ActiveDirectory;
 
 namespace Talmerex.VisualGuard.Common.UI.ADFinder
 {
     /// <summary>
-    /// An account (user or group) found in the directory: its directory entry (whose Name reads
-    /// "CN=..."), its security identifier and its logon name (DOMAIN\name).
+    /// An account (user or group) found in the directory: the account or group (whose Name reads
+    /// DOMAIN\name), its security identifier and its logon name (DOMAIN\name).
     /// </summary>
     public class ADEntityUI
     {
-        private readonly DirectoryEntry entity;
+        private readonly VGActiveDirectoryEntity entity;
         private readonly byte[] objectSid;
         private readonly string loginName;
 
-        public ADEntityUI(DirectoryEntry entity, byte[] objectSid, string loginName)
+        public ADEntityUI(VGActiveDirectoryEntity entity, byte[] objectSid, string loginName)
         {
             this.entity = entity;
             this.objectSid = objectSid;
             this.loginName = loginName;
         }
 
-        public DirectoryEntry Entity
+        public VGActiveDirectoryEntity Entity
         {
             get { return this.entity; }
         }

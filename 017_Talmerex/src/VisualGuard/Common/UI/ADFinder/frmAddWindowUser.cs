@@ -4,6 +4,8 @@ using System.DirectoryServices;
 using System.Drawing;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Domain;
+using Talmerex.VisualGuard.Security.Domain.ActiveDirectory;
 using Talmerex.VisualGuard.Security.Membership;
 
 namespace Talmerex.VisualGuard.Common.UI.ADFinder
@@ -158,7 +160,7 @@ namespace Talmerex.VisualGuard.Common.UI.ADFinder
             string match = escaped.Length == 0 ? "*" : "*" + escaped + "*";
             string filter = "(&(|(objectCategory=person)(objectCategory=group))(objectSid=*)(|(sAMAccountName=" + match + ")(cn=" + match + ")))";
             using (DirectoryEntry root = new DirectoryEntry())
-            using (DirectorySearcher searcher = new DirectorySearcher(root, filter, new string[] { "objectSid", "sAMAccountName" }))
+            using (DirectorySearcher searcher = new DirectorySearcher(root, filter, new string[] { "objectSid", "sAMAccountName", "objectClass" }))
             {
                 searcher.SizeLimit = 500;
                 string domain = Environment.UserDomainName;
@@ -169,7 +171,12 @@ namespace Talmerex.VisualGuard.Common.UI.ADFinder
                     string account = result.Properties["sAMAccountName"].Count > 0 ? Convert.ToString(result.Properties["sAMAccountName"][0]) : CommonName(entry.Name);
                     if (sid != null)
                     {
-                        yield return new ADEntityUI(entry, sid, domain + "\\" + account);
+                        string loginName = domain + "\\" + account;
+                        bool isGroup = result.Properties["objectClass"].Contains("group");
+                        VGActiveDirectoryEntity entity = isGroup
+                            ? (VGActiveDirectoryEntity)new VGActiveDirectoryGroup(loginName, entry.Path, sid)
+                            : new VGActiveDirectoryAccount(loginName, entry.Path, sid, VGDomainType.ActiveDirectory);
+                        yield return new ADEntityUI(entity, sid, loginName);
                     }
                 }
             }
