@@ -12,5 +12,8 @@ namespace Talmerex.VisualGuard.Security.Action
         }
 
         public string DisplayName { get; }
+
+        /// <summary>Same as <see cref="DisplayName"/> (the name the loaders of secured applications read).</summary>
+        public string Name => DisplayName;
     }
 }

@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 namespace Talmerex.VisualGuard.Security.Permission.Extension
 {
     /// <summary>Rights a permission carries beyond its actions, for a server such as PowerServer.</summary>
+    [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
     public abstract class VGPermissionExtension
     {

@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 namespace Talmerex.VisualGuard.Security.Permission.Extension.PowerServer
 {
     /// <summary>The PowerServer rights of a permission: one entry a component.</summary>
+    [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
     public class VGPermissionExtPowerServerInformation : VGPermissionExtension
     {

@@ -1,8 +1,10 @@
+using System;
 using Newtonsoft.Json;
 
 namespace Talmerex.VisualGuard.Security.Permission.Extension.PowerServer
 {
     /// <summary>The rights a permission gives on one PowerBuilder component (data window) through PowerServer.</summary>
+    [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
     public class VGPowerServerComponentCRUD
     {
