@@ -9,13 +9,8 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
     /// the repository (custom authentication). A module derives from it and has a public
     /// parameterless constructor.
     /// </summary>
-    public abstract class VGIdentityModule
+    public abstract class VGIdentityModule : VGModuleBase
     {
-        /// <summary>The name the module is declared under.</summary>
-        public string Name { get; internal set; }
-
-        public string ModuleName => Name;
-
         /// <summary>True when the module checks the given credentials.</summary>
         public abstract bool ValidateUser(string userName, string password);
 

@@ -18,9 +18,9 @@ namespace Talmerex.VisualGuard.Security.IdentityModule
         }
 
         /// <summary>The names of the declared identity modules.</summary>
-        public List<string> GetAllCustomIdentityModule()
+        public string[] GetAllCustomIdentityModule()
         {
-            return runtime.Storage.Modules.Where(m => m.ModuleType == VGModuleType.Identity).Select(m => m.Name).ToList();
+            return runtime.Storage.Modules.Where(m => m.ModuleType == VGModuleType.Identity).Select(m => m.Name).ToArray();
         }
 
         /// <summary>The identity module of that name, loaded from its assembly (null when none is declared).</summary>
