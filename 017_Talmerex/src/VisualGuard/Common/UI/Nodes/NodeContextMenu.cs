@@ -62,7 +62,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             {
                 ToolStripItem toolStripItem = item.CreateToolStripItem(null);
                 menu.Items.Add(toolStripItem);
-                if (registered != null)
+                // Only menu items are handed on: separators have no status bar text.
+                if (registered != null && toolStripItem is NodeToolStripMenuItem)
                 {
                     registered(toolStripItem);
                 }

@@ -188,7 +188,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             {
                 item = new NodeToolStripMenuItem(this);
             }
-            if (container != null)
+            if (container != null && item is NodeToolStripMenuItem)
             {
                 container.RegisterNodeToolStripMenuItem(item);
             }
