@@ -198,7 +198,11 @@ namespace DevExpress.Utils
         public ImageCollectionStreamer ImageStream
         {
             get => new ImageCollectionStreamer(this);
-            set { if (value?.Source != null && value.Source != this) foreach (Image i in value.Source.Images) list.Images.Add(i); }
+            set
+            {
+                if (value?.Stream != null) list.ImageStream = value.Stream;
+                else if (value?.Source != null && value.Source != this) foreach (Image i in value.Source.Images) list.Images.Add(i);
+            }
         }
         public void AddImage(Image image) => list.Images.Add(image);
 
@@ -226,11 +230,21 @@ namespace DevExpress.Utils
         }
     }
 
+    /// <summary>The images of an image collection as a form's resources keep them: a Windows Forms image list stream.</summary>
     [Serializable]
-    public class ImageCollectionStreamer
+    public class ImageCollectionStreamer : System.Runtime.Serialization.ISerializable
     {
         [NonSerialized] internal ImageCollection Source;
+        [NonSerialized] internal ImageListStreamer Stream;
         public ImageCollectionStreamer(ImageCollection source) { Source = source; }
+        protected ImageCollectionStreamer(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            Stream = (ImageListStreamer)info.GetValue("Images", typeof(ImageListStreamer));
+        }
+        public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            info.AddValue("Images", Source?.ToImageList().ImageStream, typeof(ImageListStreamer));
+        }
     }
 
     public class KeyShortcut
