@@ -419,11 +419,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                     Hide();
                     Close();
                     AppStartup.IsRestartNeeded = true;
+                    // The quit message that closing posts is left to the message loop (pumping
+                    // here would take it, and the loop would then wait forever).
                     Application.Exit();
-                    // The extra message pumping lets the queued close and exit messages be
-                    // processed before the handler returns.
-                    Application.DoEvents();
-                    Application.DoEvents();
                 }
             }
         }
