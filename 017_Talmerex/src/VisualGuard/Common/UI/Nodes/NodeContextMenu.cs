@@ -55,6 +55,29 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             return result;
         }
 
+        /// <summary>
+        /// The items a window's menus show for a node: the context menu, in its order and with its
+        /// separators, placed in the Action menu (MenuLibrary); items meant for the File or Help
+        /// menu keep their place.
+        /// </summary>
+        internal static List<NodeMenuItem> ForWindowMenus(IEnumerable<NodeMenuItem> items)
+        {
+            List<NodeMenuItem> result = new List<NodeMenuItem>();
+            foreach (NodeMenuItem item in Arrange(items))
+            {
+                result.Add(item.IsSeparator ? NodeMenuItem.CreateMenuSeparator(InsertionPoint.MenuLibrary) : item.PlacedIn(InsertionPoint.MenuLibrary));
+            }
+            foreach (NodeMenuItem item in items)
+            {
+                if (item.InsertionPoint == InsertionPoint.MenuFile || item.InsertionPoint == InsertionPoint.MenuHelp
+                    || item.InsertionPoint == InsertionPoint.MenuLibrary)
+                {
+                    result.Add(item);
+                }
+            }
+            return result;
+        }
+
         internal static ContextMenuStrip Build(IEnumerable<NodeMenuItem> items, Action<ToolStripItem> registered)
         {
             ContextMenuStrip menu = new ContextMenuStrip();

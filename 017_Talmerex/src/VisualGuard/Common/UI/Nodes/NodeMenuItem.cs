@@ -113,6 +113,14 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                 Properties.Resources.GenerateDocStatusBarText, InsertionPoint.Neutral, node.IsPrintable);
         }
 
+        /// <summary>
+        /// The same item (same command on the same node) placed in another group.
+        /// </summary>
+        public NodeMenuItem PlacedIn(InsertionPoint group)
+        {
+            return new NodeMenuItem(this.text, this.command, this.node, this.shortcut, this.statusBarText, group, this.enabled, this.image);
+        }
+
         public string Text
         {
             get { return this.text; }

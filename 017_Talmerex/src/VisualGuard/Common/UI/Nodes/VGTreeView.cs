@@ -101,7 +101,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// The context menu items of the selected node.
+        /// The context menu items of the selected node, placed for the window's menus.
         /// </summary>
         public List<NodeMenuItem> GetMenuItemsFromNode()
         {
@@ -110,7 +110,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             {
                 return new List<NodeMenuItem>();
             }
-            return node.GetMenuItems(this.LabelEdit, this.GotoDefinitionEnabled);
+            return NodeContextMenu.ForWindowMenus(node.GetMenuItems(this.LabelEdit, this.GotoDefinitionEnabled));
         }
 
         /// <summary>

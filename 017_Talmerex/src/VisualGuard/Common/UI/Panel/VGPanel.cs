@@ -78,7 +78,7 @@ namespace Talmerex.VisualGuard.Common.UI.Panel
         }
 
         /// <summary>
-        /// The context menu items of the node focused inside the editor.
+        /// The context menu items of the node focused inside the editor, placed for the window's menus.
         /// </summary>
         public List<NodeMenuItem> GetMenuItemsFromNode()
         {
@@ -87,7 +87,7 @@ namespace Talmerex.VisualGuard.Common.UI.Panel
             {
                 return new List<NodeMenuItem>();
             }
-            return node.GetMenuItems(false, true);
+            return NodeContextMenu.ForWindowMenus(node.GetMenuItems(false, true));
         }
     }
 }
