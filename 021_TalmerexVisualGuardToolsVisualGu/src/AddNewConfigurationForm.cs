@@ -83,7 +83,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
 
             if (settings.Repositories.Contains(RepositoryName))
             {
-                _ = MessageBox.Show(this, SR.RepositoryNameCannotBeEmpty, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                _ = MessageBox.Show(this, SR.RepositoryNameAlreadyExists, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DialogResult = DialogResult.None;
                 return;
             }

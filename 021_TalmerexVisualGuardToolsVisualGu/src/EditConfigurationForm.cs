@@ -203,7 +203,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
             {
                 return this.propertyGrid.SelectedObject == null
                            ? (VGRepositoryData)null
-                           : ((DataPropertyDescriptor)this.propertyGrid.SelectedObject).Data;
+                           // A grid may hand back the owner of the shown properties (the data itself).
+                           : this.propertyGrid.SelectedObject as VGRepositoryData ?? ((DataPropertyDescriptor)this.propertyGrid.SelectedObject).Data;
             }
         }
 
