@@ -163,9 +163,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                 if (Environment.Is64BitOperatingSystem)
                 {
                     // Only a 64-bit process on a 64-bit OS relaunches. A process that is already
-                    // 32-bit runs normally.
+                    // 32-bit runs normally, and so does the 32-bit host itself (where it runs as a
+                    // 64-bit process, relaunching it would start it again and again).
                     if (systemMode &&
-                        Environment.Is64BitProcess)
+                        Environment.Is64BitProcess &&
+                        Assembly.GetEntryAssembly() == typeof(AppStartup).Assembly)
                     {
                         Process process = new Process();
                         ProcessStartInfo psi = new ProcessStartInfo();
