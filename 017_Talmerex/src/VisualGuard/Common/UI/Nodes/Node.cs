@@ -804,7 +804,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// Renames the node when it can be renamed and the new name is valid; saves the change.
+        /// Renames the node when it can be renamed and the new name is valid, through its Name (whose
+        /// setter a node overrides to store the name where it keeps it); saves the change.
         /// </summary>
         public virtual bool Rename(string newName)
         {
@@ -820,7 +821,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             {
                 return false;
             }
-            RenameWithoutChecking(newName, true);
+            this.Name = newName;
+            Save();
             return true;
         }
 

@@ -126,6 +126,28 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             }
         }
 
+        /// <summary>
+        /// Renames the node with the edited label; a refused name leaves the item as it was.
+        /// </summary>
+        protected override void OnAfterLabelEdit(LabelEditEventArgs e)
+        {
+            base.OnAfterLabelEdit(e);
+            if (e.CancelEdit || e.Label == null || e.Item < 0 || e.Item >= this.Items.Count)
+            {
+                return;
+            }
+            VGListViewItem item = this.Items[e.Item] as VGListViewItem;
+            if (item == null || item.Node == null || item.Node.IsDisposed)
+            {
+                return;
+            }
+            e.CancelEdit = true;
+            if (item.Node.Rename(e.Label))
+            {
+                item.UpdateDisplay();
+            }
+        }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);

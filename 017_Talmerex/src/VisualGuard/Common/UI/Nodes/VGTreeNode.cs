@@ -209,6 +209,10 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                         {
                             this.TreeView.Sort();
                         }
+                        if (this.node.AutoExpand && this.TreeView != null && !this.IsExpanded)
+                        {
+                            Expand();
+                        }
                     }
                     break;
                 case NodeChangedAction.Remove:

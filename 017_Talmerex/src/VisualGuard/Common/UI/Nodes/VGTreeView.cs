@@ -130,9 +130,23 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                 this.currentMenu.Dispose();
             }
             this.currentMenu = NodeContextMenu.Build(items, OnToolStripItemRegistered);
-            if (this.DisplayContextMenu)
+        }
+
+        /// <summary>
+        /// Shows the context menu of the selected node (built again, so it follows the node's
+        /// state) at the given point of the tree.
+        /// </summary>
+        private void ShowContextMenu(Point location)
+        {
+            Node node = this.SelectedNode;
+            if (!this.DisplayContextMenu || node == null || node.IsDisposed)
             {
-                this.ContextMenuStrip = this.currentMenu;
+                return;
+            }
+            RefreshContextMenu(node);
+            if (this.currentMenu != null && this.currentMenu.Items.Count > 0)
+            {
+                this.currentMenu.Show(this, location);
             }
         }
 
@@ -153,19 +167,30 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             base.OnNodeMouseClick(e);
         }
 
+        /// <summary>
+        /// A right click selects the item under the mouse first, so the menu is that node's.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                TreeNode hit = GetNodeAt(e.Location);
+                if (hit != null && hit != base.SelectedNode)
+                {
+                    base.SelectedNode = hit;
+                }
+            }
+            base.OnMouseDown(e);
+        }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right && this.DisplayContextMenu)
+            if (e.Button == MouseButtons.Right)
             {
-                Node node = this.SelectedNode;
                 TreeNode hit = GetNodeAt(e.Location);
-                if (node != null && hit != null && hit == base.SelectedNode)
+                if (hit != null && hit == base.SelectedNode)
                 {
-                    RefreshContextMenu(node);
-                    if (this.currentMenu != null && this.currentMenu.Items.Count > 0)
-                    {
-                        this.currentMenu.Show(this, e.Location);
-                    }
+                    ShowContextMenu(e.Location);
                 }
             }
             base.OnMouseUp(e);
@@ -268,6 +293,12 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             else if (e.KeyData == Keys.F2 && this.LabelEdit)
             {
                 node.MenuAction(Node.RenameAction);
+                e.Handled = true;
+            }
+            else if (e.KeyData == Keys.Apps || e.KeyData == (Keys.Shift | Keys.F10))
+            {
+                Rectangle bounds = base.SelectedNode == null ? Rectangle.Empty : base.SelectedNode.Bounds;
+                ShowContextMenu(new Point(bounds.Left, bounds.Bottom));
                 e.Handled = true;
             }
             else if (NodeContextMenu.RunShortcut(node.GetMenuItems(this.LabelEdit, this.GotoDefinitionEnabled), e.KeyData))
