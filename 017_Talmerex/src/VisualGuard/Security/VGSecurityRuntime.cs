@@ -207,7 +207,11 @@ namespace Talmerex.VisualGuard.Security
                 return path;
             }
             string folder = configurationFile == null ? AppDomain.CurrentDomain.BaseDirectory : Path.GetDirectoryName(Path.GetFullPath(configurationFile));
-            return Path.GetFullPath(Path.Combine(folder, path.Replace('\\', Path.DirectorySeparatorChar)));
+            string resolved = Path.GetFullPath(Path.Combine(folder, path.Replace('\\', Path.DirectorySeparatorChar)));
+            // A repository that is not beside the configuration file is looked for in the program's
+            // folder, where the repository data places a relative path.
+            string fromProgram = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.Replace('\\', Path.DirectorySeparatorChar)));
+            return !VGFileRepositoryStorage.Exists(resolved) && VGFileRepositoryStorage.Exists(fromProgram) ? fromProgram : resolved;
         }
 
         /// <summary>
