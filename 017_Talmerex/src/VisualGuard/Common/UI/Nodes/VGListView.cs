@@ -126,6 +126,23 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             }
         }
 
+        private static readonly bool runsOnMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// Under Mono a click on the selected item begins editing its label at once, and ending that
+        /// edit lets the rest of the click run first: the list then fails in the middle of the click.
+        /// There, labels are edited with F2 (or the node's Rename command), not by a click.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (runsOnMono && this.LabelEdit && this.IsHandleCreated)
+            {
+                this.LabelEdit = false;
+                BeginInvoke(new MethodInvoker(delegate { this.LabelEdit = true; }));
+            }
+            base.OnMouseDown(e);
+        }
+
         /// <summary>
         /// Renames the node with the edited label; a refused name leaves the item as it was.
         /// </summary>
@@ -206,6 +223,11 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             else if (e.KeyData == Keys.Delete && this.DeleteActionEnabled)
             {
                 node.MenuAction(Node.RemoveNodeAction);
+                e.Handled = true;
+            }
+            else if (e.KeyData == Keys.F2 && this.LabelEdit && node.IsRenamable)
+            {
+                this.SelectedItems[0].BeginEdit();
                 e.Handled = true;
             }
         }
