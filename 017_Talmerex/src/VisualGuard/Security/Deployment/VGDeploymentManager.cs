@@ -65,11 +65,13 @@ namespace Talmerex.VisualGuard.Security.Deployment
             VGDeploymentPackage package = Package(new VGApplication[0], VGApplicationOverwriteOptions.Never, VGApplicationDeploymentMode.Merge, overwrite, options);
             package.Parameters = parameters;
             package.Header = Clone(Storage.Header);
-            // The licence, its serial numbers and the token key stay with their repository.
+            // The licence, its serial numbers, the token key, the encryption keys and the migration code stay with their repository.
             package.Header.LicenseRequestInfo = null;
             package.Header.SerialNumber = string.Empty;
             package.Header.MFASerialNumber = string.Empty;
             package.Header.TokenKey = null;
+            package.Header.Cryptography = null;
+            package.Header.MigrationCode = null;
             if (Has(parameters, Actions.VGDeployParametersRepositoryAction.RepositoryParameter.Users))
             {
                 package.Users.AddRange(Storage.Users.Select(Clone));
