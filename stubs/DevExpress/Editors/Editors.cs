@@ -143,7 +143,7 @@ namespace DevExpress.XtraEditors
             if (Inner != null && !Inner.Focused && Inner.CanFocus) { Inner.Focus(); return; }
         }
 
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (Inner != null) Inner.BackColor = BackColor; }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (Inner != null) Inner.BackColor = BackColor.A == 255 ? BackColor : Color.Empty; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); if (Inner != null) Inner.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (Inner != null) Inner.Font = Font; }
 
