@@ -30,7 +30,8 @@ namespace Talmerex.VisualGuard.Security.PowerServer.AppHelper
     public enum VGPSRACMode
     {
         Silence = 0,
-        Debug = 1
+        Debug = 1,
+        Normal = 2
     }
 
     internal sealed class VGPSConstants
