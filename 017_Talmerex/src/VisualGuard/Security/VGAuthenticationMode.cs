@@ -56,6 +56,7 @@ namespace Talmerex.VisualGuard.Security
         OAuth = 131072,
         OAuth2 = OAuth,
         Other = 262144,
+        UserDefinitionOrActiveDirectoryImport = Other,
         Unique = 524288,
         Manual = 1048576,
         Validation = 2097152,

@@ -27,6 +27,20 @@ namespace Talmerex.VisualGuard.Security
         Canceled = 2048,
         NoGrantedRoles = 4096,
         FailedUserAuthenticationModeIsNotValid = 8192,
-        UnauthorizedInRepository = 16384
+        UnauthorizedInRepository = 16384,
+        UpdatePasswordRequested = MustChangePasswordAtNextLogon,
+        OTPRequestSendingFailed = 32768,
+        UserDisabled = 65536,
+        PermanentlyLocked = 131072,
+        UserNotFoundInCustomIdentityModule = 262144,
+        InvalidPassword = 524288,
+        InvalidSecureCode = 1048576,
+        LinkOTPRequestTimedOut = 2097152,
+        EmailNotFoundForUser = 4194304,
+        MobileNotFoundForUser = 8388608,
+        UserAccountDuplicateEmail = 16777216,
+        MFALinkEmailOrSMSRequestTransmissionFailure = 33554432,
+        MFAAuthenticationRequired = 67108864,
+        MFAEnrollmentRequired = 134217728
     }
 }

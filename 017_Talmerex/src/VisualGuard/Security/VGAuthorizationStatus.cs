@@ -14,6 +14,10 @@ namespace Talmerex.VisualGuard.Security
         NoRoleAvailable = NoRolesFound,
         UsingDefaultRole = 8,
         MultipleRoleDefinitionFailure = 16,
-        UserRolesNotSelected = 32
+        UserRolesNotSelected = 32,
+        Evaluated = 64,
+        ObjectAuthorizationNotYetEvaluated = 128,
+        RoleGranted = 256,
+        RoleRefused = Canceled
     }
 }

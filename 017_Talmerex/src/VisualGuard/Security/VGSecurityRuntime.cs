@@ -339,6 +339,50 @@ namespace Talmerex.VisualGuard.Security
         }
 
         /// <summary>
+        /// Answers a logon request. When the password must be changed first, the answer goes to the
+        /// handlers of <see cref="VGAuthenticationResponse"/> (a login dialog asks for the new password
+        /// and marks the answer valid once it is changed), and the user's security is then loaded.
+        /// A second-factor step needs the MFA service, which a file repository does not have.
+        /// </summary>
+        public Talmerex.VisualGuard.Security.Authentication.VGAuthenticationResponse Authenticate(VGAuthenticationRequest request)
+        {
+            if (request == null)
+            {
+                throw new ArgumentNullException(nameof(request));
+            }
+            Talmerex.VisualGuard.Security.Authentication.VGAuthenticationResponse response;
+            if (request.Credential is Talmerex.VisualGuard.Security.Common.Securistic.VGMFACredentialRequest)
+            {
+                response = new Talmerex.VisualGuard.Security.Authentication.VGAuthenticationResponse(VGAuthenticationStatus.Failure | VGAuthenticationStatus.MFALinkEmailOrSMSRequestTransmissionFailure);
+            }
+            else
+            {
+                response = Authenticate(request.Credential);
+                if ((response.Status & VGAuthenticationStatus.MustChangePasswordAtNextLogon) == VGAuthenticationStatus.MustChangePasswordAtNextLogon)
+                {
+                    VGAuthenticationResponse?.Invoke(this, new VGAuthenticationResponseEventArgs(response));
+                    if (!response.IsFailed)
+                    {
+                        VGAuthorizationState authorization = LoadSecurity(request.Credential.UserName, request.Credential.AuthenticationMode, true);
+                        response.Status = !authorization.IsFailed ? VGAuthenticationStatus.Success
+                            : VGAuthenticationStatus.Failure | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
+                    }
+                }
+            }
+            AuthenticationState = new VGAuthenticationState(response.Status);
+            return response;
+        }
+
+        /// <summary>Raised by <see cref="Authenticate(VGAuthenticationRequest)"/> when the user must change his password before going on.</summary>
+        public event VGAuthenticationResponseEventHandler VGAuthenticationResponse;
+
+        /// <summary>For the choice of the groups a session is bound to.</summary>
+        public event VGGroupsLoadingEventHandler GroupsLoading;
+
+        /// <summary>For a repository reached over a network, whose users' security is kept for logons without it (a file repository is always at hand).</summary>
+        public event Talmerex.VisualGuard.Security.OfflineMode.VGUnableToSaveOffline UnableToSaveOffline;
+
+        /// <summary>
         /// A token, valid for an hour, that a service on the same repository accepts as the
         /// principal's password (see <see cref="AuthenticateWithToken"/>).
         /// </summary>

@@ -10,7 +10,7 @@ namespace Talmerex.VisualGuard.Security.Membership
     /// and the permissions granted to it, with the attribute values of each grant.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class VGRole : VGIPermissionAuditSupported, VGIDocumentationMembershipObject
+    public class VGRole : VGIPermissionAuditSupported, VGIDocumentationMembershipObject, VGGrantedRole
     {
         public VGRole()
         {

@@ -1,0 +1,4 @@
+namespace Talmerex.VisualGuard.Security
+{
+    public delegate void VGGroupsLoadingEventHandler(object sender, VGGroupsLoadingEventArgs args);
+}
