@@ -7,6 +7,7 @@ namespace Talmerex.VisualGuard.Security.WPF
     using Talmerex.VisualGuard.Security.App;
     using Talmerex.VisualGuard.Security.Membership;
     using Talmerex.VisualGuard.Security.AuthenticationModule;
+    using Talmerex.VisualGuard.Security.Authentication;
     using Talmerex.VisualGuard.Security.Common;
     using Talmerex.VisualGuard.Security.WPF.UIHelper;
 

@@ -11,6 +11,7 @@ using Talmerex.VisualGuard.Security.IdentityModule.ModuleOptions;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.OfflineMode;
 using Talmerex.VisualGuard.Security.Permission;
+using Talmerex.VisualGuard.Security.Service;
 using Talmerex.VisualGuard.Security.WPF.MFA;
 using Talmerex.VisualGuard.Security.WPF.UIHelper;
 using Talmerex.VisualGuard.Security.VGMFAService.Entity;
@@ -787,7 +788,7 @@ namespace Talmerex.VisualGuard.Security.WPF
                             // the user answers.
                             if (!this.Dispatcher.CheckAccess())
                             {
-                                this.Dispatcher.Invoke((Action)delegate ()
+                                this.Dispatcher.Invoke((System.Action)delegate ()
                                 {
                                     VGRoleSelectionForm selectionForm = new VGRoleSelectionForm();
                                     selectionForm.Roles = args.Roles;
@@ -871,7 +872,7 @@ namespace Talmerex.VisualGuard.Security.WPF
                             // Cancelling it keeps the original group list.
                             if (!this.Dispatcher.CheckAccess())
                             {
-                                this.Dispatcher.Invoke((Action)delegate ()
+                                this.Dispatcher.Invoke((System.Action)delegate ()
                                 {
                                     VGGroupSelectionForm form = new VGGroupSelectionForm(new List<VGContextualGroup>(args.SelectedContextualGroups), application.GroupSelectionMode);
                                     Boolean? reslt = form.ShowDialog();

@@ -1,4 +1,5 @@
 using Talmerex.VisualGuard.Security.AuthenticationModule;
+using Talmerex.VisualGuard.Security.Authentication;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.IdentityModule;
 using Talmerex.VisualGuard.Security.IdentityModule.ModuleOptions;

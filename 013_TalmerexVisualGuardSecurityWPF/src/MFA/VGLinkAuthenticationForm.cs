@@ -156,7 +156,7 @@ namespace Talmerex.VisualGuard.Security.WPF.MFA
             }
             if (!this.Dispatcher.CheckAccess())
             {
-                this.Dispatcher.Invoke(new Action(() =>
+                this.Dispatcher.Invoke(new System.Action(() =>
                 {
                     // DialogResult can only be set while the window is shown as a dialog. The
                     // IsLoaded check skips that once the window has closed.
@@ -387,7 +387,7 @@ namespace Talmerex.VisualGuard.Security.WPF.MFA
                     // StartTimeout runs on the thread pool, so label updates have to be marshalled
                     // to the UI thread.
                     if (!this.Dispatcher.CheckAccess())
-                        this.Dispatcher.Invoke(new Action(() =>
+                        this.Dispatcher.Invoke(new System.Action(() =>
                         {
                             this.lblLinkTimout.Visibility = Visibility.Visible;
                             lblLinkTimout.Text = string.Format("Timeout:{0}", count);
@@ -503,7 +503,7 @@ namespace Talmerex.VisualGuard.Security.WPF.MFA
                 }
 
                 if (!this.Dispatcher.CheckAccess())
-                    this.Dispatcher.Invoke(new Action(() =>
+                    this.Dispatcher.Invoke(new System.Action(() =>
                     {
                         lblLinkTimout.Text = string.Format("Timeout:0");
                         this.lblLinkTimout.Visibility = Visibility.Collapsed;
@@ -523,7 +523,7 @@ namespace Talmerex.VisualGuard.Security.WPF.MFA
         private void EnableDisableControl(Control control, bool isEnabled)
         {
             if (!this.Dispatcher.CheckAccess())
-                this.Dispatcher.Invoke(new Action(() =>
+                this.Dispatcher.Invoke(new System.Action(() =>
                 {
                     control.IsEnabled = isEnabled;
                 }));

@@ -13,6 +13,12 @@ namespace Talmerex.VisualGuard.Security
             Mode = mode;
         }
 
+        /// <summary>The identity of a name that has no repository account matched to it (e.g. a failed logon).</summary>
+        public VGIdentity(string name, VGAuthenticationMode mode, bool isAuthenticated)
+            : this(name, Guid.Empty, mode)
+        {
+        }
+
         public string Name { get; }
         public Guid UserId { get; }
         public VGAuthenticationMode Mode { get; }

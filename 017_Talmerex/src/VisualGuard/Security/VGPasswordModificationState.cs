@@ -15,6 +15,8 @@ namespace Talmerex.VisualGuard.Security
         public bool OldPasswordDoesNotMatch => Has(VGPasswordModificationStatus.OldPasswordDoesNotMatch);
         public bool PasswordConfirmationDoesNotMatch => Has(VGPasswordModificationStatus.PasswordConfirmationDoesNotMatch);
         public bool NewPasswordDoesNotPassValidation => Has(VGPasswordModificationStatus.NewPasswordDoesNotPassValidation);
+        /// <summary>The next wrong old password locks the account.</summary>
+        public bool IsLastBadLogin => Has(VGPasswordModificationStatus.LastBadLogin);
         public override string ToString() => Status.ToString();
     }
 }

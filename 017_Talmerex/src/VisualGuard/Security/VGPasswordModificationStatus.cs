@@ -13,6 +13,8 @@ namespace Talmerex.VisualGuard.Security
         PasswordConfirmationDoesNotMatch = 8,
         NewPasswordDoesNotPassValidation = 16,
         UserNotFound = 32,
+        Unknown = 64,
+        LastBadLogin = 128,
         /// <summary>Same as <see cref="Success"/>.</summary>
         PasswordChanged = Success,
         /// <summary>Same as <see cref="UserAccountLockedOut"/>.</summary>

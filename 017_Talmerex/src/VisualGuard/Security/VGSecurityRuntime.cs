@@ -373,6 +373,26 @@ namespace Talmerex.VisualGuard.Security
             return response;
         }
 
+        /// <summary>
+        /// Logon through an ADFS server (as the account running the program, or by name and
+        /// password). The security token exchange with ADFS (WS-Trust) is not part of this runtime,
+        /// so such a logon is refused as a mode this runtime cannot check.
+        /// </summary>
+        public VGAuthenticationResult Authenticate(VGAdfsServer adfsServer)
+        {
+            return Authenticate(adfsServer, null, null);
+        }
+
+        public VGAuthenticationResult Authenticate(VGAdfsServer adfsServer, string userName, string password)
+        {
+            if (adfsServer == null)
+            {
+                throw new ArgumentNullException(nameof(adfsServer));
+            }
+            AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.FailedUserAuthenticationModeIsNotValid);
+            return new VGAuthenticationResult(AuthenticationState);
+        }
+
         /// <summary>Raised by <see cref="Authenticate(VGAuthenticationRequest)"/> when the user must change his password before going on.</summary>
         public event VGAuthenticationResponseEventHandler VGAuthenticationResponse;
 

@@ -6,7 +6,7 @@ namespace Talmerex.VisualGuard.Security.App
         None = 0,
         Single = 1,
         Multiple = 2,
-        Extended = Multiple,
+        Extended = 4,
         AllGroupsShortCut = 3
     }
 }

@@ -106,6 +106,7 @@ namespace Talmerex.VisualGuard.Security.VGMFAService.Entity
 		None = 0,
 		SMS = 1,
 		Email = 2,
+		EMAIL = Email,
 		Whatsapp = 3,
 		MicrosoftAuth = 4,
 		MicrosoftAuthenticator = MicrosoftAuth,
