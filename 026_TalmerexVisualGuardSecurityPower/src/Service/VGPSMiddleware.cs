@@ -51,12 +51,13 @@ namespace Talmerex.VisualGuard.Security.PowerServer.Service
                                     context.Response.Body, Encoding.UTF8, true, 1024, true))
                         {
                             var respString = reader.ReadToEndAsync().Result;
-                            var jObject = (JObject)JsonConvert.DeserializeObject(respString);
-                            if (jObject.Property("content") != null && jObject.Property("content").Value.HasValues)
+                            //a refused request has no data to clean up (its response may have no body)
+                            var jObject = string.IsNullOrWhiteSpace(respString) ? null : JsonConvert.DeserializeObject(respString) as JObject;
+                            if (jObject != null && jObject.Property("content") != null && jObject.Property("content").Value.HasValues)
                             {
                                 jObject.Property("content").Remove();
                             }
-                            respString = jObject.ToString();
+                            respString = jObject == null ? respString : jObject.ToString();
                             var customReponse = new MemoryStream(Encoding.UTF8.GetBytes(respString));
                             context.Response.Body.Seek(0, SeekOrigin.Begin);
                             await customReponse.CopyToAsync(originalBodyStream);
