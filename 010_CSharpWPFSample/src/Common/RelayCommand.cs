@@ -11,6 +11,11 @@ namespace CSharpWPFSample.Common
         private readonly Action<object> execute;
         private readonly Predicate<object> canExecute;
 
+        public RelayCommand(Action<object> executeDeleage)
+            : this(executeDeleage, null)
+        {
+        }
+
         public RelayCommand(Action<object> executeDeleage, Predicate<object> canExecuteDeleage)
         {
             execute = executeDeleage;

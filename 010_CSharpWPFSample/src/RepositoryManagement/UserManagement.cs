@@ -33,10 +33,10 @@ namespace CSharpWPFSample.RepositoryManagement
         /// </summary>
         public static bool CreateUser(VGExtendedUser user, List<VGRole> lstRoles)
         {
-            VGMembershipCreateStatus status;
+            VGMembershipCreateStatus status = VGMembershipCreateStatus.Success;
             try
             {
-                VGMembershipUser tmpUser = VGSecurityManager.Runtime.Membership.CreateUser(user.UserName, user.Password, user.Email, user.PasswordQuestion, user.PasswordAnswer, user.IsApproved, user.Comment, out status);
+                VGMembershipUser tmpUser = VGSecurityManager.Runtime.Membership.CreateUser(user.UserName, user.Password, user.Email, user.PasswordQuestion, user.PasswordAnswer, user.IsApproved, user.Comment, ref status);
 
                 if (status == VGMembershipCreateStatus.Success)
                     return true;               

@@ -7,6 +7,7 @@ using CSharpWPFSample.Common;
 using CSharpWPFSample.RepositoryManagement;
 using CSharpWPFSample.Views;
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Permission;
 using Sample.Common.DataManager;
 
 namespace CSharpWPFSample.ViewModels

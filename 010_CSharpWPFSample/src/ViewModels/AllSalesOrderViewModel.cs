@@ -3,6 +3,7 @@ using CSharpWPFSample.RepositoryManagement;
 using CSharpWPFSample.Views;
 using Talmerex.VisualGuard.NorthwindSample.Common.Data;
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Permission;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Security.Permissions;
 using System.Security;
 using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Permission;
 using System.Diagnostics;
 using CSharpWPFSample.RepositoryManagement;
 using Talmerex.VisualGuard.Security.WPF;

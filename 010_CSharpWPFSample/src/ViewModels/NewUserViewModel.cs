@@ -274,7 +274,7 @@ namespace CSharpWPFSample.ViewModels
         /// </summary>
         private void CreateUser()
         {
-            VGMembershipCreateStatus status;
+            VGMembershipCreateStatus status = VGMembershipCreateStatus.Success;
             try
             {
                 if (ValidateProperties())
@@ -295,7 +295,7 @@ namespace CSharpWPFSample.ViewModels
                         {
                             Email = "";
                         }
-                        VGMembershipUser user = VGMembership.CreateUser(UserName, Password, Email, PasswordQuestion, PasswordAnswer, isApproved, Comment, out status);
+                        VGMembershipUser user = VGMembership.CreateUser(UserName, Password, Email, PasswordQuestion, PasswordAnswer, isApproved, Comment, ref status);
                         if (status == VGMembershipCreateStatus.Success)
                         {
                             // Roles are saved only after a successful create; if this throws, the

@@ -8,6 +8,6 @@ namespace Talmerex.VisualGuard.Security.Permission
         Guid Id { get; }
         string Name { get; }
         Type ValueType { get; }
-        object Value { get; }
+        object Value { get; set; }
     }
 }
