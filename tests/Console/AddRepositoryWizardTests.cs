@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action.Design.Wizard;
@@ -42,6 +43,26 @@ namespace Program.Tests.Console
         public void FileRepositoryIsCreatedPageByPageAndBackRetracesTheWay()
         {
             Directory.CreateDirectory(folder);
+            // The creation runs on a background worker whose end comes back through this
+            // thread's message queue, pumped below.
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                CreateThroughTheWizard();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+
+            VGSecurityRuntime runtime = new VGSecurityRuntime(new VGFileRepositoryData("Created", folder));
+            Assert.Equal("Created", runtime.Repository.GetCurrentRepository().RepositoryName);
+            Assert.False(runtime.Authenticate("admin", "Secret123", VGAuthenticationMode.VisualGuard).IsFailed);
+        }
+
+        private void CreateThroughTheWizard()
+        {
             using (AddRepositoryWizard form = new AddRepositoryWizard(null, new RootNode(null), false))
             {
                 Wizard wizard = WizardSteps.Field<Wizard>(form, "wizard");
@@ -74,7 +95,7 @@ namespace Program.Tests.Console
                 while (wizard.Page.Name == "RepoCreationStatus" && clock.Elapsed < TimeSpan.FromSeconds(60))
                 {
                     Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
+                    Thread.Sleep(20);
                 }
                 Assert.Equal("RepositorReadyWizard", wizard.Page.Name);
                 Assert.False(wizard.BackEnabled);
@@ -82,10 +103,6 @@ namespace Program.Tests.Console
                 wizard.Next();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-
-            VGSecurityRuntime runtime = new VGSecurityRuntime(new VGFileRepositoryData("Created", folder));
-            Assert.Equal("Created", runtime.Repository.GetCurrentRepository().RepositoryName);
-            Assert.False(runtime.Authenticate("admin", "Secret123", VGAuthenticationMode.VisualGuard).IsFailed);
         }
     }
 
