@@ -152,7 +152,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 			var parent = Parent as RootNode;
 			if (parent != null)
 			{
-				parent.DefaultRepository = null;
+				parent.DefaultRepository = this;
 			}
 			else
 			{
