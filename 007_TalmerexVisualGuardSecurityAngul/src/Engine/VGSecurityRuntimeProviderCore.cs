@@ -56,16 +56,7 @@ namespace Talmerex.VisualGuard.Security.Angular.Engine
                 return runtime;
             }
 
-            VGToken vgToken;
-            try
-            {
-                vgToken = JsonConvert.DeserializeObject<VGToken>(Encoding.UTF8.GetString(Convert.FromBase64String(token)));
-            }
-            catch (Exception ex)
-            {
-                VGTrace.TraceException(new InvalidOperationException("VGSecurityRuntimeProviderCore > the VGToken header is not a session token", ex));
-                return null;
-            }
+            VGToken vgToken = ReadToken(token);
             if (vgToken == null || string.IsNullOrEmpty(vgToken.Data))
             {
                 return null;
@@ -83,9 +74,24 @@ namespace Talmerex.VisualGuard.Security.Angular.Engine
             return runtime;
         }
 
+        /// <summary>Keeps the runtime for the requests with the token, until the session token expires.</summary>
         internal void SetInCache(string token, VGSecurityRuntime runtime)
         {
-            cache.Set(token, runtime);
+            VGToken vgToken = ReadToken(token);
+            cache.Set(token, runtime, vgToken == null ? DateTime.MinValue : VGAuthenticationToken.GetExpiry(vgToken.Data));
+        }
+
+        private static VGToken ReadToken(string token)
+        {
+            try
+            {
+                return JsonConvert.DeserializeObject<VGToken>(Encoding.UTF8.GetString(Convert.FromBase64String(token)));
+            }
+            catch (Exception ex)
+            {
+                VGTrace.TraceException(new InvalidOperationException("VGSecurityRuntimeProviderCore > the VGToken header is not a session token", ex));
+                return null;
+            }
         }
     }
 }

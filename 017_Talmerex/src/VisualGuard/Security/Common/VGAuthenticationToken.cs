@@ -48,6 +48,18 @@ namespace Talmerex.VisualGuard.Security.Common
             return difference == 0;
         }
 
+        /// <summary>When the token expires (UTC); DateTime.MinValue for a text that is not a token.</summary>
+        public static DateTime GetExpiry(string token)
+        {
+            string[] parts = IsToken(token) ? token.Substring(Prefix.Length).Split('.') : new string[0];
+            long ticks;
+            if (parts.Length != 3 || !long.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out ticks) || ticks > DateTime.MaxValue.Ticks)
+            {
+                return DateTime.MinValue;
+            }
+            return new DateTime(ticks, DateTimeKind.Utc);
+        }
+
         private static string Sign(string payload, string key)
         {
             using (HMACSHA256 hmac = new HMACSHA256(Convert.FromBase64String(key)))

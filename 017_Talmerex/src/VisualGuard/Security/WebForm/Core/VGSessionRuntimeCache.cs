@@ -5,12 +5,20 @@ namespace Talmerex.VisualGuard.Security.WebForm.Core
 {
     /// <summary>
     /// The runtimes of the users logged on to a web site, each kept under the session token its
-    /// client sends with every request. An entry not used for the sliding duration is dropped.
+    /// client sends with every request. An entry not used for the sliding duration, or past the
+    /// expiry given with it, is dropped.
     /// </summary>
     public class VGSessionRuntimeCache
     {
         private readonly object sync = new object();
-        private readonly Dictionary<string, KeyValuePair<VGSecurityRuntime, DateTime>> entries = new Dictionary<string, KeyValuePair<VGSecurityRuntime, DateTime>>(StringComparer.Ordinal);
+        private readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>(StringComparer.Ordinal);
+
+        private sealed class Entry
+        {
+            public VGSecurityRuntime Runtime;
+            public DateTime LastUse;
+            public DateTime Expires;
+        }
 
         public VGSessionRuntimeCache(TimeSpan slidingExpiration)
         {
@@ -34,18 +42,21 @@ namespace Talmerex.VisualGuard.Security.WebForm.Core
             lock (sync)
             {
                 RemoveExpired(now);
-                KeyValuePair<VGSecurityRuntime, DateTime> entry;
+                Entry entry;
                 if (!entries.TryGetValue(token, out entry))
                 {
                     return null;
                 }
-                entries[token] = new KeyValuePair<VGSecurityRuntime, DateTime>(entry.Key, now + SlidingExpiration);
-                return entry.Key;
+                entry.LastUse = now;
+                return entry.Runtime;
             }
         }
 
         /// <summary>Keeps the runtime under the token (a null runtime removes the entry).</summary>
-        public void Set(string token, VGSecurityRuntime runtime)
+        public void Set(string token, VGSecurityRuntime runtime) => Set(token, runtime, DateTime.MaxValue);
+
+        /// <summary>Keeps the runtime under the token until the expiry (UTC) at the latest.</summary>
+        public void Set(string token, VGSecurityRuntime runtime, DateTime expiresUtc)
         {
             if (string.IsNullOrEmpty(token))
             {
@@ -59,7 +70,7 @@ namespace Talmerex.VisualGuard.Security.WebForm.Core
                 }
                 else
                 {
-                    entries[token] = new KeyValuePair<VGSecurityRuntime, DateTime>(runtime, DateTime.UtcNow + SlidingExpiration);
+                    entries[token] = new Entry { Runtime = runtime, LastUse = DateTime.UtcNow, Expires = expiresUtc };
                 }
             }
         }
@@ -69,9 +80,9 @@ namespace Talmerex.VisualGuard.Security.WebForm.Core
         private void RemoveExpired(DateTime now)
         {
             List<string> expired = new List<string>();
-            foreach (KeyValuePair<string, KeyValuePair<VGSecurityRuntime, DateTime>> entry in entries)
+            foreach (KeyValuePair<string, Entry> entry in entries)
             {
-                if (entry.Value.Value <= now)
+                if (entry.Value.Expires <= now || now - entry.Value.LastUse >= SlidingExpiration)
                 {
                     expired.Add(entry.Key);
                 }
