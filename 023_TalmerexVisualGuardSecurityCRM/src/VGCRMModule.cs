@@ -833,7 +833,7 @@ namespace Talmerex.VisualGuard.Security.CRM
 		/// </summary>
 		private OrganizationServiceProxy _serviceProxy;
 		private Guid _masterAdminRoleId = new Guid("5689cb14-fe04-4a93-a930-23f53e7184fa");
-		Configuration config = null;
+		ServerConnection.Configuration config = null;
 		string _domain = string.Empty;
 		string _userName = string.Empty;
 		string _firstName = string.Empty;

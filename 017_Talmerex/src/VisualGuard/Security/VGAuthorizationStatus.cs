@@ -18,6 +18,8 @@ namespace Talmerex.VisualGuard.Security
         Evaluated = 64,
         ObjectAuthorizationNotYetEvaluated = 128,
         RoleGranted = 256,
-        RoleRefused = Canceled
+        RoleRefused = Canceled,
+        /// <summary>Nothing refused so far (the start state of a web module's authentication).</summary>
+        Enabled = Success
     }
 }

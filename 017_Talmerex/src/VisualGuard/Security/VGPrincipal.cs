@@ -54,6 +54,27 @@ namespace Talmerex.VisualGuard.Security
 
         public bool IsInRole(Guid roleId) => Roles.Any(r => r.RepositoryId == roleId);
 
+        /// <summary>
+        /// True when one of the roles has this id; with allApplications, also when the account holds the
+        /// role in any application of the repository of the current runtime (directly or through a group),
+        /// such as the administration console's roles.
+        /// </summary>
+        public bool IsInRole(Guid roleId, bool allApplications)
+        {
+            if (IsInRole(roleId) || !allApplications)
+            {
+                return IsInRole(roleId);
+            }
+            VGIdentity identity = Identity as VGIdentity;
+            if (identity == null || identity.UserId == Guid.Empty)
+            {
+                return false;
+            }
+            VGSecurityRuntime runtime = VGSecurityManager.Runtime;
+            VGMembershipUser user = runtime.Membership.GetUserById(identity.UserId);
+            return user != null && runtime.Roles.GetAllRolesForUser(user).Any(r => r.RepositoryId == roleId);
+        }
+
         public bool HasPermission(Guid permissionId) => GetPermission(permissionId) != null;
 
         public bool HasPermission(string permissionName) => GetPermission(permissionName) != null;

@@ -105,6 +105,9 @@ namespace Talmerex.VisualGuard.Security
             }
         }
 
+        /// <summary>Whether web modules apply the security actions to each page they serve.</summary>
+        public static bool AllowAutomaticInterception { get; set; } = true;
+
         public static VGIPrincipal Principal => Runtime.Principal;
 
         public static bool LogEnabled => Runtime.LogEnabled;

@@ -465,6 +465,39 @@ namespace Talmerex.VisualGuard.Security
             return LoadSecurity(user, vgIdentity != null && vgIdentity.Mode != VGAuthenticationMode.None ? vgIdentity.Mode : user.AuthenticationMode);
         }
 
+        /// <summary>
+        /// Loads the security of an identity authenticated by a web host: a session token's identity
+        /// (<see cref="Talmerex.VisualGuard.Security.Token.VGTokenIdentity"/>) by its token, any other
+        /// by its account. The details of the client's request are not kept by a file repository.
+        /// </summary>
+        public VGAuthorizationState LoadSecurity(System.Security.Principal.IIdentity identity, object authenticationDetails, object authenticationResponse)
+        {
+            Talmerex.VisualGuard.Security.Token.VGTokenIdentity tokenIdentity = identity as Talmerex.VisualGuard.Security.Token.VGTokenIdentity;
+            if (tokenIdentity == null)
+            {
+                return LoadSecurity(identity, authenticationResponse);
+            }
+            string data = tokenIdentity.Token == null ? null : tokenIdentity.Token.Data;
+            VGMembershipUser user = Storage.FindUser(VGAuthenticationToken.GetUserId(data));
+            if (user == null || user.IsLockedOut || !VGAuthenticationToken.Verify(data, user.Id, GetCommunicationKey()))
+            {
+                return new VGAuthorizationState(VGAuthorizationStatus.Failure);
+            }
+            return LoadSecurity(user, user.AuthenticationMode);
+        }
+
+        /// <summary>Loads the security of the account with this name, authenticated by the host (its own authentication mode).</summary>
+        public VGAuthorizationState LoadSecurity(string userName)
+        {
+            return LoadSecurity(new VGIdentity(userName, Guid.Empty, VGAuthenticationMode.None), null);
+        }
+
+        /// <summary>Whether the runtime secures the program; a host turns it off to let everything through.</summary>
+        public bool Enabled { get; set; } = true;
+
+        /// <summary>Locks a runtime shared by the requests of a web host while a request loads its security.</summary>
+        public object SyncRoot { get; } = new object();
+
         /// <summary>Loads the security of the principal a session token was made for (by a runtime on the same repository).</summary>
         public VGAuthorizationState LoadSecurity(VGToken token)
         {

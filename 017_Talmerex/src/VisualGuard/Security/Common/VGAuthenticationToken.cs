@@ -48,6 +48,14 @@ namespace Talmerex.VisualGuard.Security.Common
             return difference == 0;
         }
 
+        /// <summary>The user id the token was made for; Guid.Empty for a text that is not a token.</summary>
+        public static Guid GetUserId(string token)
+        {
+            string[] parts = IsToken(token) ? token.Substring(Prefix.Length).Split('.') : new string[0];
+            Guid userId;
+            return parts.Length == 3 && Guid.TryParseExact(parts[0], "N", out userId) ? userId : Guid.Empty;
+        }
+
         /// <summary>When the token expires (UTC); DateTime.MinValue for a text that is not a token.</summary>
         public static DateTime GetExpiry(string token)
         {

@@ -9,6 +9,9 @@ namespace Talmerex.VisualGuard.Security.Common
         {
         }
 
+        /// <summary>What the web modules read from the site's configuration once (pages without security, CRM server).</summary>
+        public Talmerex.VisualGuard.Security.CraftSystem.Cache.SubCache.VGCraftWebCache WebCache { get; } = new Talmerex.VisualGuard.Security.CraftSystem.Cache.SubCache.VGCraftWebCache();
+
         /// <summary>A time of the repository in the local time of this computer.</summary>
         public DateTime GetLocalTime(DateTime value)
         {

@@ -15,6 +15,12 @@ namespace Talmerex.VisualGuard.Security.Common
             Data = data;
         }
 
+        /// <summary>A token known by its signed text only (as a web client sends it back); its user is found from the text.</summary>
+        public VGToken(string data)
+        {
+            Data = data;
+        }
+
         public string UserName { get; }
 
         /// <summary>The signed token text.</summary>
