@@ -130,23 +130,9 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                 this.currentMenu.Dispose();
             }
             this.currentMenu = NodeContextMenu.Build(items, OnToolStripItemRegistered);
-        }
-
-        /// <summary>
-        /// Shows the context menu of the selected node (built again, so it follows the node's
-        /// state) at the given point of the tree.
-        /// </summary>
-        private void ShowContextMenu(Point location)
-        {
-            Node node = this.SelectedNode;
-            if (!this.DisplayContextMenu || node == null || node.IsDisposed)
+            if (this.DisplayContextMenu)
             {
-                return;
-            }
-            RefreshContextMenu(node);
-            if (this.currentMenu != null && this.currentMenu.Items.Count > 0)
-            {
-                this.currentMenu.Show(this, location);
+                this.ContextMenuStrip = this.currentMenu;
             }
         }
 
@@ -168,7 +154,9 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// A right click selects the item under the mouse first, so the menu is that node's.
+        /// A right click selects the item under the mouse first and builds its context menu afresh
+        /// (the node's state may have changed since it was selected); the tree shows that menu when
+        /// the button is released.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
@@ -179,21 +167,13 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                 {
                     base.SelectedNode = hit;
                 }
-            }
-            base.OnMouseDown(e);
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Right)
-            {
-                TreeNode hit = GetNodeAt(e.Location);
-                if (hit != null && hit == base.SelectedNode)
+                Node node = this.SelectedNode;
+                if (hit != null && node != null && !node.IsDisposed)
                 {
-                    ShowContextMenu(e.Location);
+                    RefreshContextMenu(node);
                 }
             }
-            base.OnMouseUp(e);
+            base.OnMouseDown(e);
         }
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
@@ -293,12 +273,6 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             else if (e.KeyData == Keys.F2 && this.LabelEdit)
             {
                 node.MenuAction(Node.RenameAction);
-                e.Handled = true;
-            }
-            else if (e.KeyData == Keys.Apps || e.KeyData == (Keys.Shift | Keys.F10))
-            {
-                Rectangle bounds = base.SelectedNode == null ? Rectangle.Empty : base.SelectedNode.Bounds;
-                ShowContextMenu(new Point(bounds.Left, bounds.Bottom));
                 e.Handled = true;
             }
             else if (NodeContextMenu.RunShortcut(node.GetMenuItems(this.LabelEdit, this.GotoDefinitionEnabled), e.KeyData))
