@@ -10,6 +10,7 @@ namespace Program.Tests.CommonUI
     /// The rules of the console's tree: children added and removed, renames, links, and the tree
     /// items that follow the nodes.
     /// </summary>
+    [Collection("Console windows")]
     public class NodeTests : IDisposable
     {
         private readonly RecordingDialogs dialogs = new RecordingDialogs();

@@ -1,0 +1,27 @@
+using Talmerex.VisualGuard.Security.Role;
+using Xunit;
+
+namespace Program.Tests.Console
+{
+    /// <summary>
+    /// Logging on to a repository from the console: the repository node's runtime refuses a wrong
+    /// password and lets the repository's administrator in with his own.
+    /// </summary>
+    [Collection("Console windows")]
+    public class ConnectRepositoryTests
+    {
+        [Fact]
+        public void NorthwindAdministratorIsRefusedAWrongPasswordAndConnectsWithHisOwn()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                Assert.True(scene.Connect("jsmith", "wrong").IsFailed);
+                Assert.False(scene.Repository.IsConnected);
+
+                Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
+                Assert.True(scene.Repository.IsConnected);
+                Assert.True(scene.Repository.CreateRuntime().Principal.IsInRole(VGRoleId.MasterAdministratorRole.RoleId));
+            }
+        }
+    }
+}
