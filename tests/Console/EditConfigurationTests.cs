@@ -15,6 +15,7 @@ namespace Program.Tests.Console
     /// The configuration editor (File > Edit Configuration) writes a repository it edited and the
     /// removal of another to the configuration file it opened.
     /// </summary>
+    [Collection("Console windows")]
     public class EditConfigurationTests : IDisposable
     {
         private readonly string configuration = Path.Combine(Path.GetTempPath(), "vgeditconfig-" + Guid.NewGuid().ToString("N") + ".config");

@@ -14,6 +14,7 @@ namespace Program.Tests.Console
     /// The language chosen in the console's options is saved as the console's start reads it, and
     /// a console started in that language offers it as the one in use.
     /// </summary>
+    [Collection("Console windows")]
     public class OptionFormTests : IDisposable
     {
         private readonly string previousStorage = VGApplicationStorage.FileName;

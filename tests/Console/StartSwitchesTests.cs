@@ -16,6 +16,7 @@ namespace Program.Tests.Console
     /// A console started with /R (its tree's root not allowed to edit the repositories) does not
     /// write a repository added to its tree into its configuration file.
     /// </summary>
+    [Collection("Console windows")]
     public class StartSwitchesTests : IDisposable
     {
         private readonly string previousStorage = VGApplicationStorage.FileName;
