@@ -9,6 +9,7 @@ namespace Talmerex.VisualGuard.Security.Common
     [Serializable]
     public class VGToken
     {
+        [Newtonsoft.Json.JsonConstructor]
         public VGToken(string userName, string data)
         {
             UserName = userName;
