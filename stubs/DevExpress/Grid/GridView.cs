@@ -143,7 +143,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             ApplyViewOptions();
             dgv.RowCount = 0;
-            dgv.RowCount = lines.Count + FirstLineRow;
+            // A grid without columns holds no rows (they could not be shown).
+            dgv.RowCount = dgv.ColumnCount == 0 ? 0 : lines.Count + FirstLineRow;
             if (ShowFilterRow && dgv.RowCount > 0) dgv.Rows[0].Frozen = true;
             dgv.Invalidate();
         }
