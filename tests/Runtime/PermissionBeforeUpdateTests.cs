@@ -14,7 +14,7 @@ namespace Program.Tests.Runtime
                 string savedName = permission.Name;
                 permission.Description = "changed, not saved";
 
-                Assert.Null(permission.BeforeUpdate.Description);
+                Assert.Equal(string.Empty, permission.BeforeUpdate.Description);
                 Assert.Equal(savedName, permission.BeforeUpdate.Name);
 
                 f.Runtime.Permissions.UpdatePermission(permission);

@@ -145,7 +145,7 @@ namespace Program.Tests.Runtime
                 f.Sales.Description = "not saved";
                 f.Sales.Members.Clear();
                 f.Runtime.Roles.Refresh(f.Sales);
-                Assert.Null(f.Sales.Description);
+                Assert.Equal(string.Empty, f.Sales.Description);
                 Assert.Contains(f.Clerk.Id, f.Sales.Members);
             }
         }

@@ -55,8 +55,11 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Folder { get; set; } = string.Empty;
 
+        private string description;
+
+        /// <summary>The description; empty (never null) when there is none.</summary>
         [JsonProperty]
-        public string Description { get; set; }
+        public string Description { get => description ?? string.Empty; set => description = value; }
 
         public string FullName
         {

@@ -28,8 +28,11 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Name { get; set; }
 
+        private string description;
+
+        /// <summary>The description; empty (never null) when there is none.</summary>
         [JsonProperty]
-        public string Description { get; set; }
+        public string Description { get => description ?? string.Empty; set => description = value; }
 
         [JsonProperty]
         public DateTime LastModification { get; set; } = DateTime.Now;

@@ -32,8 +32,11 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public string Name { get; set; }
 
+        private string description;
+
+        /// <summary>The description; empty (never null) when there is none.</summary>
         [JsonProperty]
-        public string Description { get; set; }
+        public string Description { get => description ?? string.Empty; set => description = value; }
 
         /// <summary>Same as <see cref="Description"/>.</summary>
         public string Comment { get => Description; set => Description = value; }
