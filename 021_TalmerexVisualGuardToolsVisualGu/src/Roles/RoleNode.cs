@@ -1842,6 +1842,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
                     return;
                 }
 
+                // During a reload the description comes from the server and is not written back.
+                if ( this.doNotSave )
+                {
+                    base.Description = value;
+                    return;
+                }
+
                 // Without the update right the change is dropped silently.
                 if ( !Runtime.Administration.CanUpdateRole( objVGRole ) )
                 {
