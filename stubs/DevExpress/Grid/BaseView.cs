@@ -217,7 +217,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (sourceIndex < 0 || sourceIndex >= sourceList.Count) return null;
             var row = sourceList[sourceIndex];
-            var pd = string.IsNullOrEmpty(column.FieldName) || column.UnboundType != DevExpress.Data.UnboundColumnType.Bound ? null : sourceProperties.Find(column.FieldName, true);
+            // A column whose field name names a field of the source shows that field, whatever its unbound type.
+            var pd = string.IsNullOrEmpty(column.FieldName) ? null : sourceProperties.Find(column.FieldName, true);
             if (pd != null) return pd.GetValue(row);
             if (row is System.Data.DataRowView drv && !string.IsNullOrEmpty(column.FieldName) && drv.Row.Table.Columns.Contains(column.FieldName)) return drv[column.FieldName];
             // Unbound column: the value kept for it, else the one the handler supplies.
@@ -234,7 +235,9 @@ namespace DevExpress.XtraGrid.Views.Base
         internal string GetDisplayText(int rowHandle, GridColumn column, object value)
         {
             if (column == null) return "";
-            string text = column.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(value) : column.DisplayFormat.GetDisplayText(value);
+            // The column's own display format comes before its in-place editor's.
+            bool columnFormat = column.DisplayFormat.FormatType != FormatType.None && !string.IsNullOrEmpty(column.DisplayFormat.FormatString) && value is IFormattable;
+            string text = column.ColumnEdit != null && !columnFormat ? column.ColumnEdit.GetDisplayText(value) : column.DisplayFormat.GetDisplayText(value);
             if (column.ColumnEdit == null && value is bool) text = value.ToString();
             if (CustomColumnDisplayText != null)
             {
