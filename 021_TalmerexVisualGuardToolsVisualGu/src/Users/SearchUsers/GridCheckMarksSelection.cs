@@ -5,6 +5,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 {
@@ -45,6 +46,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
             column.Width = 30;
             view.Columns.Add(column);
             view.CustomUnboundColumnData += View_CustomUnboundColumnData;
+            view.MouseDown += View_MouseDown;
+            view.KeyDown += View_KeyDown;
         }
 
         /// <summary>The check box column.</summary>
@@ -105,6 +108,50 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
             else if (!IsSingleSelct && selection.Count == view.RowCount)
             {
                 chkAllSelcted?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>A left click on a row's box checks or unchecks that row; a click on the
+        /// column's header checks every row, or unchecks them all when all are checked. The
+        /// row's new state is in place before the view raises its cell click.</summary>
+        private void View_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button != System.Windows.Forms.MouseButtons.Left || (e is DevExpress.Utils.DXMouseEventArgs dx && dx.Handled))
+            {
+                return;
+            }
+            GridHitInfo hit = view.CalcHitInfo(e.Location);
+            if (hit.Column != column)
+            {
+                return;
+            }
+            if (hit.InRowCell)
+            {
+                SelectRow(hit.RowHandle, !IsRowSelected(hit.RowHandle));
+            }
+            else if (hit.InColumn && !IsSingleSelct)
+            {
+                bool all = view.RowCount > 0 && selection.Count == view.RowCount;
+                if (all)
+                {
+                    ClearSelection(true);
+                }
+                else
+                {
+                    for (int i = 0; i < view.RowCount; i++)
+                    {
+                        SelectRow(i, true);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Space on the check box column checks or unchecks the focused row.</summary>
+        private void View_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.KeyCode == System.Windows.Forms.Keys.Space && view.FocusedColumn == column && view.FocusedRowHandle >= 0)
+            {
+                SelectRow(view.FocusedRowHandle, !IsRowSelected(view.FocusedRowHandle));
             }
         }
 
