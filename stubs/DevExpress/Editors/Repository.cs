@@ -191,6 +191,13 @@ namespace DevExpress.XtraEditors.Repository
             return new Rectangle(r.Right - w, r.Y, w, r.Height);
         }
 
+        /// <summary>Paints the value without the buttons, as a cell that does not show them.</summary>
+        internal void PaintValueWithoutButtons(Graphics g, Rectangle r, object value, string text, Font font, Color fore, HorzAlignment align)
+        {
+            if (textEditStyle == TextEditStyles.HideTextEditor) PaintValue(g, r, value, text, font, fore, align);
+            else base.PaintValue(g, r, value, text, font, fore, align);
+        }
+
         internal override void PaintValue(Graphics g, Rectangle r, object value, string text, Font font, Color fore, HorzAlignment align)
         {
             var area = ButtonArea(r);

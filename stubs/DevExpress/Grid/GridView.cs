@@ -410,14 +410,28 @@ namespace DevExpress.XtraGrid.Views.Grid
             string text = GetDisplayText(line.Handle, col, value);
             var item = EditorFor(line.Handle, col);
             var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, line.Handle, col, value, text);
-            args.DefaultDrawAction = () => PaintCell(e.Graphics, e.CellBounds, args.Appearance, item, value, args.DisplayText, e);
+            bool buttons = ButtonsShownIn(line.Handle, col);
+            args.DefaultDrawAction = () => PaintCell(e.Graphics, e.CellBounds, args.Appearance, item, value, args.DisplayText, e, buttons);
             CustomDrawCell?.Invoke(this, args);
             if (!args.Handled && !args.DefaultDrawn) args.DefaultDraw();
             e.Handled = true;
         }
 
         /// <summary>Paints one cell: background, then the value as its editor shows it.</summary>
-        private void PaintCell(Graphics g, Rectangle bounds, AppearanceObject a, RepositoryItem item, object value, string text, DataGridViewCellPaintingEventArgs e)
+        /// <summary>Whether a cell shows its editor's buttons: by the column's button mode, else in the
+        /// focused cell only.</summary>
+        private bool ButtonsShownIn(int rowHandle, GridColumn col)
+        {
+            switch (col.ShowButtonMode)
+            {
+                case ShowButtonModeEnum.ShowAlways: return true;
+                case ShowButtonModeEnum.ShowForFocusedRow: return rowHandle == FocusedRowHandle;
+                case ShowButtonModeEnum.ShowOnlyInEditor: return false;
+                default: return rowHandle == FocusedRowHandle && col == FocusedColumn;
+            }
+        }
+
+        private void PaintCell(Graphics g, Rectangle bounds, AppearanceObject a, RepositoryItem item, object value, string text, DataGridViewCellPaintingEventArgs e, bool buttons = true)
         {
             var back = a.BackColor.IsEmpty ? dgv.DefaultCellStyle.BackColor : a.BackColor;
             using (var b = new SolidBrush(back)) g.FillRectangle(b, bounds);
@@ -428,6 +442,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             var inner = Rectangle.Inflate(bounds, -2, -1);
             var fore = a.ForeColor.IsEmpty ? dgv.DefaultCellStyle.ForeColor : a.ForeColor;
+            if (item is RepositoryItemButtonEdit be && !buttons)
+            {
+                be.PaintValueWithoutButtons(g, inner, value, text, a.Font, fore, a.TextOptions.HAlignment);
+                return;
+            }
             if (item != null)
             {
                 item.PaintValue(g, inner, value, text, a.Font, fore, a.TextOptions.HAlignment);
