@@ -25,10 +25,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
         /// <summary>Only one row can be checked at a time.</summary>
         public bool IsSingleSelct { get; set; }
 
-        /// <summary>Raised when every row of the view has become checked.</summary>
+        /// <summary>Raised when the user has checked every row through the column's header.</summary>
         public event EventHandler chkAllSelcted;
 
-        /// <summary>Raised when the selection has been emptied.</summary>
+        /// <summary>Raised when the user has unchecked every row through the column's header.</summary>
         public event EventHandler chkAllUnselected;
 
         public GridCheckMarksSelection(GridView view)
@@ -79,7 +79,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
             {
                 view.Invalidate();
             }
-            chkAllUnselected?.Invoke(this, EventArgs.Empty);
         }
 
         private void SelectRowObject(object row, bool select)
@@ -101,14 +100,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
                 selection.Remove(row);
             }
             view.Invalidate();
-            if (selection.Count == 0)
-            {
-                chkAllUnselected?.Invoke(this, EventArgs.Empty);
-            }
-            else if (!IsSingleSelct && selection.Count == view.RowCount)
-            {
-                chkAllSelcted?.Invoke(this, EventArgs.Empty);
-            }
         }
 
         /// <summary>A left click on a row's box checks or unchecks that row; a click on the
@@ -135,6 +126,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
                 if (all)
                 {
                     ClearSelection(true);
+                    chkAllUnselected?.Invoke(this, EventArgs.Empty);
                 }
                 else
                 {
@@ -142,6 +134,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
                     {
                         SelectRow(i, true);
                     }
+                    chkAllSelcted?.Invoke(this, EventArgs.Empty);
                 }
             }
         }
