@@ -61,6 +61,30 @@ namespace DevExpress.XtraGrid
                 if (MouseDownFirst != null && MouseDownFirst(e)) { if (CanFocus) Focus(); return; }
                 base.OnMouseDown(e);
             }
+
+            private int rowsRemoved;
+
+            protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+            {
+                rowsRemoved++;
+                base.OnRowsRemoved(e);
+            }
+
+            // Mono's DataGridView reads the clicked cell again after raising the cell click; when a
+            // handler of that click took the row away (a row removed from a list), the cell is gone.
+            protected override void OnMouseClick(MouseEventArgs e)
+            {
+                int before = rowsRemoved;
+                try { base.OnMouseClick(e); }
+                catch (ArgumentOutOfRangeException) when (rowsRemoved != before) { }
+            }
+
+            protected override void OnMouseDoubleClick(MouseEventArgs e)
+            {
+                int before = rowsRemoved;
+                try { base.OnMouseDoubleClick(e); }
+                catch (ArgumentOutOfRangeException) when (rowsRemoved != before) { }
+            }
         }
 
         public override bool AllowDrop { get => base.AllowDrop; set { base.AllowDrop = value; Grid.AllowDrop = value; } }
