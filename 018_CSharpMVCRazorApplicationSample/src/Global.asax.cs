@@ -1,4 +1,4 @@
-using NorthwindSample.Common.Data;
+using Talmerex.VisualGuard.NorthwindSample.Common.Data;
 using Talmerex.VisualGuard.Security.WebForm;
 using System;
 using System.Web;

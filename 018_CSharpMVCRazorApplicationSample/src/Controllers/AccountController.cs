@@ -181,11 +181,11 @@ namespace CSharpMVCRazorApplicationSample.Controllers
             {
                 selectedRoleKey = new Guid(selectedRoleId);
 
-                foreach (VGGrantedRole item in e.Roles)
+                foreach (Talmerex.VisualGuard.Security.Membership.VGRole item in e.Roles)
                 {
                     if (item.RepositoryId == selectedRoleKey)
                     {
-                        VGGrantedRole[] index = { item };
+                        Talmerex.VisualGuard.Security.Membership.VGRole[] index = { item };
                         e.Roles = index;
                         break;
                     }

@@ -108,11 +108,11 @@ namespace CSharpMVCRazorApplicationSample.Controllers
             if (!string.IsNullOrEmpty(selectedRole))
             {
                 var selectedRoleGUID = new Guid(selectedRole);
-                foreach (VGGrantedRole role in e.Roles)
+                foreach (VGRole role in e.Roles)
                 {
                     if (role.RepositoryId == selectedRoleGUID)
                     {
-                        e.Roles = new VGGrantedRole[1] { role };
+                        e.Roles = new VGRole[1] { role };
                         break;
                     }
                 }

@@ -31,7 +31,7 @@ namespace CSharpMVCRazorApplicationSample.Controllers
                     int i = currentPath.LastIndexOf("Samples\\");
                     string filePath = Path.Combine(currentPath.Substring(0, i), "Samples", "CSharpWebService", "Sample.CSharpWebService.exe");
 
-                    if (!File.Exists(filePath))
+                    if (!System.IO.File.Exists(filePath))
                     {
                         return;
                     }

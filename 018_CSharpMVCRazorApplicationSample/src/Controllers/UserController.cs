@@ -38,7 +38,7 @@ namespace CSharpMVCRazorApplicationSample.Controllers
             string password;
             string email;
 
-            VGMembershipCreateStatus createStatus;
+            VGMembershipCreateStatus createStatus = VGMembershipCreateStatus.Success;
 
             try
             {
@@ -48,7 +48,7 @@ namespace CSharpMVCRazorApplicationSample.Controllers
                     password = model.Password;
                     email = model.Email;
 
-                    VGSecurityManager.Runtime.Membership.CreateUser(userName, password, email, string.Empty, string.Empty, true, string.Empty, out createStatus);
+                    VGSecurityManager.Runtime.Membership.CreateUser(userName, password, email, string.Empty, string.Empty, true, string.Empty, ref createStatus);
 
                     if (createStatus != VGMembershipCreateStatus.Success)
                     {

@@ -20,6 +20,8 @@ namespace Talmerex.VisualGuard.Security
         RoleGranted = 256,
         RoleRefused = Canceled,
         /// <summary>Nothing refused so far (the start state of a web module's authentication).</summary>
-        Enabled = Success
+        Enabled = Success,
+        /// <summary>The application refuses the user the access asked for (e.g. no role chosen).</summary>
+        RestrictedAccess = 512
     }
 }

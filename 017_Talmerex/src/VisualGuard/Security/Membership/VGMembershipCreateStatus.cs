@@ -20,6 +20,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         InvalidComment,
         InvalidComments = InvalidComment,
         InvalidWindowsAccount,
-        InvalidWindowAccount = InvalidWindowsAccount
+        InvalidWindowAccount = InvalidWindowsAccount,
+        /// <summary>The repository refuses another user (its licence's user count).</summary>
+        RepositoryValidationFailed
     }
 }

@@ -344,6 +344,9 @@ namespace Talmerex.VisualGuard.Security.Membership
             return new VGRoleCollection(Storage.Roles.Where(r => r.Members.Contains(userId)).ToList());
         }
 
+        /// <summary>Every role whose members include the user of that id (its text form).</summary>
+        public VGRoleCollection GetRolesForUserById(string userId) => GetRolesForUserById(new Guid(userId));
+
         /// <summary>One page of the role's members, by name; totalRecords is the number of members.</summary>
         public VGMembershipUserCollection GetUsersInRole(VGRole role, int pageIndex, int pageSize, out int totalRecords)
         {
