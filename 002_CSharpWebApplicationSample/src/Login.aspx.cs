@@ -262,7 +262,7 @@ public partial class Login : Page
             {
                 if (role.Name == roleName)
                 {
-                    e.Roles = new VGGrantedRole[1] { role };
+                    e.Roles = new Talmerex.VisualGuard.Security.Membership.VGRole[1] { (Talmerex.VisualGuard.Security.Membership.VGRole)role };
                     break;
 
                 }

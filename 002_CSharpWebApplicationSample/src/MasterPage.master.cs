@@ -100,7 +100,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
             {
                 if (grantedRole.Name == roleName)
                 {
-                    e.Roles = new VGGrantedRole[1] { grantedRole };
+                    e.Roles = new Talmerex.VisualGuard.Security.Membership.VGRole[1] { (Talmerex.VisualGuard.Security.Membership.VGRole)grantedRole };
                     return;
                 }
             }

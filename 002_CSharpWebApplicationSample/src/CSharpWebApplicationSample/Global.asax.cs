@@ -47,7 +47,7 @@ namespace CSharpWebApplicationSample
                     {
                         if (role.Id == currentRoleId)
                         {
-                            e.Roles = new VGGrantedRole[] { role };
+                            e.Roles = new Talmerex.VisualGuard.Security.Membership.VGRole[] { (Talmerex.VisualGuard.Security.Membership.VGRole)role };
                             e.Status = VGAuthorizationStatus.UsingDefaultRole;
                             return;
                         }

@@ -41,6 +41,10 @@ namespace Talmerex.VisualGuard.Security
         UserAccountDuplicateEmail = 16777216,
         MFALinkEmailOrSMSRequestTransmissionFailure = 33554432,
         MFAAuthenticationRequired = 67108864,
-        MFAEnrollmentRequired = 134217728
+        MFAEnrollmentRequired = 134217728,
+        PasswordExpired = ExpiredPassword,
+        PasswordUnsecure = NotEnoughSecurePassword,
+        /// <summary>The password is still valid but expires soon.</summary>
+        PasswordAboutToExpire = 268435456
     }
 }

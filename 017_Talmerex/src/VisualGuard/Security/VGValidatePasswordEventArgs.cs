@@ -13,5 +13,8 @@ namespace Talmerex.VisualGuard.Security
 
         public string UserName { get; }
         public string Password { get; }
+
+        /// <summary>Why the password is refused (set with Cancel).</summary>
+        public System.Exception FailureInformation { get; set; }
     }
 }

@@ -17,6 +17,13 @@ namespace Talmerex.VisualGuard.Security.Membership
         public static VGMembershipUser GetUser() => Current.GetUser();
         public static VGMembershipUser GetUser(string userName) => Current.GetUser(userName);
         public static VGMembershipUser GetUserById(Guid id) => Current.GetUserById(id);
+
+        /// <summary>The user whose id is given as text (a Guid), or null when it is not one.</summary>
+        public static VGMembershipUser GetUserById(string id)
+        {
+            Guid guid;
+            return Guid.TryParse(id, out guid) ? Current.GetUserById(guid) : null;
+        }
         public static VGMembershipUserCollection GetAllUsers() => Current.GetAllUsers();
         public static VGMembershipUserCollection FindUsersByEmail(string email) => Current.FindUsersByEmail(email);
         public static string GetUserNameByEmail(string email) => Current.GetUserNameByEmail(email);
@@ -24,6 +31,18 @@ namespace Talmerex.VisualGuard.Security.Membership
         public static VGMembershipUser CreateUser(string userName, string password, string email, string passwordQuestion, string passwordAnswer, bool isApproved, string comment, ref VGMembershipCreateStatus status)
         {
             return Current.CreateUser(userName, password, email, passwordQuestion, passwordAnswer, isApproved, comment, ref status);
+        }
+
+        /// <summary>Creates an approved user; throws when the repository refuses it.</summary>
+        public static VGMembershipUser CreateUser(string userName, string password, string email)
+        {
+            VGMembershipCreateStatus status = VGMembershipCreateStatus.Success;
+            VGMembershipUser user = Current.CreateUser(userName, password, email, null, null, true, null, ref status);
+            if (status != VGMembershipCreateStatus.Success)
+            {
+                throw new VGSecurityException("The user could not be created: " + status, null);
+            }
+            return user;
         }
 
         public static void UpdateUser(VGMembershipUser user) => Current.UpdateUser(user);

@@ -241,6 +241,18 @@ namespace Talmerex.VisualGuard.Security.Membership
             Storage.Save();
         }
 
+        /// <summary>Adds the users (ids as text) to the roles with these ids; unknown roles are skipped.</summary>
+        public void AddUsersToRolesById(string[] userIds, Guid[] roleIds)
+        {
+            AddUsersToRolesById(userIds.Select(id => new Guid(id)).ToList(), roleIds.Select(id => Storage.FindRole(id)).Where(r => r != null).ToList());
+        }
+
+        /// <summary>Removes the users (ids as text) from the roles with these ids; unknown roles are skipped.</summary>
+        public void RemoveUsersFromRolesById(string[] userIds, Guid[] roleIds)
+        {
+            RemoveUsersFromRolesById(userIds.Select(id => new Guid(id)).ToList(), roleIds.Select(id => Storage.FindRole(id)).Where(r => r != null).ToList());
+        }
+
         public void RemoveUsersFromRolesById(IEnumerable<Guid> userIds, IEnumerable<VGRole> roles)
         {
             foreach (VGRole role in roles)

@@ -1,0 +1,7 @@
+<%@ Control Language="C#" Inherits="CreateUserForm" %>
+<asp:CreateUserWizard ID="createUserWizard" runat="server">
+    <WizardSteps>
+        <asp:CreateUserWizardStep ID="CreateUserWizardStep1" runat="server" />
+        <asp:CompleteWizardStep ID="CompleteWizardStep1" runat="server" />
+    </WizardSteps>
+</asp:CreateUserWizard>

@@ -1,0 +1,4 @@
+namespace Talmerex.VisualGuard.Security
+{
+    public delegate void VGSecurityLoadedEventHandler(object sender, VGSecurityLoadedEventArgs e);
+}
