@@ -1,0 +1,1 @@
+<%@ Application Inherits="CSharpMVCRazorApplicationSample.MvcApplication" Language="C#" %>
