@@ -38,6 +38,7 @@ namespace Program.Tests.Runtime
 
                 Assert.Equal(new[] { "Administrator", "Sales" }, offered);
                 Assert.True(f.Runtime.Principal.HasPermission(@"\Samples\Allow to call restricted method"));
+                Assert.True(f.Runtime.Principal.HasPermission("/Samples/Allow to call restricted method"));
                 Assert.False(f.Runtime.Principal.HasPermission(RuntimeFixture.CountryPermissionId));
             }
         }

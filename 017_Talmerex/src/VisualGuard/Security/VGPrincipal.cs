@@ -83,7 +83,8 @@ namespace Talmerex.VisualGuard.Security
 
         public VGIPermission GetPermission(string permissionName)
         {
-            string name = permissionName ?? string.Empty;
+            // A path may be written with '/' or '\' between its folders.
+            string name = (permissionName ?? string.Empty).Replace('/', '\\');
             if (!name.StartsWith("\\", StringComparison.Ordinal))
             {
                 name = "\\" + name;
