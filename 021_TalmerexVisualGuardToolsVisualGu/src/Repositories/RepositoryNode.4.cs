@@ -680,11 +680,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 
 		/// <summary>
 		/// Keeps the last mode only if it is among the supported flags. Adfs also needs at least
-		/// one configured server. Otherwise the result is NoAuthentication.
+		/// one configured server. Otherwise the result is None.
 		/// </summary>
 		private VGAuthenticationMode GetLastSelectedAuthenticationMode(VGAuthenticationMode _LastMode, VGAuthenticationMode _SupportedAuthModes)
 		{
-			VGAuthenticationMode newMode = VGAuthenticationMode.NoAuthentication;
+			VGAuthenticationMode newMode = VGAuthenticationMode.None;
 
 			if ((_SupportedAuthModes & _LastMode) == _LastMode)
 			{
@@ -702,7 +702,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 					}
 					else
 					{
-						newMode = VGAuthenticationMode.NoAuthentication;
+						newMode = VGAuthenticationMode.None;
 					}
 				}
 				else
@@ -712,7 +712,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 			}
 			else
 			{
-				newMode = VGAuthenticationMode.NoAuthentication;
+				newMode = VGAuthenticationMode.None;
 			}
 
 			return newMode;

@@ -60,7 +60,7 @@ namespace Talmerex.VisualGuard.Security
             {
                 storage = VGFileRepositoryStorage.Open(runtime.Storage.Folder);
             }
-            AllowedAuthenticationModes = runtime.AllowedAuthenticationModes;
+            allowedAuthenticationModes = runtime.allowedAuthenticationModes;
             CreateManagers();
             Principal = runtime.Principal;
             AuthenticationState = runtime.AuthenticationState;
@@ -323,7 +323,7 @@ namespace Talmerex.VisualGuard.Security
             if (credential is VGWindowsCredential)
             {
                 VGMembershipUser user = Storage.FindUser(credential.UserName);
-                if (user == null || user.AuthenticationMode != VGAuthenticationMode.Windows)
+                if (user == null || user.AuthenticationMode != VGAuthenticationMode.Windows || (AllowedAuthenticationModes & VGAuthenticationMode.Windows) == 0)
                 {
                     AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError);
                 }
@@ -595,7 +595,17 @@ namespace Talmerex.VisualGuard.Security
 
         public VGAuthenticationState AuthenticationState { get; private set; }
 
-        public VGAuthenticationMode AllowedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
+        private VGAuthenticationMode? allowedAuthenticationModes;
+
+        /// <summary>
+        /// The modes users may log on with: unless set, those of the repository in the
+        /// configuration (its supportedAuthenticationModes).
+        /// </summary>
+        public VGAuthenticationMode AllowedAuthenticationModes
+        {
+            get { return allowedAuthenticationModes ?? RepositoryData?.SupportedAuthenticationModes ?? (VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows); }
+            set { allowedAuthenticationModes = value; }
+        }
 
         public bool LogEnabled => Storage.Header.LogEnabled;
 
@@ -635,6 +645,10 @@ namespace Talmerex.VisualGuard.Security
         private VGAuthenticationStatus Check(string userName, string password, VGAuthenticationMode mode)
         {
             const VGAuthenticationStatus failure = VGAuthenticationStatus.Failure;
+            if ((mode & AllowedAuthenticationModes) == 0)
+            {
+                return failure | VGAuthenticationStatus.FailedUserAuthenticationModeIsNotValid;
+            }
             VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
             if (user == null || (user.AuthenticationMode & mode) == 0)
             {
