@@ -118,7 +118,14 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonCollection : List<EditorButton>
     {
-        public new void AddRange(IEnumerable<EditorButton> buttons) => base.AddRange(buttons);
+        /// <summary>The button a new button editor starts with; the designer's list of buttons replaces it.</summary>
+        internal EditorButton DefaultButton;
+        public new void AddRange(IEnumerable<EditorButton> buttons)
+        {
+            if (Count == 1 && this[0] == DefaultButton) Clear();
+            DefaultButton = null;
+            base.AddRange(buttons);
+        }
         public EditorButton this[string caption] => this.FirstOrDefault(b => b.Caption == caption);
     }
 

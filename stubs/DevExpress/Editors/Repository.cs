@@ -167,6 +167,8 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit()
         {
             Buttons = new EditorButtonCollection();
+            // A plain button editor starts with one ellipsis button, as the real one does.
+            if (GetType() == typeof(RepositoryItemButtonEdit)) Buttons.Add(Buttons.DefaultButton = new EditorButton());
         }
 
         public EditorButtonCollection Buttons { get; }
