@@ -770,6 +770,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                                     MessageBox.Show(SR.CreationFailedAsModuleNameAlreadyExists, SR.AddNewModule, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     break;
                                 case (VGModuleErrorStatus.ModuleNotFound):
+                                case (VGModuleErrorStatus.NoVGModuleExistInsideZipOrDll):
                                     MessageBox.Show(SR.NoVGModuleExistInsideZipOrDll, SR.AddNewModule, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     break;
                                 case (VGModuleErrorStatus.UnknownError):
