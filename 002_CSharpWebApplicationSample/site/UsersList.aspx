@@ -5,7 +5,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-    <asp:GridView ID="UsersDataList" runat="server" DataSourceID="UsersDataSource" DataKeyNames="Id" AutoGenerateColumns="false" AutoGenerateSelectButton="true" AllowPaging="true" PageSize="20" OnSelectedIndexChanged="UsersDataList_SelectedIndexChanged">
+    <asp:GridView ID="UsersDataList" runat="server" DataSourceID="UsersDataSource" DataKeyNames="RepositoryId" AutoGenerateColumns="false" AutoGenerateSelectButton="true" AllowPaging="true" PageSize="20" OnSelectedIndexChanged="UsersDataList_SelectedIndexChanged">
         <Columns>
             <asp:BoundField DataField="UserName" HeaderText="User" />
             <asp:BoundField DataField="Email" HeaderText="Email" />

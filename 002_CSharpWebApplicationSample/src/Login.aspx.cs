@@ -132,6 +132,7 @@ public partial class Login : Page
 
         VGAuthenticationState authenticationState = VGSecurityManager.Authenticate(loginUser.UserName, loginUser.Password, VGAuthenticationMode.Hashed);
         Session["login"] = loginUser.UserName;
+        Session["password"] = loginUser.Password;
 
         if (authenticationState.IsFailed)
         {

@@ -165,6 +165,9 @@ public partial class UsersList : System.Web.UI.Page
 
     protected void UserDataSource_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
     {
+        // With no user selected the form shows nothing (Mono's data source would otherwise bind
+        // the null user it returns as one item).
+        e.Cancel = e.InputParameters["repositoryId"] == null;
     }
     protected void GrantBtn_Click(object sender, EventArgs e)
     {

@@ -26,7 +26,7 @@ namespace WebDev.WebServer40
             this.remoteAddress = remoteAddress;
             this.localPort = localPort;
             int mark = rawUrl.IndexOf('?');
-            path = mark < 0 ? rawUrl : rawUrl.Substring(0, mark);
+            path = DefaultDocument(mark < 0 ? rawUrl : rawUrl.Substring(0, mark));
             query = mark < 0 ? string.Empty : rawUrl.Substring(mark + 1);
             Status = 200;
         }
@@ -46,6 +46,32 @@ namespace WebDev.WebServer40
                 }
             }
             return null;
+        }
+
+        private static readonly string[] defaultDocuments = { "default.aspx", "default.htm", "default.html" };
+
+        /// <summary>
+        /// As the development server does, a request for a folder is served by the folder's
+        /// default document.
+        /// </summary>
+        private static string DefaultDocument(string virtualPath)
+        {
+            string folder = Translate(virtualPath);
+            if (!Directory.Exists(folder))
+            {
+                return virtualPath;
+            }
+            foreach (string name in defaultDocuments)
+            {
+                foreach (string file in Directory.GetFiles(folder))
+                {
+                    if (string.Equals(Path.GetFileName(file), name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return virtualPath.TrimEnd('/') + "/" + Path.GetFileName(file);
+                    }
+                }
+            }
+            return virtualPath;
         }
 
         private static string Translate(string virtualPath)
