@@ -158,6 +158,10 @@ namespace Program.Tests.Runtime
 
                     Assert.Throws<SecurityException>(() => right.Demand());
                     right.Union(sales).Demand();
+                    // A Role demand names a role as #Role, or a permission by its path.
+                    new VGPrincipalPermission("#Sales", VGPermissionType.Role).Demand();
+                    new VGPrincipalPermission("/Common/Display only information on a country", VGPermissionType.Role).Demand();
+                    Assert.Throws<SecurityException>(() => new VGPrincipalPermission("#Administrator", VGPermissionType.Role).Demand());
                 }
                 finally
                 {

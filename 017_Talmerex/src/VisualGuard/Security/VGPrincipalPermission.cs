@@ -55,7 +55,11 @@ namespace Talmerex.VisualGuard.Security
                 case VGPermissionType.Generic:
                     return principal.HasPermission(name);
                 case VGPermissionType.Role:
-                    return principal.IsInRole(name);
+                    if (name != null && name.StartsWith("#", StringComparison.Ordinal))
+                    {
+                        return principal.IsInRole(name.Substring(1));
+                    }
+                    return principal.IsInRole(name) || principal.HasPermission(name);
                 case VGPermissionType.Identity:
                     if (name != null && name.StartsWith("#", StringComparison.Ordinal))
                     {
