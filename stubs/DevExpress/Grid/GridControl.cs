@@ -58,7 +58,9 @@ namespace DevExpress.XtraGrid
 
             protected override void OnMouseDown(MouseEventArgs e)
             {
-                if (MouseDownFirst != null && MouseDownFirst(e)) { if (CanFocus) Focus(); return; }
+                // A press takes the keyboard to the grid, as the real grid does (Mono's DataGridView does not).
+                if (CanFocus && !Focused) Focus();
+                if (MouseDownFirst != null && MouseDownFirst(e)) return;
                 base.OnMouseDown(e);
             }
 

@@ -221,7 +221,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             gc.ToolTipText = c.ToolTip;
             if (OptionsView.ColumnAutoWidth) gc.FillWeight = Math.Max(1, c.Width);
             else gc.Width = Math.Max(5, c.Width);
-            gc.ReadOnly = !CanEdit(c);
+            // A column the auto filter row filters takes text there; its data cells stay closed (Dgv_CellBeginEdit).
+            gc.ReadOnly = !CanEdit(c) && !(ShowFilterRow && c.OptionsFilter.AllowAutoFilter && c.OptionsFilter.AllowFilter);
             gc.Frozen = c.Fixed == FixedStyle.Left;
             gc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
             var ha = c.AppearanceCell.TextOptions.HAlignment;
@@ -637,7 +638,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             int colIndex = dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : 0;
             if (colIndex < 0 || colIndex >= dgv.ColumnCount) colIndex = 0;
-            try { dgv.CurrentCell = dgv.Rows[r].Cells[colIndex]; } catch (InvalidOperationException) { }
+            // Mono's scrolling to the cell fails while the grid shows no rows yet (a page not yet laid out).
+            try { dgv.CurrentCell = dgv.Rows[r].Cells[colIndex]; } catch (InvalidOperationException) { } catch (ArgumentOutOfRangeException) { }
             if (select && !CheckBoxSelection)
             {
                 if (!OptionsSelection.MultiSelect || (Control.ModifierKeys & (Keys.Control | Keys.Shift)) == 0) dgv.ClearSelection();
