@@ -109,6 +109,16 @@ namespace Talmerex.VisualGuard.Common.UI.Editor
             }
         }
 
+        /// <summary>
+        /// The parent's enabled state changed (Mono disables and enables every open form around a
+        /// modal dialog): the editor repaints in the new state without taking it as a reload
+        /// (<see cref="Control.Refresh"/>, which the editors override to read their data again).
+        /// </summary>
+        protected override void OnParentEnabledChanged(EventArgs e)
+        {
+            Invalidate(true);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.node != null)
