@@ -91,10 +91,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
         /// </summary>
         public override void Refresh()
         {
-            // Calling GetEditor here creates the editor if it does not exist yet, so a refresh
-            // also instantiates it.
+            // The application's roles are loaded as child nodes first. Calling GetEditor here
+            // creates the editor if it does not exist yet, so a refresh also instantiates it.
             if (!IsDisposed && Repository != null)
             {
+                RefreshRoleFolder();
                 ((System.Windows.Forms.Control)GetEditor()).Refresh();
             }
 
