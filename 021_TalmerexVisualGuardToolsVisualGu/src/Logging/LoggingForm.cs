@@ -30,6 +30,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
             this.initialize = initialize;
             auditing = new ucAuditing { Dock = DockStyle.Fill };
             Controls.Add(auditing);
+            // A Close button under the log (also Escape), for windows shown without a title bar.
+            Button close = new Button { Text = SR.Keys.GetString("LogCloseButtonText"), DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right, Size = new Size(90, 25) };
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 33, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.Add(close);
+            Controls.Add(buttons);
+            CancelButton = close;
             Text = SR.DisplayLogMenuText.TrimEnd('.') + " - " + name;
             ClientSize = new Size(900, 600);
             StartPosition = FormStartPosition.CenterParent;
