@@ -11,6 +11,7 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Common;
 using Talmerex.VisualGuard.Security.Configuration;
 using Talmerex.VisualGuard.Security.EntLib.Configuration;
+using Talmerex.VisualGuard.Security.Files.Repository.Configuration;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Oracle.Repository.Configuration;
 using Talmerex.VisualGuard.Security.Repository.Configuration;
@@ -440,7 +441,18 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
             // The test uses a throwaway settings object holding just the current repository, so
             // the file being edited is not touched.
             VGSecuritySettings settings = new VGSecuritySettings();
-            settings.Repositories.Add(this.RepositoryData);
+            VGRepositoryData tested = this.RepositoryData;
+            // A file repository's relative folder belongs to the edited configuration file's folder,
+            // not to the temporary file the test writes.
+            VGFileRepositoryData fileData = tested as VGFileRepositoryData;
+            if (fileData != null && !string.IsNullOrEmpty(fileData.Path) && !string.IsNullOrEmpty(this.ConfigurationPath)
+                && !Path.IsPathRooted(fileData.Path.Replace('\\', Path.DirectorySeparatorChar)))
+            {
+                fileData = (VGFileRepositoryData)fileData.Clone();
+                fileData.Path = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(this.ConfigurationPath)), fileData.Path.Replace('\\', Path.DirectorySeparatorChar)));
+                tested = fileData;
+            }
+            settings.Repositories.Add(tested);
             settings.DefaultRepositoryProviderName = this.RepositoryData.Name;
 
             // A random folder under the temp path keeps each test's configuration file apart from
