@@ -1275,7 +1275,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                 using (new WaitCursor())
                 {
                     ContactSupportWizard wizard = new ContactSupportWizard();
-                    wizard.ShowDialog();
+                    // Without a connection the wizard has closed itself while it was made.
+                    if (!wizard.IsDisposed)
+                    {
+                        wizard.ShowDialog();
+                    }
                 }
             }
             catch (Exception ex)

@@ -28,14 +28,16 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport
         #region Kayako support variables
         private static String initVector = "<INIT_VECTOR_16>";
         private static String passPhrase = "<PASS_PHRASE>";
-        private static String API_URL = "http://support.example/support/api/index.php";
+        // The help desk's address comes from the console's setting SupportServiceUrl.
+        private static String SupportServiceUrl = System.Configuration.ConfigurationManager.AppSettings["SupportServiceUrl"] ?? "http://support.example/";
+        private static String API_URL = SupportServiceUrl + "support/api/index.php";
         internal static PACSRuntime PacsRuntime
         {
             get
             {
                 if (_pacsRuntime == null)
                 {
-                    _pacsRuntime = new PACSRuntime();
+                    _pacsRuntime = new PACSRuntime { ServiceUrl = SupportServiceUrl };
                 }
                 return _pacsRuntime;
             }
@@ -95,7 +97,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport
                     return;
                 }
 
-                string url = "http://support.example/support/VGSupportInfo.php";
+                string url = SupportServiceUrl + "support/VGSupportInfo.php";
 
                 XmlDocument xDoc = new XmlDocument();
                 Uri u = new Uri(url);
