@@ -12,9 +12,9 @@ namespace Talmerex.VisualGuard.Security.WebForm
     public static class VGFormsAuthentication
     {
         /// <summary>
-        /// With an authenticated principal in the current runtime: issues its forms ticket and sends the
-        /// browser back to the page it asked for (ReturnUrl, else the default page). Without one: sends
-        /// the browser to the login page (unless it is there already).
+        /// With an authenticated principal in the current runtime: issues its forms ticket (the caller
+        /// then shows its page or sends the browser on). Without one: sends the browser to the login
+        /// page (unless it is there already).
         /// </summary>
         public static void SignIn()
         {
@@ -27,7 +27,6 @@ namespace Talmerex.VisualGuard.Security.WebForm
             if (principal != null && principal.Identity != null && principal.Identity.IsAuthenticated)
             {
                 SignIn(principal, false);
-                Redirect(context, FormsAuthentication.GetRedirectUrl(principal.Identity.Name, false));
                 return;
             }
             string loginUrl = VirtualPathUtility.ToAbsolute(FormsAuthentication.LoginUrl);
