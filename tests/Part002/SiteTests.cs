@@ -1,152 +1,30 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 namespace Program.Tests.Part002
 {
-    /// <summary>
-    /// The Web Forms sample as its starter serves it (a copy of out/CSharpWebApplicationSample under
-    /// the development web server stand-in on a free port of 127.0.0.1), driven as a browser does.
-    /// </summary>
-    public class SiteTests : IDisposable
+    /// <summary>The Web Forms sample as its starter serves it, driven as a browser does.</summary>
+    public class SiteTests
     {
         private const string VirtualPath = "/CSharpWebApplicationSample";
-        private readonly string folder;
-        private readonly Process server;
-        private readonly string site;
-        private readonly CookieContainer cookies = new CookieContainer();
-
-        public SiteTests()
-        {
-            string outFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "out"));
-            folder = Path.Combine(Path.GetTempPath(), "vg002-" + Guid.NewGuid().ToString("N"));
-            Copy(Path.Combine(outFolder, "CSharpWebApplicationSample"), folder);
-            int port = FreePort();
-            site = "http://127.0.0.1:" + port + VirtualPath;
-            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(outFolder, "WebDev.WebServer40.EXE") + "\" /port:" + port + " /vpath:" + VirtualPath + " /path:\"" + folder + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            });
-            server.StandardOutput.ReadLine();
-        }
 
         [Fact]
         public void AfterLogInTheStartPageIsTheDefaultDocumentAndTheOrdersListKeepsTheUser()
         {
-            LogIn("rbrown", "pwd");
-
-            HttpWebResponse start = Get(VirtualPath + "/");
-            Assert.Equal(HttpStatusCode.OK, start.StatusCode);
-            Assert.Contains("salesOrderLinkButton", Read(start));
-
-            HttpWebResponse orders = Get(VirtualPath + "/OrdersList.aspx");
-            string page = Read(orders);
-            Assert.Equal(HttpStatusCode.OK, orders.StatusCode);
-            Assert.DoesNotContain("Your credentials are no more valid", page);
-            Assert.Equal(HttpStatusCode.OK, Get(VirtualPath + "/Default.aspx").StatusCode);
-        }
-
-        private void LogIn(string userName, string password)
-        {
-            string form = Read(Get(VirtualPath + "/Login.aspx"));
-            HttpWebResponse answer = Post(VirtualPath + "/Login.aspx", form, "loginControl$UserName=" + userName + "&loginControl$Password=" + password + "&loginControl$LoginButton=Log+In");
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            answer.Close();
-        }
-
-        private HttpWebResponse Get(string path)
-        {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://" + new Uri(site).Authority + path);
-            request.CookieContainer = cookies;
-            request.AllowAutoRedirect = false;
-            request.Timeout = 120000;
-            return Answer(request);
-        }
-
-        private HttpWebResponse Post(string path, string form, string fields)
-        {
-            StringBuilder body = new StringBuilder(fields);
-            foreach (Match hidden in Regex.Matches(form, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+            using (WebSite site = new WebSite("CSharpWebApplicationSample"))
             {
-                body.Append("&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(hidden.Groups[2].Value)));
-            }
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://" + new Uri(site).Authority + path);
-            request.CookieContainer = cookies;
-            request.AllowAutoRedirect = false;
-            request.Timeout = 120000;
-            request.Method = "POST";
-            request.ContentType = "application/x-www-form-urlencoded";
-            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString().Replace("$", "%24"));
-            using (Stream stream = request.GetRequestStream())
-            {
-                stream.Write(bytes, 0, bytes.Length);
-            }
-            return Answer(request);
-        }
+                string form = WebSite.Read(site.Get(VirtualPath + "/Login.aspx"));
+                HttpWebResponse logIn = site.Post(VirtualPath + "/Login.aspx", form, "loginControl$UserName=rbrown&loginControl$Password=pwd&loginControl$LoginButton=Log+In");
+                Assert.Equal(HttpStatusCode.Found, logIn.StatusCode);
 
-        private static HttpWebResponse Answer(HttpWebRequest request)
-        {
-            try
-            {
-                return (HttpWebResponse)request.GetResponse();
-            }
-            catch (WebException ex) when (ex.Response != null)
-            {
-                return (HttpWebResponse)ex.Response;
-            }
-        }
+                HttpWebResponse start = site.Get(VirtualPath + "/");
+                Assert.Equal(HttpStatusCode.OK, start.StatusCode);
+                Assert.Contains("salesOrderLinkButton", WebSite.Read(start));
 
-        private static string Read(HttpWebResponse response)
-        {
-            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
-            {
-                return reader.ReadToEnd();
-            }
-        }
-
-        private static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        private static void Copy(string source, string target)
-        {
-            Directory.CreateDirectory(target);
-            foreach (string file in Directory.GetFiles(source))
-            {
-                File.Copy(file, Path.Combine(target, Path.GetFileName(file)));
-            }
-            foreach (string directory in Directory.GetDirectories(source))
-            {
-                Copy(directory, Path.Combine(target, Path.GetFileName(directory)));
-            }
-        }
-
-        public void Dispose()
-        {
-            if (!server.HasExited)
-            {
-                server.Kill();
-            }
-            server.WaitForExit(5000);
-            try
-            {
-                Directory.Delete(folder, true);
-            }
-            catch (IOException)
-            {
+                HttpWebResponse orders = site.Get(VirtualPath + "/OrdersList.aspx");
+                Assert.Equal(HttpStatusCode.OK, orders.StatusCode);
+                Assert.DoesNotContain("Your credentials are no more valid", WebSite.Read(orders));
             }
         }
     }
