@@ -81,7 +81,7 @@ namespace Talmerex.VisualGuard.Security.WPF
                 {
                     this.txtOldPwd.Password = string.Empty;
                     this.txtOldPwd.IsEnabled = true;
-                    this.lblHeaderDescription.Content = SR.PasswordModificationInstructionWithoutOldPassword;
+                    this.lblHeaderDescription.Content = SR.PasswordModificationInstructionWithOldPassword;
                 }
             }
         }
