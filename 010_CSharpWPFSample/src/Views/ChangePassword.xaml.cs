@@ -18,5 +18,21 @@ namespace CSharpWPFSample.Views
             // Permissions are applied last, after the controls and data context exist.
             VGSecurityManager.SetSecurity(this);
         }
+
+        // A password box does not bind its password: each change is handed to the view model.
+        private void txtOldPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((ChangePasswordViewModel)DataContext).OldPassword = txtOldPassword.Password;
+        }
+
+        private void txtNewPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((ChangePasswordViewModel)DataContext).NewPassword = txtNewPassword.Password;
+        }
+
+        private void txtConfirmPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((ChangePasswordViewModel)DataContext).ConfirmPassword = txtConfirmPassword.Password;
+        }
     }
 }

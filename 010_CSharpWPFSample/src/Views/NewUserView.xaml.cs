@@ -24,5 +24,16 @@ namespace CSharpWPFSample.Views
             // Clears the user name once loaded, overriding any value the binding supplied.
             txtUserName.Text = string.Empty;
         }
+
+        // A password box does not bind its password: each change is handed to the view model.
+        private void Pwd_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((NewUserViewModel)DataContext).Password = Pwd.Password;
+        }
+
+        private void confirmPwd_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((NewUserViewModel)DataContext).ConfirmPassword = confirmPwd.Password;
+        }
     }
 }
