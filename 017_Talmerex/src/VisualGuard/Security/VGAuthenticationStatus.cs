@@ -2,21 +2,22 @@ using System;
 
 namespace Talmerex.VisualGuard.Security
 {
-    /// <summary>Outcome flags of an authentication.</summary>
+    /// <summary>
+    /// Outcome flags of an authentication. Every refused log-on has Failure (AccesDenied); once the
+    /// account and its password are accepted the status has ValidUser (kept when the roles are then
+    /// refused); a granted log-on is AccessGranted (Success).
+    /// </summary>
     [Flags]
     public enum VGAuthenticationStatus
     {
-        Success = 0,
-        ValidUser = 0,
-        AccessGranted = 0,
         Failure = 1,
         Failed = Failure,
+        AccesDenied = Failure,
         /// <summary>Wrong user name or password.</summary>
         SimpleAuthenticationFailedWithError = 2,
         /// <summary>Wrong password, and the next bad one locks the account.</summary>
         SimpleAuthenticationFailedWithWarn = 4,
         NotAuthorized = 8,
-        AccesDenied = NotAuthorized,
         Expired = 16,
         NotYetAvailable = 32,
         Locked = 64,
@@ -45,6 +46,9 @@ namespace Talmerex.VisualGuard.Security
         PasswordExpired = ExpiredPassword,
         PasswordUnsecure = NotEnoughSecurePassword,
         /// <summary>The password is still valid but expires soon.</summary>
-        PasswordAboutToExpire = 268435456
+        PasswordAboutToExpire = 268435456,
+        ValidUser = 536870912,
+        AccessGranted = ValidUser | 1073741824,
+        Success = AccessGranted
     }
 }

@@ -330,7 +330,7 @@ namespace Talmerex.VisualGuard.Security
                 else
                 {
                     VGAuthorizationState authorization = LoadSecurity(user, VGAuthenticationMode.Windows);
-                    AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
+                    AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
                 }
                 return new VGAuthenticationResult(AuthenticationState);
             }
@@ -365,7 +365,7 @@ namespace Talmerex.VisualGuard.Security
                     {
                         VGAuthorizationState authorization = LoadSecurity(request.Credential.UserName, request.Credential.AuthenticationMode, true);
                         response.Status = !authorization.IsFailed ? VGAuthenticationStatus.Success
-                            : VGAuthenticationStatus.Failure | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
+                            : VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
                     }
                 }
             }
@@ -528,7 +528,7 @@ namespace Talmerex.VisualGuard.Security
             else
             {
                 VGAuthorizationState authorization = LoadSecurity(user, user.AuthenticationMode);
-                AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
+                AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
             }
             return AuthenticationState;
         }
@@ -713,7 +713,7 @@ namespace Talmerex.VisualGuard.Security
             VGAuthorizationState authorization = LoadSecurity(user, mode);
             if (authorization.IsFailed)
             {
-                return failure | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
+                return failure | VGAuthenticationStatus.ValidUser | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
             }
             return VGAuthenticationStatus.Success;
         }
