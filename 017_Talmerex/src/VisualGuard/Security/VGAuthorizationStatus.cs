@@ -2,7 +2,10 @@ using System;
 
 namespace Talmerex.VisualGuard.Security
 {
-    /// <summary>Outcome flags of loading a principal's roles and permissions.</summary>
+    /// <summary>
+    /// Outcome flags of loading a principal's roles and permissions. RoleRefused (the user refused
+    /// the roles offered) and NoRoleAvailable refuse the log-on.
+    /// </summary>
     [Flags]
     public enum VGAuthorizationStatus
     {
@@ -11,14 +14,14 @@ namespace Talmerex.VisualGuard.Security
         ProcessCanceled = 2,
         Canceled = ProcessCanceled,
         NoRolesFound = 4,
-        NoRoleAvailable = NoRolesFound,
+        NoRoleAvailable = Failure | NoRolesFound,
         UsingDefaultRole = 8,
         MultipleRoleDefinitionFailure = 16,
         UserRolesNotSelected = 32,
         Evaluated = 64,
         ObjectAuthorizationNotYetEvaluated = 128,
         RoleGranted = 256,
-        RoleRefused = Canceled,
+        RoleRefused = Failure | Canceled,
         /// <summary>Nothing refused so far (the start state of a web module's authentication).</summary>
         Enabled = Success,
         /// <summary>The application refuses the user the access asked for (e.g. no role chosen).</summary>
