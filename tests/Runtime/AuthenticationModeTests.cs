@@ -27,13 +27,19 @@ namespace Program.Tests.Runtime
                 Assert.Null(windowsOnly.Principal);
 
                 VGSecuritySettings settings = VGSecuritySettingsHelper.GetSecuritySettings(configuration);
-                settings.DefaultRepository.SupportedAuthenticationModes = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
+                settings.DefaultRepository.SupportedAuthenticationModes = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.WindowsByCredential;
                 VGSecuritySettingsHelper.SetSecuritySettings(configuration, settings);
-                Assert.Contains("supportedAuthenticationModes=\"VisualGuard Windows\"", File.ReadAllText(configuration));
+                Assert.Contains("supportedAuthenticationModes=\"VisualGuard WindowsByCredential\"", File.ReadAllText(configuration));
 
                 VGSecurityRuntime both = new VGSecurityRuntime(configuration);
                 Assert.False(both.Authenticate("clerk", "clerkpwd").IsFailed);
-                Assert.Equal(VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows, new VGSecurityRuntime(both).AllowedAuthenticationModes);
+                Assert.Equal(VGAuthenticationMode.VisualGuard | VGAuthenticationMode.WindowsByCredential, new VGSecurityRuntime(both).AllowedAuthenticationModes);
+
+                // The modes a configuration leaves unset (VisualGuard and Windows) are not written back.
+                settings.DefaultRepository.SupportedAuthenticationModes = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
+                VGSecuritySettingsHelper.SetSecuritySettings(configuration, settings);
+                Assert.DoesNotContain("supportedAuthenticationModes", File.ReadAllText(configuration));
+                Assert.Equal(VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows, new VGSecurityRuntime(configuration).AllowedAuthenticationModes);
             }
         }
 

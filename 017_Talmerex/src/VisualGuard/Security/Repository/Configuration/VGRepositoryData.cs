@@ -40,7 +40,7 @@ namespace Talmerex.VisualGuard.Security.Repository.Configuration
         public string ApplicationRepositoryId => ApplicationId.ToString();
 
         /// <summary>How the programs configured with these data let users log on.</summary>
-        [XmlAttribute("supportedAuthenticationModes")]
+        [XmlAttribute("supportedAuthenticationModes"), System.ComponentModel.DefaultValue(VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows)]
         public VGAuthenticationMode SupportedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
 
         /// <summary>Whether a program may open an anonymous session.</summary>
