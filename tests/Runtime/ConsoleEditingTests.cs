@@ -79,5 +79,21 @@ namespace Program.Tests.Runtime
                 Assert.Equal(f.Application.RepositoryId, read.ApplicationId);
             }
         }
+
+        [Fact]
+        public void EditedRoleRecordsWhenItWasLastModified()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                DateTime before = DateTime.Now.AddDays(-2);
+                f.Sales.LastModification = before;
+                f.Sales.Description = "Sales staff";
+                f.Runtime.Roles.UpdateRole(f.Sales);
+
+                VGRole read = f.Reopen().Roles.GetRole(f.Sales.RepositoryId);
+                Assert.Equal("Sales staff", read.Description);
+                Assert.True(read.LastModification > before.AddDays(1));
+            }
+        }
     }
 }

@@ -290,6 +290,7 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void UpdateRole(VGRole role)
         {
+            role.LastModification = DateTime.Now;
             if (Storage.FindRole(role.RepositoryId) == null)
             {
                 Storage.Roles.Add(role);
