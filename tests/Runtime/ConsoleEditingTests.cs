@@ -95,5 +95,28 @@ namespace Program.Tests.Runtime
                 Assert.True(read.LastModification > before.AddDays(1));
             }
         }
+    
+
+        [Fact]
+        public void ActionKeepsItsEventAndConditionAndAnAttributeItsDefaultValue()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                Talmerex.VisualGuard.Security.Permission.VGGrantedAction granted = new Talmerex.VisualGuard.Security.Permission.VGGrantedAction(
+                    typeof(Talmerex.VisualGuard.Security.Action.VGSecurityAction).AssemblyQualifiedName, null, "Visible", typeof(System.ComponentModel.Component).AssemblyQualifiedName, "Disposed", null, null);
+                f.Runtime.Actions.AddActionToPermission(f.Restricted, granted);
+
+                VGSecurityRuntime read = f.Reopen();
+                var action = read.Actions.GetAllActionFromPermission(read.Permissions.GetPermission(f.Restricted.Id)).Single();
+                Assert.Equal("Disposed", read.Actions.GetEventName(action));
+                Assert.Equal("Visible", read.Actions.GetConditionExpression(action));
+
+                VGPermission country = read.Permissions.GetPermission(RuntimeFixture.CountryPermissionId);
+                Assert.Equal("USA", country.Attributes[0].DefaultValue);
+                country.Attributes[0].DefaultValue = "France";
+                read.Permissions.UpdatePermission(country);
+                Assert.Equal("France", f.Reopen().Permissions.GetPermission(RuntimeFixture.CountryPermissionId).Attributes[0].Value);
+            }
+        }
     }
 }

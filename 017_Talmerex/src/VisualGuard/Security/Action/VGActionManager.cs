@@ -63,11 +63,11 @@ namespace Talmerex.VisualGuard.Security.Action
 
         public string GetTargetTypeName(VGAction action) => ((VGGrantedAction)action.InternalAction).Action.TargetType;
 
-        /// <summary>Actions run when the program calls SetSecurity on an object of their type; there is no other event.</summary>
-        public string GetEventName(VGAction action) => string.Empty;
+        /// <summary>The event the action runs on, as the repository holds it (empty: when SetSecurity is called).</summary>
+        public string GetEventName(VGAction action) => ((VGGrantedAction)action.InternalAction).EventName;
 
-        /// <summary>Actions here have no condition.</summary>
-        public string GetConditionExpression(VGAction action) => string.Empty;
+        /// <summary>The condition of the action, as the repository holds it (empty: always).</summary>
+        public string GetConditionExpression(VGAction action) => ((VGGrantedAction)action.InternalAction).ConditionExpression;
 
         private VGPermission Stored(VGPermission permission)
         {

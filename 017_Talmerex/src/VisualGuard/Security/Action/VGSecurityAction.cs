@@ -121,6 +121,14 @@ namespace Talmerex.VisualGuard.Security.Action
         [JsonProperty]
         public Dictionary<string, string> Properties { get; set; } = new Dictionary<string, string>();
 
+        /// <summary>The event of the target the action runs on, as its editor set it (none: when SetSecurity is called).</summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string EventName { get; set; }
+
+        /// <summary>The condition under which the action runs, as its editor set it (none: always).</summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ConditionExpression { get; set; }
+
         public bool AppliesTo(Type type)
         {
             for (Type current = type; current != null; current = current.BaseType)

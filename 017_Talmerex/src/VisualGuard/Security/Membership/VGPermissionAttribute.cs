@@ -50,9 +50,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty("ValueType")]
         private string ValueTypeName { get; set; }
 
-        /// <summary>The value a grant takes when it gives none.</summary>
-        [JsonProperty]
-        public object DefaultValue { get; set; }
+        /// <summary>The value a grant takes when it gives none: the attribute's value in the permission.</summary>
+        public object DefaultValue { get { return Value; } set { Value = value; } }
 
         public VGPermissionAttribute Clone() => (VGPermissionAttribute)MemberwiseClone();
 

@@ -46,10 +46,10 @@ namespace Talmerex.VisualGuard.Security.Permission
         public VGHashtable Args { get; private set; }
 
         /// <summary>The event of the target the action runs on (empty: when SetSecurity is called).</summary>
-        public string EventName { get; private set; } = string.Empty;
+        public string EventName { get { return Action.EventName ?? string.Empty; } private set { Action.EventName = string.IsNullOrEmpty(value) ? null : value; } }
 
         /// <summary>The condition under which the action runs (empty: always).</summary>
-        public string ConditionExpression { get; private set; } = string.Empty;
+        public string ConditionExpression { get { return Action.ConditionExpression ?? string.Empty; } private set { Action.ConditionExpression = string.IsNullOrEmpty(value) ? null : value; } }
 
         public string DisplayName { get; private set; }
 
@@ -130,7 +130,7 @@ namespace Talmerex.VisualGuard.Security.Permission
         /// <summary>A copy of the action (its own properties), with a new identity, for the permission.</summary>
         public VGGrantedAction Duplicate(VGPermission permission)
         {
-            VGSecurityAction copy = new VGSecurityAction { Id = Guid.NewGuid(), TargetType = Action.TargetType };
+            VGSecurityAction copy = new VGSecurityAction { Id = Guid.NewGuid(), TargetType = Action.TargetType, EventName = Action.EventName, ConditionExpression = Action.ConditionExpression };
             foreach (var property in Action.Properties)
             {
                 copy.Properties.Add(property.Key, property.Value);
