@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Logging;
 using Talmerex.VisualGuard.Security.Membership;
@@ -136,16 +137,35 @@ namespace Program.Tests.Runtime
 
                 f.Runtime.WriteLog(new VGLogEntry(1, "My title", "[username] has [p:myproperty]", System.Diagnostics.TraceEventType.Error, parameters));
 
-                VGLogRecord record = f.Storage.ReadLog()[0];
+                VGLogRecord record = f.Storage.ReadLog().Last();
                 Assert.Equal("clerk has my value", record.Message);
                 Assert.Equal(f.Clerk.Id, record.UserId);
 
-                // The console reads it back by user, then clears what is older than now.
+                // The console reads it back by user (with the log-on's entry), then clears what is older than now.
                 int total;
-                Assert.Single(f.Reopen().EventLogs.GetAllEventLogByUsername(f.Application, "CLERK", DateTime.MinValue, DateTime.MaxValue, 0, 10, VGEventLogSortByColumnType.TimeStamp, Talmerex.VisualGuard.Security.Common.VGSortOrderType.Descending, out total));
+                Assert.Equal(2, f.Reopen().EventLogs.GetAllEventLogByUsername(f.Application, "CLERK", DateTime.MinValue, DateTime.MaxValue, 0, 10, VGEventLogSortByColumnType.TimeStamp, Talmerex.VisualGuard.Security.Common.VGSortOrderType.Descending, out total).Count);
                 Assert.Empty(f.Runtime.EventLogs.GetAllEventLogByUsername(f.Application, "jsmith", DateTime.MinValue, DateTime.MaxValue, 0, 10, VGEventLogSortByColumnType.TimeStamp, Talmerex.VisualGuard.Security.Common.VGSortOrderType.Descending, out total));
                 f.Runtime.EventLogs.ClearLog(DateTime.Now.AddSeconds(1));
                 Assert.Empty(f.Storage.ReadLog());
+            }
+        }
+    
+
+        [Fact]
+        public void LogOnAttemptsAreLoggedForTheirAccountAsAccountLogons()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.Authenticate("clerk", "wrong");
+                f.Runtime.Authenticate("clerk", "clerkpwd");
+
+                var logons = f.Reopen().EventLogs.GetAllEventLogByCategory(VGLogCategory.AccountLogon, DateTime.MinValue, DateTime.MaxValue);
+                var failed = logons.Single(l => l.EventId == (int)VGPredefinedMessageId.LogonAttemptFailed);
+                var succeeded = logons.Single(l => l.EventId == (int)VGPredefinedMessageId.LogonAttemptSucceed);
+                Assert.Equal("clerk", failed.UserName);
+                Assert.Equal(f.Clerk.Id, failed.UserId);
+                Assert.Equal(f.Clerk.Id, succeeded.UserId);
+                Assert.Equal(f.Application.RepositoryId, succeeded.ApplicationId);
             }
         }
     }

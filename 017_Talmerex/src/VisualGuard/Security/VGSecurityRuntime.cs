@@ -332,6 +332,7 @@ namespace Talmerex.VisualGuard.Security
                     VGAuthorizationState authorization = LoadSecurity(user, VGAuthenticationMode.Windows);
                     AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
                 }
+                WriteLogonLog(credential.UserName, AuthenticationState);
                 return new VGAuthenticationResult(AuthenticationState);
             }
             AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.FailedUserAuthenticationModeIsNotValid);
@@ -639,7 +640,23 @@ namespace Talmerex.VisualGuard.Security
         public VGAuthenticationState Authenticate(string userName, string password, VGAuthenticationMode mode)
         {
             AuthenticationState = new VGAuthenticationState(Check(userName, password, mode));
+            WriteLogonLog(userName, AuthenticationState);
             return AuthenticationState;
+        }
+
+        /// <summary>Logs a log-on attempt (LogonAttemptSucceed or LogonAttemptFailed) for the name given, with its account's id when it has one.</summary>
+        private void WriteLogonLog(string userName, VGAuthenticationState state)
+        {
+            VGLogEntry entry = state.IsFailed
+                ? new VGLogEntry((int)VGPredefinedMessageId.LogonAttemptFailed, "Failed logon attempt", "Invalid logon attempt: " + userName + " (" + state.Status + ")", System.Diagnostics.TraceEventType.Warning)
+                : new VGLogEntry((int)VGPredefinedMessageId.LogonAttemptSucceed, "Successful logon attempt", "Successful logon attempt: " + userName);
+            entry.SetUserName(userName);
+            VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
+            if (user != null)
+            {
+                entry.SetUserId(user.Id);
+            }
+            WriteLog(entry);
         }
 
         private VGAuthenticationStatus Check(string userName, string password, VGAuthenticationMode mode)

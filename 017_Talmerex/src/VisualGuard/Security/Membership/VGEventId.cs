@@ -33,8 +33,9 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public bool IsPredefined => !IsCustom;
 
-        /// <summary>Application for the ids of the applications (from 100), else RepositoryManagement.</summary>
-        public VGLogCategory Category => EventId >= 100 || IsCustom ? VGLogCategory.Application : VGLogCategory.RepositoryManagement;
+        /// <summary>Application for the ids of the applications (from 100), AccountLogon for the log-on attempts, else RepositoryManagement.</summary>
+        public VGLogCategory Category => EventId >= 100 || IsCustom ? VGLogCategory.Application
+            : EventId == (int)VGPredefinedMessageId.LogonAttemptSucceed || EventId == (int)VGPredefinedMessageId.LogonAttemptFailed ? VGLogCategory.AccountLogon : VGLogCategory.RepositoryManagement;
 
         public override string ToString() => EventId + " " + Description;
     }
