@@ -616,8 +616,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
             IsRenamable = Runtime.Administration.CanUpdatePermission(objVGPermission);
             IsDeletable = Runtime.Administration.CanDeletePermission(objVGPermission);
             // Read-only follows the update right: a permission that cannot be updated cannot be
-            // edited through the node either.
-            IsReadOnly = !IsRenamable;
+            // edited through the node either. The right is asked again rather than read back from
+            // IsRenamable, which is false while the node has no repository yet.
+            IsReadOnly = !Runtime.Administration.CanUpdatePermission(objVGPermission);
 
             var permissionFolderReadable =
                 Runtime.Administration.CanReadPermissionFolderForAppId(this.objVGPermission.ApplicationId);

@@ -298,7 +298,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         [Browsable(false)]
         public virtual bool IsRenamable
         {
-            get { return this.isRenamable; }
+            get { return this.isRenamable && !this.IsReadOnly; }
             set { this.isRenamable = value; }
         }
 
