@@ -414,6 +414,7 @@ namespace DevExpress.XtraEditors
         private readonly Button arrow = new Button { Dock = DockStyle.Right, Width = 20, Text = "\u25BE", FlatStyle = FlatStyle.System };
         private DevExpress.XtraEditors.Popup.PopupContainerForm popup;
         private object loadedSource;
+        private string loadedMembers;
 
         public CheckedComboBoxEdit()
         {
@@ -437,8 +438,10 @@ namespace DevExpress.XtraEditors
 
         private void LoadDataSource()
         {
-            if (properties.DataSource == null || ReferenceEquals(loadedSource, properties.DataSource)) return;
+            string members = properties.DisplayMember + "\n" + properties.ValueMember;
+            if (properties.DataSource == null || (ReferenceEquals(loadedSource, properties.DataSource) && loadedMembers == members)) return;
             loadedSource = properties.DataSource;
+            loadedMembers = members;
             var rows = DevExpress.Data.ListSource.GetList(properties.DataSource);
             properties.Items.Clear();
             if (rows == null) return;

@@ -508,9 +508,11 @@ namespace DevExpress.XtraEditors.Repository
         private object dataSource;
         public RepositoryItemCheckedComboBoxEdit() { Items = new CheckedListBoxItemCollection(); }
         public CheckedListBoxItemCollection Items { get; }
+        private string displayMember = "", valueMember = "";
         public object DataSource { get => dataSource; set { dataSource = value; OnPropertiesChanged(); } }
-        public string DisplayMember { get; set; } = "";
-        public string ValueMember { get; set; } = "";
+        // Members given after the source apply to its items as well.
+        public string DisplayMember { get => displayMember; set { displayMember = value; OnPropertiesChanged(); } }
+        public string ValueMember { get => valueMember; set { valueMember = value; OnPropertiesChanged(); } }
         public char SeparatorChar { get; set; } = ',';
         public int DropDownRows { get; set; } = 7;
         public bool ShowButtons { get; set; } = true;
