@@ -525,6 +525,16 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 			}
 		}
 
+		// Mono repaints with Refresh when a dialog disables the window; that repaint reloads nothing,
+		// so the users selected in the grid stay selected for the dialog's command.
+		private bool enabledChanging;
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			enabledChanging = true;
+			try { base.OnEnabledChanged(e); }
+			finally { enabledChanging = false; }
+		}
+
 		/// <summary>
 		/// Reapplies the profile-tab visibility before restoring the last tab. That way
 		/// ApplyTabSelection_BasedOnLastVisit can fall back to Properties when the profile tab was
@@ -533,6 +543,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 		public override void Refresh()
 		{
 			base.Refresh();
+			if (enabledChanging)
+				return;
 			Apply_ProfileDetailsTabVisibility();
 			// Marks the profile values as stale. The flag is cleared only by a
 			// RefreshProfileDetails call with isProfileValuesReloadRequired set to true.

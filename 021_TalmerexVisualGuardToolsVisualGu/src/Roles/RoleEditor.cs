@@ -223,6 +223,16 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
             node.objVGRole = e.objValue;
         }
 
+        // Mono repaints with Refresh when a dialog disables the window; that repaint reloads nothing,
+        // so the users selected in the grid stay selected for the dialog's command.
+        private bool enabledChanging;
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            enabledChanging = true;
+            try { base.OnEnabledChanged(e); }
+            finally { enabledChanging = false; }
+        }
+
         /// <summary>
         /// The order matters here. The profile tab must be added or removed before the last-visited
         /// tab is reselected, because selecting a tab that is not in the control cannot show it.
@@ -232,6 +242,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
         public override void Refresh()
         {
             base.Refresh();
+            if (enabledChanging)
+                return;
 
             Apply_ProfileDetailsTabVisibility();
             ApplyTabSelection_BasedOnLastVisit();
