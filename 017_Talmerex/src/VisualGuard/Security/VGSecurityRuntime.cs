@@ -60,7 +60,7 @@ namespace Talmerex.VisualGuard.Security
             {
                 storage = VGFileRepositoryStorage.Open(runtime.Storage.Folder);
             }
-            AllowedAuthenticationModes = runtime.AllowedAuthenticationModes;
+            allowedAuthenticationModes = runtime.allowedAuthenticationModes;
             CreateManagers();
             Principal = runtime.Principal;
             AuthenticationState = runtime.AuthenticationState;
@@ -323,14 +323,14 @@ namespace Talmerex.VisualGuard.Security
             if (credential is VGWindowsCredential)
             {
                 VGMembershipUser user = Storage.FindUser(credential.UserName);
-                if (user == null || user.AuthenticationMode != VGAuthenticationMode.Windows)
+                if (user == null || user.AuthenticationMode != VGAuthenticationMode.Windows || (AllowedAuthenticationModes & VGAuthenticationMode.Windows) == 0)
                 {
                     AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError);
                 }
                 else
                 {
                     VGAuthorizationState authorization = LoadSecurity(user, VGAuthenticationMode.Windows);
-                    AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
+                    AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
                 }
                 return new VGAuthenticationResult(AuthenticationState);
             }
@@ -365,7 +365,7 @@ namespace Talmerex.VisualGuard.Security
                     {
                         VGAuthorizationState authorization = LoadSecurity(request.Credential.UserName, request.Credential.AuthenticationMode, true);
                         response.Status = !authorization.IsFailed ? VGAuthenticationStatus.Success
-                            : VGAuthenticationStatus.Failure | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
+                            : VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
                     }
                 }
             }
@@ -528,7 +528,7 @@ namespace Talmerex.VisualGuard.Security
             else
             {
                 VGAuthorizationState authorization = LoadSecurity(user, user.AuthenticationMode);
-                AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
+                AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
             }
             return AuthenticationState;
         }
@@ -595,7 +595,17 @@ namespace Talmerex.VisualGuard.Security
 
         public VGAuthenticationState AuthenticationState { get; private set; }
 
-        public VGAuthenticationMode AllowedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
+        private VGAuthenticationMode? allowedAuthenticationModes;
+
+        /// <summary>
+        /// The modes users may log on with: unless set, those of the repository in the
+        /// configuration (its supportedAuthenticationModes).
+        /// </summary>
+        public VGAuthenticationMode AllowedAuthenticationModes
+        {
+            get { return allowedAuthenticationModes ?? RepositoryData?.SupportedAuthenticationModes ?? (VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows); }
+            set { allowedAuthenticationModes = value; }
+        }
 
         public bool LogEnabled => Storage.Header.LogEnabled;
 
@@ -635,6 +645,10 @@ namespace Talmerex.VisualGuard.Security
         private VGAuthenticationStatus Check(string userName, string password, VGAuthenticationMode mode)
         {
             const VGAuthenticationStatus failure = VGAuthenticationStatus.Failure;
+            if ((mode & AllowedAuthenticationModes) == 0)
+            {
+                return failure | VGAuthenticationStatus.FailedUserAuthenticationModeIsNotValid;
+            }
             VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
             if (user == null || (user.AuthenticationMode & mode) == 0)
             {
@@ -699,7 +713,7 @@ namespace Talmerex.VisualGuard.Security
             VGAuthorizationState authorization = LoadSecurity(user, mode);
             if (authorization.IsFailed)
             {
-                return failure | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
+                return failure | VGAuthenticationStatus.ValidUser | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
             }
             return VGAuthenticationStatus.Success;
         }
