@@ -46,12 +46,24 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
             this.ucEditGroup1.EditRolesList();
         }
 
+        // Mono repaints with Refresh when a dialog disables the window; that repaint reloads nothing,
+        // so the users selected in the grid stay selected for the dialog's command.
+        private bool enabledChanging;
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            enabledChanging = true;
+            try { base.OnEnabledChanged(e); }
+            finally { enabledChanging = false; }
+        }
+
         /// <summary>
         /// Refreshes the edit control first, then rebuilds the header from its group object, so a
         /// renamed or redescribed group shows current values.
         /// </summary>
         public override void Refresh()
         {
+            if (enabledChanging)
+                return;
             this.ucEditGroup1.Refresh();
             VGGroup group = this.ucEditGroup1.group;
             this._header.Title = CommonUIHelperFunctions.GetEntityEditorHeaderTitle(VGUIEntityTypes.Group, group.DisplayName);
