@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Membership;
+using Xunit;
+
+namespace Program.Tests.Console
+{
+    /// <summary>
+    /// The users editor's dialogs on a connected copy of the Northwind repository: the user's
+    /// properties (names and e-mail saved with the dialog's own Save button, which lies inside the
+    /// window, beside labels a user reads) and the duplicate-user dialog (its group and role choices
+    /// load, and the new user takes the copied user's roles).
+    /// </summary>
+    [Collection("Console windows")]
+    public class UserDialogsTests
+    {
+        private static readonly Assembly Console = typeof(Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.RoleNode).Assembly;
+
+        [Fact]
+        public void PropertiesDialogSavesNamesAndEmailWithTheSaveButtonInsideTheWindow()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGMembershipUser user = runtime.Membership.GetUser("rbrown");
+                object usersEditor = Enum.Parse(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers.ucType"), "UsersEditor");
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.EditUserDialog"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { user, scene.Repository, runtime, usersEditor }, null))
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+
+                    Button save = All(dialog).OfType<Button>().Single(b => b.Name == "btnCustomSave");
+                    Button cancel = All(dialog).OfType<Button>().Single(b => b.Name == "btnCustomCancel");
+                    Rectangle client = dialog.RectangleToScreen(dialog.ClientRectangle);
+                    Assert.True(client.Contains(save.RectangleToScreen(save.ClientRectangle)));
+                    Assert.True(client.Contains(cancel.RectangleToScreen(cancel.ClientRectangle)));
+                    Assert.DoesNotContain(All(dialog), c => c.Visible && (c.Text.StartsWith("lbl ") || c.Text.StartsWith("grp ") || c.Text.StartsWith("Tb ")));
+
+                    All(dialog).OfType<TextBox>().Single(t => t.Name == "txtCustomFirstName").Text = "Robin";
+                    All(dialog).OfType<TextBox>().Single(t => t.Name == "txtCustomLastName").Text = "Browning";
+                    All(dialog).OfType<TextBox>().Single(t => t.Name == "txtCustomEmail").Text = "robin.browning@example.org";
+                    save.PerformClick();
+                }
+
+                JToken stored = Stored(scene, "users.json").Single(u => (string)u["UserName"] == "rbrown");
+                Assert.Equal("Robin", (string)stored["FirstName"]);
+                Assert.Equal("Browning", (string)stored["LastName"]);
+                Assert.Equal("robin.browning@example.org", (string)stored["Email"]);
+            }
+        }
+
+        [Fact]
+        public void DuplicateDialogCopiesTheUsersRolesWhenItsChoiceIsLeftOn()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGMembershipUser rbrown = runtime.Membership.GetUser("rbrown");
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard.DuplicateUserCreationForm"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { scene.Repository, true }, null))
+                {
+                    dialog.Show();
+                    List<CheckBox> choices = All(dialog).OfType<CheckBox>().Where(c => c.Name.StartsWith("chkIs")).ToList();
+                    Assert.Equal(2, choices.Count);
+                    Assert.All(choices, c => Assert.True(c.Checked && c.Visible && c.Text.Length > 0));
+
+                    Set(dialog, "usernameTextBox", "kwhite");
+                    Set(dialog, "newPasswordTextBox", "Secret#2026");
+                    Set(dialog, "confirmationPasswordTextBox", "Secret#2026");
+                    Set(dialog, "emailTextBox", "kwhite@example.org");
+
+                    // What the users editor's Duplicate command does once the dialog closes with OK.
+                    VGDuplicateUserEventArgs choice = new VGDuplicateUserEventArgs
+                    {
+                        IsAssignIdenticalGroupsToUser = Get<bool>(dialog, "IsAssignUserToIdenticalGroups"),
+                        IsGrantIdenticalRolesToUser = Get<bool>(dialog, "IsGrantIdenticalRolesToUser"),
+                    };
+                    VGMembershipCreateStatus status;
+                    runtime.Membership.DuplicateVGUser(rbrown, Get<string>(dialog, "Username"), Get<string>(dialog, "Password"), Get<string>(dialog, "Email"),
+                        Get<string>(dialog, "Firstname"), Get<string>(dialog, "Lastname"), Get<string>(dialog, "PasswordQuestion"), Get<string>(dialog, "PasswordAnswer"),
+                        Get<bool>(dialog, "MustChangePasswordAtNextLogon"), choice, out status);
+                    Assert.Equal(VGMembershipCreateStatus.Success, status);
+                }
+
+                JToken kwhite = Stored(scene, "users.json").Single(u => (string)u["UserName"] == "kwhite");
+                Assert.Equal("kwhite@example.org", (string)kwhite["Email"]);
+                string id = (string)kwhite["Id"];
+                JToken sales = Stored(scene, "roles.json").Single(r => (string)r["Name"] == "Sales");
+                Assert.Contains(id, sales["Members"].Select(m => (string)m));
+            }
+        }
+
+        private static void Set(Form dialog, string field, string text)
+        {
+            ((TextBox)dialog.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = text;
+        }
+
+        private static VGSecurityRuntime Runtime(ConsoleRepositoryScene scene)
+        {
+            return Get<VGSecurityRuntime>(scene.Repository, "Runtime");
+        }
+
+        private static T Get<T>(object owner, string property)
+        {
+            return (T)owner.GetType().GetProperty(property, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static JArray Stored(ConsoleRepositoryScene scene, string file)
+        {
+            return JArray.Parse(File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", file)));
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+    }
+}
