@@ -53,6 +53,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
          InitializeComponent();
 
          CommonUIHelperFunctions.ApplyGridControlCosmeticChanges(grdEventLogs);
+         // A Close button under the list (also Escape), for windows shown without a title bar.
+         Button close = new Button { Text = SR.Keys.GetString("LogCloseButtonText"), Size = new Size(90, 25) };
+         close.Click += (sender, e) => Close();
+         FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 33, FlowDirection = FlowDirection.RightToLeft };
+         buttons.Controls.Add(close);
+         Controls.Add(buttons);
+         CancelButton = close;
 
          label1.BringToFront();
          Rectangle.BringToFront();
