@@ -47,6 +47,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
         public EditEventDescriptionsForm()
         {
             InitializeComponent();
+            // A Close button beside Save (also Escape), for windows shown without a title bar.
+            Button close = new Button { Text = SR.Keys.GetString("LogCloseButtonText"), DialogResult = DialogResult.Cancel, Size = btnSave.Size, Location = new System.Drawing.Point(btnSave.Left - btnSave.Width - 6, btnSave.Top), Anchor = btnSave.Anchor };
+            Controls.Add(close);
+            CancelButton = close;
         }
 
         /// <summary>
