@@ -9,8 +9,9 @@ using System.Text.RegularExpressions;
 namespace Program.Tests.Part002
 {
     /// <summary>
-    /// A sample site as its starter serves it (a copy of its folder in out/ under the development
-    /// web server stand-in on a free port of 127.0.0.1), driven as a browser does.
+    /// A sample site as its starter serves it (a copy of its folder in out/, beside a copy of the
+    /// samples' shared repository, under the development web server stand-in on a free port of
+    /// 127.0.0.1), driven as a browser does.
     /// </summary>
     public sealed class WebSite : IDisposable
     {
@@ -24,10 +25,11 @@ namespace Program.Tests.Part002
         {
             string outFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "out"));
             folder = Path.Combine(Path.GetTempPath(), "vgsite-" + Guid.NewGuid().ToString("N"));
-            Copy(Path.Combine(outFolder, name), folder);
+            Copy(Path.Combine(outFolder, name), Path.Combine(folder, name));
+            Copy(Path.Combine(outFolder, "NorthwindRepository"), Path.Combine(folder, "NorthwindRepository"));
             int port = FreePort();
             site = "http://127.0.0.1:" + port;
-            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(outFolder, "WebDev.WebServer40.EXE") + "\" /port:" + port + " /vpath:/" + name + " /path:\"" + folder + "\"")
+            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(outFolder, "WebDev.WebServer40.EXE") + "\" /port:" + port + " /vpath:/" + name + " /path:\"" + Path.Combine(folder, name) + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
