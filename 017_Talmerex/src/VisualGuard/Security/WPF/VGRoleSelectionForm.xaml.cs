@@ -31,7 +31,18 @@ namespace Talmerex.VisualGuard.Security.WPF
             }
         }
 
-        public Talmerex.VisualGuard.Security.App.VGRoleSelectionMode RoleSelectionMode { get; set; }
+        private Talmerex.VisualGuard.Security.App.VGRoleSelectionMode roleSelectionMode;
+
+        /// <summary>The application's mode: Single lets the user pick one role, Multiple several.</summary>
+        public Talmerex.VisualGuard.Security.App.VGRoleSelectionMode RoleSelectionMode
+        {
+            get { return roleSelectionMode; }
+            set
+            {
+                roleSelectionMode = value;
+                lstRoles.SelectionMode = value == Talmerex.VisualGuard.Security.App.VGRoleSelectionMode.Single ? SelectionMode.Single : SelectionMode.Multiple;
+            }
+        }
 
         protected override void OnSourceInitialized(EventArgs e)
         {
