@@ -21,6 +21,8 @@ namespace Program.Tests.Part010
             using (Sample010Fixture f = new Sample010Fixture())
             {
                 f.LogOn("demo.user", "pwd", "Administrator");
+                // The demand on AllUsersViewModel.AddNewUser.
+                new VGPrincipalPermission("/Users/CanAddUser", VGPermissionType.Role).Demand();
                 NewUserViewModel user = new NewUserViewModel { Password = "north1", ConfirmPassword = "north2", Email = "mjones" };
                 Assert.Equal("Username is required", user["UserName"]);
                 Assert.Equal("Confirm Password does not match with Password", user["ConfirmPassword"]);
