@@ -44,5 +44,21 @@ namespace Program.Tests.Part013
                 Assert.Single(offered);
             }
         }
+
+        [Fact]
+        public void CancellingTheRoleChoiceRefusesTheLogOnWithoutAMessage()
+        {
+            using (Sample010Fixture f = new Sample010Fixture())
+            {
+                // What the login sets when the role dialog is closed without a choice.
+                f.Runtime.PermissionsLoading += (s, e) => e.Status = VGAuthorizationStatus.RoleRefused;
+
+                VGAuthenticationState refused = f.Runtime.Authenticate("jsmith", "pwd");
+                Assert.True(refused.IsFailed);
+                Assert.Null(f.Runtime.Principal);
+                // A valid user's denial: the login shows no failure message and stays open.
+                Assert.Equal(VGAuthenticationStatus.AccesDenied | VGAuthenticationStatus.ValidUser, refused.Status & (VGAuthenticationStatus.AccesDenied | VGAuthenticationStatus.ValidUser));
+            }
+        }
     }
 }
