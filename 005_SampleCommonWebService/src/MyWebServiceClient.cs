@@ -2,6 +2,7 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
+using System.Threading;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 
@@ -33,22 +34,41 @@ namespace Sample.Common.WebService
 
         public DataSet GetSalesOrderList()
         {
-            return Channel.GetSalesOrderList();
+            return WithoutContext(() => Channel.GetSalesOrderList());
         }
 
         public void SaveSalesOrder()
         {
-            Channel.SaveSalesOrder();
+            WithoutContext(() => { Channel.SaveSalesOrder(); return true; });
         }
 
         public bool CanCreateNewSalesOrder()
         {
-            return Channel.CanCreateNewSalesOrder();
+            return WithoutContext(() => Channel.CanCreateNewSalesOrder());
         }
 
         public bool CanDeleteSalesOrder()
         {
-            return Channel.CanDeleteSalesOrder();
+            return WithoutContext(() => Channel.CanDeleteSalesOrder());
+        }
+
+        /// <summary>
+        /// Makes a call with no synchronization context. Mono's HTTP channel resumes a request on
+        /// the caller's context, which a window thread waiting for the reply never runs: once the
+        /// connection is reused, the call would end in a time-out.
+        /// </summary>
+        private static T WithoutContext<T>(System.Func<T> call)
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
 
         /// <summary>Closes the client, or aborts it when it is faulted or closing fails.</summary>
@@ -61,7 +81,7 @@ namespace Sample.Common.WebService
             }
             try
             {
-                Close();
+                WithoutContext(() => { Close(); return true; });
             }
             catch (CommunicationException)
             {
