@@ -8,8 +8,10 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
 {
     /// <summary>
     /// The Northwind data of the samples: one dataset per process, read from the data file beside
-    /// this assembly on first use. Rows whose changes are accepted (AcceptChanges on a row, a table
-    /// or the dataset) are written back to that file; pending changes are not.
+    /// this assembly on first use, and read again once another program (the sample service, a
+    /// sample) has saved the file while no change is pending here. Rows whose changes are accepted
+    /// (AcceptChanges on a row, a table or the dataset) are written back to that file; pending
+    /// changes are not.
     /// </summary>
     public class NorthwindData : NorthwindDataset
     {
@@ -21,6 +23,9 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
 
         private readonly string _path;
         private bool _loading;
+
+        // Write time of the data file when this process last read or wrote it.
+        private DateTime _fileTime;
 
         // Used by DataSet.Clone; a clone is not tied to the data file.
         private NorthwindData()
@@ -43,12 +48,15 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
             }
         }
 
-        /// <summary>Returns the shared dataset, loading it from the data file the first time.</summary>
+        /// <summary>
+        /// Returns the shared dataset, loading it from the data file the first time and after
+        /// another program saved the file (unless changes are pending here).
+        /// </summary>
         public static NorthwindData GetNorthwindData()
         {
             lock (_lock)
             {
-                if (_data == null)
+                if (_data == null || (File.GetLastWriteTimeUtc(_data._path) != _data._fileTime && !_data.HasChanges()))
                 {
                     NorthwindData data = new NorthwindData(DataFile);
                     data.Load();
@@ -67,6 +75,7 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
                 {
                     ReadXml(_path, XmlReadMode.IgnoreSchema);
                 }
+                _fileTime = File.GetLastWriteTimeUtc(_path);
                 AcceptChanges();
             }
             finally
@@ -130,6 +139,7 @@ namespace Talmerex.VisualGuard.NorthwindSample.Common.Data
                 if (File.Exists(_path))
                     File.Delete(_path);
                 File.Move(temp, _path);
+                _fileTime = File.GetLastWriteTimeUtc(_path);
             }
         }
 
