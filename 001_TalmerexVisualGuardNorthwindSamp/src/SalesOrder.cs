@@ -16,6 +16,10 @@ namespace Talmerex.VisualGuard.NorthwindSample
             // Bind_Controls reads m_Order, so Order must be set before the form loads; if it is
             // not, the catch below shows the error and closes the dialog.
             Load += Orders_Load;
+            // The detail lines are the dataset's shared view: a closed dialog lets go of it, so
+            // that its grid (without a window under Mono) does not stop the view's changes from
+            // reaching the next dialog's grid.
+            FormClosed += (sender, e) => OrderDetailsBindingSource.DataSource = null;
             InitializeComponent();
         }
 
