@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using CSharpWPFSample.ViewModels;
@@ -91,6 +92,28 @@ namespace Program.Tests.Part010
                 VGIPermissionAttribute country = f.Runtime.Principal.GetPermission(CountryPermission).Attributes.GetAttributeByName("Country");
                 Assert.Equal("USA", Convert.ToString(country.Value));
                 Assert.False(f.Runtime.Principal.HasPermission("/Users/CanAddUser"));
+            }
+        }
+
+        [Fact]
+        public void TheActionsOnTheViewsNameTheirControls()
+        {
+            using (Sample010Fixture f = new Sample010Fixture())
+            {
+                // Without a role choice the user works with both roles, so with every permission.
+                Assert.False(f.Runtime.Authenticate("jsmith", "pwd").IsFailed);
+                VGSecurityAction[] onViews = ((VGPrincipal)f.Runtime.Principal).Permissions.Cast<VGPermission>()
+                    .SelectMany(p => p.Actions).Where(a => a.TargetType.StartsWith("CSharpWPFSample.Views.")).ToArray();
+                Assert.NotEmpty(onViews);
+                foreach (VGSecurityAction action in onViews)
+                {
+                    string view = File.ReadAllText(Path.Combine(Sample010Fixture.Shipped, "..", "src", "Views", action.TargetType.Substring("CSharpWPFSample.Views.".Length) + ".xaml"));
+                    foreach (string path in action.Properties.Keys)
+                    {
+                        string control = path.Split('.')[0];
+                        Assert.True(control == "DataContext" || view.Contains("x:Name=\"" + control + "\""), action.TargetType + " has no control " + control);
+                    }
+                }
             }
         }
     }
