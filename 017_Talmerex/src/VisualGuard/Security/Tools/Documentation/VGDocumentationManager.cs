@@ -114,15 +114,25 @@ namespace Talmerex.VisualGuard.Security.Tools.Documentation
             }
         }
 
-        /// <summary>Opens the document with the program the system gives PDF files.</summary>
+        /// <summary>
+        /// Opens the document with the program the system gives PDF files; where no program opens
+        /// it, the document stays written and unopened (the failure is traced).
+        /// </summary>
         public void LaunchPDF(string filePath)
         {
             if (!File.Exists(filePath))
             {
                 throw new FileNotFoundException("the document is not found", filePath);
             }
-            using (System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(filePath) { UseShellExecute = true }))
+            try
             {
+                using (System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(filePath) { UseShellExecute = true }))
+                {
+                }
+            }
+            catch (System.ComponentModel.Win32Exception exception)
+            {
+                Talmerex.VisualGuard.Security.Common.VGTrace.TraceException(exception);
             }
         }
 

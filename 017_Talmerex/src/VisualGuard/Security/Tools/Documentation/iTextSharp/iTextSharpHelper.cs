@@ -79,15 +79,25 @@ namespace Talmerex.VisualGuard.Security.Tools.Documentation.iTextSharp
             return fileName;
         }
 
-        /// <summary>Opens the document with the program the system gives PDF files.</summary>
+        /// <summary>
+        /// Opens the document with the program the system gives PDF files; where no program opens
+        /// it, the document stays written and unopened (the failure is traced).
+        /// </summary>
         public static void LaunchPDFDoc(string fileName)
         {
             if (!File.Exists(fileName))
             {
                 throw new FileNotFoundException("the document is not found", fileName);
             }
-            using (Process.Start(new ProcessStartInfo(fileName) { UseShellExecute = true }))
+            try
             {
+                using (Process.Start(new ProcessStartInfo(fileName) { UseShellExecute = true }))
+                {
+                }
+            }
+            catch (System.ComponentModel.Win32Exception exception)
+            {
+                Talmerex.VisualGuard.Security.Common.VGTrace.TraceException(exception);
             }
         }
 
