@@ -33,10 +33,16 @@ namespace Talmerex.VisualGuard.Security.Authentication
             Get(ToUri(relyingPartyUrl, "relyingPartyUrl"));
         }
 
+        /// <summary>The address as given, or an https one for an address written without a scheme (as the console takes them).</summary>
         private static Uri ToUri(string url, string name)
         {
             Uri address;
-            if (string.IsNullOrEmpty(url) || !Uri.TryCreate(url.Trim(), UriKind.Absolute, out address) || (address.Scheme != Uri.UriSchemeHttp && address.Scheme != Uri.UriSchemeHttps))
+            string text = url == null ? null : url.Trim();
+            if (!string.IsNullOrEmpty(text) && text.IndexOf("://", StringComparison.Ordinal) < 0)
+            {
+                text = Uri.UriSchemeHttps + "://" + text;
+            }
+            if (string.IsNullOrEmpty(text) || !Uri.TryCreate(text, UriKind.Absolute, out address) || (address.Scheme != Uri.UriSchemeHttp && address.Scheme != Uri.UriSchemeHttps))
             {
                 throw new ArgumentException("'" + url + "' is not an http or https address", name);
             }
