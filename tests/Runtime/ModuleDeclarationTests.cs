@@ -21,7 +21,8 @@ namespace Program.Tests.Runtime
                     Assert.Equal(VGModuleErrorStatus.NoFileExist, missing.Status);
 
                     VGModuleException invalid = Assert.Throws<VGModuleException>(() => f.Runtime.Modules.AddNewModule(notAnAssembly, false));
-                    Assert.Equal(VGModuleErrorStatus.NoVGModuleExistInsideZipOrDll, invalid.Status);
+                    // The status the console's add shows as "no module inside the file".
+                    Assert.Equal(VGModuleErrorStatus.ModuleNotFound, invalid.Status);
                     Assert.Empty(f.Runtime.Modules.GetAllModules());
                 }
                 finally

@@ -37,7 +37,7 @@ namespace Talmerex.VisualGuard.Security.Module
             {
                 throw new VGModuleException(VGModuleErrorStatus.NoFileExist, "the module's assembly is not found: " + assemblyPath);
             }
-            Type moduleType = FindModuleType(assemblyPath, VGModuleErrorStatus.MultipleVGModuleFound);
+            Type moduleType = FindModuleType(assemblyPath, VGModuleErrorStatus.ModuleNotFound, VGModuleErrorStatus.MultipleVGModuleFound);
             string name = moduleType == null ? Path.GetFileNameWithoutExtension(assemblyPath) : moduleType.Name;
             if (GetModule(name) != null)
             {
@@ -80,7 +80,7 @@ namespace Talmerex.VisualGuard.Security.Module
             }
             if (stored.ModuleType == VGModuleType.Identity)
             {
-                Type moduleType = FindModuleType(assemblyPath, VGModuleErrorStatus.MultipleVGModule);
+                Type moduleType = FindModuleType(assemblyPath, VGModuleErrorStatus.NoVGModuleExistInsideZipOrDll, VGModuleErrorStatus.MultipleVGModule);
                 if (moduleType == null)
                 {
                     throw new VGModuleException(VGModuleErrorStatus.NoVGModuleExistInsideZipOrDll, "the assembly holds no identity module");
@@ -94,8 +94,12 @@ namespace Talmerex.VisualGuard.Security.Module
             Storage.Save();
         }
 
-        /// <summary>The identity module type of the assembly (null when none); more than one is refused with the given status.</summary>
-        private static Type FindModuleType(string assemblyPath, VGModuleErrorStatus multipleStatus)
+        /// <summary>
+        /// The identity module type of the assembly (null when none); a file that is not an
+        /// assembly, or more than one module, is refused with the status given for it (the
+        /// statuses the console's add and update each handle).
+        /// </summary>
+        private static Type FindModuleType(string assemblyPath, VGModuleErrorStatus notAssemblyStatus, VGModuleErrorStatus multipleStatus)
         {
             Type[] found;
             try
@@ -104,7 +108,7 @@ namespace Talmerex.VisualGuard.Security.Module
             }
             catch (BadImageFormatException exception)
             {
-                throw new VGModuleException(VGModuleErrorStatus.NoVGModuleExistInsideZipOrDll, "the file is not an assembly", exception);
+                throw new VGModuleException(notAssemblyStatus, "the file is not an assembly", exception);
             }
             if (found.Length > 1)
             {
