@@ -118,5 +118,26 @@ namespace Program.Tests.Runtime
                 Assert.Equal("France", f.Reopen().Permissions.GetPermission(RuntimeFixture.CountryPermissionId).Attributes[0].Value);
             }
         }
+    
+
+        [Fact]
+        public void AdministrationChangesAreLoggedForTheConnectedAccount()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.Authenticate("jsmith", "pwd");
+                VGRole auditors = f.Runtime.Roles.CreateRole("Auditors", f.Application);
+                f.Runtime.Roles.AddUserToRole(f.Clerk, auditors);
+
+                var entries = f.Reopen().EventLogs.GetAllEventLog().Where(l => l.UserId == f.JSmith.Id).ToList();
+                var created = entries.Single(l => l.EventId == (int)VGPredefinedMessageId.RepositoryChanged);
+                Assert.Equal("Role created: Auditors", created.Message);
+                Assert.Equal(VGLogCategory.RepositoryManagement, created.Category);
+                Assert.Equal(f.Application.RepositoryId, created.ApplicationId);
+                var granted = entries.Single(l => l.EventId == (int)VGPredefinedMessageId.AccountChanged);
+                Assert.Equal("Role granted: 'Auditors' to 'clerk'", granted.Message);
+                Assert.Equal(VGLogCategory.AccountManagement, granted.Category);
+            }
+        }
     }
 }

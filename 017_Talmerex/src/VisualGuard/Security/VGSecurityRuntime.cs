@@ -644,6 +644,20 @@ namespace Talmerex.VisualGuard.Security
             return AuthenticationState;
         }
 
+        /// <summary>
+        /// Records a change made through the administration calls (when the repository's log is
+        /// on), for the connected account and the application changed (Guid.Empty: the runtime's).
+        /// </summary>
+        internal void WriteAdministrationLog(VGPredefinedMessageId eventId, string title, string subject, Guid applicationId)
+        {
+            VGLogEntry entry = new VGLogEntry((int)eventId, title, title + ": " + subject);
+            if (applicationId != Guid.Empty)
+            {
+                entry.SetApplicationId(applicationId);
+            }
+            WriteLog(entry);
+        }
+
         /// <summary>Logs a log-on attempt (LogonAttemptSucceed or LogonAttemptFailed) for the name given, with its account's id when it has one.</summary>
         private void WriteLogonLog(string userName, VGAuthenticationState state)
         {

@@ -6,6 +6,10 @@ namespace Talmerex.VisualGuard.Security.Logging
         LogonAttemptSucceed = 1,
         LogonAttemptFailed = 2,
         CannotLoadSecurityProfileData = 3,
-        CannotCreateToken = 4
+        CannotCreateToken = 4,
+        /// <summary>An account (user, its roles) changed through the administration calls.</summary>
+        AccountChanged = 5,
+        /// <summary>A role or a permission changed through the administration calls.</summary>
+        RepositoryChanged = 6
     }
 }

@@ -33,9 +33,10 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public bool IsPredefined => !IsCustom;
 
-        /// <summary>Application for the ids of the applications (from 100), AccountLogon for the log-on attempts, else RepositoryManagement.</summary>
+        /// <summary>Application for the ids of the applications (from 100), AccountLogon for the log-on attempts, AccountManagement for account changes, else RepositoryManagement.</summary>
         public VGLogCategory Category => EventId >= 100 || IsCustom ? VGLogCategory.Application
-            : EventId == (int)VGPredefinedMessageId.LogonAttemptSucceed || EventId == (int)VGPredefinedMessageId.LogonAttemptFailed ? VGLogCategory.AccountLogon : VGLogCategory.RepositoryManagement;
+            : EventId == (int)VGPredefinedMessageId.LogonAttemptSucceed || EventId == (int)VGPredefinedMessageId.LogonAttemptFailed ? VGLogCategory.AccountLogon
+            : EventId == (int)VGPredefinedMessageId.AccountChanged ? VGLogCategory.AccountManagement : VGLogCategory.RepositoryManagement;
 
         public override string ToString() => EventId + " " + Description;
     }

@@ -49,6 +49,10 @@ namespace Talmerex.VisualGuard.Security.Membership
                     return "Failed logon attempt";
                 case VGPredefinedMessageId.CannotLoadSecurityProfileData:
                     return "Cannot load the security profile";
+                case VGPredefinedMessageId.AccountChanged:
+                    return "Account changed";
+                case VGPredefinedMessageId.RepositoryChanged:
+                    return "Repository changed";
                 default:
                     return "Cannot create a token";
             }

@@ -96,6 +96,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             Storage.Save();
             status = VGMembershipCreateStatus.Success;
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User created", user.UserName, Guid.Empty);
             return Own(user);
         }
 
@@ -202,6 +203,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             Storage.Save();
             status = VGMembershipCreateStatus.Success;
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User created", user.UserName, Guid.Empty);
             return Own(user);
         }
 
@@ -456,6 +458,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             user.LastModificationDate = DateTime.Now;
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User updated", user.UserName, Guid.Empty);
         }
 
         /// <summary>
@@ -492,6 +495,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 group.Members.Remove(user.Id);
             }
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User deleted", user.UserName, Guid.Empty);
             return true;
         }
 

@@ -31,6 +31,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             Storage.Permissions.Add(permission);
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Permission created", permission.FullName, permission.ApplicationId);
             return permission;
         }
 
@@ -46,6 +47,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 Storage.Permissions[Storage.Permissions.IndexOf(stored)] = permission;
             }
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Permission updated", permission.FullName, permission.ApplicationId);
         }
 
         /// <summary>Removes the permission and its grants (to roles and in permission sets).</summary>
@@ -61,6 +63,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 set.Permissions.RemoveAll(g => g.PermissionId == permission.Id);
             }
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Permission deleted", permission.FullName, permission.ApplicationId);
         }
 
         /// <summary>Creates a permission at the top of the application's permissions.</summary>
@@ -91,6 +94,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             Storage.Permissions.Add(permission);
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Permission created", permission.FullName, permission.ApplicationId);
             return permission;
         }
 

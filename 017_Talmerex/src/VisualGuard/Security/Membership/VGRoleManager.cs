@@ -166,6 +166,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             VGRole role = new VGRole(name, applicationId);
             Storage.Roles.Add(role);
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Role created", name, applicationId);
             return role;
         }
 
@@ -296,6 +297,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 Storage.Roles.Add(role);
             }
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Role updated", role.Name, role.ApplicationId);
         }
 
         /// <summary>
@@ -320,6 +322,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 group.RoleIds.Remove(role.RepositoryId);
             }
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Role deleted", role.Name, role.ApplicationId);
         }
 
         /// <summary>Reads the role again as the repository files hold it, into the given object.</summary>
@@ -404,6 +407,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         {
             AddMember(user, role);
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "Role granted", "'" + role.Name + "' to '" + user.UserName + "'", role.ApplicationId);
         }
 
         public void AddUserToRoles(VGMembershipUser user, IEnumerable<VGRole> roles)
@@ -419,6 +423,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         {
             RemoveMember(user, role);
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "Role revoked", "'" + role.Name + "' from '" + user.UserName + "'", role.ApplicationId);
         }
 
         public void RemoveUsersFromRoles(List<VGMembershipUser> users, List<VGRole> roles) => RemoveUsersFromRoles(new VGMembershipUserCollection(users), new VGRoleCollection(roles));
@@ -445,6 +450,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 grant = new VGGrantedPermission(permission.Id);
                 stored.Permissions.Add(grant);
                 Storage.Save();
+                runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Permission granted", "'" + permission.FullName + "' to '" + role.Name + "'", permission.ApplicationId);
             }
             return grant;
         }
@@ -453,6 +459,7 @@ namespace Talmerex.VisualGuard.Security.Membership
         {
             StoredRole(role).Permissions.RemoveAll(g => g.PermissionId == permission.Id);
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Permission revoked", "'" + permission.FullName + "' from '" + role.Name + "'", permission.ApplicationId);
         }
 
         /// <summary>Same as <see cref="GrantPermissionToRole(VGPermission, VGRole)"/>, the role first.</summary>
