@@ -1,0 +1,94 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Talmerex.VisualGuard.Common.UI.Editor;
+using Talmerex.VisualGuard.Common.UI.Nodes;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
+using Xunit;
+
+namespace Program.Tests.Console
+{
+    /// <summary>
+    /// The roles of an application in the console: selecting the Roles folder loads its roles as
+    /// nodes and lists them in its editor; a role editor's users grid keeps the users selected
+    /// while a dialog (the revoke confirmation, the grant dialog) disables the window over it.
+    /// </summary>
+    [Collection("Console windows")]
+    public class RoleEditorsTests
+    {
+        [Fact]
+        public void RolesFolderLoadsTheApplicationsRolesAndListsThemInItsEditor()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                Node roles = RoleFolder(scene);
+                foreach (Node role in roles.Nodes.Cast<Node>().ToList())
+                {
+                    roles.Nodes.Remove(role, false);
+                }
+
+                roles.Refresh();
+
+                Assert.Equal(new[] { "Administrator", "Sales" }, roles.Nodes.Cast<Node>().Select(n => n.Name).OrderBy(n => n));
+                GridView view = (GridView)All(roles.GetEditor()).OfType<GridControl>().Single().MainView;
+                Assert.Equal(2, view.RowCount);
+                Assert.Contains(view.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>(), c => c.FieldName == "Name" && c.Visible);
+            }
+        }
+
+        [Fact]
+        public void RoleEditorKeepsTheSelectedUsersWhileADialogDisablesTheWindow()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            using (Form window = new Form())
+            {
+                scene.Connect("jsmith", "pwd");
+                Node roles = RoleFolder(scene);
+                roles.Refresh();
+                RoleNode sales = roles.Nodes.OfType<RoleNode>().Single(r => r.Name == "Sales");
+                VGEditor editor = sales.GetEditor();
+                window.Controls.Add(editor);
+                window.Show();
+                TabControl tabs = All(editor).OfType<TabControl>().First();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "tbUsers");
+                Application.DoEvents();
+
+                Control users = All(editor).Single(c => c.GetType().Name == "ucSearchUsers");
+                IList selected = (IList)users.GetType().GetField("lst_SELECTED_USERS", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(users);
+                GridView grid = (GridView)All(users).OfType<GridControl>().Single(g => g.Name == "grdAllUsers").MainView;
+                selected.Add(grid.GetRow(0));
+
+                window.Enabled = false;
+                window.Enabled = true;
+
+                Assert.Equal(1, selected.Count);
+            }
+        }
+
+        private static Node RoleFolder(ConsoleRepositoryScene scene)
+        {
+            ApplicationNode app = scene.Repository.Nodes.OfType<ApplicationNode>().Single(a => a.Name == "Northwind sample");
+            return (Node)typeof(ApplicationNode).GetProperty("RoleFolder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app);
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+    }
+}
