@@ -1,0 +1,117 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Newtonsoft.Json.Linq;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Membership;
+using Xunit;
+
+namespace Program.Tests.Console
+{
+    /// <summary>
+    /// A group made behind the licence check (its creation is refused without a licence) gets its
+    /// members from the group's assign-users dialog and its roles from its roles dialog: the users
+    /// checked in the dialog's grid join the group, and the role moved to the granted list and
+    /// confirmed is stored with the group.
+    /// </summary>
+    [Collection("Console windows")]
+    public class GroupMembersAndRolesTests
+    {
+        private static readonly Assembly Console = typeof(Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.RoleNode).Assembly;
+
+        [Fact]
+        public void AssignUsersDialogAddsTheCheckedUsersToTheGroup()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGGroup group = Runtime(scene).Groups.CreateGroup("Buyers");
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.AssignUsersToGroup"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { group, scene.Repository }, null))
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    Control users = All(dialog).Single(c => c.GetType().Name == "ucSearchUsers");
+                    GridView grid = (GridView)All(users).OfType<GridControl>().Single(g => g.Name == "grdAllUsers").MainView;
+                    int row = Enumerable.Range(0, grid.RowCount).Single(h => (string)grid.GetRowCellValue(h, "UserName") == "rbrown");
+                    IList selected = (IList)users.GetType().GetField("lst_SELECTED_USERS", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(users);
+                    selected.Add(grid.GetRow(row));
+
+                    All(users).OfType<Button>().Single(b => b.Name == "btnAssignToGroup").PerformClick();
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+
+                string rbrown = (string)Stored(scene, "users.json").Single(u => (string)u["UserName"] == "rbrown")["Id"];
+                JToken stored = Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers");
+                Assert.Equal(new[] { rbrown }, stored["Members"].Select(m => (string)m));
+            }
+        }
+
+        [Fact]
+        public void RolesDialogGrantsTheMovedRoleToTheGroup()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGGroup group = runtime.Groups.CreateGroup("Buyers");
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.EditRolesList"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { runtime, group }, null))
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    TreeView unselected = (TreeView)dialog.GetType().GetField("tvUnselectedRoles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    TreeNode sales = Nodes(unselected.Nodes).Single(n => n.Tag is VGRole && ((VGRole)n.Tag).Name == "Sales");
+                    sales.Checked = true;
+
+                    All(dialog).OfType<Button>().Single(b => b.Name == "btnGrant").PerformClick();
+                    All(dialog).OfType<Button>().Single(b => b.Name == "_validBt").PerformClick();
+                }
+
+                string salesId = (string)Stored(scene, "roles.json").Single(r => (string)r["Name"] == "Sales")["Id"];
+                JToken stored = Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers");
+                Assert.Equal(new[] { salesId }, stored["RoleIds"].Select(r => (string)r));
+            }
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                yield return n;
+                foreach (TreeNode d in Nodes(n.Nodes))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        private static VGSecurityRuntime Runtime(ConsoleRepositoryScene scene)
+        {
+            return (VGSecurityRuntime)scene.Repository.GetType().GetProperty("Runtime", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(scene.Repository);
+        }
+
+        private static JArray Stored(ConsoleRepositoryScene scene, string file)
+        {
+            return JArray.Parse(File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", file)));
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+    }
+}
