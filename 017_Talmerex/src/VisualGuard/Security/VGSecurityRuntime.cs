@@ -60,7 +60,7 @@ namespace Talmerex.VisualGuard.Security
             {
                 storage = VGFileRepositoryStorage.Open(runtime.Storage.Folder);
             }
-            AllowedAuthenticationModes = runtime.AllowedAuthenticationModes;
+            allowedAuthenticationModes = runtime.allowedAuthenticationModes;
             CreateManagers();
             Principal = runtime.Principal;
             AuthenticationState = runtime.AuthenticationState;
@@ -323,15 +323,16 @@ namespace Talmerex.VisualGuard.Security
             if (credential is VGWindowsCredential)
             {
                 VGMembershipUser user = Storage.FindUser(credential.UserName);
-                if (user == null || user.AuthenticationMode != VGAuthenticationMode.Windows)
+                if (user == null || user.AuthenticationMode != VGAuthenticationMode.Windows || (AllowedAuthenticationModes & VGAuthenticationMode.Windows) == 0)
                 {
                     AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError);
                 }
                 else
                 {
                     VGAuthorizationState authorization = LoadSecurity(user, VGAuthenticationMode.Windows);
-                    AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
+                    AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
                 }
+                WriteLogonLog(credential.UserName, AuthenticationState);
                 return new VGAuthenticationResult(AuthenticationState);
             }
             AuthenticationState = new VGAuthenticationState(VGAuthenticationStatus.Failure | VGAuthenticationStatus.FailedUserAuthenticationModeIsNotValid);
@@ -365,7 +366,7 @@ namespace Talmerex.VisualGuard.Security
                     {
                         VGAuthorizationState authorization = LoadSecurity(request.Credential.UserName, request.Credential.AuthenticationMode, true);
                         response.Status = !authorization.IsFailed ? VGAuthenticationStatus.Success
-                            : VGAuthenticationStatus.Failure | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
+                            : VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
                     }
                 }
             }
@@ -528,7 +529,7 @@ namespace Talmerex.VisualGuard.Security
             else
             {
                 VGAuthorizationState authorization = LoadSecurity(user, user.AuthenticationMode);
-                AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
+                AuthenticationState = new VGAuthenticationState(authorization.IsFailed ? VGAuthenticationStatus.Failure | VGAuthenticationStatus.ValidUser | VGAuthenticationStatus.NotAuthorized : VGAuthenticationStatus.Success);
             }
             return AuthenticationState;
         }
@@ -595,7 +596,17 @@ namespace Talmerex.VisualGuard.Security
 
         public VGAuthenticationState AuthenticationState { get; private set; }
 
-        public VGAuthenticationMode AllowedAuthenticationModes { get; set; } = VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows;
+        private VGAuthenticationMode? allowedAuthenticationModes;
+
+        /// <summary>
+        /// The modes users may log on with: unless set, those of the repository in the
+        /// configuration (its supportedAuthenticationModes).
+        /// </summary>
+        public VGAuthenticationMode AllowedAuthenticationModes
+        {
+            get { return allowedAuthenticationModes ?? RepositoryData?.SupportedAuthenticationModes ?? (VGAuthenticationMode.VisualGuard | VGAuthenticationMode.Windows); }
+            set { allowedAuthenticationModes = value; }
+        }
 
         public bool LogEnabled => Storage.Header.LogEnabled;
 
@@ -629,12 +640,32 @@ namespace Talmerex.VisualGuard.Security
         public VGAuthenticationState Authenticate(string userName, string password, VGAuthenticationMode mode)
         {
             AuthenticationState = new VGAuthenticationState(Check(userName, password, mode));
+            WriteLogonLog(userName, AuthenticationState);
             return AuthenticationState;
+        }
+
+        /// <summary>Logs a log-on attempt (LogonAttemptSucceed or LogonAttemptFailed) for the name given, with its account's id when it has one.</summary>
+        private void WriteLogonLog(string userName, VGAuthenticationState state)
+        {
+            VGLogEntry entry = state.IsFailed
+                ? new VGLogEntry((int)VGPredefinedMessageId.LogonAttemptFailed, "Failed logon attempt", "Invalid logon attempt: " + userName + " (" + state.Status + ")", System.Diagnostics.TraceEventType.Warning)
+                : new VGLogEntry((int)VGPredefinedMessageId.LogonAttemptSucceed, "Successful logon attempt", "Successful logon attempt: " + userName);
+            entry.SetUserName(userName);
+            VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
+            if (user != null)
+            {
+                entry.SetUserId(user.Id);
+            }
+            WriteLog(entry);
         }
 
         private VGAuthenticationStatus Check(string userName, string password, VGAuthenticationMode mode)
         {
             const VGAuthenticationStatus failure = VGAuthenticationStatus.Failure;
+            if ((mode & AllowedAuthenticationModes) == 0)
+            {
+                return failure | VGAuthenticationStatus.FailedUserAuthenticationModeIsNotValid;
+            }
             VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
             if (user == null || (user.AuthenticationMode & mode) == 0)
             {
@@ -699,7 +730,7 @@ namespace Talmerex.VisualGuard.Security
             VGAuthorizationState authorization = LoadSecurity(user, mode);
             if (authorization.IsFailed)
             {
-                return failure | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
+                return failure | VGAuthenticationStatus.ValidUser | (authorization.IsCanceled ? VGAuthenticationStatus.Canceled : VGAuthenticationStatus.NotAuthorized);
             }
             return VGAuthenticationStatus.Success;
         }
