@@ -94,6 +94,26 @@ namespace Program.Tests.Console
         }
 
         [Fact]
+        public void EventCategoryCriterionSeparatesLogOnsFromApplicationEvents()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                SampleRuntime(scene).Authenticate("rbrown", "wrong", VGAuthenticationMode.VisualGuard);
+                Write(scene, 107, "jsmith", JSmith, DateTime.Now);
+                ucAuditing log = OpenLog(scene);
+
+                Search(log, 1, box => ((ComboBox)box).SelectedItem = "Account logon");
+                List<VGEventLog> logons = Rows(log);
+                Assert.Contains(logons, r => r.EventId == (int)VGPredefinedMessageId.LogonAttemptFailed && r.Username == "rbrown");
+                Assert.All(logons, r => Assert.Contains(r.EventId, new[] { 1, 2 }));
+
+                Search(log, 1, box => ((ComboBox)box).SelectedItem = "Application");
+                Assert.Equal(new[] { 107 }, Rows(log).Select(r => r.EventId).ToArray());
+            }
+        }
+
+        [Fact]
         public void DatesBoundTheListAndAStartAfterTheEndIsRefused()
         {
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
