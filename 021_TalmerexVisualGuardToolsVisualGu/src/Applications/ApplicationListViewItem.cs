@@ -11,6 +11,18 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
         public ApplicationListViewItem(ApplicationNode application) : base(application)
         {
             Application = application;
+            // The description and the secured assembly's path fill the list's other columns and
+            // follow the application's changes.
+            SubItems.Add(string.Empty);
+            SubItems.Add(string.Empty);
+            ShowDetails();
+            application.Changed += (sender, e) => ShowDetails();
+        }
+
+        private void ShowDetails()
+        {
+            SubItems[1].Text = Application.Description ?? string.Empty;
+            SubItems[2].Text = Application.SecuredAssemblyPath == null ? string.Empty : Application.SecuredAssemblyPath.Path;
         }
 
         /// <summary>The application node the row stands for.</summary>
