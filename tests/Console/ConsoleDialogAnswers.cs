@@ -16,11 +16,13 @@ namespace Program.Tests.Console
     {
         private readonly IServiceProvider previous = Node.CommonServiceProvider;
         private readonly Func<Form, DialogResult> answer;
+        private readonly Func<CommonDialog, DialogResult> fileAnswer;
         public readonly List<string> Messages = new List<string>();
 
-        public ConsoleDialogAnswers(Func<Form, DialogResult> answer)
+        public ConsoleDialogAnswers(Func<Form, DialogResult> answer, Func<CommonDialog, DialogResult> fileAnswer = null)
         {
             this.answer = answer;
+            this.fileAnswer = fileAnswer ?? (dialog => DialogResult.Cancel);
             Node.CommonServiceProvider = this;
         }
 
@@ -92,7 +94,7 @@ namespace Program.Tests.Console
 
         public object GetService(Type serviceType) { return serviceType == typeof(IShowDialog) ? this : null; }
         public DialogResult ShowDialog(Form form) { return answer(form); }
-        public DialogResult ShowDialog(CommonDialog form) { return DialogResult.Cancel; }
+        public DialogResult ShowDialog(CommonDialog form) { return fileAnswer(form); }
         public DialogResult ShowMessage(string text) { return ShowMessage(text, null, MessageBoxButtons.OK); }
         public DialogResult ShowMessage(string text, string caption) { return ShowMessage(text, caption, MessageBoxButtons.OK); }
         public DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons)

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
+using Xunit;
+
+namespace Program.Tests.Console
+{
+    /// <summary>
+    /// An application's secured assembly chosen with its file dialog, then Action > Generate
+    /// Settings…: the configuration editor is confirmed and the file is written where chosen.
+    /// </summary>
+    [Collection("Console windows")]
+    public class GenerateSettingsTests
+    {
+        private static readonly Guid NorthwindId = new Guid("6f57bdba-3154-4968-84c4-e8fdb747c9b5");
+
+        private static string Text(string name)
+        {
+            return (string)typeof(EditConfigurationForm).Assembly.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.SR", true)
+                .GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+        }
+
+        [Fact]
+        public void ConfigurationOfTheSecuredAssemblyIsWrittenWhereChosen()
+        {
+            // The secured assembly's file dialog takes the console's assembly filters.
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = Text("AssemblyFilterText");
+                dialog.Filter = Text("AssemblyFilterTextForPB");
+            }
+
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
+                string folder = Directory.CreateDirectory(Path.Combine(scene.Folder, "app")).FullName;
+                string assembly = Path.Combine(folder, "Talmerex.VisualGuard.NorthwindSample.exe");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), assembly);
+                ApplicationNode application = ApplicationNode.Find(scene.Repository, NorthwindId);
+                application.SecuredAssemblyPath = (SecuredAssembly)Activator.CreateInstance(typeof(SecuredAssembly), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { assembly, application.ApplicationType }, null);
+                Assert.Contains(assembly.Replace("\\", "\\\\"), File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", "applications.json")));
+
+                string configuration = Path.Combine(folder, "VisualGuardConfiguration.config");
+                bool edited = false;
+                using (ConsoleDialogAnswers answers = new ConsoleDialogAnswers(
+                    form => { edited = form is EditConfigurationForm; return DialogResult.OK; },
+                    dialog => { ((FileDialog)dialog).FileName = configuration; return DialogResult.OK; }))
+                {
+                    ConsoleDialogAnswers.Call(application, "GenerateConfig");
+                    Assert.True(edited);
+                    Assert.Contains(answers.Messages, m => m.Contains(configuration));
+                }
+                string written = File.ReadAllText(configuration);
+                Assert.Contains("applicationId=\"" + NorthwindId + "\"", written);
+                Assert.Contains("name=\"Northwind\"", written);
+            }
+        }
+    }
+}
