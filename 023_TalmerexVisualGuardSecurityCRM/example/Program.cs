@@ -4,8 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Web.Hosting;
-using Talmerex.VisualGuard.Security.CRM.Sdk;
-using Talmerex.VisualGuard.Security.WebForm;
 
 namespace Talmerex.VisualGuard.Security.CRM.Example
 {
@@ -82,9 +80,7 @@ namespace Talmerex.VisualGuard.Security.CRM.Example
                 Console.WriteLine(host.Process("Public/Info.aspx", null, null));
 
                 Console.WriteLine("== the CRM server of the site's settings");
-                VGCRMConfig crm = new VGCRMConfig { ServerName = "crmserver/Northwind", DomainName = "NORTHWIND", DomainUserName = "crmservice", DomainPassword = "secret" };
-                ServerConnection.Configuration server = new ServerConnection(crm).GetServerConfiguration();
-                Console.WriteLine("organization service: " + server.OrganizationUri + " as " + server.Credentials.Windows.ClientCredential.Domain + "\\" + server.Credentials.Windows.ClientCredential.UserName);
+                Console.WriteLine(host.CrmServer());
 
                 Console.WriteLine("== the CRM role provider");
                 VGSecurityManager.DefaultRuntime = new VGSecurityRuntime(Path.Combine(bin, VGSecurityManager.DefaultConfigurationFilename));

@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Web;
+using System.Web.Configuration;
 using System.Web.Hosting;
+using Talmerex.VisualGuard.Security.CRM.Sdk;
+using Talmerex.VisualGuard.Security.WebForm;
 
 namespace Talmerex.VisualGuard.Security.CRM.Example
 {
@@ -24,6 +27,17 @@ namespace Talmerex.VisualGuard.Security.CRM.Example
             }
             text.Append(body.ToString().Trim());
             return text.ToString();
+        }
+
+        /// <summary>
+        /// The CRM server of the site's web.config, read as the CRM module reads it (its
+        /// VGWebConfiguration section), and the organization service connected to with it.
+        /// </summary>
+        public string CrmServer()
+        {
+            VGCRMConfig crm = ((VGWebConfiguration)WebConfigurationManager.GetSection("VGWebConfiguration")).VGCRMConfig;
+            ServerConnection.Configuration server = new ServerConnection(crm).GetServerConfiguration();
+            return "organization service: " + server.OrganizationUri + " as " + server.Credentials.Windows.ClientCredential.Domain + "\\" + server.Credentials.Windows.ClientCredential.UserName;
         }
 
         public override object InitializeLifetimeService() => null;
