@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using Talmerex.VisualGuard.NorthwindSample.Common.Data;
@@ -40,6 +41,33 @@ namespace Program.Tests.NorthwindSample
 				pending.RejectChanges();
 				accepted.ProductName = acceptedName;
 				accepted.AcceptChanges();
+				File.WriteAllText(NorthwindData.DataFile, original);
+			}
+		}
+
+		[Fact]
+		public void DataFileSavedByAnotherProgramIsReadAgainUnlessChangesArePending()
+		{
+			string original = File.ReadAllText(NorthwindData.DataFile);
+			try
+			{
+				NorthwindData data = NorthwindData.GetNorthwindData();
+				data.RejectChanges();
+				string name = data.Products[0].ProductName;
+				File.WriteAllText(NorthwindData.DataFile, original.Replace("<ProductName>" + name + "</ProductName>", "<ProductName>Saved elsewhere</ProductName>"));
+				File.SetLastWriteTimeUtc(NorthwindData.DataFile, DateTime.UtcNow.AddMinutes(1));
+
+				NorthwindData again = NorthwindData.GetNorthwindData();
+				Assert.Equal("Saved elsewhere", again.Products[0].ProductName);
+
+				again.Products[1].ProductName = "Pending";
+				File.WriteAllText(NorthwindData.DataFile, original);
+				File.SetLastWriteTimeUtc(NorthwindData.DataFile, DateTime.UtcNow.AddMinutes(2));
+				Assert.Same(again, NorthwindData.GetNorthwindData());
+				again.Products[1].RejectChanges();
+			}
+			finally
+			{
 				File.WriteAllText(NorthwindData.DataFile, original);
 			}
 		}

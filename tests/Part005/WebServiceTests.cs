@@ -1,5 +1,7 @@
 using System;
 using System.ServiceModel;
+using System.Windows.Forms;
+using Program.Tests.Part001;
 using Program.Tests.Runtime;
 using Sample.Common.WebService;
 using Talmerex.VisualGuard.NorthwindSample.Common.Data;
@@ -71,6 +73,64 @@ namespace Program.Tests.Part005
 				Assert.True(client.CanCreateNewSalesOrder());
 				client.CloseOrAbort();
 			});
+		}
+
+		[Fact]
+		public void WindowThreadWaitingForTheServiceGetsEachAnswer()
+		{
+			WithService(f =>
+			{
+				int answered = 0;
+				Exception failure = null;
+				using (Form window = new Form())
+				{
+					// The sales-order list calls the service from its window's Load, once per opening.
+					window.Shown += (s, e) =>
+					{
+						try
+						{
+							for (int opening = 0; opening < 2; opening++)
+							{
+								IMyWebServiceClient client = MyWebServiceFactory.GetUserNameWebService("jsmith", "pwd");
+								Assert.True(client.CanDeleteSalesOrder());
+								Assert.NotEmpty(client.GetSalesOrderList().Tables[0].Rows);
+								client.CloseOrAbort();
+								answered++;
+							}
+						}
+						catch (Exception ex)
+						{
+							failure = ex;
+						}
+						window.Close();
+					};
+					Application.Run(window);
+				}
+				Assert.Null(failure);
+				Assert.Equal(2, answered);
+			});
+		}
+
+		[Fact]
+		public void ReadOnlySalesRoleMayNeitherCreateNorDeleteOrders()
+		{
+			using (Sample001Fixture f = new Sample001Fixture())
+			{
+				ServiceHost host = Sample.CSharpWebService.Program.CreateHost();
+				host.Open();
+				try
+				{
+					IMyWebServiceClient rbrown = MyWebServiceFactory.GetUserNameWebService("rbrown", "pwd");
+					Assert.False(rbrown.CanCreateNewSalesOrder());
+					Assert.False(rbrown.CanDeleteSalesOrder());
+					Assert.NotEmpty(rbrown.GetSalesOrderList().Tables[0].Rows);
+					rbrown.CloseOrAbort();
+				}
+				finally
+				{
+					host.Close();
+				}
+			}
 		}
 	}
 }
