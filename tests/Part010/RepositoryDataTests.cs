@@ -45,6 +45,8 @@ namespace Program.Tests.Part010
                 // The login dialog shows its message only for an access denied to a user that is not valid.
                 Assert.Equal(VGAuthenticationStatus.AccesDenied, refused.Status & VGAuthenticationStatus.AccesDenied);
                 Assert.NotEqual(VGAuthenticationStatus.ValidUser, refused.Status & VGAuthenticationStatus.ValidUser);
+                // ... and adds "Your account is locked" to it only for the failure that locked the account.
+                Assert.NotEqual(VGAuthenticationStatus.SimpleAuthenticationFailedWithError, refused.Status & VGAuthenticationStatus.SimpleAuthenticationFailedWithError);
 
                 Assert.False(f.Runtime.Authenticate("demo.user", "pwd").IsFailed);
                 Assert.True(f.Runtime.Principal.IsInRole("Administrator"));

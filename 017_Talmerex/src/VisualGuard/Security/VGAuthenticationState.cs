@@ -14,7 +14,7 @@ namespace Talmerex.VisualGuard.Security
 
         public bool IsFailed => Has(VGAuthenticationStatus.Failure);
         public bool IsCanceled => Has(VGAuthenticationStatus.Canceled);
-        public bool IsCredentialInvalid => Has(VGAuthenticationStatus.SimpleAuthenticationFailedWithError) || Has(VGAuthenticationStatus.SimpleAuthenticationFailedWithWarn);
+        public bool IsCredentialInvalid => Has(VGAuthenticationStatus.InvalidPassword) || Has(VGAuthenticationStatus.SimpleAuthenticationFailedWithError) || Has(VGAuthenticationStatus.SimpleAuthenticationFailedWithWarn);
         public bool IsLastBadLogin => Has(VGAuthenticationStatus.SimpleAuthenticationFailedWithWarn);
         public bool IsUserNotAuthorized => Has(VGAuthenticationStatus.NotAuthorized) || Has(VGAuthenticationStatus.NoGrantedRoles);
         public bool IsUserAccountExpired => Has(VGAuthenticationStatus.Expired);

@@ -13,7 +13,7 @@ namespace Talmerex.VisualGuard.Security
         Failure = 1,
         Failed = Failure,
         AccesDenied = Failure,
-        /// <summary>Wrong user name or password.</summary>
+        /// <summary>Wrong password, and the account is now locked.</summary>
         SimpleAuthenticationFailedWithError = 2,
         /// <summary>Wrong password, and the next bad one locks the account.</summary>
         SimpleAuthenticationFailedWithWarn = 4,
@@ -34,6 +34,7 @@ namespace Talmerex.VisualGuard.Security
         UserDisabled = 65536,
         PermanentlyLocked = 131072,
         UserNotFoundInCustomIdentityModule = 262144,
+        /// <summary>Wrong user name or password.</summary>
         InvalidPassword = 524288,
         InvalidSecureCode = 1048576,
         LinkOTPRequestTimedOut = 2097152,

@@ -669,7 +669,7 @@ namespace Talmerex.VisualGuard.Security
             VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
             if (user == null || (user.AuthenticationMode & mode) == 0)
             {
-                return failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
+                return failure | VGAuthenticationStatus.InvalidPassword;
             }
             VGPasswordPolicy policy = PasswordPolicy;
             if (user.IsLockedOut && policy.AutoUnlockBlockedAccountAfterDelayInMinutes > 0 && user.LastLockoutDate.AddMinutes(policy.AutoUnlockBlockedAccountAfterDelayInMinutes) < DateTime.Now)
@@ -685,9 +685,10 @@ namespace Talmerex.VisualGuard.Security
             {
                 int allowed = policy.ConsecutiveBadLoginsAllowed;
                 user.FailedPasswordAttemptCount++;
-                VGAuthenticationStatus status = failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
+                VGAuthenticationStatus status = failure | VGAuthenticationStatus.InvalidPassword;
                 if (allowed > 0 && user.FailedPasswordAttemptCount >= allowed)
                 {
+                    status = failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
                     user.IsLockedOut = true;
                     user.LastLockoutDate = DateTime.Now;
                 }
