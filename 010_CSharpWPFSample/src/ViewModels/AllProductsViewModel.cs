@@ -30,7 +30,7 @@ namespace CSharpWPFSample.ViewModels
                     lstProducts = new List<Product>();
                     // The empty list created just above is replaced here; if loading throws, the
                     // list stays empty and no snapshots are taken.
-                    lstProducts = ProductManagement.LoadProducts();
+                    lstProducts = new List<Product>(ProductManagement.LoadProducts());
                     foreach (Product pr in lstProducts)
                     {
                         Caretaker<Product> prCareTaker = new Caretaker<Product>(pr);
