@@ -100,6 +100,52 @@ namespace Program.Tests.Console
             }
         }
 
+        [Fact]
+        public void NewUserDialogCreatesTheUserWithTheApplicationsDefaultRole()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard.UserCreationForm"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { scene.Repository }, null))
+                {
+                    // What Users > Add User... hands the dialog: each application's default role, pre-selected.
+                    Dictionary<string, VGRole> defaults = new Dictionary<string, VGRole>();
+                    foreach (VGApplication application in runtime.Application.GetAllApplications())
+                    {
+                        VGRole role = runtime.Roles.GetDefaultRole(application);
+                        if (role != null && role.CanBeGrantedToUser)
+                        {
+                            defaults.Add(role.RoleId.AppId.ToString() + role.RoleId.RoleId.ToString(), role);
+                        }
+                    }
+                    Type rolesType = Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VGUserRoles");
+                    object roles = Activator.CreateInstance(rolesType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { defaults }, null);
+                    dialog.GetType().GetProperty("objVGUserRoles", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(dialog, roles);
+                    dialog.Show();
+                    Set(dialog, "usernameTextBox", "lgreen");
+                    Set(dialog, "newPasswordTextBox", "Summer#55");
+                    Set(dialog, "confirmationPasswordTextBox", "Summer#55");
+                    Set(dialog, "emailTextBox", "lgreen@example.org");
+                    Set(dialog, "txtFirstname", "Lee");
+
+                    // What the command does once the dialog closes with OK.
+                    VGMembershipCreateStatus status;
+                    VGMembershipUser user = runtime.Membership.CreateUser(Get<string>(dialog, "Username"), Get<string>(dialog, "Password"), Get<string>(dialog, "Email"),
+                        Get<string>(dialog, "PasswordQuestion"), Get<string>(dialog, "PasswordAnswer"), true, "", Get<string>(dialog, "Firstname"), Get<string>(dialog, "Lastname"),
+                        Get<bool>(dialog, "MustChangePasswordAtNextLogon"), Guid.Empty, out status);
+                    Assert.Equal(VGMembershipCreateStatus.Success, status);
+                    scene.Repository.GetType().GetMethod("SaveSelectedRolesForUser", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scene.Repository, new object[] { user, roles });
+                }
+
+                JToken lgreen = Stored(scene, "users.json").Single(u => (string)u["UserName"] == "lgreen");
+                Assert.Equal("Lee", (string)lgreen["FirstName"]);
+                JToken sales = Stored(scene, "roles.json").Single(r => (string)r["Name"] == "Sales");
+                Assert.Contains((string)lgreen["Id"], sales["Members"].Select(m => (string)m));
+            }
+        }
+
         private static void Set(Form dialog, string field, string text)
         {
             ((TextBox)dialog.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = text;
