@@ -77,6 +77,11 @@ namespace Program.Tests.Runtime
                 Assert.True(f.Runtime.Membership.DeleteUser("clerk"));
                 Assert.Null(f.Reopen().Membership.GetUser("clerk"));
                 Assert.DoesNotContain(f.Clerk.Id, f.Reopen().Roles.GetRole(f.Sales.RepositoryId).Members);
+
+                // The console's runtime removes a user of the applications with his memberships.
+                VGSecurityRuntime console = new VGSecurityRuntime(f.Storage, Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage.ConsoleApplicationId);
+                Assert.True(console.Membership.DeleteUser(f.JSmith));
+                Assert.DoesNotContain(f.JSmith.Id, f.Reopen().Roles.GetRole(f.Administrator.RepositoryId).Members);
             }
         }
     }

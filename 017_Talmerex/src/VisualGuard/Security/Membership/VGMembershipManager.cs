@@ -479,7 +479,10 @@ namespace Talmerex.VisualGuard.Security.Membership
             {
                 return false;
             }
-            VGRole foreign = Storage.Roles.FirstOrDefault(r => r.Members.Contains(user.Id) && !r.IsSharedRole && r.ApplicationId != runtime.ApplicationId);
+            // An application's runtime leaves the accounts of other applications; the console's
+            // (the administration) removes the account with all its memberships.
+            VGRole foreign = runtime.ApplicationId == VGFileRepositoryStorage.ConsoleApplicationId ? null
+                : Storage.Roles.FirstOrDefault(r => r.Members.Contains(user.Id) && !r.IsSharedRole && r.ApplicationId != runtime.ApplicationId);
             if (foreign != null)
             {
                 VGApplication application = Storage.FindApplication(foreign.ApplicationId);
