@@ -96,6 +96,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             Storage.Save();
             status = VGMembershipCreateStatus.Success;
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User created", user.UserName, Guid.Empty);
             return Own(user);
         }
 
@@ -202,6 +203,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             Storage.Save();
             status = VGMembershipCreateStatus.Success;
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User created", user.UserName, Guid.Empty);
             return Own(user);
         }
 
@@ -456,6 +458,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             user.LastModificationDate = DateTime.Now;
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User updated", user.UserName, Guid.Empty);
         }
 
         /// <summary>
@@ -476,7 +479,10 @@ namespace Talmerex.VisualGuard.Security.Membership
             {
                 return false;
             }
-            VGRole foreign = Storage.Roles.FirstOrDefault(r => r.Members.Contains(user.Id) && !r.IsSharedRole && r.ApplicationId != runtime.ApplicationId);
+            // An application's runtime leaves the accounts of other applications; the console's
+            // (the administration) removes the account with all its memberships.
+            VGRole foreign = runtime.ApplicationId == VGFileRepositoryStorage.ConsoleApplicationId ? null
+                : Storage.Roles.FirstOrDefault(r => r.Members.Contains(user.Id) && !r.IsSharedRole && r.ApplicationId != runtime.ApplicationId);
             if (foreign != null)
             {
                 VGApplication application = Storage.FindApplication(foreign.ApplicationId);
@@ -492,6 +498,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                 group.Members.Remove(user.Id);
             }
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User deleted", user.UserName, Guid.Empty);
             return true;
         }
 
