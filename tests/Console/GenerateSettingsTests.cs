@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole;
@@ -33,13 +34,16 @@ namespace Program.Tests.Console
                 dialog.Filter = Text("AssemblyFilterTextForPB");
             }
 
+            // Application nodes are kept per repository and application for the console's session;
+            // earlier scenes' nodes of the same sample repository are let go.
+            ((System.Collections.IDictionary)typeof(ApplicationNode).GetField("applicationNodes", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
             {
                 Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
                 string folder = Directory.CreateDirectory(Path.Combine(scene.Folder, "app")).FullName;
                 string assembly = Path.Combine(folder, "Talmerex.VisualGuard.NorthwindSample.exe");
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), assembly);
-                ApplicationNode application = ApplicationNode.Find(scene.Repository, NorthwindId);
+                ApplicationNode application = scene.Repository.Nodes.OfType<ApplicationNode>().Single(a => a.Id == NorthwindId);
                 application.SecuredAssemblyPath = (SecuredAssembly)Activator.CreateInstance(typeof(SecuredAssembly), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { assembly, application.ApplicationType }, null);
                 Assert.Contains(assembly.Replace("\\", "\\\\"), File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", "applications.json")));
 
