@@ -644,6 +644,20 @@ namespace Talmerex.VisualGuard.Security
             return AuthenticationState;
         }
 
+        /// <summary>
+        /// Records a change made through the administration calls (when the repository's log is
+        /// on), for the connected account and the application changed (Guid.Empty: the runtime's).
+        /// </summary>
+        internal void WriteAdministrationLog(VGPredefinedMessageId eventId, string title, string subject, Guid applicationId)
+        {
+            VGLogEntry entry = new VGLogEntry((int)eventId, title, title + ": " + subject);
+            if (applicationId != Guid.Empty)
+            {
+                entry.SetApplicationId(applicationId);
+            }
+            WriteLog(entry);
+        }
+
         /// <summary>Logs a log-on attempt (LogonAttemptSucceed or LogonAttemptFailed) for the name given, with its account's id when it has one.</summary>
         private void WriteLogonLog(string userName, VGAuthenticationState state)
         {
@@ -669,7 +683,7 @@ namespace Talmerex.VisualGuard.Security
             VGMembershipUser user = Storage.FindUser(userName ?? string.Empty);
             if (user == null || (user.AuthenticationMode & mode) == 0)
             {
-                return failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
+                return failure | VGAuthenticationStatus.InvalidPassword;
             }
             VGPasswordPolicy policy = PasswordPolicy;
             if (user.IsLockedOut && policy.AutoUnlockBlockedAccountAfterDelayInMinutes > 0 && user.LastLockoutDate.AddMinutes(policy.AutoUnlockBlockedAccountAfterDelayInMinutes) < DateTime.Now)
@@ -685,9 +699,10 @@ namespace Talmerex.VisualGuard.Security
             {
                 int allowed = policy.ConsecutiveBadLoginsAllowed;
                 user.FailedPasswordAttemptCount++;
-                VGAuthenticationStatus status = failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
+                VGAuthenticationStatus status = failure | VGAuthenticationStatus.InvalidPassword;
                 if (allowed > 0 && user.FailedPasswordAttemptCount >= allowed)
                 {
+                    status = failure | VGAuthenticationStatus.SimpleAuthenticationFailedWithError;
                     user.IsLockedOut = true;
                     user.LastLockoutDate = DateTime.Now;
                 }
