@@ -1,0 +1,111 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Talmerex.VisualGuard.Common.UI.Nodes;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
+using Xunit;
+
+namespace Program.Tests.Console
+{
+    /// <summary>
+    /// The permissions of the Northwind sample in the console's tree, for its administrator: a
+    /// permission is renamed, described and removed (also from the roles it was granted to), and
+    /// an action shows what the repository holds.
+    /// </summary>
+    [Collection("Console windows")]
+    public class PermissionNodeTests
+    {
+        private static ApplicationNode Northwind(ConsoleRepositoryScene scene)
+        {
+            Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
+            ApplicationNode application = scene.Repository.Nodes.Cast<Node>().OfType<ApplicationNode>().Single(a => a.Name == "Northwind sample");
+            typeof(ApplicationNode).GetMethod("RefreshApplication", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(application, null);
+            return application;
+        }
+
+        private static T Find<T>(Node node, string name) where T : Node
+        {
+            foreach (Node child in node.Nodes.Cast<Node>())
+            {
+                if (child is T && child.Name == name)
+                {
+                    return (T)child;
+                }
+                T found = Find<T>(child, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        private static JArray Read(ConsoleRepositoryScene scene, string file)
+        {
+            return JArray.Parse(File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", file)));
+        }
+
+        private static void DisposeTree(Node node)
+        {
+            foreach (Node child in node.Nodes.Cast<Node>().ToList())
+            {
+                DisposeTree(child);
+            }
+            node.Dispose();
+        }
+
+        [Fact]
+        public void AdministratorRenamesDescribesAndRemovesAPermission()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                try
+                {
+                    PermissionNode permission = Find<PermissionNode>(Northwind(scene), "Read only");
+                    Assert.False(permission.IsReadOnly);
+                    Assert.True(permission.IsRenamable);
+                    Assert.True(permission.IsDeletable);
+
+                    Assert.True(permission.Rename("Read only orders"));
+                    permission.Description = "The sales orders cannot be changed";
+                    JObject stored = Read(scene, "permissions.json").Cast<JObject>().Single(p => (string)p["Id"] == permission.Id.ToString());
+                    Assert.Equal("Read only orders", (string)stored["Name"]);
+                    Assert.Equal("The sales orders cannot be changed", (string)stored["Description"]);
+                    Assert.Contains(permission.Id.ToString(), Read(scene, "roles.json").ToString());
+
+                    permission.MenuAction(Node.RemoveNodeAction);
+                    Assert.DoesNotContain(permission.Id.ToString(), Read(scene, "permissions.json").ToString());
+                    Assert.DoesNotContain(permission.Id.ToString(), Read(scene, "roles.json").ToString());
+                }
+                finally
+                {
+                    DisposeTree(scene.Repository);
+                }
+            }
+        }
+
+        [Fact]
+        public void ActionEditorShowsTheStoredProperties()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                try
+                {
+                    PermissionNode permission = Find<PermissionNode>(Northwind(scene), "Hide the user management");
+                    ActionNode action = permission.Nodes.Cast<Node>().OfType<ActionNode>().Single();
+                    Control editor = action.GetEditor();
+                    TextBox description = (TextBox)editor.GetType().GetField("descriptionTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                    Assert.Contains("usersMenuItem.Visible = false", description.Text);
+                }
+                finally
+                {
+                    DisposeTree(scene.Repository);
+                }
+            }
+        }
+    }
+}
