@@ -20,6 +20,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.ConnectionTimerInformati
         public frmConnectionTimerInfo(RepositoryNode repository)
         {
             InitializeComponent();
+            // A Close button under the list (also Escape), for windows shown without a title bar.
+            System.Windows.Forms.Button close = new System.Windows.Forms.Button { Text = SR.Keys.GetString("LogCloseButtonText"), DialogResult = System.Windows.Forms.DialogResult.Cancel, Size = new System.Drawing.Size(90, 25) };
+            System.Windows.Forms.FlowLayoutPanel buttons = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Bottom, Height = 33, FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft };
+            buttons.Controls.Add(close);
+            Controls.Add(buttons);
+            CancelButton = close;
             FillConnectionTimerPropertiesData(repository);
         }
 
