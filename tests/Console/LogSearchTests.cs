@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Files.Repository;
 using Talmerex.VisualGuard.Security.Logging;
+using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
@@ -158,6 +159,26 @@ namespace Program.Tests.Console
                 List<VGEventLog> rows = Rows(audit);
                 Assert.Equal(2, rows.Count);
                 Assert.All(rows, r => Assert.Equal(RBrown, r.UserId));
+            }
+        }
+
+        [Fact]
+        public void AuditTabOfTheAdministratorListsAChangeHeMadeInTheConsole()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                Node application = scene.Repository.Nodes.Cast<Node>().Single(n => n.DisplayName == "Northwind sample");
+                Node roles = application.Nodes.Cast<Node>().Single(n => n.DisplayName == "Roles");
+                roles.GetType().GetMethod("RefreshRoleFolder", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(roles, null);
+                roles.Nodes.Cast<Node>().Single(n => n.DisplayName == "Sales").Description = "Sales staff";
+
+                ucAuditing audit = new ucAuditing();
+                Type auditingType = typeof(ucAuditing).Assembly.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging.ucAuditingType");
+                typeof(ucAuditing).GetMethod("InitializeControls", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(RepositoryNode), typeof(string), auditingType }, null)
+                    .Invoke(audit, new object[] { scene.Repository, JSmith.ToString(), Enum.Parse(auditingType, "UserEditorAuditingForm") });
+
+                Assert.Contains(Rows(audit), r => r.Message == "Role updated: Sales" && r.ApplicationId == SampleApplication);
             }
         }
 
