@@ -12,7 +12,9 @@ using Talmerex.VisualGuard.Security.Files.Repository;
 using Talmerex.VisualGuard.Security.Logging;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Xunit;
 
@@ -165,6 +167,12 @@ namespace Program.Tests.Console
         [Fact]
         public void AuditTabOfTheAdministratorListsAChangeHeMadeInTheConsole()
         {
+            // Application and role nodes are kept per repository and item for the console's
+            // session; earlier scenes' nodes of the same sample repository are let go.
+            foreach (Type type in new[] { typeof(ApplicationNode), typeof(RoleNode) })
+            {
+                ((System.Collections.IDictionary)type.GetField(type == typeof(RoleNode) ? "roleNodes" : "applicationNodes", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            }
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
             {
                 scene.Connect("jsmith", "pwd");
