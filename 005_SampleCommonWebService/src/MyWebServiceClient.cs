@@ -27,7 +27,7 @@ namespace Sample.Common.WebService
             {
                 wsBinding.Security.Message.EstablishSecurityContext = false;
                 wsBinding.Security.Message.NegotiateServiceCredential = false;
-                string folder = Path.GetDirectoryName(typeof(MyWebServiceClient).Assembly.Location);
+                string folder = Path.GetDirectoryName(new System.Uri(typeof(MyWebServiceClient).Assembly.CodeBase).LocalPath);
                 ClientCredentials.ServiceCertificate.DefaultCertificate = new X509Certificate2(Path.Combine(folder, ServiceCertificateFileName));
             }
         }
