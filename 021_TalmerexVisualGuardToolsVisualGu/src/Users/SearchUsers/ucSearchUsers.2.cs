@@ -335,6 +335,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers {
 		{
 			try
 			{
+				contextMenuEditRoles.Close();
 				// Every item other than Grant is treated as Revoke.
 				if (e.ClickedItem == mnuGrantRole)
 				{
@@ -514,6 +515,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers {
 		{
 			try
 			{
+				contextMenuEditGroups.Close();
 				if (e.ClickedItem == this.mnuAssignGroup)
 				{
 					AssignToGroup();
