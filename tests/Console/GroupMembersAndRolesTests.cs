@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Newtonsoft.Json.Linq;
+using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using Xunit;
@@ -17,7 +18,8 @@ namespace Program.Tests.Console
     /// <summary>
     /// A group made behind the licence check (its creation is refused without a licence) gets its
     /// members from the group's assign-users dialog and its roles from its roles dialog: the users
-    /// checked in the dialog's grid join the group, and the role moved to the granted list and
+    /// checked in the dialog's grid join the group, a member selected in the group editor's users
+    /// grid and removed (its confirmation answered Yes) leaves it, and the role moved to the granted list and
     /// confirmed is stored with the group.
     /// </summary>
     [Collection("Console windows")]
@@ -77,6 +79,44 @@ namespace Program.Tests.Console
                 string salesId = (string)Stored(scene, "roles.json").Single(r => (string)r["Name"] == "Sales")["Id"];
                 JToken stored = Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers");
                 Assert.Equal(new[] { salesId }, stored["RoleIds"].Select(r => (string)r));
+            }
+        }
+
+        [Fact]
+        public void GroupEditorsRemoveButtonTakesTheSelectedMemberOutOfTheGroupOnceConfirmed()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGGroup group = runtime.Groups.CreateGroup("Buyers");
+                runtime.Groups.AddUsersToGroup(runtime.Membership.GetAllUsers().Cast<VGMembershipUser>().ToList(), group);
+                Node folder = scene.Repository.Nodes.Cast<Node>().Single(n => n.GetType().Name == "GroupFolderNode");
+                Node node = (Node)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.GroupNode"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { folder, group }, null);
+                folder.Nodes.Add(node);
+
+                using (Form window = new Form())
+                {
+                    Control editor = node.GetEditor();
+                    editor.Dock = DockStyle.Fill;
+                    window.Controls.Add(editor);
+                    window.Show();
+                    Application.DoEvents();
+                    Control users = All(editor).Single(c => c.GetType().Name == "ucSearchUsers");
+                    ConsoleDialogAnswers.Call(users, "RefreshUsersList");
+                    GridView grid = (GridView)All(users).OfType<GridControl>().Single(g => g.Name == "grdAllUsers").MainView;
+                    int row = Enumerable.Range(0, grid.RowCount).Single(h => (string)grid.GetRowCellValue(h, "UserName") == "rbrown");
+                    ConsoleDialogAnswers.Field<IList>(users, "lst_SELECTED_USERS").Add(grid.GetRow(row));
+
+                    List<string> asked = ConsoleDialogAnswers.AnsweringMessageBoxes(window,
+                        () => ConsoleDialogAnswers.Call(users, "btnRemoveUsersFromGroup_Click", users, EventArgs.Empty));
+                    Assert.Single(asked);
+                }
+
+                string jsmith = (string)Stored(scene, "users.json").Single(u => (string)u["UserName"] == "jsmith")["Id"];
+                JToken stored = Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers");
+                Assert.Equal(new[] { jsmith }, stored["Members"].Select(m => (string)m));
             }
         }
 
