@@ -66,6 +66,13 @@ namespace Program.Tests.Console
 
         public void Dispose()
         {
+            // The console keeps its application nodes by repository and application id, the same
+            // for every copy of the repository: disposing them lets the next scene find its own.
+            foreach (Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.ApplicationNode application in
+                Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.ApplicationNode.GetAllApplications(Repository))
+            {
+                application.Dispose();
+            }
             Node.CommonServiceProvider = previousProvider;
             VGApplicationStorage.FileName = previousStorage;
             try
