@@ -79,20 +79,20 @@ namespace Program.Tests.Console
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
             {
                 scene.Connect("jsmith", "pwd");
-                Write(scene, 2, "rbrown", RBrown, DateTime.Now);
-                Write(scene, 1, "jsmith", JSmith, DateTime.Now);
-                Write(scene, 2, "jsmith", JSmith, DateTime.Now);
+                Write(scene, (int)VGPredefinedMessageId.LogonAttemptFailed, "rbrown", RBrown, DateTime.Now);
+                Write(scene, (int)VGPredefinedMessageId.LogonAttemptSucceed, "jsmith", JSmith, DateTime.Now);
+                Write(scene, (int)VGPredefinedMessageId.LogonAttemptFailed, "jsmith", JSmith, DateTime.Now);
                 ucAuditing log = OpenLog(scene);
 
                 Search(log, 2, box =>
                 {
                     ComboBox ids = (ComboBox)box;
-                    ids.SelectedItem = ids.Items.Cast<string>().Single(i => i.StartsWith("2 "));
+                    ids.SelectedItem = ids.Items.Cast<string>().Single(i => i.StartsWith((int)VGPredefinedMessageId.LogonAttemptFailed + " "));
                 });
 
                 List<VGEventLog> rows = Rows(log);
                 Assert.Equal(new[] { "jsmith", "rbrown" }, rows.Select(r => r.Username).OrderBy(n => n).ToArray());
-                Assert.All(rows, r => Assert.Equal(2, r.EventId));
+                Assert.All(rows, r => Assert.Equal((int)VGPredefinedMessageId.LogonAttemptFailed, r.EventId));
             }
         }
 
@@ -104,15 +104,16 @@ namespace Program.Tests.Console
                 scene.Connect("jsmith", "pwd");
                 SampleRuntime(scene).Authenticate("rbrown", "wrong", VGAuthenticationMode.VisualGuard);
                 Write(scene, 107, "jsmith", JSmith, DateTime.Now);
+                Write(scene, 1, "jsmith", JSmith, DateTime.Now);
                 ucAuditing log = OpenLog(scene);
 
                 Search(log, 1, box => ((ComboBox)box).SelectedItem = "Account logon");
                 List<VGEventLog> logons = Rows(log);
                 Assert.Contains(logons, r => r.EventId == (int)VGPredefinedMessageId.LogonAttemptFailed && r.Username == "rbrown");
-                Assert.All(logons, r => Assert.Contains(r.EventId, new[] { 1, 2 }));
+                Assert.All(logons, r => Assert.Contains(r.EventId, new[] { (int)VGPredefinedMessageId.LogonAttemptSucceed, (int)VGPredefinedMessageId.LogonAttemptFailed }));
 
                 Search(log, 1, box => ((ComboBox)box).SelectedItem = "Application");
-                Assert.Equal(new[] { 107 }, Rows(log).Select(r => r.EventId).ToArray());
+                Assert.Equal(new[] { 1, 107 }, Rows(log).Select(r => r.EventId).OrderBy(i => i).ToArray());
             }
         }
 

@@ -1,15 +1,15 @@
 namespace Talmerex.VisualGuard.Security.Logging
 {
-    /// <summary>The event ids the repository itself declares (custom ids of the applications start at 100).</summary>
+    /// <summary>The event ids the repository itself declares, above the ids 0 to 9999 that the applications use for their own events (the console's event-id form takes those).</summary>
     public enum VGPredefinedMessageId
     {
-        LogonAttemptSucceed = 1,
-        LogonAttemptFailed = 2,
-        CannotLoadSecurityProfileData = 3,
-        CannotCreateToken = 4,
+        LogonAttemptSucceed = 10001,
+        LogonAttemptFailed = 10002,
+        CannotLoadSecurityProfileData = 10003,
+        CannotCreateToken = 10004,
         /// <summary>An account (user, its roles) changed through the administration calls.</summary>
-        AccountChanged = 5,
+        AccountChanged = 10005,
         /// <summary>A role or a permission changed through the administration calls.</summary>
-        RepositoryChanged = 6
+        RepositoryChanged = 10006
     }
 }

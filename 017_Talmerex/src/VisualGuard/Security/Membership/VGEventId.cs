@@ -33,8 +33,8 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public bool IsPredefined => !IsCustom;
 
-        /// <summary>Application for the ids of the applications (from 100), AccountLogon for the log-on attempts, AccountManagement for account changes, else RepositoryManagement.</summary>
-        public VGLogCategory Category => EventId >= 100 || IsCustom ? VGLogCategory.Application
+        /// <summary>Application for the ids of the applications (all but the predefined ones), AccountLogon for the log-on attempts, AccountManagement for account changes, else RepositoryManagement.</summary>
+        public VGLogCategory Category => !System.Enum.IsDefined(typeof(VGPredefinedMessageId), EventId) || IsCustom ? VGLogCategory.Application
             : EventId == (int)VGPredefinedMessageId.LogonAttemptSucceed || EventId == (int)VGPredefinedMessageId.LogonAttemptFailed ? VGLogCategory.AccountLogon
             : EventId == (int)VGPredefinedMessageId.AccountChanged ? VGLogCategory.AccountManagement : VGLogCategory.RepositoryManagement;
 

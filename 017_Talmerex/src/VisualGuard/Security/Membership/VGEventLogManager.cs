@@ -81,13 +81,9 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public List<VGEventId> GetAllCustomEventIds() => Storage.Header.CustomEventIds.OrderBy(e => e.EventId).ToList();
 
-        /// <summary>Adds a custom event id (from 100; an id already known is refused).</summary>
+        /// <summary>Adds a custom event id (an id already known, predefined ones included, is refused).</summary>
         public void AddCustomVGEventId(int eventId, string description)
         {
-            if (eventId < 100)
-            {
-                throw new ArgumentOutOfRangeException("eventId", "custom event ids start at 100");
-            }
             if (GetAllEventIds().Any(e => e.EventId == eventId))
             {
                 throw new ArgumentException("the event id " + eventId + " already exists", "eventId");
@@ -246,7 +242,7 @@ namespace Talmerex.VisualGuard.Security.Membership
                     VGEventId id;
                     string name;
                     names.TryGetValue(r.ApplicationId, out name);
-                    return new VGEventLog(r, ids.TryGetValue(r.EventId, out id) ? id.Category : new VGEventId(r.EventId, null, r.EventId >= 100).Category, name);
+                    return new VGEventLog(r, ids.TryGetValue(r.EventId, out id) ? id.Category : new VGEventId(r.EventId, null, false).Category, name);
                 })
                 .Where(e => !args.Category.HasValue || e.Category == args.Category.Value);
             return VGPaging.Page(events, e => (object)e.TimeStamp, args.SortOrder, args.PageIndex, args.PageSize, out totalRecords);
