@@ -60,6 +60,9 @@ namespace Program.Tests.Console
                 string written = File.ReadAllText(configuration);
                 Assert.Contains("applicationId=\"" + NorthwindId + "\"", written);
                 Assert.Contains("name=\"Northwind\"", written);
+                // The repository's folder, taken from the configuration's own folder, holds it.
+                string repository = System.Text.RegularExpressions.Regex.Match(written, " path=\"([^\"]*)\"").Groups[1].Value;
+                Assert.True(File.Exists(Path.Combine(Path.Combine(folder, repository.Replace('\\', '/')), "repository.json")), repository);
             }
         }
     }

@@ -3488,6 +3488,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
 
             string[] filenames = new string[2] { filePath, VGSecuritySettingsHelper.CalculateSecondaryFilename(filePath) };
 
+            // A file repository's folder, relative to the console, is written out whole, so the
+            // configuration finds it from wherever it is written.
+            Talmerex.VisualGuard.Security.Files.Repository.Configuration.VGFileRepositoryData fileData = repData as Talmerex.VisualGuard.Security.Files.Repository.Configuration.VGFileRepositoryData;
+            if (fileData != null)
+            {
+                fileData.Path = Talmerex.VisualGuard.Security.Repository.VGRepositoryManager.GetFileRepositoryFolder(fileData);
+            }
+
             // An existing file is parsed only to keep its VisualGuard section. A file that cannot
             // be parsed is handled like a file without that section, which leads to the overwrite
             // prompt below.
