@@ -11,7 +11,7 @@ namespace Program.Tests.Console
 {
     /// <summary>
     /// Action > Add Application… behind the licence check (without a licence the command stops
-    /// at it): the wizard takes a built assembly (accepting that its runtime integration is not verified), and the
+    /// at it): the wizard takes an assembly built against the runtime, with the runtime beside it, and the
     /// repository gets it; a file that is not an assembly is questioned and, refused, kept off.
     /// </summary>
     [Collection("Console windows")]
@@ -48,8 +48,11 @@ namespace Program.Tests.Console
                 Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
                 string notAssembly = Path.Combine(scene.Folder, "Orders.dll");
                 File.WriteAllText(notAssembly, "not an assembly");
-                string assembly = Path.Combine(scene.Folder, "Talmerex.VisualGuard.NorthwindSample.exe");
+                string folder = Directory.CreateDirectory(Path.Combine(scene.Folder, "app")).FullName;
+                string assembly = Path.Combine(folder, "Talmerex.VisualGuard.NorthwindSample.exe");
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), assembly);
+                // The runtime it was built against sits beside it.
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.Security.dll"), Path.Combine(folder, "Talmerex.VisualGuard.Security.dll"));
 
                 using (AddApplicationWizard wizard = new AddApplicationWizard(scene.Repository))
                 {
@@ -58,12 +61,9 @@ namespace Program.Tests.Console
                     Assert.Single(questions);
 
                     questions.Clear();
-                    // Its runtime integration is not verified here, which the user accepts, choosing
-                    // the script language himself.
-                    ComboBox language = ConsoleDialogAnswers.Field<ComboBox>(wizard, "scriptLanguageComboBox");
-                    language.SelectedIndex = 0;
-                    Assert.True(LeaveAssemblyPage(wizard, assembly, questions, "Yes"));
-                    Assert.Single(questions);
+                    // Its runtime integration is verified without a question.
+                    Assert.True(LeaveAssemblyPage(wizard, assembly, questions, "No"));
+                    Assert.Empty(questions);
                     string name = wizard.ApplicationName;
                     Assert.False(string.IsNullOrEmpty(name));
 

@@ -100,8 +100,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGRuntimeIn
                 return false;
             }
 
-            // Check that the core assembly is in the same folder
-            string pathDestFile = Path.Combine(Path.GetDirectoryName(filepath), "Talmerex.VisualGuard.Security.NetFramework.dll");
+            // Check that the core assembly (the one holding VGSecurityRuntime) is in the same folder
+            string pathDestFile = Path.Combine(Path.GetDirectoryName(filepath), Path.GetFileName(typeof(VGSecurityRuntime).Assembly.Location));
 
             if (!File.Exists(pathDestFile))
             {
