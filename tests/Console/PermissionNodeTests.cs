@@ -4,9 +4,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Talmerex.VisualGuard.Common.UI.Nodes;
+using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Xunit;
 
 namespace Program.Tests.Console
@@ -107,6 +109,69 @@ namespace Program.Tests.Console
                     DisposeTree(scene.Repository);
                 }
             }
+        }
+
+        [Fact]
+        public void RolesChangeGrantedPermissionsMovesAPermissionOutOfItsFolderAndSavesTheRole()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                try
+                {
+                    ApplicationNode application = Northwind(scene);
+                    Node roles = (Node)typeof(ApplicationNode).GetProperty("RoleFolder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(application);
+                    RoleNode sales = roles.Nodes.Cast<Node>().OfType<RoleNode>().Single(r => r.Name == "Sales");
+                    VGRole role = (VGRole)typeof(RoleNode).GetField("objVGRole", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sales);
+                    using (ChangePermissionSelectionForm dialog = new ChangePermissionSelectionForm(scene.Repository, role))
+                    {
+                        TreeView unselected = (TreeView)typeof(ChangePermissionSelectionForm).GetField("tvUnselected", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                        TreeView selected = (TreeView)typeof(ChangePermissionSelectionForm).GetField("tvSelected", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+
+                        // Grant: the permission sits in its folder ("Samples") of the left tree.
+                        unselected.SelectedNode = FindItem(unselected.Nodes, "Allow to call restricted method");
+                        typeof(ChangePermissionSelectionForm).GetMethod("selectImageButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, null });
+                        Assert.Null(FindItem(unselected.Nodes, "Allow to call restricted method"));
+                        Assert.NotNull(FindItem(selected.Nodes, "Allow to call restricted method"));
+
+                        // Revoke: back from the right tree to the left one.
+                        selected.SelectedNode = FindItem(selected.Nodes, "Hide the user management");
+                        typeof(ChangePermissionSelectionForm).GetMethod("unselectImageButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, null });
+                        Assert.Null(FindItem(selected.Nodes, "Hide the user management"));
+                        Assert.NotNull(FindItem(unselected.Nodes, "Hide the user management"));
+
+                        // OK: the role node takes the dialog's changes (RoleNode.ChangePermissionForRole).
+                        typeof(RoleNode).GetMethod("SetPermissionsForRole", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sales, new object[] { typeof(ChangePermissionSelectionForm).GetProperty("lstPermissionsToGrantRevoke", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog) });
+                    }
+
+                    JArray permissions = Read(scene, "permissions.json");
+                    string granted = (string)permissions.Cast<JObject>().Single(p => (string)p["Name"] == "Allow to call restricted method")["Id"];
+                    string revoked = (string)permissions.Cast<JObject>().Single(p => (string)p["Name"] == "Hide the user management")["Id"];
+                    string stored = Read(scene, "roles.json").Cast<JObject>().Single(r => (string)r["Id"] == sales.Id.ToString()).ToString();
+                    Assert.Contains(granted, stored);
+                    Assert.DoesNotContain(revoked, stored);
+                }
+                finally
+                {
+                    DisposeTree(scene.Repository);
+                }
+            }
+        }
+
+        private static TreeNode FindItem(TreeNodeCollection items, string text)
+        {
+            foreach (TreeNode item in items)
+            {
+                if (item.Text == text)
+                {
+                    return item;
+                }
+                TreeNode found = FindItem(item.Nodes, text);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
     }
 }

@@ -414,7 +414,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
                     }
                     // Removal must come after GetFolderChainFromNode, which walks
                     // NodeToMove.Parent. Once the node is removed, Parent is null.
-                    tvMoveFrom.Nodes.Remove(NodeToMove);
+                    NodeToMove.Remove();
                 }
                 else
                 {

@@ -392,7 +392,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
                 var newParentNode = NodeToMove.Clone() as TreeNode;
 
                 // remove the node from the source tree
-                tvMoveFrom.Nodes.Remove(NodeToMove);
+                NodeToMove.Remove();
 
                 // Add Node to target list
                 // For Shared roles, add permissionset to an exsiting application
