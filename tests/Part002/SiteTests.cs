@@ -27,5 +27,27 @@ namespace Program.Tests.Part002
                 Assert.DoesNotContain("Your credentials are no more valid", WebSite.Read(orders));
             }
         }
+
+        [Fact]
+        public void AnAdministratorCreatesAUserAndStaysLoggedOnAsHimself()
+        {
+            using (WebSite site = new WebSite("CSharpWebApplicationSample"))
+            {
+                string form = WebSite.Read(site.Get(VirtualPath + "/Login.aspx"));
+                string roles = WebSite.Read(site.Post(VirtualPath + "/Login.aspx", form, "loginControl$UserName=jsmith&loginControl$Password=pwd&loginControl$LoginButton=Log+In"));
+                Assert.Equal(HttpStatusCode.Found, site.Post(VirtualPath + "/Login.aspx", roles, "roleListBox=Administrator&selectButton=Select").StatusCode);
+
+                const string Fields = "CreateUserForm1$createUserWizard$ctl02$";
+                string create = WebSite.Read(site.Get(VirtualPath + "/CreateUser.aspx"));
+                string created = WebSite.Read(site.Post(VirtualPath + "/CreateUser.aspx", create,
+                    Fields + "UserName=mwhite&" + Fields + "Password=White1&" + Fields + "ConfirmPassword=White1&" + Fields + "Email=mwhite%40example.test&"
+                    + "CreateUserForm1$createUserWizard$CustomNavigationTemplateContainerID0$StepNextButtonButton=Create+User"));
+                Assert.Contains("Your account has been successfully created.", created);
+
+                HttpWebResponse users = site.Get(VirtualPath + "/UsersList.aspx");
+                Assert.Equal(HttpStatusCode.OK, users.StatusCode);
+                Assert.Contains("<td>mwhite</td>", WebSite.Read(users));
+            }
+        }
     }
 }
