@@ -21,15 +21,20 @@
         <EditItemTemplate>
             <asp:HiddenField ID="RepositoryId" runat="server" Value='<%# Eval("Id") %>' />
             <%# Eval("UserName") %>
+            Roles:
             <asp:ListBox ID="roleList" runat="server" DataSourceID="RoleDataSource" DataTextField="Name" DataValueField="RepositoryId" />
             <asp:Button ID="GrantBtn" runat="server" Text="Grant" CausesValidation="false" OnClick="GrantBtn_Click" />
             <asp:Button ID="RevokeBtn" runat="server" Text="Revoke" CausesValidation="false" OnClick="RevokeBtn_Click" />
+            Granted roles:
             <asp:ListBox ID="grantedRolesList" runat="server" DataSourceID="UserRoleDataSource" DataTextField="Name" DataValueField="RepositoryId" />
             <asp:Button ID="UpdateButton" runat="server" Text="Update" CausesValidation="false" OnClick="UpdateButton_Click" />
         </EditItemTemplate>
         <InsertItemTemplate>
+            User name:
             <asp:TextBox ID="UserName" runat="server" Text='<%# Bind("UserName") %>' />
+            Password:
             <asp:TextBox ID="Password" runat="server" Text='<%# Bind("Password") %>' />
+            Email:
             <asp:TextBox ID="Email" runat="server" Text='<%# Bind("Email") %>' />
             <asp:Label ID="userInsertLabelError" runat="server" Visible="false" />
             <asp:Button ID="InsertButton" runat="server" Text="Insert" CommandName="Insert" OnClick="InsertButton_Click" />
