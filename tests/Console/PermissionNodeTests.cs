@@ -112,6 +112,25 @@ namespace Program.Tests.Console
         }
 
         [Fact]
+        public void ActionNodeCarriesTheStoredActionId()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                try
+                {
+                    PermissionNode permission = Find<PermissionNode>(Northwind(scene), "Hide the user management");
+                    ActionNode action = permission.Nodes.Cast<Node>().OfType<ActionNode>().Single();
+                    Assert.NotEqual(System.Guid.Empty, action.Id);
+                    Assert.Contains(action.Id.ToString(), Read(scene, "permissions.json").ToString());
+                }
+                finally
+                {
+                    DisposeTree(scene.Repository);
+                }
+            }
+        }
+
+        [Fact]
         public void RolesChangeGrantedPermissionsMovesAPermissionOutOfItsFolderAndSavesTheRole()
         {
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())

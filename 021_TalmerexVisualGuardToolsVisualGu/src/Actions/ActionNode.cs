@@ -57,6 +57,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
             // Rejects a null action before any member can read it.
             Security.Common.VGArgumentValidation.CheckForNullReference(action, "action");
             this.objVGAction = action;
+            this.ChangeId(action.Id);
             this.AutoExpand = false;
             this.DefaultAction = EditActionAction;
             // Prefix, then position padded to six invariant digits, then Id. Example: prefix "0",
