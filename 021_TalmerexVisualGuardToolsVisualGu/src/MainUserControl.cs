@@ -131,6 +131,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
             this.treeView.ToolStripItemRegistered += new Talmerex.VisualGuard.Common.UI.Nodes.ToolStripItemRegisteredEventHandler(this.treeView_ToolStripItemRegistered);
             this.treeView.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeView_BeforeSelect);
             this.treeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterSelect);
+            this.treeView.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeView_BeforeExpand);
             this.treeView.Enter += new System.EventHandler(this.treeView_Enter);
             this.treeView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treeView_KeyDown);
             this.treeView.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.treeView_KeyPress);
@@ -720,6 +721,18 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
             if (treeNode == null || treeNode.IsDisposed)
             {
                 e.Cancel = true;
+            }
+        }
+
+        // An application loads its roles, permission sets and permissions on its first refresh:
+        // expanding it loads them as selecting it does, so its folders show their content.
+        private void treeView_BeforeExpand(object sender, TreeViewCancelEventArgs e)
+        {
+            VGTreeNode treeNode = e.Node as VGTreeNode;
+            Applications.ApplicationNode appNode = treeNode == null ? null : treeNode.Node as Applications.ApplicationNode;
+            if (appNode != null && appNode.IsFirstTimeLoading)
+            {
+                appNode.Refresh();
             }
         }
 
