@@ -238,7 +238,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
                         if (tna.Length > 0)
                         {
                             TreeNode tnMoved = tnSelected;
-                            this.tvSelectedRoles.Nodes.Remove(tnMoved);
+                            tnMoved.Remove();
                             if (!objVGRole.CanBeGrantedToGroup)
                             {
                                 CommonUIHelperFunctions.SetRoleNodeUIBehviour(tnMoved, RoleNodeUIBehavior.Groups_CantBeGrantedIsTrue);
@@ -299,7 +299,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
                         TreeNode[] tna = tvSelectedRoles.Nodes.Find(objVGRole.ApplicationId.ToString(), false);
                         if (tna.Length > 0)
                         {
-                            tvUnselectedRoles.Nodes.Remove(tnSelected);
+                            tnSelected.Remove();
                             tna[0].Nodes.Add(tnSelected);
                         }
                     }
@@ -848,7 +848,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
             if (role != null && this.tvSelectedRoles.SelectedNode != null)
             {
                 TreeNode tnMoved = this.tvSelectedRoles.SelectedNode;
-                this.tvSelectedRoles.Nodes.Remove(tnMoved);
+                tnMoved.Remove();
 
                 if (!role.CanBeGrantedToGroup)
                 {
@@ -887,7 +887,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
             if (this.tvUnselectedRoles.SelectedNode != null && role != null)
             {
                 TreeNode tnMoved = this.tvUnselectedRoles.SelectedNode;
-                this.tvUnselectedRoles.Nodes.Remove(tnMoved);
+                tnMoved.Remove();
                 if (!role.CanBeGrantedToGroup)
                 {
                     CommonUIHelperFunctions.SetRoleNodeUIBehviour(tnMoved, RoleNodeUIBehavior.Groups_CantBeGrantedButAlreadyGranted_Users);
