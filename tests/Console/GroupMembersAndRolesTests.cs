@@ -73,6 +73,7 @@ namespace Program.Tests.Console
                     sales.Checked = true;
 
                     All(dialog).OfType<Button>().Single(b => b.Name == "btnGrant").PerformClick();
+                    Assert.DoesNotContain(sales, Nodes(unselected.Nodes));
                     All(dialog).OfType<Button>().Single(b => b.Name == "_validBt").PerformClick();
                 }
 
