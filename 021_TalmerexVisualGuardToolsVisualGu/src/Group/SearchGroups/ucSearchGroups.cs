@@ -1075,6 +1075,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.SearchGroups
         {
             try
             {
+                contextMenuEditRoles.Close();
                 using (new WaitCursor())
                 {
                     // Any menu item other than Grant is handled as a revoke.
