@@ -91,7 +91,7 @@ namespace Program.Tests.Console
                 scene.Connect("jsmith", "pwd");
                 VGSecurityRuntime runtime = Runtime(scene);
                 VGGroup group = runtime.Groups.CreateGroup("Buyers");
-                runtime.Groups.AddUsersToGroup(runtime.Membership.GetAllUsers().Cast<VGMembershipUser>().ToList(), group);
+                runtime.Groups.AddUsersToGroup(runtime.Membership.GetAllUsers().Cast<VGMembershipUser>().Where(u => u.UserName == "jsmith" || u.UserName == "rbrown").ToList(), group);
                 Node folder = scene.Repository.Nodes.Cast<Node>().Single(n => n.GetType().Name == "GroupFolderNode");
                 Node node = (Node)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.GroupNode"),
                     BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { folder, group }, null);

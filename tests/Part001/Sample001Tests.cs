@@ -193,7 +193,7 @@ namespace Program.Tests.Part001
                     Call(form, "UserList_Load", form, EventArgs.Empty);
 
                     BindingSource users = (BindingSource)Get(form, "VGMembersBindingSource");
-                    Assert.Equal(new[] { "jsmith", "rbrown" }, users.Cast<VGMembershipUser>().Select(u => u.UserName).OrderBy(n => n).ToArray());
+                    Assert.Equal(new[] { "demo.user", "jsmith", "rbrown" }, users.Cast<VGMembershipUser>().Select(u => u.UserName).OrderBy(n => n).ToArray());
                 }
             }
         }
