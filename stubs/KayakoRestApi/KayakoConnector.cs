@@ -43,7 +43,8 @@ namespace Talmerex.KayakoRestApi
                 {
                     continue;
                 }
-                body.Append(HttpUtility.UrlEncode(field.Key)).Append('=').Append(HttpUtility.UrlEncode(field.Value)).Append('&');
+                // The values go as the caller gives them: the caller encodes what needs it.
+                body.Append(field.Key).Append('=').Append(field.Value).Append('&');
             }
             body.Append("apikey=").Append(HttpUtility.UrlEncode(apiKey));
             body.Append("&salt=").Append(salt);

@@ -69,7 +69,9 @@ namespace Program.Tests.Console
                     Thread.Sleep(200);
                 }
                 string log = Path.Combine(folder, "run.log");
-                File.WriteAllText(log, "the failing run");
+                // Bytes whose Base64 form holds '+' and '/'.
+                byte[] content = { 0xFB, 0xEF, 0xBE, 0xFF, 0xFF, 0xFF };
+                File.WriteAllBytes(log, content);
 
                 ContactSupportWizard wizard = NewWizard();
                 Assert.False(wizard.IsDisposed);
@@ -97,9 +99,11 @@ namespace Program.Tests.Console
                     Application.DoEvents();
                     Thread.Sleep(50);
                 }
-                Assert.Contains("<subject>Import stops at the roles</subject>", File.ReadAllText(Path.Combine(ticket, "ticket.xml")));
-                Assert.Equal("the failing run", File.ReadAllText(Path.Combine(ticket, "attachments", "run.log")));
-                Assert.Contains("Repository", Uri.UnescapeDataString(File.ReadAllText(Path.Combine(ticket, "notes.xml"))));
+                string recorded = File.ReadAllText(Path.Combine(ticket, "ticket.xml"));
+                Assert.Contains("<subject>Import stops at the roles</subject>", recorded);
+                Assert.Contains("The deployment file's import stops at the roles.", recorded);
+                Assert.Equal(content, File.ReadAllBytes(Path.Combine(ticket, "attachments", "run.log")));
+                Assert.Contains("Repository Name: ", File.ReadAllText(Path.Combine(ticket, "notes.xml")));
             }
             finally
             {
