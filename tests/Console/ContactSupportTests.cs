@@ -90,6 +90,12 @@ namespace Program.Tests.Console
                 ConsoleDialogAnswers.Field<TextBox>(wizard, "txtSubject").Text = "Import stops at the roles";
                 ConsoleDialogAnswers.Field<TextBox>(wizard, "txtDescription").Text = "The deployment file's import stops at the roles.";
                 ConsoleDialogAnswers.Field<Dictionary<string, AttachmentFileItem>>(wizard, "lstAttachedFiles").Add(log, new AttachmentFileItem(log, "run.log", false));
+                // Remove files with no row chosen removes nothing and lists the attached files again.
+                ConsoleDialogAnswers.Call(wizard, "RemoveFile");
+                DevExpress.XtraGrid.Views.Grid.GridView files = ConsoleDialogAnswers.Field<DevExpress.XtraGrid.Views.Grid.GridView>(wizard, "grdViewFiles");
+                Assert.Equal(1, files.RowCount);
+                Assert.True(files.Columns["FileName"].Visible && files.Columns["FilePath"].Visible);
+                Assert.Equal("run.log", files.GetRowCellDisplayText(0, "FileName"));
                 ConsoleDialogAnswers.Call(wizard, "Finish_wizardPage_AfterShowFromNext", wizard, EventArgs.Empty);
 
                 string ticket = Path.Combine(folder, "ticket-1");
