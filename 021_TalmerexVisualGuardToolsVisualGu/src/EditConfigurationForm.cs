@@ -155,7 +155,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                     this.RepositoryData,
                     value,
                     this.securitySettings
-                    );
+                    ) { Form = this };
             }
         }
 
@@ -232,7 +232,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                 data,
                 this.AllowApplicationEdition,
                 this.securitySettings
-                );
+                ) { Form = this };
         }
 
         /// <summary>
@@ -425,6 +425,20 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
         {
         }
 
+        /// <summary>The data, with a file repository's relative folder taken beside the edited configuration file.</summary>
+        private VGRepositoryData BesideConfigurationFile(VGRepositoryData data)
+        {
+            VGFileRepositoryData fileData = data as VGFileRepositoryData;
+            if (fileData != null && !string.IsNullOrEmpty(fileData.Path) && !string.IsNullOrEmpty(this.ConfigurationPath)
+                && !Path.IsPathRooted(fileData.Path.Replace('\\', Path.DirectorySeparatorChar)))
+            {
+                fileData = (VGFileRepositoryData)fileData.Clone();
+                fileData.Path = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(this.ConfigurationPath)), fileData.Path.Replace('\\', Path.DirectorySeparatorChar)));
+                return fileData;
+            }
+            return data;
+        }
+
         /// <summary>
         /// Handles the Click event of the testButton control.
         /// </summary>
@@ -441,17 +455,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
             // The test uses a throwaway settings object holding just the current repository, so
             // the file being edited is not touched.
             VGSecuritySettings settings = new VGSecuritySettings();
-            VGRepositoryData tested = this.RepositoryData;
             // A file repository's relative folder belongs to the edited configuration file's folder,
             // not to the temporary file the test writes.
-            VGFileRepositoryData fileData = tested as VGFileRepositoryData;
-            if (fileData != null && !string.IsNullOrEmpty(fileData.Path) && !string.IsNullOrEmpty(this.ConfigurationPath)
-                && !Path.IsPathRooted(fileData.Path.Replace('\\', Path.DirectorySeparatorChar)))
-            {
-                fileData = (VGFileRepositoryData)fileData.Clone();
-                fileData.Path = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(this.ConfigurationPath)), fileData.Path.Replace('\\', Path.DirectorySeparatorChar)));
-                tested = fileData;
-            }
+            VGRepositoryData tested = BesideConfigurationFile(this.RepositoryData);
             settings.Repositories.Add(tested);
             settings.DefaultRepositoryProviderName = this.RepositoryData.Name;
 
@@ -1411,11 +1417,36 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
             #endregion
         }
 
+        /// <summary>A read-only property whose value is given by the form.</summary>
+        private sealed class FolderPropertyDescriptor : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor pd;
+            private readonly Func<object> value;
+
+            public FolderPropertyDescriptor(PropertyDescriptor pd, Func<object> value) : base(pd)
+            {
+                this.pd = pd;
+                this.value = value;
+            }
+
+            public override Type ComponentType => this.pd.ComponentType;
+            public override bool IsReadOnly => true;
+            public override Type PropertyType => this.pd.PropertyType;
+            public override bool CanResetValue(object component) => false;
+            public override object GetValue(object component) => this.value();
+            public override void ResetValue(object component) { }
+            public override void SetValue(object component, object value) { }
+            public override bool ShouldSerializeValue(object component) => false;
+        }
+
         private class DataPropertyDescriptor : ICustomTypeDescriptor, IComparer<PropertyDescriptor>
         {
             private VGRepositoryData data;
             private bool allowToEditAll;
             private VGSecuritySettings securitySettings;
+
+            /// <summary>The form that shows the data, whose configuration file a relative folder belongs to.</summary>
+            internal EditConfigurationForm Form;
 
             /// <summary>
             /// Gets the data value.
@@ -1547,6 +1578,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                     // ApplicationId is always wrapped; it is read-only unless full edition is
                     // allowed, and its text input is always parsed as a Guid by
                     // ApplicationIdConverter.
+                    // The folder shown is the one the Test reaches: beside the edited configuration file.
+                    if (origin[i].Name == "DisplayInformation" && this.Form != null)
+                    {
+                        pds[i] = new FolderPropertyDescriptor(origin[i], () => this.Form.BesideConfigurationFile(this.data).DisplayInformation);
+                        continue;
+                    }
                     if (origin[i].Name == "ApplicationId")
                     {
                         pds[i] = new ApplicationIdPropertyDescriptor(origin[i], !allowToEditAll);

@@ -13,7 +13,8 @@ namespace Program.Tests.Console
 {
     /// <summary>
     /// The configuration editor (File > Edit Configuration) writes a repository it edited and the
-    /// removal of another to the configuration file it opened.
+    /// removal of another to the configuration file it opened, and shows a relative repository
+    /// folder where it is beside that file.
     /// </summary>
     [Collection("Console windows")]
     public class EditConfigurationTests : IDisposable
@@ -55,6 +56,36 @@ namespace Program.Tests.Console
             VGSecuritySettings saved = VGSecuritySettingsHelper.GetSecuritySettings(configuration);
             Assert.Equal(new[] { "First" }, saved.Repositories.Cast<VGRepositoryData>().Select(r => r.Name).ToArray());
             Assert.Equal("/tmp/moved", ((VGFileRepositoryData)saved.Repositories["First"]).Path);
+        }
+
+        private static GridItem Item(GridItem item, string label)
+        {
+            if (item.Label == label)
+            {
+                return item;
+            }
+            return item.GridItems.Cast<GridItem>().Select(child => Item(child, label)).FirstOrDefault(found => found != null);
+        }
+
+        [Fact]
+        public void RelativeFolderIsShownBesideTheConfigurationFile()
+        {
+            VGSecuritySettings settings = new VGSecuritySettings();
+            settings.Repositories.Add(new VGFileRepositoryData("First", "../repo"));
+            settings.DefaultRepositoryProviderName = "First";
+            VGSecuritySettingsHelper.SetSecuritySettings(configuration, settings);
+
+            using (EditConfigurationForm form = new EditConfigurationForm())
+            {
+                Assert.True((bool)Call(form, "SetPath", configuration));
+                PropertyGrid grid = (PropertyGrid)typeof(EditConfigurationForm).GetField("propertyGrid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                {
+                    root = root.Parent;
+                }
+                Assert.Equal(Path.GetFullPath(Path.Combine(Path.GetDirectoryName(configuration), "..", "repo")), Item(root, "DisplayInformation").Value);
+            }
         }
     }
 }
