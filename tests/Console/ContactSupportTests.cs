@@ -94,7 +94,7 @@ namespace Program.Tests.Console
                 ConsoleDialogAnswers.Call(wizard, "RemoveFile");
                 DevExpress.XtraGrid.Views.Grid.GridView files = ConsoleDialogAnswers.Field<DevExpress.XtraGrid.Views.Grid.GridView>(wizard, "grdViewFiles");
                 Assert.Equal(1, files.RowCount);
-                Assert.True(files.Columns["FileName"].Visible && files.Columns["FilePath"].Visible);
+                Assert.Equal(new[] { "File name", "Path" }, files.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Where(c => c.Visible).Select(c => c.GetCaption()));
                 Assert.Equal("run.log", files.GetRowCellDisplayText(0, "FileName"));
                 ConsoleDialogAnswers.Call(wizard, "Finish_wizardPage_AfterShowFromNext", wizard, EventArgs.Empty);
 
