@@ -69,7 +69,9 @@ namespace Program.Tests.Console
                     Thread.Sleep(200);
                 }
                 string log = Path.Combine(folder, "run.log");
-                File.WriteAllText(log, "the failing run");
+                // Bytes whose Base64 form holds '+' and '/'.
+                byte[] content = { 0xFB, 0xEF, 0xBE, 0xFF, 0xFF, 0xFF };
+                File.WriteAllBytes(log, content);
 
                 ContactSupportWizard wizard = NewWizard();
                 Assert.False(wizard.IsDisposed);
@@ -88,6 +90,12 @@ namespace Program.Tests.Console
                 ConsoleDialogAnswers.Field<TextBox>(wizard, "txtSubject").Text = "Import stops at the roles";
                 ConsoleDialogAnswers.Field<TextBox>(wizard, "txtDescription").Text = "The deployment file's import stops at the roles.";
                 ConsoleDialogAnswers.Field<Dictionary<string, AttachmentFileItem>>(wizard, "lstAttachedFiles").Add(log, new AttachmentFileItem(log, "run.log", false));
+                // Remove files with no row chosen removes nothing and lists the attached files again.
+                ConsoleDialogAnswers.Call(wizard, "RemoveFile");
+                DevExpress.XtraGrid.Views.Grid.GridView files = ConsoleDialogAnswers.Field<DevExpress.XtraGrid.Views.Grid.GridView>(wizard, "grdViewFiles");
+                Assert.Equal(1, files.RowCount);
+                Assert.Equal(new[] { "File name", "Path" }, files.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Where(c => c.Visible).Select(c => c.GetCaption()));
+                Assert.Equal("run.log", files.GetRowCellDisplayText(0, "FileName"));
                 ConsoleDialogAnswers.Call(wizard, "Finish_wizardPage_AfterShowFromNext", wizard, EventArgs.Empty);
 
                 string ticket = Path.Combine(folder, "ticket-1");
@@ -97,9 +105,11 @@ namespace Program.Tests.Console
                     Application.DoEvents();
                     Thread.Sleep(50);
                 }
-                Assert.Contains("<subject>Import stops at the roles</subject>", File.ReadAllText(Path.Combine(ticket, "ticket.xml")));
-                Assert.Equal("the failing run", File.ReadAllText(Path.Combine(ticket, "attachments", "run.log")));
-                Assert.Contains("Repository", Uri.UnescapeDataString(File.ReadAllText(Path.Combine(ticket, "notes.xml"))));
+                string recorded = File.ReadAllText(Path.Combine(ticket, "ticket.xml"));
+                Assert.Contains("<subject>Import stops at the roles</subject>", recorded);
+                Assert.Contains("The deployment file's import stops at the roles.", recorded);
+                Assert.Equal(content, File.ReadAllBytes(Path.Combine(ticket, "attachments", "run.log")));
+                Assert.Contains("Repository Name: ", File.ReadAllText(Path.Combine(ticket, "notes.xml")));
             }
             finally
             {
