@@ -43,8 +43,9 @@ namespace Talmerex.KayakoRestApi
                 {
                     continue;
                 }
-                // The values go as the caller gives them: the caller encodes what needs it.
-                body.Append(field.Key).Append('=').Append(field.Value).Append('&');
+                // The values go as the caller gives them: the caller encodes what needs it. A value
+                // it left plain (a subject) keeps its '&' from ending the field.
+                body.Append(field.Key).Append('=').Append(field.Value.Replace("&", "%26")).Append('&');
             }
             body.Append("apikey=").Append(HttpUtility.UrlEncode(apiKey));
             body.Append("&salt=").Append(salt);

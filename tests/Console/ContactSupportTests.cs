@@ -87,7 +87,7 @@ namespace Program.Tests.Console
                 Assert.False(leaving.Cancel);
                 Assert.Equal("Ann Tester", RegisteredName("ann.tester@example.org"));
 
-                ConsoleDialogAnswers.Field<TextBox>(wizard, "txtSubject").Text = "Import stops at the roles";
+                ConsoleDialogAnswers.Field<TextBox>(wizard, "txtSubject").Text = "Import stops at roles & groups";
                 ConsoleDialogAnswers.Field<TextBox>(wizard, "txtDescription").Text = "The deployment file's import stops at the roles.";
                 ConsoleDialogAnswers.Field<Dictionary<string, AttachmentFileItem>>(wizard, "lstAttachedFiles").Add(log, new AttachmentFileItem(log, "run.log", false));
                 // Remove files with no row chosen removes nothing and lists the attached files again.
@@ -106,7 +106,7 @@ namespace Program.Tests.Console
                     Thread.Sleep(50);
                 }
                 string recorded = File.ReadAllText(Path.Combine(ticket, "ticket.xml"));
-                Assert.Contains("<subject>Import stops at the roles</subject>", recorded);
+                Assert.Contains("<subject>Import stops at roles &amp; groups</subject>", recorded);
                 Assert.Contains("The deployment file's import stops at the roles.", recorded);
                 Assert.Equal(content, File.ReadAllBytes(Path.Combine(ticket, "attachments", "run.log")));
                 Assert.Contains("Repository Name: ", File.ReadAllText(Path.Combine(ticket, "notes.xml")));
