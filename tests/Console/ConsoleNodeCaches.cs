@@ -13,7 +13,7 @@ namespace Program.Tests.Console
     /// </summary>
     internal static class ConsoleNodeCaches
     {
-        /// <summary>Disposes and forgets every cached node but the scene's own root and repository.</summary>
+        /// <summary>Disposes and forgets every cached node but the scene's own root and repository (a scene calls it when it ends).</summary>
         public static void ForgetEarlierScenes(ConsoleRepositoryScene scene)
         {
             foreach (Type type in typeof(ApplicationNode).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))

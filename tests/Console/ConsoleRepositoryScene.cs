@@ -66,13 +66,9 @@ namespace Program.Tests.Console
 
         public void Dispose()
         {
-            // The console keeps its application nodes by repository and application id, the same
-            // for every copy of the repository: disposing them lets the next scene find its own.
-            foreach (Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.ApplicationNode application in
-                Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.ApplicationNode.GetAllApplications(Repository))
-            {
-                application.Dispose();
-            }
+            // The console keeps its nodes by repository id, the same for every copy of the
+            // repository: forgetting them lets the next scene find its own.
+            ConsoleNodeCaches.ForgetEarlierScenes(this);
             Node.CommonServiceProvider = previousProvider;
             VGApplicationStorage.FileName = previousStorage;
             try

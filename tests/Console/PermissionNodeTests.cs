@@ -23,7 +23,6 @@ namespace Program.Tests.Console
     {
         private static ApplicationNode Northwind(ConsoleRepositoryScene scene)
         {
-            ConsoleNodeCaches.ForgetEarlierScenes(scene);
             Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
             ApplicationNode application = scene.Repository.Nodes.Cast<Node>().OfType<ApplicationNode>().Single(a => a.Name == "Northwind sample");
             typeof(ApplicationNode).GetMethod("RefreshApplication", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(application, null);
