@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Reflection;
 using Talmerex.VisualGuard.Security.Membership;
@@ -78,6 +79,151 @@ namespace Talmerex.VisualGuard.Security
             {
                 ExpressionErrorHelper.AddError(errors, exception.Message);
             }
+        }
+
+        private object target;
+        private EventArgs eventArgs;
+        private VGIPrincipal principal;
+
+        /// <summary>The value of the expression on the target, with the event's arguments, the permission's arguments and the principal (a member of null gives null).</summary>
+        public object Evaluate(object target, EventArgs eventArgs, VGPermission permission, VGIPrincipal principal)
+        {
+            this.target = target;
+            this.eventArgs = eventArgs;
+            this.permission = permission;
+            this.principal = principal;
+            tokens = Tokenize(text);
+            position = 0;
+            object value = EvaluateOr();
+            if (position < tokens.Count)
+            {
+                throw new FormatException("unexpected '" + tokens[position] + "'");
+            }
+            return value;
+        }
+
+        private object EvaluateOr()
+        {
+            object value = EvaluateAnd();
+            while (Accept("or", "||"))
+            {
+                bool right = true.Equals(EvaluateAnd());
+                value = true.Equals(value) || right;
+            }
+            return value;
+        }
+
+        private object EvaluateAnd()
+        {
+            object value = EvaluateComparison();
+            while (Accept("and", "&&"))
+            {
+                bool right = true.Equals(EvaluateComparison());
+                value = true.Equals(value) && right;
+            }
+            return value;
+        }
+
+        private object EvaluateComparison()
+        {
+            object left = EvaluateUnary();
+            string comparison = Peek();
+            if (!Accept("==", "!=", "<", ">", "<=", ">=", "<>"))
+            {
+                return left;
+            }
+            object right = EvaluateUnary();
+            if (left != null && right != null && left.GetType() != right.GetType())
+            {
+                right = right is string ? TypeDescriptor.GetConverter(left.GetType()).ConvertFromInvariantString((string)right) : Convert.ChangeType(right, left.GetType(), CultureInfo.InvariantCulture);
+            }
+            int order = left == null || right == null ? (left == right ? 0 : 1) : left is IComparable ? ((IComparable)left).CompareTo(right) : (Equals(left, right) ? 0 : 1);
+            switch (comparison)
+            {
+                case "==": return order == 0;
+                case "<": return order < 0;
+                case ">": return order > 0;
+                case "<=": return order <= 0;
+                case ">=": return order >= 0;
+                default: return order != 0;
+            }
+        }
+
+        private object EvaluateUnary() => Accept("not", "!") ? !true.Equals(EvaluateUnary()) : EvaluatePrimary();
+
+        private object EvaluatePrimary()
+        {
+            string token = Peek();
+            if (token == null)
+            {
+                throw new FormatException("the expression ends too early");
+            }
+            position++;
+            if (token == "(")
+            {
+                object inner = EvaluateOr();
+                if (!Accept(")"))
+                {
+                    throw new FormatException("')' expected");
+                }
+                return inner;
+            }
+            if (token.StartsWith("'", StringComparison.Ordinal))
+            {
+                return token.Substring(1, token.Length - 2);
+            }
+            if (char.IsDigit(token[0]))
+            {
+                return token.IndexOf('.') >= 0 ? (object)double.Parse(token, CultureInfo.InvariantCulture) : int.Parse(token, CultureInfo.InvariantCulture);
+            }
+            switch (token.ToLowerInvariant())
+            {
+                case "true": return true;
+                case "false": return false;
+                case "null": return null;
+                case "#principal": return EvaluateMembers(principal);
+                case "#eventargs": return EvaluateMembers(eventArgs);
+                case "#permission": return EvaluateMembers(PermissionArgumentValue());
+            }
+            if (token.StartsWith("#", StringComparison.Ordinal))
+            {
+                throw new FormatException("unknown name '" + token + "'");
+            }
+            position--;
+            return EvaluateMembers(target, true);
+        }
+
+        private object PermissionArgumentValue()
+        {
+            string name;
+            VGPermissionAttribute attribute = ReadPermissionArgument(out name);
+            return attribute == null ? null : attribute.Value;
+        }
+
+        private object EvaluateMembers(object value, bool startsWithName = false)
+        {
+            bool first = startsWithName;
+            while (first || Accept("."))
+            {
+                first = false;
+                string name = Peek();
+                if (name == null || !IsIdentifier(name))
+                {
+                    throw new FormatException("a member name is expected");
+                }
+                position++;
+                if (value != null)
+                {
+                    PropertyInfo property = VGReflectionHelper.ResolveAmbigousProperty(value.GetType(), name, MemberFlags);
+                    FieldInfo field = property == null ? value.GetType().GetField(name, MemberFlags) : null;
+                    if (property == null && field == null)
+                    {
+                        throw new MissingMemberException(value.GetType().FullName, name);
+                    }
+                    value = property != null ? property.GetValue(value, null) : field.GetValue(value);
+                }
+            }
+            return value;
         }
 
         private string Peek() => position < tokens.Count ? tokens[position] : null;
@@ -198,11 +344,24 @@ namespace Talmerex.VisualGuard.Security
 
         private Type ParsePermissionArgument()
         {
+            string name;
+            VGPermissionAttribute attribute = ReadPermissionArgument(out name);
+            if (attribute == null)
+            {
+                ExpressionErrorHelper.AddError(errors, "the permission has no argument '" + name + "'");
+                return typeof(UndeterminedType);
+            }
+            return attribute.ValueType;
+        }
+
+        /// <summary>Reads ['argument'] and gives that argument of the permission (null when it has none).</summary>
+        private VGPermissionAttribute ReadPermissionArgument(out string name)
+        {
             if (!Accept("["))
             {
                 throw new FormatException("#Permission is followed by ['argument']");
             }
-            string name = Peek();
+            name = Peek();
             position++;
             if (name == null || !name.StartsWith("'", StringComparison.Ordinal) || !Accept("]"))
             {
@@ -220,12 +379,7 @@ namespace Talmerex.VisualGuard.Security
                     }
                 }
             }
-            if (attribute == null)
-            {
-                ExpressionErrorHelper.AddError(errors, "the permission has no argument '" + name + "'");
-                return typeof(UndeterminedType);
-            }
-            return attribute.ValueType;
+            return attribute;
         }
 
         /// <summary>Reads ".Member" parts (the first without a dot when starting from the target) and gives the last one's type.</summary>

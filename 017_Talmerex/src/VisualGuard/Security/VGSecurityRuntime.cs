@@ -878,8 +878,10 @@ namespace Talmerex.VisualGuard.Security
         }
 
         /// <summary>
-        /// Applies to the object the actions of the granted permissions that target its type. A
-        /// failing action raises SecurityError; unless a handler sets Continue, the error is thrown.
+        /// Runs on the object the actions of the granted permissions that target its type: now, or,
+        /// for an action on an event of the object, each time the object raises it; an action with a
+        /// condition runs only when it holds. A failing action raises SecurityError; unless a
+        /// handler sets Continue, the error is thrown.
         /// </summary>
         public void SetSecurity(object target)
         {
@@ -893,24 +895,43 @@ namespace Talmerex.VisualGuard.Security
             {
                 foreach (VGSecurityAction action in permission.Actions)
                 {
-                    if (!action.AppliesTo(type))
+                    if (action.AppliesTo(type))
                     {
-                        continue;
+                        RunAction(principal, permission, action, target, null, true);
                     }
-                    try
+                }
+            }
+        }
+
+        /// <summary>Runs the action when its condition holds, or, when subscribe and it names an event of the target, on each raise of that event.</summary>
+        private void RunAction(VGPrincipal principal, VGPermission permission, VGSecurityAction action, object target, EventArgs eventArgs, bool subscribe)
+        {
+            try
+            {
+                string message;
+                if (subscribe && !string.IsNullOrEmpty(action.EventName))
+                {
+                    if (!VGSecurityAction.CheckEvent(target.GetType(), action.EventName, out message))
                     {
-                        action.Apply(target);
+                        throw new InvalidOperationException(message);
                     }
-                    catch (Exception exception)
-                    {
-                        VGSecurityErrorEventArgs args = new VGSecurityErrorEventArgs(exception, target);
-                        SecurityError?.Invoke(this, args);
-                        VGSecurityManager.OnSecurityError(this, args);
-                        if (!args.Continue)
-                        {
-                            throw new VGSecurityException("the action of the permission '" + permission.FullName + "' failed on " + type.FullName + ": " + exception.Message, exception);
-                        }
-                    }
+                    System.Reflection.EventInfo raised = target.GetType().GetEvent(action.EventName);
+                    EventHandler handler = (sender, e) => RunAction(principal, permission, action, target, e, false);
+                    raised.AddEventHandler(target, Delegate.CreateDelegate(raised.EventHandlerType, handler.Target, handler.Method));
+                }
+                else if (action.ConditionHolds(target, eventArgs, permission, principal))
+                {
+                    action.Execute(target, eventArgs, permission);
+                }
+            }
+            catch (Exception exception)
+            {
+                VGSecurityErrorEventArgs args = new VGSecurityErrorEventArgs(exception, target);
+                SecurityError?.Invoke(this, args);
+                VGSecurityManager.OnSecurityError(this, args);
+                if (!args.Continue)
+                {
+                    throw new VGSecurityException("the action of the permission '" + permission.FullName + "' failed on " + target.GetType().FullName + ": " + exception.Message, exception);
                 }
             }
         }

@@ -9,8 +9,9 @@ namespace Talmerex.VisualGuard.Security.Action
 {
     /// <summary>
     /// An action of a permission: when SetSecurity is called on an object of the target type (or of
-    /// a type derived from it), each property path (for example myCustomers.Visible) is set to its
-    /// value, converted to the property's type.
+    /// a type derived from it), or each time the target raises the action's event, and when its
+    /// condition holds, each property path (for example myCustomers.Visible) is set to its value,
+    /// converted to the property's type.
     /// </summary>
     [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
@@ -155,6 +156,28 @@ namespace Talmerex.VisualGuard.Security.Action
             {
                 SetPath(target, property.Key, property.Value);
             }
+        }
+
+        /// <summary>Runs the action on the target for the permission (eventArgs: those of the event raised, null for SetSecurity); this kind sets its properties.</summary>
+        public virtual void Execute(object target, EventArgs eventArgs, Membership.VGPermission permission) => Apply(target);
+
+        /// <summary>
+        /// True when the action has no condition or its condition holds: "@expression" (a runtime
+        /// expression) or, as the designer writes it without expressions, "Member = value" or a boolean member.
+        /// </summary>
+        public bool ConditionHolds(object target, EventArgs eventArgs, Membership.VGPermission permission, VGIPrincipal principal)
+        {
+            string condition = ConditionExpression;
+            return string.IsNullOrEmpty(condition) || true.Equals(new VGRuntimeExpression(condition.StartsWith("@", StringComparison.Ordinal) ? condition.Substring(1) : condition.Replace("=", "==")).Evaluate(target, eventArgs, permission, principal));
+        }
+
+        /// <summary>A copy of the action, of its own kind, with a new identity and its own properties.</summary>
+        public VGSecurityAction Copy()
+        {
+            VGSecurityAction copy = (VGSecurityAction)MemberwiseClone();
+            copy.Id = Guid.NewGuid();
+            copy.Properties = new Dictionary<string, string>(Properties);
+            return copy;
         }
 
         private const BindingFlags MemberFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;

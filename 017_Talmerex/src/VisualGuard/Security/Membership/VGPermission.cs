@@ -80,7 +80,8 @@ namespace Talmerex.VisualGuard.Security.Membership
         [JsonProperty]
         public VGPermissionAttributeCollection Attributes { get; set; } = new VGPermissionAttributeCollection();
 
-        [JsonProperty]
+        /// <summary>The actions; one of another kind than VGSecurityAction is stored with its kind ($type).</summary>
+        [JsonProperty(ItemTypeNameHandling = TypeNameHandling.Auto)]
         public List<VGSecurityAction> Actions { get; set; } = new List<VGSecurityAction>();
 
         private static readonly Guid NameAttributeId = new Guid("6f1c2a51-3d1e-4b7a-9a43-0d2f5e1b7c01");

@@ -127,16 +127,8 @@ namespace Talmerex.VisualGuard.Security.Permission
 
         public VGSecurityAction Action { get; }
 
-        /// <summary>A copy of the action (its own properties), with a new identity, for the permission.</summary>
-        public VGGrantedAction Duplicate(VGPermission permission)
-        {
-            VGSecurityAction copy = new VGSecurityAction { Id = Guid.NewGuid(), TargetType = Action.TargetType, EventName = Action.EventName, ConditionExpression = Action.ConditionExpression };
-            foreach (var property in Action.Properties)
-            {
-                copy.Properties.Add(property.Key, property.Value);
-            }
-            return new VGGrantedAction(copy);
-        }
+        /// <summary>A copy of the action (of its kind, its own properties), with a new identity, for the permission.</summary>
+        public VGGrantedAction Duplicate(VGPermission permission) => new VGGrantedAction(Action.Copy());
 
         /// <summary>As <see cref="CheckArguments(VGPermission)"/>, the types being those the provider lists.</summary>
         public string CheckArguments(VGPermission permission, Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.VGIApplicationProcessorProvider provider)

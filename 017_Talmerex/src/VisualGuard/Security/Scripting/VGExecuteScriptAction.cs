@@ -1,5 +1,7 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections;
+using Newtonsoft.Json;
 using Talmerex.VisualGuard.Security.Action;
 
 namespace Talmerex.VisualGuard.Security.Scripting
@@ -33,9 +35,25 @@ namespace Talmerex.VisualGuard.Security.Scripting
         public VGScript GetScriptFromArgs(Hashtable args) => args == null ? null : args["SourceCode"] as VGScript;
 
         /// <summary>The action's script, once the granted action gave its arguments.</summary>
+        [JsonProperty]
         public VGScript Script { get; private set; }
 
+        [JsonProperty]
         public string TypeName { get; private set; }
+
+        /// <summary>Compiles the script (VGScripting.CompileScript) and runs its class's Execute on the target.</summary>
+        public override void Execute(object target, EventArgs eventArgs, Membership.VGPermission permission)
+        {
+            CompilerResults results = VGScripting.CompileScript(Script);
+            foreach (CompilerError error in results.Errors)
+            {
+                if (!error.IsWarning)
+                {
+                    throw new InvalidOperationException("the script does not compile: " + error.ErrorText);
+                }
+            }
+            ((VGDynamicScript)Activator.CreateInstance(results.CompiledAssembly.GetType(DynamicScriptNameSpace + "." + TypeName, true))).Execute(target, eventArgs, permission);
+        }
 
         public override void ReadArguments(Hashtable args)
         {
