@@ -15,7 +15,8 @@ namespace Talmerex.VisualGuard.Security.Scripting
 
         /// <summary>
         /// Compiles the script in memory in its language, against the assemblies loaded in this
-        /// domain (so that it sees the target's types); the results hold the errors.
+        /// domain whose files are still there (so that it sees the target's types); the results
+        /// hold the errors.
         /// </summary>
         public static CompilerResults CompileScript(VGScript script)
         {
@@ -33,7 +34,7 @@ namespace Talmerex.VisualGuard.Security.Scripting
                     {
                         location = null;
                     }
-                    if (!string.IsNullOrEmpty(location) && !parameters.ReferencedAssemblies.Contains(location))
+                    if (!string.IsNullOrEmpty(location) && System.IO.File.Exists(location) && !parameters.ReferencedAssemblies.Contains(location))
                     {
                         parameters.ReferencedAssemblies.Add(location);
                     }
