@@ -855,6 +855,7 @@ namespace Talmerex.VisualGuard.Security
             user.SetPassword(newPassword);
             user.MustChangePasswordAtNextLogon = false;
             Storage.Save();
+            WriteAdministrationLog(VGPredefinedMessageId.AccountChanged, "Password changed", user.UserName, Guid.Empty);
             return new VGPasswordModificationState(VGPasswordModificationStatus.Success);
         }
 

@@ -90,13 +90,13 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             VGApplication application = Storage.FindApplication(runtime.ApplicationId);
             VGRole defaultRole = application == null ? null : Storage.FindRole(application.DefaultRoleId);
-            if (defaultRole != null)
-            {
-                defaultRole.Members.Add(user.Id);
-            }
             Storage.Save();
             status = VGMembershipCreateStatus.Success;
             runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User created", user.UserName, Guid.Empty);
+            if (defaultRole != null)
+            {
+                runtime.Roles.AddUserToRole(user, defaultRole);
+            }
             return Own(user);
         }
 
@@ -197,13 +197,13 @@ namespace Talmerex.VisualGuard.Security.Membership
 
             VGApplication application = Storage.FindApplication(runtime.ApplicationId);
             VGRole defaultRole = application == null ? null : Storage.FindRole(application.DefaultRoleId);
-            if (defaultRole != null)
-            {
-                defaultRole.Members.Add(user.Id);
-            }
             Storage.Save();
             status = VGMembershipCreateStatus.Success;
             runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "User created", user.UserName, Guid.Empty);
+            if (defaultRole != null)
+            {
+                runtime.Roles.AddUserToRole(user, defaultRole);
+            }
             return Own(user);
         }
 
@@ -395,14 +395,11 @@ namespace Talmerex.VisualGuard.Security.Membership
                     AddToGroup(user, group.Id);
                 }
             }
+            Storage.Save();
             if (e != null && e.IsGrantIdenticalRolesToUser)
             {
-                foreach (VGRole role in Storage.Roles.Where(r => r.Members.Contains(original.Id) && !r.Members.Contains(user.Id)))
-                {
-                    role.Members.Add(user.Id);
-                }
+                runtime.Roles.AddUserToRoles(user, Storage.Roles.Where(r => r.Members.Contains(original.Id)).ToList());
             }
-            Storage.Save();
         }
 
         public VGMembershipUser CreateCustomUser(Talmerex.VisualGuard.Security.Identity.VGIdentityInformation claims, out VGMembershipCreateStatus status)
@@ -546,6 +543,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             stored.SetPassword(password);
             stored.MustChangePasswordAtNextLogon = true;
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "Password reset", stored.UserName, Guid.Empty);
             return password;
         }
 
@@ -555,6 +553,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             VGMembershipUser stored = Storage.FindUser(user.Id) ?? user;
             stored.SetPassword(password);
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "Password set", stored.UserName, Guid.Empty);
         }
 
         public VGMembershipUserSupport MemberShipUserSupported => support ?? (support = new VGMembershipUserSupport(this));
@@ -584,19 +583,19 @@ namespace Talmerex.VisualGuard.Security.Membership
         }
 
         /// <summary>Locks the account; false when it is not stored in the repository.</summary>
-        public bool LockUser(VGMembershipUser user) => ChangeStored(user, u => { u.IsLockedOut = true; u.LastLockoutDate = DateTime.Now; });
+        public bool LockUser(VGMembershipUser user) => ChangeStored(user, u => { u.IsLockedOut = true; u.LastLockoutDate = DateTime.Now; }, "User locked");
 
         public bool UnlockUser(VGMembershipUser user)
         {
-            Change(user, u => { u.IsLockedOut = false; u.FailedPasswordAttemptCount = 0; });
+            Change(user, u => { u.IsLockedOut = false; u.FailedPasswordAttemptCount = 0; }, "User unlocked");
             return true;
         }
 
         /// <summary>Approves the account; false when it is not stored in the repository.</summary>
-        public bool ApproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = true);
+        public bool ApproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = true, "User approved");
 
         /// <summary>Withdraws the account's approval; false when it is not stored in the repository.</summary>
-        public bool DisapproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = false);
+        public bool DisapproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = false, "User unapproved");
 
         /// <summary>
         /// Sets a new password without the old one; the user must change it at the next log on. A
@@ -613,7 +612,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             {
                 return VGPasswordModificationStatus.Failure | VGPasswordModificationStatus.NewPasswordDoesNotPassValidation;
             }
-            Change(user, u => { u.SetPassword(password); u.MustChangePasswordAtNextLogon = true; });
+            Change(user, u => { u.SetPassword(password); u.MustChangePasswordAtNextLogon = true; }, "Password set");
             return VGPasswordModificationStatus.PasswordChanged;
         }
 
@@ -773,17 +772,18 @@ namespace Talmerex.VisualGuard.Security.Membership
             return new VGMembershipUserCollection(Common.VGPaging.Page(Storage.Users.Where(test), key, sortOrder, pageIndex, pageSize, out totalRecords).Select(Own));
         }
 
-        private bool ChangeStored(VGMembershipUser user, Action<VGMembershipUser> change)
+        private bool ChangeStored(VGMembershipUser user, Action<VGMembershipUser> change, string title)
         {
             if (user == null || Storage.FindUser(user.Id) == null)
             {
                 return false;
             }
-            Change(user, change);
+            Change(user, change, title);
             return true;
         }
 
-        private void Change(VGMembershipUser user, Action<VGMembershipUser> change)
+        /// <summary>Changes the account (and the stored one), saves and logs the change under the title.</summary>
+        private void Change(VGMembershipUser user, Action<VGMembershipUser> change, string title)
         {
             VGMembershipUser stored = Storage.FindUser(user.Id) ?? user;
             change(stored);
@@ -793,6 +793,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             }
             stored.LastModificationDate = DateTime.Now;
             Storage.Save();
+            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, title, stored.UserName, Guid.Empty);
         }
 
         private VGMembershipUser Own(VGMembershipUser user)

@@ -35,8 +35,10 @@ namespace Talmerex.VisualGuard.Security.Membership
             return permission;
         }
 
+        /// <summary>Writes the permission's changes (name, description, attributes, …), dating them.</summary>
         public void UpdatePermission(VGPermission permission)
         {
+            permission.LastModification = DateTime.Now;
             VGPermission stored = Storage.FindPermission(permission.Id);
             if (stored == null)
             {

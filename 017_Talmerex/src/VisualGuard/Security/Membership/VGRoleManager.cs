@@ -217,30 +217,9 @@ namespace Talmerex.VisualGuard.Security.Membership
             return application == null || application.AnonymousRoleId == Guid.Empty || application.AnonymousSystemRoleId == Guid.Empty ? null : Storage.FindRole(application.AnonymousSystemRoleId);
         }
 
-        public void AddUsersToRole(List<VGMembershipUser> users, VGRole role)
-        {
-            foreach (VGMembershipUser user in users)
-            {
-                AddMember(user, role);
-            }
-            Storage.Save();
-        }
+        public void AddUsersToRole(List<VGMembershipUser> users, VGRole role) => ChangeMembers(users.Select(u => u.Id), new[] { role }, true);
 
-        public void AddUsersToRolesById(IEnumerable<Guid> userIds, IEnumerable<VGRole> roles)
-        {
-            foreach (VGRole role in roles)
-            {
-                VGRole stored = StoredRole(role);
-                foreach (Guid id in userIds)
-                {
-                    if (!stored.Members.Contains(id))
-                    {
-                        stored.Members.Add(id);
-                    }
-                }
-            }
-            Storage.Save();
-        }
+        public void AddUsersToRolesById(IEnumerable<Guid> userIds, IEnumerable<VGRole> roles) => ChangeMembers(userIds, roles, true);
 
         /// <summary>Adds the users (ids as text) to the roles with these ids; unknown roles are skipped.</summary>
         public void AddUsersToRolesById(string[] userIds, Guid[] roleIds)
@@ -254,18 +233,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             RemoveUsersFromRolesById(userIds.Select(id => new Guid(id)).ToList(), roleIds.Select(id => Storage.FindRole(id)).Where(r => r != null).ToList());
         }
 
-        public void RemoveUsersFromRolesById(IEnumerable<Guid> userIds, IEnumerable<VGRole> roles)
-        {
-            foreach (VGRole role in roles)
-            {
-                VGRole stored = StoredRole(role);
-                foreach (Guid id in userIds)
-                {
-                    stored.Members.Remove(id);
-                }
-            }
-            Storage.Save();
-        }
+        public void RemoveUsersFromRolesById(IEnumerable<Guid> userIds, IEnumerable<VGRole> roles) => ChangeMembers(userIds, roles, false);
 
         /// <summary>
         /// The attributes of the permission as granted to the role; setting a value changes the
@@ -403,42 +371,15 @@ namespace Talmerex.VisualGuard.Security.Membership
             return users;
         }
 
-        public void AddUserToRole(VGMembershipUser user, VGRole role)
-        {
-            AddMember(user, role);
-            Storage.Save();
-            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "Role granted", "'" + role.Name + "' to '" + user.UserName + "'", role.ApplicationId);
-        }
+        public void AddUserToRole(VGMembershipUser user, VGRole role) => ChangeMembers(new[] { user.Id }, new[] { role }, true);
 
-        public void AddUserToRoles(VGMembershipUser user, IEnumerable<VGRole> roles)
-        {
-            foreach (VGRole role in roles)
-            {
-                AddMember(user, role);
-            }
-            Storage.Save();
-        }
+        public void AddUserToRoles(VGMembershipUser user, IEnumerable<VGRole> roles) => ChangeMembers(new[] { user.Id }, roles, true);
 
-        public void RemoveUserFromRole(VGMembershipUser user, VGRole role)
-        {
-            RemoveMember(user, role);
-            Storage.Save();
-            runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, "Role revoked", "'" + role.Name + "' from '" + user.UserName + "'", role.ApplicationId);
-        }
+        public void RemoveUserFromRole(VGMembershipUser user, VGRole role) => ChangeMembers(new[] { user.Id }, new[] { role }, false);
 
         public void RemoveUsersFromRoles(List<VGMembershipUser> users, List<VGRole> roles) => RemoveUsersFromRoles(new VGMembershipUserCollection(users), new VGRoleCollection(roles));
 
-        public void RemoveUsersFromRoles(VGMembershipUserCollection users, VGRoleCollection roles)
-        {
-            foreach (VGMembershipUser user in users)
-            {
-                foreach (VGRole role in roles)
-                {
-                    RemoveMember(user, role);
-                }
-            }
-            Storage.Save();
-        }
+        public void RemoveUsersFromRoles(VGMembershipUserCollection users, VGRoleCollection roles) => ChangeMembers(users.Select(u => u.Id), roles, false);
 
         /// <summary>Grants the permission to the role (once), with the given attribute values.</summary>
         public VGGrantedPermission GrantPermissionToRole(VGPermission permission, VGRole role)
@@ -449,6 +390,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             {
                 grant = new VGGrantedPermission(permission.Id);
                 stored.Permissions.Add(grant);
+                stored.LastModification = role.LastModification = DateTime.Now;
                 Storage.Save();
                 runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Permission granted", "'" + permission.FullName + "' to '" + role.Name + "'", permission.ApplicationId);
             }
@@ -457,7 +399,11 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void RevokePermissionFromRole(VGPermission permission, VGRole role)
         {
-            StoredRole(role).Permissions.RemoveAll(g => g.PermissionId == permission.Id);
+            VGRole stored = StoredRole(role);
+            if (stored.Permissions.RemoveAll(g => g.PermissionId == permission.Id) > 0)
+            {
+                stored.LastModification = role.LastModification = DateTime.Now;
+            }
             Storage.Save();
             runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.RepositoryChanged, "Permission revoked", "'" + permission.FullName + "' from '" + role.Name + "'", permission.ApplicationId);
         }
@@ -478,18 +424,35 @@ namespace Talmerex.VisualGuard.Security.Membership
             return stored;
         }
 
-        private void AddMember(VGMembershipUser user, VGRole role)
+        /// <summary>
+        /// Adds (add) or removes the users of the ids to or from the roles, saves, then logs each
+        /// membership changed, once per user and role (a user already so is not changed).
+        /// </summary>
+        private void ChangeMembers(IEnumerable<Guid> userIds, IEnumerable<VGRole> roles, bool add)
         {
-            VGRole stored = StoredRole(role);
-            if (!stored.Members.Contains(user.Id))
+            List<KeyValuePair<Guid, VGRole>> changed = new List<KeyValuePair<Guid, VGRole>>();
+            foreach (VGRole stored in roles.Select(StoredRole).ToList())
             {
-                stored.Members.Add(user.Id);
+                foreach (Guid id in userIds.Distinct().Where(i => stored.Members.Contains(i) != add).ToList())
+                {
+                    if (add)
+                    {
+                        stored.Members.Add(id);
+                    }
+                    else
+                    {
+                        stored.Members.Remove(id);
+                    }
+                    changed.Add(new KeyValuePair<Guid, VGRole>(id, stored));
+                }
             }
-        }
-
-        private void RemoveMember(VGMembershipUser user, VGRole role)
-        {
-            StoredRole(role).Members.Remove(user.Id);
+            Storage.Save();
+            foreach (KeyValuePair<Guid, VGRole> change in changed)
+            {
+                VGMembershipUser user = Storage.FindUser(change.Key);
+                runtime.WriteAdministrationLog(Talmerex.VisualGuard.Security.Logging.VGPredefinedMessageId.AccountChanged, add ? "Role granted" : "Role revoked",
+                    "'" + change.Value.Name + (add ? "' to '" : "' from '") + (user == null ? change.Key.ToString() : user.UserName) + "'", change.Value.ApplicationId);
+            }
         }
     }
 }
