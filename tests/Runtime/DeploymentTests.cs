@@ -72,5 +72,29 @@ namespace Program.Tests.Runtime
                 Assert.Equal("changed", target.Reopen().Roles.GetRole(everyone.RepositoryId).Description);
             }
         }
+
+        [Fact]
+        public void WholeRepositoryFileReplacesTheContentOfTheRepositoryImportingIt()
+        {
+            using (RuntimeFixture source = new RuntimeFixture())
+            using (RuntimeFixture target = new RuntimeFixture())
+            {
+                VGGroup team = source.Runtime.Groups.CreateGroup("Sales team");
+                source.Storage.Header.Description = "Northwind";
+                source.Storage.Save();
+                string file = Path.Combine(source.Folder, "deploy.config");
+                Exception error;
+                Assert.True(source.Runtime.Deployment.CreateDeployFileForFullRepository(file, VGRepositoryOverwriteOptions.Overwrite, new VGDeploymentOptions(), out error), error?.ToString());
+
+                Assert.True(target.Runtime.Deployment.ImportDeployFile(file, ref error), error?.ToString());
+
+                var imported = Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage.Open(target.Folder);
+                Assert.Equal(source.Storage.Users.Select(u => u.Id), imported.Users.Select(u => u.Id));
+                Assert.Equal(source.Storage.Applications.Select(a => a.RepositoryId), imported.Applications.Select(a => a.RepositoryId));
+                Assert.Equal(new[] { team.Id }, imported.Groups.Select(g => g.Id));
+                Assert.Equal(source.Administrator.Members, imported.FindRole(source.Administrator.RepositoryId).Members);
+                Assert.Equal("Northwind", imported.Header.Description);
+            }
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace Talmerex.VisualGuard.Security.Deployment
             return Write(fileName, () => Package(new[] { application }, overwrite, mode, VGRepositoryOverwriteOptions.Never, options), out exception);
         }
 
-        /// <summary>Writes every application (not the administration one) and the shared roles into the file.</summary>
+        /// <summary>Writes the whole repository into the file (see FullPackage).</summary>
         public bool CreateDeployFileForFullRepository(string fileName, VGRepositoryOverwriteOptions overwrite, VGDeploymentOptions options, out Exception exception)
         {
             return Write(fileName, () => FullPackage(overwrite, options), out exception);
@@ -204,10 +204,24 @@ namespace Talmerex.VisualGuard.Security.Deployment
             Apply(Storage, JsonConvert.DeserializeObject<VGDeploymentPackage>(File.ReadAllText(fileName)));
         }
 
+        /// <summary>
+        /// The whole repository: every application with its roles, folders, permissions and sets,
+        /// and all its settings as ParametersPackage carries them (shared roles, users, groups,
+        /// modules, domains). Applied with Overwrite, it replaces the target's content; with Never,
+        /// only what the target lacks is added.
+        /// </summary>
         private VGDeploymentPackage FullPackage(VGRepositoryOverwriteOptions overwrite, VGDeploymentOptions options)
         {
-            VGDeploymentPackage package = Package(Storage.Applications.Where(a => !a.IsMembershipManager), VGApplicationOverwriteOptions.Overwrite, VGApplicationDeploymentMode.Replace, overwrite, options);
-            package.Roles.AddRange(Storage.Roles.Where(r => r.IsSharedRole).Select(Clone));
+            VGDeploymentPackage package = Package(Storage.Applications, overwrite == VGRepositoryOverwriteOptions.Never ? VGApplicationOverwriteOptions.Never : VGApplicationOverwriteOptions.Overwrite, VGApplicationDeploymentMode.Replace, overwrite, options);
+            VGDeploymentPackage settings = ParametersPackage(Actions.VGDeployParametersRepositoryAction.RepositoryParameter.All, overwrite, options);
+            package.Roles.AddRange(settings.Roles);
+            package.Parameters = settings.Parameters;
+            package.Header = settings.Header;
+            package.Users = settings.Users;
+            package.Groups = settings.Groups;
+            package.Modules = settings.Modules;
+            package.Domains = settings.Domains;
+            package.WholeRepository = true;
             return package;
         }
 
@@ -242,7 +256,25 @@ namespace Talmerex.VisualGuard.Security.Deployment
         private void Apply(VGFileRepositoryStorage target, VGDeploymentPackage package)
         {
             int step = 0;
-            HashSet<Guid> users = new HashSet<Guid>(target.Users.Select(u => u.Id));
+            if (package.WholeRepository && package.RepositoryOverwrite != VGRepositoryOverwriteOptions.Never)
+            {
+                // The whole repository replaces the target's content; the target keeps its name, identity, licence and keys.
+                target.Applications.Clear();
+                target.Roles.Clear();
+                target.PermissionFolders.Clear();
+                target.Permissions.Clear();
+                target.PermissionSets.Clear();
+                target.Users.Clear();
+                target.Groups.Clear();
+                target.Modules.Clear();
+                target.Domains.Clear();
+                target.Header.UserProfileAttributes.Clear();
+                target.Header.GroupProfileAttributes.Clear();
+                target.Header.RoleProfileAttributes.Clear();
+                target.Header.AdfsServers.Clear();
+                target.Header.IdentityServers.Clear();
+            }
+            HashSet<Guid> users = new HashSet<Guid>(target.Users.Concat(package.Users).Select(u => u.Id));
             foreach (VGRole role in package.Roles)
             {
                 role.Members = role.Members.Where(users.Contains).ToList();

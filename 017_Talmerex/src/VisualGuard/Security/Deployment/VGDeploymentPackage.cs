@@ -9,7 +9,8 @@ namespace Talmerex.VisualGuard.Security.Deployment
     /// <summary>
     /// What a deployment carries from one repository to another (the content of a deployment
     /// file): applications with their roles, permission folders, permissions and permission sets,
-    /// shared roles, and how to treat what the target already has.
+    /// shared roles, the repository's settings, users, groups, modules and domains, and how to
+    /// treat what the target already has.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
     internal class VGDeploymentPackage
@@ -32,5 +33,8 @@ namespace Talmerex.VisualGuard.Security.Deployment
         [JsonProperty] public List<VGGroup> Groups { get; set; } = new List<VGGroup>();
         [JsonProperty] public List<Talmerex.VisualGuard.Security.Module.VGModule> Modules { get; set; } = new List<Talmerex.VisualGuard.Security.Module.VGModule>();
         [JsonProperty] public List<Talmerex.VisualGuard.Security.Domain.VGDomain> Domains { get; set; } = new List<Talmerex.VisualGuard.Security.Domain.VGDomain>();
+
+        /// <summary>The whole repository: applied with Overwrite, it replaces the target's content.</summary>
+        [JsonProperty] public bool WholeRepository { get; set; }
     }
 }
