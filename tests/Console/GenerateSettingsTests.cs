@@ -11,7 +11,8 @@ namespace Program.Tests.Console
 {
     /// <summary>
     /// An application's secured assembly chosen with its file dialog, then Action > Generate
-    /// Settings…: the configuration editor is confirmed and the file is written where chosen.
+    /// Settings…: the configuration editor is confirmed and the file and its secondary file are
+    /// written where chosen.
     /// </summary>
     [Collection("Console windows")]
     public class GenerateSettingsTests
@@ -48,6 +49,7 @@ namespace Program.Tests.Console
                 Assert.Contains(assembly.Replace("\\", "\\\\"), File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", "applications.json")));
 
                 string configuration = Path.Combine(folder, "VisualGuardConfiguration.config");
+                string secondary = Talmerex.VisualGuard.Security.Configuration.VGSecuritySettingsHelper.CalculateSecondaryFilename(configuration);
                 bool edited = false;
                 using (ConsoleDialogAnswers answers = new ConsoleDialogAnswers(
                     form => { edited = form is EditConfigurationForm; return DialogResult.OK; },
@@ -55,9 +57,11 @@ namespace Program.Tests.Console
                 {
                     ConsoleDialogAnswers.Call(application, "GenerateConfig");
                     Assert.True(edited);
-                    Assert.Contains(answers.Messages, m => m.Contains(configuration));
+                    Assert.Contains(answers.Messages, m => m.Contains(configuration) && m.Contains(secondary));
                 }
                 string written = File.ReadAllText(configuration);
+                // The secondary file the console names beside it holds the same settings.
+                Assert.Equal(written, File.ReadAllText(secondary));
                 Assert.Contains("applicationId=\"" + NorthwindId + "\"", written);
                 Assert.Contains("name=\"Northwind\"", written);
                 // The repository's folder, taken from the configuration's own folder, holds it.

@@ -39,11 +39,15 @@ namespace Talmerex.VisualGuard.Security.Configuration
             SetSecuritySettings(fileName, settings, new Type[0]);
         }
 
+        /// <summary>Writes the settings into the file and into its secondary file (CalculateSecondaryFilename), which go together.</summary>
         public static void SetSecuritySettings(string fileName, VGSecuritySettings settings, Type[] includedTypes)
         {
-            using (ConfigurationContext context = ConfigurationManager.CreateContext(fileName))
+            foreach (string file in new[] { fileName, CalculateSecondaryFilename(fileName) })
             {
-                context.WriteConfiguration(VGSecuritySettings.SectionName, settings, includedTypes);
+                using (ConfigurationContext context = ConfigurationManager.CreateContext(file))
+                {
+                    context.WriteConfiguration(VGSecuritySettings.SectionName, settings, includedTypes);
+                }
             }
         }
     }
