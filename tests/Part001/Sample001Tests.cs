@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security;
@@ -8,6 +9,7 @@ using Talmerex.VisualGuard.NorthwindSample.Common.Data;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.WinForm;
+using Program.Tests.Console;
 using Xunit;
 using static Program.Tests.Part001.Sample001Fixture;
 
@@ -80,6 +82,24 @@ namespace Program.Tests.Part001
                 {
                     Assert.True(((MenuItem)Get(administrator, "usersMenuItem")).Visible);
                     Assert.True(((MenuItem)Get(administrator, "myCategories")).Enabled);
+                }
+            }
+        }
+
+        [Fact]
+        public void ScriptSampleShowsTheMessageOfThePermissionsScriptToEachRole()
+        {
+            using (Sample001Fixture f = new Sample001Fixture())
+            {
+                foreach (string[] user in new[] { new[] { "jsmith", "Administrator" }, new[] { "rbrown", "Sales" } })
+                {
+                    LogOn(f.Runtime, user[0], "pwd", user[1]);
+                    using (MDIForm form = new MDIForm())
+                    {
+                        List<string> shown = ConsoleDialogAnswers.AnsweringMessageBoxes(form, () => ((MenuItem)Get(form, "scriptSampleMenuItem")).PerformClick());
+                        // One message box, with its OK (Mono draws the message's text, which names the user).
+                        Assert.Equal(new[] { "OK" }, shown);
+                    }
                 }
             }
         }

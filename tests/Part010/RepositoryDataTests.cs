@@ -8,6 +8,7 @@ using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action;
 using Talmerex.VisualGuard.Security.Membership;
 using Talmerex.VisualGuard.Security.Permission;
+using Talmerex.VisualGuard.Security.Scripting;
 using Xunit;
 
 namespace Program.Tests.Part010
@@ -115,6 +116,25 @@ namespace Program.Tests.Part010
                         string control = path.Split('.')[0];
                         Assert.True(control == "DataContext" || view.Contains("x:Name=\"" + control + "\""), action.TargetType + " has no control " + control);
                     }
+                }
+            }
+        }
+
+        [Fact]
+        public void TheScriptItemIsHookedByTheScriptOfAPermissionOnTheMainWindowForEachRole()
+        {
+            using (Sample010Fixture f = new Sample010Fixture())
+            {
+                Assert.Contains("x:Name=\"ScriptActionItemMenu\"", File.ReadAllText(Path.Combine(Sample010Fixture.Shipped, "..", "src", "MainWindow.xaml")));
+                foreach (string[] user in new[] { new[] { "jsmith", "Administrator" }, new[] { "rbrown", "Sales" } })
+                {
+                    f.LogOn(user[0], "pwd", user[1]);
+                    // MainWindow's constructor calls SetSecurity(this), which runs this action's script there and then (no event, no condition).
+                    VGExecuteScriptAction action = ((VGPrincipal)f.Runtime.Principal).Permissions.Cast<VGPermission>().SelectMany(p => p.Actions).OfType<VGExecuteScriptAction>().Single();
+                    Assert.Equal("CSharpWPFSample." + nameof(CSharpWPFSample.MainWindow), action.TargetType);
+                    Assert.True(string.IsNullOrEmpty(action.EventName) && string.IsNullOrEmpty(action.ConditionExpression));
+                    Assert.Contains("class " + action.TypeName + " : Talmerex.VisualGuard.Security.Scripting.VGDynamicScript", action.Script.Source);
+                    Assert.Contains("FindName(\"ScriptActionItemMenu\")", action.Script.Source);
                 }
             }
         }
