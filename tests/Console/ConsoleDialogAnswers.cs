@@ -72,7 +72,9 @@ namespace Program.Tests.Console
                         {
                             continue;
                         }
-                        texts.Add(string.Join(" ", open.Controls.Cast<Control>().Select(c => c.Text)));
+                        // Mono's message box draws its text (its field msgbox_text) rather than showing it in a label.
+                        object drawn = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(open);
+                        texts.Add(drawn + " " + string.Join(" ", open.Controls.Cast<Control>().Select(c => c.Text)));
                         Button[] buttons = open.Controls.OfType<Button>().ToArray();
                         Button button = buttons.FirstOrDefault(b => b.Text == "Yes") ?? buttons.FirstOrDefault(b => b.Text == "OK");
                         if (button != null)

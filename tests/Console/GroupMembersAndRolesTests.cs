@@ -20,7 +20,8 @@ namespace Program.Tests.Console
     /// members from the group's assign-users dialog and its roles from its roles dialog: the users
     /// checked in the dialog's grid join the group, a member selected in the group editor's users
     /// grid and removed (its confirmation answered Yes) leaves it, and the role moved to the granted list and
-    /// confirmed is stored with the group.
+    /// confirmed is stored with the group. The Groups folder offers Assign users (closed with Cancel)
+    /// and Edit roles on the group selected in its list.
     /// </summary>
     [Collection("Console windows")]
     public class GroupMembersAndRolesTests
@@ -118,6 +119,65 @@ namespace Program.Tests.Console
                 string jsmith = (string)Stored(scene, "users.json").Single(u => (string)u["UserName"] == "jsmith")["Id"];
                 JToken stored = Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers");
                 Assert.Equal(new[] { jsmith }, stored["Members"].Select(m => (string)m));
+            }
+        }
+
+        [Fact]
+        public void GroupsFolderOpensAssignUsersAndGrantsARoleOnTheSelectedGroup()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            using (Form window = new Form())
+            {
+                scene.Connect("jsmith", "pwd");
+                Runtime(scene).Groups.CreateGroup("Buyers");
+                Node folder = scene.Repository.Nodes.Cast<Node>().Single(n => n.GetType().Name == "GroupFolderNode");
+                Control editor = folder.GetEditor();
+                editor.Dock = DockStyle.Fill;
+                window.Controls.Add(editor);
+                window.Show();
+                Application.DoEvents();
+                Control search = All(editor).Single(c => c.GetType().Name == "ucSearchGroups");
+                GridView grid = (GridView)All(search).OfType<GridControl>().Single(g => g.Name == "grdGroups").MainView;
+                grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).Single(h => (string)grid.GetRowCellValue(h, "Name") == "Buyers");
+                ConsoleDialogAnswers.Call(search, "ManageSelectedUsersGridForSingleRow", true, grid.FocusedRowHandle);
+                Assert.True(ConsoleDialogAnswers.Field<Control>(search, "btnAssignUsers").Enabled);
+                Assert.True(ConsoleDialogAnswers.Field<Control>(search, "btnEditRoles").Enabled);
+
+                // Assign users opens on the selected group; its Cancel closes it without a change.
+                Answering("AssignUsersToGroup", dialog => ((Button)dialog.CancelButton).PerformClick(),
+                    () => ConsoleDialogAnswers.Call(search, "btnAssignUsers_Click", search, EventArgs.Empty));
+                // Edit roles > Grant role: Sales chosen in the role dialog.
+                Answering("SelectRoleForGroup", dialog =>
+                {
+                    TreeView roles = ConsoleDialogAnswers.Field<TreeView>(dialog, "tvAllRoles");
+                    roles.SelectedNode = Nodes(roles.Nodes).Single(n => n.Tag is VGRole && ((VGRole)n.Tag).Name == "Sales");
+                    ConsoleDialogAnswers.Field<Button>(dialog, "btnOk").PerformClick();
+                }, () => ConsoleDialogAnswers.Call(search, "GrantRole"));
+
+                string salesId = (string)Stored(scene, "roles.json").Single(r => (string)r["Name"] == "Sales")["Id"];
+                JToken stored = Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers");
+                Assert.Empty(stored["Members"]);
+                Assert.Equal(new[] { salesId }, stored["RoleIds"].Select(r => (string)r));
+            }
+        }
+
+        /// <summary>Runs the action while a timer hands the console's dialog of that type, once shown, to the answer.</summary>
+        private static void Answering(string dialogType, Action<Form> answer, Action action)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == dialogType && f.Visible);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        answer(dialog);
+                    }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
             }
         }
 

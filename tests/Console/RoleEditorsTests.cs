@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +19,8 @@ namespace Program.Tests.Console
     /// <summary>
     /// The roles of an application in the console: selecting the Roles folder loads its roles as
     /// nodes and lists them in its editor; a role editor's users grid keeps the users selected
-    /// while a dialog (the revoke confirmation, the grant dialog) disables the window over it.
+    /// while a dialog (the revoke confirmation, the grant dialog) disables the window over it; the
+    /// grant dialog closes with Cancel; the duplicate dialog asks for a free name in words.
     /// </summary>
     [Collection("Console windows")]
     public class RoleEditorsTests
@@ -71,6 +73,57 @@ namespace Program.Tests.Console
 
                 Assert.Equal(1, selected.Count);
             }
+        }
+
+        [Fact]
+        public void GrantRoleToUsersDialogClosesWithCancelWithoutGranting()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGRole sales = runtime.Roles.GetAllRolesAsCollection().Cast<VGRole>().Single(r => r.Name == "Sales");
+                int members = sales.Members.Count;
+                using (Form dialog = (Form)Activator.CreateInstance(typeof(RoleNode).Assembly.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.GrantRoleToUsers"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { runtime.Application.GetApplication(sales.ApplicationId), sales, scene.Repository }, null))
+                {
+                    dialog.Show();
+                    ((Button)dialog.CancelButton).PerformClick();
+                    Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+                }
+                Assert.Equal(members, sales.Members.Count);
+            }
+        }
+
+        [Fact]
+        public void DuplicateRoleDialogAsksForANameAndRefusesAnExistingOneByItsName()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGRole administrator = Runtime(scene).Roles.GetAllRolesAsCollection().Cast<VGRole>().Single(r => r.Name == "Administrator" && r.ApplicationId == LogSearchTests.SampleApplication);
+                using (Form dialog = (Form)Activator.CreateInstance(typeof(RoleNode).Assembly.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.DuplicateRoleForm"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { administrator, Runtime(scene) }, null))
+                {
+                    dialog.Show();
+                    TextBox name = ConsoleDialogAnswers.Field<TextBox>(dialog, "nameTextBox");
+                    List<string> messages = ConsoleDialogAnswers.AnsweringMessageBoxes(dialog, () =>
+                    {
+                        name.Text = " ";
+                        ConsoleDialogAnswers.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
+                        name.Text = "Sales";
+                        ConsoleDialogAnswers.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
+                    });
+                    Assert.Equal(2, messages.Count);
+                    Assert.Contains("Please enter a role name!", messages[0]);
+                    Assert.Contains("A role named \"Sales\" already exists.", messages[1]);
+                }
+            }
+        }
+
+        private static VGSecurityRuntime Runtime(ConsoleRepositoryScene scene)
+        {
+            return (VGSecurityRuntime)scene.Repository.GetType().GetProperty("Runtime", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scene.Repository);
         }
 
         private static Node RoleFolder(ConsoleRepositoryScene scene)

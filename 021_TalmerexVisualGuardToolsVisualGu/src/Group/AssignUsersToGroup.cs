@@ -14,6 +14,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
     internal class AssignUsersToGroup : Form
     {
         private ucSearchUsers ucSearchUsers1;
+        private Button cancelButton;
 
         public AssignUsersToGroup(List<VGGroup> groups, RepositoryNode repository)
         {
@@ -40,13 +41,22 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
         private void InitializeComponent()
         {
             this.ucSearchUsers1 = new ucSearchUsers();
+            this.cancelButton = new Button();
             this.SuspendLayout();
 
             this.ucSearchUsers1.Dock = DockStyle.Fill;
             this.ucSearchUsers1.BackColor = System.Drawing.Color.Transparent;
 
+            // Cancel closes the dialog without a choice (also Escape), right of the panel's buttons.
+            this.cancelButton.Text = "Cancel";
+            this.cancelButton.DialogResult = DialogResult.Cancel;
+            this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.cancelButton.Location = new System.Drawing.Point(805, 538);
+
             this.ClientSize = new System.Drawing.Size(900, 600);
+            this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.ucSearchUsers1);
+            this.CancelButton = this.cancelButton;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;

@@ -42,7 +42,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
             string name = nameTextBox.Text.Trim();
             if (name.Length == 0)
             {
-                MessageBox.Show(this, nameLabel.Text, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, ResourceFiles.RoleResources.PleaseEnterRoleName, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.DialogResult = DialogResult.None;
                 return;
             }
@@ -59,10 +59,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
                     copy = runtime.Roles.CreateRole(name, descriptionTextBox.Text, runtime.Application.GetApplication(role.ApplicationId));
                 }
             }
-            catch (ArgumentException ex)
+            catch (ArgumentException)
             {
                 // A role of that name already exists: the dialog stays open for another name.
-                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, string.Format(ResourceFiles.RoleResources.RoleAlreadyExistsWithName, name), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.DialogResult = DialogResult.None;
                 return;
             }
@@ -135,7 +135,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = SR.DuplicateActionMenuText;
+            this.Text = ResourceFiles.RoleResources.DuplicateRole;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

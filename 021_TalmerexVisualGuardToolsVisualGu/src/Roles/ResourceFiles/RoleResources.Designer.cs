@@ -76,7 +76,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to There already exists a role with the name {0} in the root folder..
+        ///   Looks up a localized string similar to A role named &quot;{0}&quot; already exists.
         /// </summary>
         internal static string RoleAlreadyExistsWithName {
             get {
