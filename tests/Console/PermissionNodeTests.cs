@@ -15,8 +15,9 @@ namespace Program.Tests.Console
 {
     /// <summary>
     /// The permissions of the Northwind sample in the console's tree, for its administrator: a
-    /// permission is renamed, described and removed (also from the roles it was granted to), and
-    /// an action shows what the repository holds.
+    /// permission is renamed, described, duplicated (the application has no secured assembly to
+    /// load) and removed (also from the roles it was granted to), and an action shows what the
+    /// repository holds.
     /// </summary>
     [Collection("Console windows")]
     public class PermissionNodeTests
@@ -167,6 +168,30 @@ namespace Program.Tests.Console
                     string stored = Read(scene, "roles.json").Cast<JObject>().Single(r => (string)r["Id"] == sales.Id.ToString()).ToString();
                     Assert.Contains(granted, stored);
                     Assert.DoesNotContain(revoked, stored);
+                }
+                finally
+                {
+                    DisposeTree(scene.Repository);
+                }
+            }
+        }
+
+        [Fact]
+        public void DuplicateActionCopiesThePermissionOfAnApplicationWithoutALoader()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                try
+                {
+                    ApplicationNode application = Northwind(scene);
+                    Assert.Null(application.GetAssemblyLoader(false, true));
+                    PermissionNode permission = Find<PermissionNode>(application, "Read only");
+
+                    permission.MenuAction("DuplicateAction");
+
+                    JObject copy = Read(scene, "permissions.json").Cast<JObject>().Single(p => (string)p["Name"] == "Read only 2");
+                    Assert.NotEqual(permission.Id.ToString(), (string)copy["Id"]);
+                    Assert.NotNull(Find<PermissionNode>(application, "Read only 2"));
                 }
                 finally
                 {

@@ -1910,8 +1910,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
 
             if (this.Application.ApplicationType != VGApplicationType.PBApp)
             {
+                // An application without a loader (no secured assembly) duplicates all the same.
                 var assemblyLoader = this.Application.GetAssemblyLoader(false, true);
-                if (assemblyLoader.IsDefault())
+                if (assemblyLoader is not null && assemblyLoader.IsDefault())
                 {
                     return;
                 }
