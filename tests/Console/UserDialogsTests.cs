@@ -15,8 +15,9 @@ namespace Program.Tests.Console
     /// <summary>
     /// The users editor's dialogs on a connected copy of the Northwind repository: the user's
     /// properties (names and e-mail saved with the dialog's own Save button, which lies inside the
-    /// window, beside labels a user reads) and the duplicate-user dialog (its group and role choices
-    /// load, and the new user takes the copied user's roles).
+    /// window, beside labels a user reads), the duplicate-user dialog (its group and role choices
+    /// load, and the new user takes the copied user's roles) and the new-user dialog's roles, each
+    /// named with its application, filling their box.
     /// </summary>
     [Collection("Console windows")]
     public class UserDialogsTests
@@ -143,6 +144,26 @@ namespace Program.Tests.Console
                 Assert.Equal("Lee", (string)lgreen["FirstName"]);
                 JToken sales = Stored(scene, "roles.json").Single(r => (string)r["Name"] == "Sales");
                 Assert.Contains((string)lgreen["Id"], sales["Members"].Select(m => (string)m));
+            }
+        }
+
+        [Fact]
+        public void NewUserDialogListsEachRoleWithItsApplicationBelowTheBoxCaption()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.VisualGuard.UserCreationForm"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { scene.Repository }, null))
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    CheckedListBox roles = All(dialog).OfType<CheckedListBox>().Single();
+                    Control list = roles.Parent;
+                    Assert.Equal(list.Parent.DisplayRectangle, list.Bounds);
+                    Assert.Equal(new[] { "Northwind sample.Administrator", "Northwind sample.Sales", "Visual Guard Console.Administrator" },
+                        roles.Items.Cast<object>().Select(i => i.ToString()).OrderBy(t => t));
+                }
             }
         }
 

@@ -44,6 +44,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
+            // Mono lays out a form's group box only when its size changes: docked in one, the list
+            // stayed at its default size over the box's caption.
+            Parent?.PerformLayout();
             FillRoles();
         }
 
@@ -83,7 +86,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                     {
                         selected = pending.objRoleStatus == RoleStatus.Granted;
                     }
-                    rolesCheckedListBox.Items.Add(new RoleItem(role), selected);
+                    rolesCheckedListBox.Items.Add(new RoleItem(role, role.IsSharedRole ? "#" + role.Name.TrimStart('#') : Runtime.Application.GetApplication(role.ApplicationId)?.Name + "." + role.Name), selected);
                 }
             }
             finally
@@ -105,16 +108,21 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
 
         private sealed class RoleItem
         {
-            internal RoleItem(VGRole role)
+            // A role reads as its full name, as the role's properties show it: "Application.Role",
+            // or "#Role" for a shared role, so that roles of the same name stay apart.
+            private readonly string text;
+
+            internal RoleItem(VGRole role, string text)
             {
                 Role = role;
+                this.text = text;
             }
 
             internal VGRole Role { get; }
 
             public override string ToString()
             {
-                return Role.Name;
+                return text;
             }
         }
     }
