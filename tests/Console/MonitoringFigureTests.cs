@@ -3,9 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraCharts;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Logging;
+using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging;
 using Talmerex.VisualGuard.Security.Monitoring.Graphs.VGGraphDataPoint;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring;
 using Xunit;
@@ -15,7 +20,8 @@ namespace Program.Tests.Console
     /// <summary>
     /// The monitoring of a repository charts the log-ons of its log: the attendance chart has one
     /// bar series for the good and one for the failed log-ons, each counting the log-ons of each
-    /// hour of the day over the chosen days.
+    /// hour of the day over the chosen days; a point's window counts its entries, and Choose
+    /// events lists the events by id and name for the live chart.
     /// </summary>
     [Collection("Console windows")]
     public class MonitoringFigureTests
@@ -44,6 +50,54 @@ namespace Program.Tests.Console
                 Assert.Equal(new long[] { 2, 1 }, Hours(chart, "Successful logon attempt", 9, 14));
                 Assert.Equal(new long[] { 1, 0 }, Hours(chart, "Failed logon attempt", 9, 14));
                 Assert.Equal(3, Hours(chart, "Successful logon attempt", Enumerable.Range(0, 24).ToArray()).Sum());
+            }
+        }
+
+        [Fact]
+        public void ChartPointWindowCountsTheEntriesOfThePoint()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                File.Delete(Path.Combine(scene.Folder, "NorthwindRepository", "log.jsonl"));
+                VGSecurityRuntime sample = LogSearchTests.SampleRuntime(scene);
+                Write(sample, VGPredefinedMessageId.LogonAttemptSucceed, DateTime.Today.AddDays(-2).AddHours(9));
+                Write(sample, VGPredefinedMessageId.LogonAttemptSucceed, DateTime.Today.AddDays(-1).AddHours(9));
+                ucMonitoring monitoring = new ucMonitoring();
+                monitoring.SetRuntime(sample);
+                monitoring.SetControlType(MonitoringControlType.Repository);
+                IntPtr handle = monitoring.Handle;
+                typeof(ucMonitoring).GetMethod("LoadAttendanceChart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(monitoring, new object[] { sample });
+                ChartControl chart = LogSearchTests.Field<ChartControl>(monitoring, "chart_Attendance");
+                var point = ((List<VGGraphDataPointDetail<DateTime, long>>)chart.Series.Cast<Series>().Single(s => s.Name == "Successful logon attempt").DataSource).Single(p => p.X.Hour == 9);
+                PropertyInfo start = typeof(ucMonitoring).GetProperty("StartTime_AttendanceHours", BindingFlags.Instance | BindingFlags.NonPublic);
+                PropertyInfo end = typeof(ucMonitoring).GetProperty("EndTime_AttendanceHours", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                using (frmMonitoringEventLogs window = new frmMonitoringEventLogs(sample, point, (DateTime)start.GetValue(monitoring), (DateTime)end.GetValue(monitoring), Color.Empty, "Successful logon attempt"))
+                {
+                    Assert.Equal("Total records: 2", LogSearchTests.Field<ToolStripLabel>(window, "lblTotalRecords").Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void ChooseEventsListsTheEventsAndGivesTheLiveChartTheCheckedLogOns()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                VGSecurityRuntime sample = LogSearchTests.SampleRuntime(scene);
+                Type dialogType = typeof(ucMonitoring).Assembly.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring.FilterChartLegends");
+                using (Form dialog = (Form)Activator.CreateInstance(dialogType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                    new object[] { sample, MonitoringChartType.RealTime, new List<int>() }, null))
+                {
+                    GridView view = LogSearchTests.Field<GridView>(dialog, "grdviewEvents");
+                    Assert.Equal(new[] { "Event id", "Event", "VG event" }, view.Columns.VisibleColumns.Select(c => c.GetCaption()));
+                    view.SelectRow(Enumerable.Range(0, view.RowCount).Single(h => ((VGEventId)view.GetRow(h)).EventId == (int)VGPredefinedMessageId.LogonAttemptSucceed));
+
+                    dialogType.GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+
+                    List<VGEventId> chosen = (List<VGEventId>)dialogType.GetProperty("lstSelectedVGEventIds").GetValue(dialog);
+                    Assert.Equal(new[] { (int)VGPredefinedMessageId.LogonAttemptSucceed }, chosen.Select(e => e.EventId));
+                }
             }
         }
 

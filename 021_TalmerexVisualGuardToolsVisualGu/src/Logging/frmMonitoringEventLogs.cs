@@ -193,7 +193,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
 
                //bind to grid
                this.positionToolStripTextBox.Text = this.pageIndex.ToString();
-               this.lblTotalRecords.Text = string.Format(lblTotalRecords.Text, this.totalRecords.ToString());
+               this.lblTotalRecords.Text = string.Format(Applications.ResourcesFiles.ApplicationResources.TotalRecords, this.totalRecords.ToString());
 
                this.grdEventLogs.DataSource = logs;
 
