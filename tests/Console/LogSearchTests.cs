@@ -23,7 +23,8 @@ namespace Program.Tests.Console
     /// <summary>
     /// The log window of a repository (Display Log...) and a user's Audit tab over the entries
     /// that the Windows Forms sample's runtime writes into the repository's log: the list, and
-    /// its search by user name, event id, dates and user.
+    /// its search by user name, event id, dates and user; Escape closes the window, also from its
+    /// pager's boxes.
     /// </summary>
     [Collection("Console windows")]
     public class LogSearchTests
@@ -188,6 +189,27 @@ namespace Program.Tests.Console
                     .Invoke(audit, new object[] { scene.Repository, JSmith.ToString(), Enum.Parse(auditingType, "UserEditorAuditingForm") });
 
                 Assert.Contains(Rows(audit), r => r.Message == "Role updated: Sales" && r.ApplicationId == SampleApplication);
+            }
+        }
+
+        [Fact]
+        public void EscapeInTheLogWindowsPagerClosesTheWindow()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                using (LoggingForm form = new LoggingForm(scene.Repository))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    ucAuditing log = Field<ucAuditing>(form, "auditing");
+                    TextBox entries = Field<ToolStripTextBox>(log, "numberOfRecordsToolStripTextBox").TextBox;
+                    entries.Focus();
+                    Message escape = Message.Create(entries.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+
+                    Assert.True(entries.PreProcessMessage(ref escape));
+                    Assert.Equal(DialogResult.Cancel, form.DialogResult);
+                }
             }
         }
 

@@ -49,6 +49,18 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
             initialize(auditing);
         }
 
+        // Mono's tool strip keeps Escape while one of its boxes (page, entries a page) has the
+        // focus: Escape closes the window from there too.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Escape)
+            {
+                ((Button)CancelButton).PerformClick();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             auditing.SaveValuesToApplicationStorage(this);
