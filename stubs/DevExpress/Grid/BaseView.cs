@@ -273,7 +273,7 @@ namespace DevExpress.XtraGrid.Views.Base
             WatchList(sourceList as IBindingList);
             sourceProperties = DevExpress.Data.ListSource.GetItemProperties(sourceList);
             unboundValues.Clear();
-            BuildRows();
+            BuildRows(true);
             IsLoaded = true;
         }
 
@@ -298,7 +298,8 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.BeginInvoke(new Action(() => { refreshQueued = false; grid.RefreshDataSource(); }));
         }
 
-        internal void BuildRows()
+        /// <summary>Rows again; the row count event also follows a binding (as the real grid's does).</summary>
+        internal void BuildRows(bool bound = false)
         {
             int oldCount = dataRows.Count;
             var rows = new List<int>();
@@ -331,7 +332,7 @@ namespace DevExpress.XtraGrid.Views.Base
             groupRows.Clear();
             int nextGroupHandle = -1;
             AddLines(0, rows.Count, 0, groupCols, "", ref nextGroupHandle);
-            if (oldCount != dataRows.Count) RaiseRowCountChanged();
+            if (bound || oldCount != dataRows.Count) RaiseRowCountChanged();
         }
 
         private void AddLines(int from, int to, int level, List<GridColumn> groupCols, string path, ref int nextGroupHandle)

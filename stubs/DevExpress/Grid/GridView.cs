@@ -920,14 +920,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private (List<string> header, List<IList<string>> rows) Table()
         {
-            var cols = Columns.VisibleColumns;
+            // A grouped column leaves the grid's columns but its values stay in the data written.
+            var cols = GroupedColumns.Where(c => c.Visible).Concat(Columns.VisibleColumns).ToList();
             var header = cols.Select(c => c.GetCaption()).ToList();
             var rows = new List<IList<string>>();
             for (int h = 0; h < RowCount; h++) rows.Add(cols.Select(c => GetRowCellDisplayText(h, c)).ToList());
             return (header, rows);
         }
 
-        /// <summary>Writes the visible columns of the rows that pass the filter, in the shown order.</summary>
+        /// <summary>Writes the grouped and visible columns of the rows that pass the filter, in the shown order.</summary>
         public void ExportToXlsx(string path, DevExpress.XtraPrinting.XlsxExportOptions options)
         {
             PrepareForExport();

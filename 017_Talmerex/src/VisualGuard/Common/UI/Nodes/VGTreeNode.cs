@@ -275,7 +275,13 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             }
             if (this.Parent != null || this.TreeView != null)
             {
+                // Mono renumbers the rows below an item removed from a collapsed branch from that
+                // branch's stale row number (the rows are then drawn over each other); within an
+                // update it renumbers the whole tree at its end instead.
+                TreeView treeView = this.TreeView;
+                treeView?.BeginUpdate();
                 Remove();
+                treeView?.EndUpdate();
             }
         }
     }
