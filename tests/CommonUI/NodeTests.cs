@@ -81,6 +81,33 @@ namespace Program.Tests.CommonUI
         }
 
         [Fact]
+        public void RemovingAnItemOfACollapsedBranchLeavesTheRowsBelowInPlace()
+        {
+            TestNode root = new TestNode("root");
+            TestNode folder = new TestNode("folder");
+            TestNode hidden = new TestNode("hidden");
+            TestNode other = new TestNode("other");
+            root.AddNode(folder);
+            folder.AddNode(new TestNode("first"));
+            folder.AddNode(hidden);
+            root.AddNode(other);
+            using (Form form = new Form())
+            {
+                VGTreeView tree = new VGTreeView { Dock = DockStyle.Fill };
+                form.Controls.Add(tree);
+                tree.Nodes.Add(UINodeFactory.CreateTreeNode(tree, root));
+                form.Show();
+                tree.ExpandAll();
+                tree.FindTreeNode(folder).Collapse();
+                int top = tree.FindTreeNode(other).Bounds.Top;
+
+                hidden.RemoveNode(true);
+
+                Assert.Equal(top, tree.FindTreeNode(other).Bounds.Top);
+            }
+        }
+
+        [Fact]
         public void RenameRefusesANameASiblingBearsAndRenamesOtherwise()
         {
             TestNode root = new TestNode("root");
