@@ -206,7 +206,7 @@ namespace Program.Tests.Console
         }
 
         /// <summary>The log window of the repository as Display Log... opens it.</summary>
-        private static ucAuditing OpenLog(ConsoleRepositoryScene scene)
+        internal static ucAuditing OpenLog(ConsoleRepositoryScene scene)
         {
             LoggingForm form = new LoggingForm(scene.Repository);
             typeof(LoggingForm).GetMethod("OnLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
