@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Xunit;
@@ -104,6 +105,15 @@ namespace Program.Tests.CommonUI
                 hidden.RemoveNode(true);
 
                 Assert.Equal(top, tree.FindTreeNode(other).Bounds.Top);
+            }
+        }
+
+        [Fact]
+        public void ConfirmationOfAWarningWithoutANameAsksNoDeletion()
+        {
+            using (DeleteNodeConfirmationForm form = new DeleteNodeConfirmationForm { WarningMessage = "Activate the key?" })
+            {
+                Assert.Equal(new[] { "", "Activate the key?" }, form.Controls.OfType<Label>().Select(l => l.Text));
             }
         }
 

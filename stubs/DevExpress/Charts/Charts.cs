@@ -449,7 +449,9 @@ namespace DevExpress.XtraCharts
             int n = Math.Max(1, args.Count);
             float slot = plot.Width / (float)n;
             Func<object, float> xOf = a => plot.Left + slot * (args.IndexOf(a) + 0.5f);
-            int every = Math.Max(1, (int)Math.Ceiling(n / (plot.Width / 70.0)));
+            // Every how many arguments a label is written, so that the widest label has room.
+            float labelWidth = args.Count == 0 ? 0 : args.Max(a => g.MeasureString(FormatArgument(a, xy.AxisX), font).Width) + 10;
+            int every = Math.Max(1, (int)Math.Ceiling(n * labelWidth / plot.Width));
             for (int i = 0; i < args.Count; i++)
             {
                 float x = xOf(args[i]);

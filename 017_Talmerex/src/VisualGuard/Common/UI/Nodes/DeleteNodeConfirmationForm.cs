@@ -108,7 +108,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                 this.codeTextBox.Text = string.Empty;
                 if (this.confirmationCode != null)
                 {
-                    this.WarningMessage = (this.WarningMessage.Length == 0 ? string.Empty : this.WarningMessage + "\n")
+                    this.warningLabel.Text = (this.WarningMessage.Length == 0 ? string.Empty : this.WarningMessage + "\n")
                         + string.Format(Properties.Resources.TypeCodeToConfirm, this.confirmationCode);
                 }
                 UpdateOkButton();
@@ -121,12 +121,20 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// The warning shown under the question.
+        /// The warning shown under the question. Without a node name, a warning is the whole
+        /// question (the form then confirms something that is not a deletion).
         /// </summary>
         public string WarningMessage
         {
             get { return this.warningLabel.Text; }
-            set { this.warningLabel.Text = value ?? string.Empty; }
+            set
+            {
+                this.warningLabel.Text = value ?? string.Empty;
+                if (this.nodeName.Length == 0)
+                {
+                    this.questionLabel.Text = this.warningLabel.Text.Length == 0 ? Properties.Resources.DeleteQuestion : string.Empty;
+                }
+            }
         }
     }
 }
