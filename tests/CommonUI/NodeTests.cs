@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Xunit;
@@ -78,6 +79,42 @@ namespace Program.Tests.CommonUI
             Assert.Equal(0, other.Nodes.Count);
             Assert.Single(treeNode.Nodes);
             Assert.Equal("other", treeNode.Nodes[0].Text);
+        }
+
+        [Fact]
+        public void RemovingAnItemOfACollapsedBranchLeavesTheRowsBelowInPlace()
+        {
+            TestNode root = new TestNode("root");
+            TestNode folder = new TestNode("folder");
+            TestNode hidden = new TestNode("hidden");
+            TestNode other = new TestNode("other");
+            root.AddNode(folder);
+            folder.AddNode(new TestNode("first"));
+            folder.AddNode(hidden);
+            root.AddNode(other);
+            using (Form form = new Form())
+            {
+                VGTreeView tree = new VGTreeView { Dock = DockStyle.Fill };
+                form.Controls.Add(tree);
+                tree.Nodes.Add(UINodeFactory.CreateTreeNode(tree, root));
+                form.Show();
+                tree.ExpandAll();
+                tree.FindTreeNode(folder).Collapse();
+                int top = tree.FindTreeNode(other).Bounds.Top;
+
+                hidden.RemoveNode(true);
+
+                Assert.Equal(top, tree.FindTreeNode(other).Bounds.Top);
+            }
+        }
+
+        [Fact]
+        public void ConfirmationOfAWarningWithoutANameAsksNoDeletion()
+        {
+            using (DeleteNodeConfirmationForm form = new DeleteNodeConfirmationForm { WarningMessage = "Activate the key?" })
+            {
+                Assert.Equal(new[] { "", "Activate the key?" }, form.Controls.OfType<Label>().Select(l => l.Text));
+            }
         }
 
         [Fact]
