@@ -44,8 +44,11 @@ namespace Program.Tests.Runtime
             {
                 f.Runtime.Authenticate("jsmith", "pwd");
                 f.Runtime.Membership.LockUser(f.Clerk);
+                f.Runtime.Membership.LockUser(f.Clerk);
                 f.Runtime.Membership.ForcePassword(f.Clerk, "otherpwd");
                 f.Runtime.Membership.UnlockUser(f.Clerk);
+                f.Runtime.Membership.UnlockUser(f.Clerk);
+                f.Runtime.Membership.ApproveUser(f.Clerk);
                 f.Runtime.Membership.DisapproveUser(f.Clerk);
                 f.Runtime.Membership.SetPassword(f.Clerk, "newpwd");
                 f.Runtime.Membership.ChangePassword("clerk", "wrong", "otherpwd");
@@ -53,6 +56,17 @@ namespace Program.Tests.Runtime
 
                 Assert.Equal(new[] { "10005 User locked: clerk", "10005 User unlocked: clerk", "10005 User unapproved: clerk", "10005 Password set: clerk", "10005 Password changed: clerk" },
                     Logged(f, VGLogCategory.AccountManagement));
+            }
+        }
+
+        [Fact]
+        public void PasswordChangedWhileLoggingOnIsLoggedForTheAccount()
+        {
+            using (RuntimeFixture f = new RuntimeFixture())
+            {
+                f.Runtime.ChangePassword("jsmith", "pwd", "newpwd", "newpwd");
+
+                Assert.Equal(new[] { "10005 Password changed: jsmith" }, Logged(f, VGLogCategory.AccountManagement));
             }
         }
 

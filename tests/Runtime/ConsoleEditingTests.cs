@@ -18,9 +18,9 @@ namespace Program.Tests.Runtime
             {
                 Assert.Equal(VGPasswordModificationStatus.PasswordChanged, f.Runtime.Membership.ForcePassword(f.Clerk, "newpwd"));
                 Assert.True(f.Reopen().Membership.GetUser("clerk").MustChangePasswordAtNextLogon);
-                Assert.True((f.Runtime.Membership.ForcePassword(f.Clerk, "") & VGPasswordModificationStatus.PasswordIsNotValid) != 0);
+                Assert.Equal(VGPasswordModificationStatus.PasswordIsNotValid, f.Runtime.Membership.ForcePassword(f.Clerk, ""));
                 f.Runtime.Membership.LockUser(f.Clerk);
-                Assert.True((f.Runtime.Membership.ForcePassword(f.Clerk, "otherpwd") & VGPasswordModificationStatus.accountIsLocked) != 0);
+                Assert.Equal(VGPasswordModificationStatus.accountIsLocked, f.Runtime.Membership.ForcePassword(f.Clerk, "otherpwd"));
             }
         }
 

@@ -855,7 +855,14 @@ namespace Talmerex.VisualGuard.Security
             user.SetPassword(newPassword);
             user.MustChangePasswordAtNextLogon = false;
             Storage.Save();
-            WriteAdministrationLog(VGPredefinedMessageId.AccountChanged, "Password changed", user.UserName, Guid.Empty);
+            // Logged for the connected account; while the account logs on, nobody is: for itself.
+            VGLogEntry entry = new VGLogEntry((int)VGPredefinedMessageId.AccountChanged, "Password changed", "Password changed: " + user.UserName);
+            if (!(Principal?.Identity is VGIdentity))
+            {
+                entry.SetUserName(user.UserName);
+                entry.SetUserId(user.Id);
+            }
+            WriteLog(entry);
             return new VGPasswordModificationState(VGPasswordModificationStatus.Success);
         }
 

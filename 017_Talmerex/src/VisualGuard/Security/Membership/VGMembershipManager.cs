@@ -583,19 +583,23 @@ namespace Talmerex.VisualGuard.Security.Membership
         }
 
         /// <summary>Locks the account; false when it is not stored in the repository.</summary>
-        public bool LockUser(VGMembershipUser user) => ChangeStored(user, u => { u.IsLockedOut = true; u.LastLockoutDate = DateTime.Now; }, "User locked");
+        public bool LockUser(VGMembershipUser user) => ChangeStored(user, u => { u.IsLockedOut = true; u.LastLockoutDate = DateTime.Now; }, "User locked", u => u.IsLockedOut);
 
         public bool UnlockUser(VGMembershipUser user)
         {
-            Change(user, u => { u.IsLockedOut = false; u.FailedPasswordAttemptCount = 0; }, "User unlocked");
+            VGMembershipUser stored = Storage.FindUser(user.Id) ?? user;
+            if (stored.IsLockedOut || stored.FailedPasswordAttemptCount != 0)
+            {
+                Change(user, u => { u.IsLockedOut = false; u.FailedPasswordAttemptCount = 0; }, "User unlocked");
+            }
             return true;
         }
 
         /// <summary>Approves the account; false when it is not stored in the repository.</summary>
-        public bool ApproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = true, "User approved");
+        public bool ApproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = true, "User approved", u => u.IsApproved);
 
         /// <summary>Withdraws the account's approval; false when it is not stored in the repository.</summary>
-        public bool DisapproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = false, "User unapproved");
+        public bool DisapproveUser(VGMembershipUser user) => ChangeStored(user, u => u.IsApproved = false, "User unapproved", u => !u.IsApproved);
 
         /// <summary>
         /// Sets a new password without the old one; the user must change it at the next log on. A
@@ -606,11 +610,11 @@ namespace Talmerex.VisualGuard.Security.Membership
             VGMembershipUser stored = Storage.FindUser(user.Id) ?? user;
             if (stored.IsLockedOut)
             {
-                return VGPasswordModificationStatus.Failure | VGPasswordModificationStatus.UserAccountLockedOut;
+                return VGPasswordModificationStatus.accountIsLocked;
             }
             if (!runtime.ValidatePassword(user.UserName, password))
             {
-                return VGPasswordModificationStatus.Failure | VGPasswordModificationStatus.NewPasswordDoesNotPassValidation;
+                return VGPasswordModificationStatus.PasswordIsNotValid;
             }
             Change(user, u => { u.SetPassword(password); u.MustChangePasswordAtNextLogon = true; }, "Password set");
             return VGPasswordModificationStatus.PasswordChanged;
@@ -772,13 +776,18 @@ namespace Talmerex.VisualGuard.Security.Membership
             return new VGMembershipUserCollection(Common.VGPaging.Page(Storage.Users.Where(test), key, sortOrder, pageIndex, pageSize, out totalRecords).Select(Own));
         }
 
-        private bool ChangeStored(VGMembershipUser user, Action<VGMembershipUser> change, string title)
+        /// <summary>Changes a stored account, unless it is already as the change would leave it (nothing is then saved or logged).</summary>
+        private bool ChangeStored(VGMembershipUser user, Action<VGMembershipUser> change, string title, Func<VGMembershipUser, bool> unchanged)
         {
-            if (user == null || Storage.FindUser(user.Id) == null)
+            VGMembershipUser stored = user == null ? null : Storage.FindUser(user.Id);
+            if (stored == null)
             {
                 return false;
             }
-            Change(user, change, title);
+            if (!unchanged(stored))
+            {
+                Change(user, change, title);
+            }
             return true;
         }
 
