@@ -97,8 +97,7 @@ namespace Program.Tests.Part001
                     using (MDIForm form = new MDIForm())
                     {
                         List<string> shown = ConsoleDialogAnswers.AnsweringMessageBoxes(form, () => ((MenuItem)Get(form, "scriptSampleMenuItem")).PerformClick());
-                        // One message box, with its OK (Mono draws the message's text, which names the user).
-                        Assert.Equal(new[] { "OK" }, shown);
+                        Assert.Equal(new[] { "Hello " + user[0] + ", this message comes from the script of the permission \\Samples\\Run a script. OK" }, shown);
                     }
                 }
             }
