@@ -54,6 +54,39 @@ namespace Program.Tests.Console
         }
 
         [Fact]
+        public void WindowEnabledAgainRepaintsTheMonitoringWithoutReloadingIt()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            using (Form host = new Form())
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                ucMonitoring monitoring = new ucMonitoring();
+                monitoring.SetRuntime(LogSearchTests.SampleRuntime(scene));
+                monitoring.SetControlType(MonitoringControlType.Users);
+                host.Controls.Add(monitoring);
+                host.Show();
+                int reloads = 0;
+                timer.Tick += (sender, e) =>
+                {
+                    if (Application.OpenForms.OfType<Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper.BlockedWaitingWindow>().Any())
+                    {
+                        reloads++;
+                        host.Controls.Remove(monitoring);
+                    }
+                };
+                timer.Start();
+                host.Enabled = false;
+                host.Enabled = true;
+                for (int i = 0; i < 10; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.Equal(0, reloads);
+            }
+        }
+
+        [Fact]
         public void ChartPointWindowCountsTheEntriesOfThePoint()
         {
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())

@@ -265,6 +265,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
         {
             RefreshMonitoring();
         }
+
+        // Mono refreshes every control of a window it enables again (after a dialog): the charts
+        // are repainted then, not reloaded, or each reload's waiting window would start another.
+        protected override void OnParentEnabledChanged(EventArgs e)
+        {
+            Invalidate(true);
+        }
         #endregion
 
         #region Public Methods
