@@ -70,7 +70,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
         protected void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
-        protected void RaiseMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
+        // A view hands its handlers the DevExpress mouse arguments, which they may mark handled.
+        protected void RaiseMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
         protected void RaiseMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
         protected void RaiseMouseEnter(EventArgs e) => MouseEnter?.Invoke(this, e);
         protected void RaiseMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);

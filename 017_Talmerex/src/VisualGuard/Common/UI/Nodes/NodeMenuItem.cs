@@ -86,8 +86,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// "Remove" of a repository: takes the repository out of the console's list (the
-        /// repository itself stays), placed last.
+        /// "Delete" of a repository (the node's remove command deletes the repository with its
+        /// content), placed last.
         /// </summary>
         public static NodeMenuItem CreateRemoveRepositoryNodeCommand(Node node)
         {

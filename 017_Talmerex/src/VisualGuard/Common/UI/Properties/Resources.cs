@@ -18,8 +18,8 @@ namespace Talmerex.VisualGuard.Common.UI.Properties
         internal const string NameTooLongError = "The {0} can't be longer than {1} characters.";
         internal const string InvalidCharsInNameError = "The {0} can't contain any of these characters: {1}";
         internal const string MoveIntoItselfError = "An item can't be moved under itself.";
-        internal const string RemoveRepositoryMenuText = "Remove from the list";
-        internal const string RemoveRepositoryStatusBarText = "Removes the repository from the console's list; the repository itself is kept.";
+        internal const string RemoveRepositoryMenuText = "Delete Repository";
+        internal const string RemoveRepositoryStatusBarText = "Deletes the repository with all its content.";
         internal const string NameAlreadyExistsError = "The name '{0}' is already used.";
         internal const string DeleteConfirmationCaption = "Confirm deletion";
         internal const string DeleteQuestion = "Do you want to delete this item?";
