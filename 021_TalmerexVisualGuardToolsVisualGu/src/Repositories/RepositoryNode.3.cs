@@ -422,7 +422,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                                     : SR.DisconnectRepositoryStatusBarText;
 
             this.MenuItems.Add(new NodeMenuItem("View Connection Information", RepositoryActionCommands.ViewConnectionTimerInformation.ToString(),
-                                                this, Keys.None, "Displays connection Information", InsertionPoint.Action, IsConnectedAsMasterAdmin, NamedImage.CreateImage(new Bitmap(ImageResource.Refresh),"Refresh")));
+                                                this, Keys.None, "Displays connection information.", InsertionPoint.Action, IsConnectedAsMasterAdmin, NamedImage.CreateImage(new Bitmap(ImageResource.Refresh),"Refresh")));
           
             this.MenuItems.Add(new NodeMenuItem(SR.RefreshMenuText, RepositoryActionCommands.RefreshAction.ToString(),
                                                 this, Keys.F5, SR.RefreshStatusBarText, InsertionPoint.Action, this.IsConnected, NamedImage.CreateImage(new Bitmap(ImageResource.Refresh), "Refresh")));
