@@ -111,7 +111,24 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                     this.warningLabel.Text = (this.WarningMessage.Length == 0 ? string.Empty : this.WarningMessage + "\n")
                         + string.Format(Properties.Resources.TypeCodeToConfirm, this.confirmationCode);
                 }
+                FitWarning();
                 UpdateOkButton();
+            }
+        }
+
+        /// <summary>
+        /// The warning label takes the height of its whole text (at least its three lines); the
+        /// code box, the buttons and the window move down with it.
+        /// </summary>
+        private void FitWarning()
+        {
+            int height = Math.Max(52, TextRenderer.MeasureText(this.warningLabel.Text, this.warningLabel.Font, new Size(this.warningLabel.Width, 0), TextFormatFlags.WordBreak).Height + 4);
+            int grow = height - this.warningLabel.Height;
+            this.warningLabel.Height = height;
+            this.ClientSize = new Size(this.ClientSize.Width, this.ClientSize.Height + grow);
+            foreach (Control control in new Control[] { this.codeTextBox, this.okButton, this.cancelButton })
+            {
+                control.Top += grow;
             }
         }
 
@@ -134,6 +151,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                 {
                     this.questionLabel.Text = this.warningLabel.Text.Length == 0 ? Properties.Resources.DeleteQuestion : string.Empty;
                 }
+                FitWarning();
             }
         }
     }
