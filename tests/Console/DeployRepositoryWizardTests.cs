@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -24,6 +25,39 @@ namespace Program.Tests.Console
         private static T Property<T>(object wizard, string name)
         {
             return (T)wizard.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wizard);
+        }
+
+        [Fact]
+        public void TheInformationTabsShowTheirChoicesSideBySideNotOnOneSpot()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
+                ConsoleDialogAnswers.Call(scene.Repository, "InitializeAuthorizationVariables");
+                int pages = 0;
+                using (new ConsoleDialogAnswers(form =>
+                {
+                    foreach (TabPage page in ConsoleDialogAnswers.Field<TabControl>(form, "tabcontrol").TabPages)
+                    {
+                        List<Control> shown = new List<Control>();
+                        Stack<Control> left = new Stack<Control>(page.Controls.Cast<Control>());
+                        while (left.Count > 0)
+                        {
+                            Control control = left.Pop();
+                            if (control is Panel) { foreach (Control child in control.Controls) left.Push(child); }
+                            else shown.Add(control);
+                        }
+                        Func<Control, Rectangle> onPage = c => { Rectangle r = c.Bounds; for (Control p = c.Parent; p != page; p = p.Parent) r.Offset(p.Location); return r; };
+                        Assert.All(shown, a => Assert.All(shown.Where(b => b != a), b => Assert.False(onPage(a).IntersectsWith(onPage(b)), a.Name + " lies on " + b.Name)));
+                        pages++;
+                    }
+                    return DialogResult.Cancel;
+                }))
+                {
+                    ConsoleDialogAnswers.Call(scene.Repository, "DeployRepository");
+                }
+                Assert.Equal(6, pages);
+            }
         }
 
         [Fact]
