@@ -270,10 +270,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Settings
             this.lblDescription.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
             this.lblDescription.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this.lblDescription.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.lblDescription.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.lblDescription.Location = new System.Drawing.Point(69, 25);
             this.lblDescription.Margin = new System.Windows.Forms.Padding(0);
             this.lblDescription.Name = "lblDescription";
-            this.lblDescription.Size = new System.Drawing.Size(235, 28);
+            this.lblDescription.Size = new System.Drawing.Size(235, 45);
             this.lblDescription.TabIndex = 5;
             this.lblDescription.Text = "It allows to manage user profile attribtues\r\n sd sfsfhsf sfh shdf ";
             // 
