@@ -134,6 +134,33 @@ namespace Program.Tests.Console
             }
         }
 
+        [Fact]
+        public void LiveChartCountsALogOnWrittenAfterTheLastRefresh()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            using (System.Timers.Timer running = new System.Timers.Timer(3600000) { Enabled = true })
+            {
+                VGSecurityRuntime sample = LogSearchTests.SampleRuntime(scene);
+                sample.Authenticate("jsmith", "pwd");
+                ucMonitoring monitoring = new ucMonitoring();
+                monitoring.SetRuntime(sample);
+                monitoring.SetControlType(MonitoringControlType.Repository);
+                IntPtr handle = monitoring.Handle;
+                typeof(ucMonitoring).GetField("timer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(monitoring, running);
+                typeof(ucMonitoring).GetField("_runtimeCloneForRealTimeChart", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(monitoring, sample);
+                typeof(ucMonitoring).GetMethod("FillRealTimeChartLegendsCombobox", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(monitoring, new object[] { new List<VGEventId> { new VGEventId(10001, "Log-on", false) } });
+                MethodInfo tick = typeof(ucMonitoring).GetMethod("timer_Elapsed", BindingFlags.Instance | BindingFlags.NonPublic);
+                while (DateTime.Now.Millisecond > 500) System.Threading.Thread.Sleep(20);
+                tick.Invoke(monitoring, new object[] { null, null });
+                Write(sample, VGPredefinedMessageId.LogonAttemptSucceed, DateTime.Now);
+                System.Threading.Thread.Sleep(1000);
+                tick.Invoke(monitoring, new object[] { null, null });
+
+                var points = (System.ComponentModel.BindingList<VGGraphDataPointDetail<DateTime, long?>>)LogSearchTests.Field<ChartControl>(monitoring, "chart_RealTime").Series.Cast<Series>().Single(s => s.Name == "Log-on").DataSource;
+                Assert.Equal(1, points.Last().Y);
+            }
+        }
+
         private static void Write(VGSecurityRuntime runtime, VGPredefinedMessageId id, DateTime time)
         {
             VGLogEntry entry = new VGLogEntry((int)id, id.ToString(), id.ToString()) { TimeStamp = time };

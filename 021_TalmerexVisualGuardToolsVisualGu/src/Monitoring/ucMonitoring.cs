@@ -1087,18 +1087,19 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
             lock ("RealTime_Timer")
             {
                 // DateTime.MinValue marks "no window yet". StartTimer sets it, so after every
-                // start or restart the first window begins at the current second.
+                // start or restart the first window ends at the current second: every window has
+                // passed when it is queried, and no entry written later in it is missed.
                 if (LastRealStartTime == DateTime.MinValue)
                 {
                     DateTime dtNowTime = DateTime.Now;
-                    dtStart = new DateTime(dtNowTime.Year, dtNowTime.Month, dtNowTime.Day, dtNowTime.Hour, dtNowTime.Minute, dtNowTime.Second);
+                    dtStart = new DateTime(dtNowTime.Year, dtNowTime.Month, dtNowTime.Day, dtNowTime.Hour, dtNowTime.Minute, dtNowTime.Second).AddSeconds(-Convert.ToInt32(nmInterval_Secs.Value));
                 }
                 else
                     dtStart = LastRealStartTime;
                 // The next window starts exactly where this one ends, not at the moment the timer
                 // fires, so consecutive queries neither overlap nor leave gaps. For example, with
-                // an interval of 5 and a first tick at 10:15:07.4, this queries 10:15:07–10:15:12
-                // and the next tick queries 10:15:12–10:15:17, however late that tick arrives.
+                // an interval of 5 and a first tick at 10:15:07.4, this queries 10:15:02–10:15:07
+                // and the next tick queries 10:15:07–10:15:12, however late that tick arrives.
                 LastRealStartTime = dtStart.AddSeconds(Convert.ToInt32(nmInterval_Secs.Value));
 
                 // If there are no legends selected, there is no need to call the API
@@ -1205,7 +1206,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
                 timer = new System.Timers.Timer();
                 timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
             }
-            // Resetting the sentinel makes the first window after a start begin at the current
+            // Resetting the sentinel makes the first window after a start end at the current
             // second rather than continuing the old sequence.
             LastRealStartTime = DateTime.MinValue;
             // The numeric value is in seconds, and Timer.Interval takes milliseconds. For example,
