@@ -150,7 +150,7 @@ namespace Program.Tests.Console
                 typeof(ucMonitoring).GetField("_runtimeCloneForRealTimeChart", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(monitoring, sample);
                 typeof(ucMonitoring).GetMethod("FillRealTimeChartLegendsCombobox", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(monitoring, new object[] { new List<VGEventId> { new VGEventId(10001, "Log-on", false) } });
                 MethodInfo tick = typeof(ucMonitoring).GetMethod("timer_Elapsed", BindingFlags.Instance | BindingFlags.NonPublic);
-                while (DateTime.Now.Millisecond > 500) System.Threading.Thread.Sleep(20);
+                System.Threading.Thread.Sleep(1000 - DateTime.Now.Millisecond);
                 tick.Invoke(monitoring, new object[] { null, null });
                 Write(sample, VGPredefinedMessageId.LogonAttemptSucceed, DateTime.Now);
                 System.Threading.Thread.Sleep(1000);
