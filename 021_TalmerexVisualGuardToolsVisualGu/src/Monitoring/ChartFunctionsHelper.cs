@@ -217,7 +217,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
                 {
                     series.View.Color = Color.FromArgb(213, 88, 22);
                 }
-                else
+                else if (series.View.Color.IsEmpty)
                 {
                     Color color = Color.FromArgb(randonGen.Next(0, 256), randonGen.Next(100, 256), randonGen.Next(50, 256));
                     series.View.Color = color;
