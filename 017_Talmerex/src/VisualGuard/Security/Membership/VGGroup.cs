@@ -99,12 +99,12 @@ namespace Talmerex.VisualGuard.Security.Membership
         public void SetValue(Guid attributeId, object value) => VGProfileValues.Set(ProfileValues, attributeId, value);
 
 
-        /// <summary>The group's id, parent and roles (with whether descendants receive them) as saved.</summary>
+        /// <summary>The group's id, parent and roles (each with its application and whether descendants receive it) as saved.</summary>
         public VGGroupInformation VGGroupInformationBeforeSaving
         {
             get
             {
-                return new VGGroupInformation(Id, ParentId, RoleIds.ConvertAll(id => new Talmerex.VisualGuard.Security.Role.VGRoleId(Guid.Empty, id, InheritedRoleIds.Contains(id))));
+                return new VGGroupInformation(Id, ParentId, RoleIds.ConvertAll(id => new Talmerex.VisualGuard.Security.Role.VGRoleId(Storage?.FindRole(id)?.ApplicationId ?? Guid.Empty, id, InheritedRoleIds.Contains(id))));
             }
         }
 
