@@ -12,6 +12,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
     internal class frmEditGroup : Form
     {
         private ucEditGroup ucEditGroup1;
+        private Button cancelButton;
 
         public frmEditGroup(RepositoryNode repository, VGGroup group)
         {
@@ -24,12 +25,21 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
         private void InitializeComponent()
         {
             this.ucEditGroup1 = new ucEditGroup();
+            this.cancelButton = new Button();
             this.SuspendLayout();
 
             this.ucEditGroup1.Dock = DockStyle.Fill;
 
+            // Cancel closes the dialog (also Escape), right of the tabs; the editor saves by itself.
+            this.cancelButton.Text = "Cancel";
+            this.cancelButton.DialogResult = DialogResult.Cancel;
+            this.cancelButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.cancelButton.Location = new System.Drawing.Point(722, 0);
+
             this.ClientSize = new System.Drawing.Size(800, 600);
+            this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.ucEditGroup1);
+            this.CancelButton = this.cancelButton;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
