@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,7 +22,7 @@ namespace Program.Tests.Console
     /// checked in the dialog's grid join the group, a member selected in the group editor's users
     /// grid and removed (its confirmation answered Yes) leaves it, and the role moved to the granted list and
     /// confirmed is stored with the group. The Groups folder offers Assign users (closed with Cancel)
-    /// and Edit roles on the group selected in its list.
+    /// and Edit roles (grant, then revoke) on the group selected in its list; the group's window closes with Escape.
     /// </summary>
     [Collection("Console windows")]
     public class GroupMembersAndRolesTests
@@ -158,6 +159,35 @@ namespace Program.Tests.Console
                 JToken stored = Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers");
                 Assert.Empty(stored["Members"]);
                 Assert.Equal(new[] { salesId }, stored["RoleIds"].Select(r => (string)r));
+
+                // Granting clears the selection; selected again, Edit roles > Revoke role offers the group's Sales (not greyed); revoking it empties the group's roles.
+                ConsoleDialogAnswers.Call(search, "ManageSelectedUsersGridForSingleRow", true, grid.FocusedRowHandle);
+                Color offered = Color.Empty;
+                Answering("SelectRoleForGroup", dialog =>
+                {
+                    TreeView roles = ConsoleDialogAnswers.Field<TreeView>(dialog, "tvAllRoles");
+                    roles.SelectedNode = Nodes(roles.Nodes).Single(n => n.Tag is VGRole && ((VGRole)n.Tag).Name == "Sales");
+                    offered = roles.SelectedNode.ForeColor;
+                    ConsoleDialogAnswers.Field<Button>(dialog, "btnOk").PerformClick();
+                }, () => ConsoleDialogAnswers.Call(search, "RevokeRole"));
+                Assert.NotEqual(SystemColors.GrayText, offered);
+                Assert.Empty(Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers")["RoleIds"]);
+            }
+        }
+
+        [Fact]
+        public void GroupWindowClosesWithEscape()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGGroup group = Runtime(scene).Groups.CreateGroup("Buyers");
+                using (Form window = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.frmEditGroup"), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { scene.Repository, group }, null))
+                {
+                    DialogResult result = DialogResult.None;
+                    Answering("frmEditGroup", dialog => ConsoleDialogAnswers.Call(dialog, "ProcessDialogKey", Keys.Escape), () => result = window.ShowDialog());
+                    Assert.Equal(DialogResult.Cancel, result);
+                }
             }
         }
 

@@ -133,7 +133,7 @@ namespace Talmerex.VisualGuard.Security.Membership
             {
                 throw new ArgumentNullException("name");
             }
-            VGGroup group = new VGGroup(name) { Description = description, ParentId = parent == null ? Guid.Empty : parent.Id };
+            VGGroup group = new VGGroup(name) { Description = description, ParentId = parent == null ? Guid.Empty : parent.Id, Storage = Storage };
             Storage.Groups.Add(group);
             Storage.Save();
             return group;
