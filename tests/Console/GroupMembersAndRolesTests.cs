@@ -168,7 +168,16 @@ namespace Program.Tests.Console
                     TreeView roles = ConsoleDialogAnswers.Field<TreeView>(dialog, "tvAllRoles");
                     roles.SelectedNode = Nodes(roles.Nodes).Single(n => n.Tag is VGRole && ((VGRole)n.Tag).Name == "Sales");
                     offered = roles.SelectedNode.ForeColor;
-                    ConsoleDialogAnswers.Field<Button>(dialog, "btnOk").PerformClick();
+                    Button ok = ConsoleDialogAnswers.Field<Button>(dialog, "btnOk");
+                    // A greyed role leaves OK off: the dialog is closed so the test fails instead of waiting.
+                    if (ok.Enabled)
+                    {
+                        ok.PerformClick();
+                    }
+                    else
+                    {
+                        dialog.Close();
+                    }
                 }, () => ConsoleDialogAnswers.Call(search, "RevokeRole"));
                 Assert.NotEqual(SystemColors.GrayText, offered);
                 Assert.Empty(Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers")["RoleIds"]);
