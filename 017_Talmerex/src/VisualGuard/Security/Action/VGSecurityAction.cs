@@ -16,6 +16,7 @@ namespace Talmerex.VisualGuard.Security.Action
     [Serializable]
     [JsonObject(MemberSerialization.OptIn)]
     [VGActionDisplayName("Set properties")]
+    [VGActionEditor("Talmerex.VisualGuard.Security.Action.Design.VGSetPropertiesActionEditor, Talmerex.VisualGuard.Security.Action.Design")]
     public class VGSecurityAction
     {
         /// <summary>

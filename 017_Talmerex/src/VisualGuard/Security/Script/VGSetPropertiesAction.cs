@@ -12,6 +12,7 @@ namespace Talmerex.VisualGuard.Security.Script
     /// </summary>
     [Serializable]
     [VGActionDisplayName("Set properties")]
+    [VGActionEditor("Talmerex.VisualGuard.Security.Action.Design.VGSetPropertiesActionEditor, Talmerex.VisualGuard.Security.Action.Design")]
     public class VGSetPropertiesAction : VGSecurityAction
     {
         public override void ReadArguments(Hashtable args)

@@ -13,6 +13,7 @@ namespace Talmerex.VisualGuard.Security.Scripting
     /// </summary>
     [Serializable]
     [VGActionDisplayName("Execute script")]
+    [VGActionEditor("Talmerex.VisualGuard.Security.Action.Design.VGExecuteScriptActionEditor, Talmerex.VisualGuard.Security.Action.Design")]
     public class VGExecuteScriptAction : VGSecurityAction
     {
         private const string DynamicScriptNameSpace = "Talmerex.VisualGuard.Security.DynamicScripts";
