@@ -40,7 +40,8 @@ namespace Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.NetC
 
         /// <summary>
         /// The security actions (classes of the referenced runtime's VGSecurityAction) of the runtime
-        /// and of the loaded assemblies: assembly-qualified name and display name.
+        /// and of the loaded assemblies: assembly-qualified name and display name. VGSecurityAction itself
+        /// is not offered: its set-properties editor makes a VGSetPropertiesAction, offered once.
         /// </summary>
         public IDictionary<string, string> GetSecurityActionList()
         {
@@ -64,7 +65,7 @@ namespace Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.NetC
                 }
                 foreach (Type type in types)
                 {
-                    if (type.IsAbstract || actionType == null || !actionType.IsAssignableFrom(type) || list.ContainsKey(type.AssemblyQualifiedName))
+                    if (type.IsAbstract || actionType == null || type == actionType || !actionType.IsAssignableFrom(type) || list.ContainsKey(type.AssemblyQualifiedName))
                     {
                         continue;
                     }
