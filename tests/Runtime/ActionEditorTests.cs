@@ -1,0 +1,71 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using Newtonsoft.Json;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Action;
+using Talmerex.VisualGuard.Security.App;
+using Talmerex.VisualGuard.Security.AssemblySystem.ApplicationProcessor.NetCore;
+using Talmerex.VisualGuard.Security.Common;
+using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Security.Script;
+using Talmerex.VisualGuard.Security.Scripting;
+using Xunit;
+
+namespace Program.Tests.Runtime
+{
+    public class ActionEditorTests
+    {
+        private static Type EditorOf(Type actionType) => Type.GetType(actionType.GetCustomAttribute<VGActionEditorAttribute>().TypeName, true);
+
+        [Fact]
+        public void EachActionKindNamesItsEditorOfTheActionDesigner()
+        {
+            Assert.Equal(typeof(Talmerex.VisualGuard.Security.Action.Design.VGExecuteScriptActionEditor), EditorOf(typeof(VGExecuteScriptAction)));
+            Assert.Equal(typeof(Talmerex.VisualGuard.Security.Action.Design.VGSetPropertiesActionEditor), EditorOf(typeof(VGSetPropertiesAction)));
+        }
+
+        [Fact]
+        public void StoredSetPropertiesActionOpensInTheSetPropertiesEditorAndItsEditedCopyReadsBack()
+        {
+            // As the repository stores a set-properties action: no "$type".
+            VGPermission stored = JsonConvert.DeserializeObject<VGPermission>("{\"Actions\":[{\"TargetType\":\"Screen\",\"Properties\":{\"menu.Visible\":\"false\"}}]}");
+            Assert.Equal(typeof(Talmerex.VisualGuard.Security.Action.Design.VGSetPropertiesActionEditor), EditorOf(stored.Actions[0].GetType()));
+
+            // The editor gives back a VGSetPropertiesAction; saved, it is read again as that kind with its values.
+            VGSetPropertiesAction edited = new VGSetPropertiesAction { TargetType = "Screen" };
+            edited.Properties["menu.Visible"] = "true";
+            stored.Actions[0] = edited;
+            VGPermission read = JsonConvert.DeserializeObject<VGPermission>(JsonConvert.SerializeObject(stored));
+            Assert.IsType<VGSetPropertiesAction>(read.Actions[0]);
+            Assert.Equal("true", read.Actions[0].Properties["menu.Visible"]);
+        }
+
+        [Fact]
+        public void ActionListOffersEachKindOnce()
+        {
+            VGNetCoreApplicationProcessor processor = new VGNetCoreApplicationProcessor();
+            processor.Load(typeof(ActionEditorTests).Assembly.Location, typeof(VGSecurityAction).Assembly.GetName(), null);
+
+            var list = processor.GetSecurityActionList();
+
+            Assert.Single(list.Values, "Set properties");
+            Assert.Contains(typeof(VGSetPropertiesAction).AssemblyQualifiedName, list.Keys);
+        }
+
+        [Theory]
+        [InlineData(typeof(VGLanguages))]
+        [InlineData(typeof(VGApplicationType))]
+        [InlineData(typeof(VGApplicationFrameworkType))]
+        public void EachValueOfTheApplicationEnumsReadsAsWords(Type enumType)
+        {
+            var described = enumType.GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(f => f.GetCustomAttribute<DescriptionAttribute>() != null)
+                .Select(f => new { Value = f.GetValue(null), f.GetCustomAttribute<DescriptionAttribute>().Description }).ToList();
+
+            Assert.Equal(Enum.GetValues(enumType).Cast<object>().Distinct().OrderBy(v => v), described.Select(d => d.Value).OrderBy(v => v));
+            Assert.Equal(described.Count, described.Select(d => d.Description).Distinct().Count());
+        }
+    }
+}
