@@ -54,6 +54,23 @@ namespace Program.Tests.Runtime
             Assert.Contains(typeof(VGSetPropertiesAction).AssemblyQualifiedName, list.Keys);
         }
 
+        public class Screen
+        {
+            public System.Collections.Generic.List<string> Menu { get; } = new System.Collections.Generic.List<string>();
+        }
+
+        [Fact]
+        public void CheckReportsAMemberTheTargetLacks()
+        {
+            VGSecurityAction action = new VGSecurityAction { TargetType = typeof(Screen).FullName };
+            action.Properties["Menu.Capacity"] = "4";
+            var granted = new Talmerex.VisualGuard.Security.Permission.VGGrantedAction(action);
+            Assert.Null(granted.CheckArguments(null));
+
+            action.Properties["Menu.Missing"] = "4";
+            Assert.Contains("'Missing'", granted.CheckArguments(null));
+        }
+
         [Theory]
         [InlineData(typeof(VGLanguages))]
         [InlineData(typeof(VGApplicationType))]

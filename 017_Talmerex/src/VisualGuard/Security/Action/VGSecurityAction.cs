@@ -106,6 +106,31 @@ namespace Talmerex.VisualGuard.Security.Action
             return parameters.Length == 2 && parameters[0].ParameterType == typeof(object) && typeof(EventArgs).IsAssignableFrom(parameters[1].ParameterType);
         }
 
+        /// <summary>Null when the event suits the target type and each property path names members of it, else why not.</summary>
+        public string CheckMembers(Type targetType)
+        {
+            string message;
+            if (!CheckEvent(targetType, EventName, out message))
+            {
+                return message;
+            }
+            foreach (string path in Properties.Keys)
+            {
+                Type current = targetType;
+                foreach (string name in path.Split('.'))
+                {
+                    PropertyInfo property = FindProperty(current, name);
+                    FieldInfo field = property == null ? FindField(current, name) : null;
+                    if (property == null && field == null)
+                    {
+                        return "the type '" + current.FullName + "' has no member '" + name + "' (" + path + ")";
+                    }
+                    current = property != null ? property.PropertyType : field.FieldType;
+                }
+            }
+            return null;
+        }
+
         /// <summary>Takes the arguments of a granted action; the set-properties and script actions read theirs.</summary>
         public virtual void ReadArguments(System.Collections.Hashtable args)
         {

@@ -151,21 +151,14 @@ namespace Talmerex.VisualGuard.Security.Permission
             return "the type '" + Action.TargetType + "' is not found in the application";
         }
 
-        /// <summary>Null when the action can be applied, else why not (no target type, or a target type not found).</summary>
+        /// <summary>Null when the action can be applied, else why not (no target type, a target type not found, or a member or event it lacks).</summary>
         public string CheckArguments(VGPermission permission)
         {
             if (string.IsNullOrEmpty(Action.TargetType))
             {
                 return "the action has no target type";
             }
-            foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                if (assembly.GetType(Action.TargetType, false) != null)
-                {
-                    return null;
-                }
-            }
-            return "the type '" + Action.TargetType + "' is not found in the application";
+            return RuntimeTargetType != null ? Action.CheckMembers(RuntimeTargetType) : "the type '" + Action.TargetType + "' is not found in the application";
         }
 
         public override string ToString() => Action.TargetType;
