@@ -71,6 +71,26 @@ namespace Program.Tests.Runtime
             Assert.Contains("'Missing'", granted.CheckArguments(null));
         }
 
+        [Fact]
+        public void StoredActionOpensInItsEditorWithWhatItKeeps()
+        {
+            VGSecurityAction stored = new VGSecurityAction { TargetType = typeof(Screen).FullName };
+            stored.Properties["Menu.Capacity"] = "4";
+            var granted = new Talmerex.VisualGuard.Security.Permission.VGGrantedAction(stored);
+            var values = (VGPropertyValueCollection[])granted.Args["PropertyValues"];
+            Assert.True(granted.IsComplete);
+            Assert.Equal("Menu", values.Single().FieldName);
+            Assert.Equal(4, values.Single().Values.Single().Value);
+
+            VGExecuteScriptAction script = new VGExecuteScriptAction { TargetType = typeof(Screen).FullName };
+            VGScript source = new VGScript("class Script1 {}", VGLanguages.CSharp);
+            script.ReadArguments(new System.Collections.Hashtable { { "SourceCode", source }, { "TypeName", "Script1" } });
+            granted = new Talmerex.VisualGuard.Security.Permission.VGGrantedAction(script);
+            Assert.True(granted.IsComplete);
+            Assert.Same(source, granted.Args["SourceCode"]);
+            Assert.Equal("Script1", granted.Args["TypeName"]);
+        }
+
         [Theory]
         [InlineData(typeof(VGLanguages))]
         [InlineData(typeof(VGApplicationType))]

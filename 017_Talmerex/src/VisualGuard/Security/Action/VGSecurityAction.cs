@@ -116,19 +116,56 @@ namespace Talmerex.VisualGuard.Security.Action
             }
             foreach (string path in Properties.Keys)
             {
-                Type current = targetType;
-                foreach (string name in path.Split('.'))
+                if (GetPathType(targetType, path, out message) == null)
                 {
-                    PropertyInfo property = FindProperty(current, name);
-                    FieldInfo field = property == null ? FindField(current, name) : null;
-                    if (property == null && field == null)
-                    {
-                        return "the type '" + current.FullName + "' has no member '" + name + "' (" + path + ")";
-                    }
-                    current = property != null ? property.PropertyType : field.FieldType;
+                    return message;
                 }
             }
             return null;
+        }
+
+        /// <summary>The type of the member a property path names from the type; null, with why, when it names none.</summary>
+        private static Type GetPathType(Type type, string path, out string missing)
+        {
+            missing = null;
+            foreach (string name in path.Split('.'))
+            {
+                PropertyInfo property = type == null ? null : FindProperty(type, name);
+                FieldInfo field = property == null && type != null ? FindField(type, name) : null;
+                if (property == null && field == null)
+                {
+                    missing = "the type '" + (type == null ? string.Empty : type.FullName) + "' has no member '" + name + "' (" + path + ")";
+                    return null;
+                }
+                type = property != null ? property.PropertyType : field.FieldType;
+            }
+            return type;
+        }
+
+        /// <summary>
+        /// The arguments its editor reads, made from what the action keeps (ReadArguments takes them back):
+        /// "PropertyValues", field by field, each value of its member's type when the target type names it.
+        /// </summary>
+        public virtual System.Collections.Hashtable WriteArguments(Type targetType)
+        {
+            Dictionary<string, List<Script.VGPropertyValue>> fields = new Dictionary<string, List<Script.VGPropertyValue>>();
+            foreach (KeyValuePair<string, string> property in Properties)
+            {
+                int dot = property.Key.LastIndexOf('.');
+                string field = dot < 0 ? string.Empty : property.Key.Substring(0, dot);
+                Type type = GetPathType(targetType, property.Key, out string missing);
+                if (!fields.ContainsKey(field))
+                {
+                    fields[field] = new List<Script.VGPropertyValue>();
+                }
+                fields[field].Add(new Script.VGPropertyValue(property.Key.Substring(dot + 1), type == null || property.Value == null ? property.Value : Convert(property.Value, type)));
+            }
+            List<Script.VGPropertyValueCollection> collections = new List<Script.VGPropertyValueCollection>();
+            foreach (KeyValuePair<string, List<Script.VGPropertyValue>> field in fields)
+            {
+                collections.Add(new Script.VGPropertyValueCollection(field.Key, field.Value.ToArray()));
+            }
+            return new System.Collections.Hashtable { { "PropertyValues", collections.ToArray() } };
         }
 
         /// <summary>Takes the arguments of a granted action; the set-properties and script actions read theirs.</summary>

@@ -42,8 +42,10 @@ namespace Talmerex.VisualGuard.Security.Permission
             }
         }
 
-        /// <summary>The action's arguments, by name.</summary>
-        public VGHashtable Args { get; private set; }
+        private VGHashtable args;
+
+        /// <summary>The action's arguments, by name; for an action given as it is stored, those its editor reads, made from it.</summary>
+        public VGHashtable Args { get { return args ?? new VGHashtable(Action.WriteArguments(RuntimeTargetType)); } private set { args = value; } }
 
         /// <summary>The event of the target the action runs on (empty: when SetSecurity is called).</summary>
         public string EventName { get { return Action.EventName ?? string.Empty; } private set { Action.EventName = string.IsNullOrEmpty(value) ? null : value; } }
@@ -67,9 +69,9 @@ namespace Talmerex.VisualGuard.Security.Permission
         /// <summary>Gives the arguments to the action, which keeps them in the form it stores and applies.</summary>
         public void SerializeArguments()
         {
-            if (Args != null)
+            if (args != null)
             {
-                Action.ReadArguments(Args);
+                Action.ReadArguments(args);
             }
         }
 
@@ -123,7 +125,7 @@ namespace Talmerex.VisualGuard.Security.Permission
         /// <summary>The action's identity (the action's own).</summary>
         public Guid Id => Action.Id;
 
-        public bool IsComplete => !string.IsNullOrEmpty(Action.TargetType) && Action.Properties.Count > 0;
+        public bool IsComplete => !string.IsNullOrEmpty(Action.TargetType) && (Action.Properties.Count > 0 || Args["SourceCode"] != null);
 
         public VGSecurityAction Action { get; }
 

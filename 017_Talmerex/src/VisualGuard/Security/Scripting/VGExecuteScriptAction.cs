@@ -56,6 +56,8 @@ namespace Talmerex.VisualGuard.Security.Scripting
             ((VGDynamicScript)Activator.CreateInstance(results.CompiledAssembly.GetType(DynamicScriptNameSpace + "." + TypeName, true))).Execute(target, eventArgs, permission);
         }
 
+        public override Hashtable WriteArguments(Type targetType) => new Hashtable { { "SourceCode", Script }, { "TypeName", TypeName } };
+
         public override void ReadArguments(Hashtable args)
         {
             Script = GetScriptFromArgs(args);
