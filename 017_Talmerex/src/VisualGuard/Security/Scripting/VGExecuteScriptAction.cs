@@ -13,6 +13,7 @@ namespace Talmerex.VisualGuard.Security.Scripting
     /// </summary>
     [Serializable]
     [VGActionDisplayName("Execute script")]
+    [VGActionEditor("Talmerex.VisualGuard.Security.Action.Design.VGExecuteScriptActionEditor, Talmerex.VisualGuard.Security.Action.Design")]
     public class VGExecuteScriptAction : VGSecurityAction
     {
         private const string DynamicScriptNameSpace = "Talmerex.VisualGuard.Security.DynamicScripts";
@@ -54,6 +55,8 @@ namespace Talmerex.VisualGuard.Security.Scripting
             }
             ((VGDynamicScript)Activator.CreateInstance(results.CompiledAssembly.GetType(DynamicScriptNameSpace + "." + TypeName, true))).Execute(target, eventArgs, permission);
         }
+
+        public override Hashtable WriteArguments(Type targetType) => new Hashtable { { "SourceCode", Script }, { "TypeName", TypeName } };
 
         public override void ReadArguments(Hashtable args)
         {
