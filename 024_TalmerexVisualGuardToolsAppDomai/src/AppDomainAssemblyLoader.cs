@@ -373,6 +373,8 @@ namespace Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader
                 throw new InvalidOperationException("The actionTransport is not VGActionTransport type");
             }
             Object action = ((VGActionTransport)deserializedAction).Action;
+            // The provider does not cross the domain boundary: the editor gets this domain's.
+            deserializedAction = new VGActionTransport((VGGrantedAction)action, ((VGActionTransport)deserializedAction).Permission, GetProvider());
             // The editor is chosen from the action's RuntimeActionType, not from the type of the
             // action object itself.
             Type actionType = (System.Type)action.GetType().GetProperty("RuntimeActionType").GetValue(action);
@@ -559,7 +561,7 @@ namespace Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader
         }
 
         /// <summary>
-        /// Lists concrete types derived from securityActionType, keyed by assembly-qualified name.
+        /// Lists concrete types derived from securityActionType (not that base itself), keyed by assembly-qualified name.
         /// The display name comes from the display-name attribute when present, otherwise the type
         /// name. The first entry found for a key wins.
         /// </summary>
@@ -580,7 +582,7 @@ namespace Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader
             {
                 // Actions are recognised only against the runtime's own types, so an action built
                 // on another runtime version does not match.
-                if (!type.IsAbstract && securityActionType.IsAssignableFrom(type))
+                if (!type.IsAbstract && type != securityActionType && securityActionType.IsAssignableFrom(type))
                 {
                     if (list.ContainsKey(type.AssemblyQualifiedName) == false)
                     {

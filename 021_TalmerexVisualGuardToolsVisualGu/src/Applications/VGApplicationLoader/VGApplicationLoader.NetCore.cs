@@ -709,10 +709,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicati
 
             foreach (Type type in types)
             {
-                // Abstract types, types that are not security actions, and types whose
+                // Abstract types, the base action type itself, types that are not security actions, and types whose
                 // assembly-qualified name is already listed are skipped. The first assembly to
                 // supply a type therefore keeps it.
-                if (type.IsAbstract || !securityActionType.IsAssignableFrom(type) || list.ContainsKey(type.AssemblyQualifiedName))
+                if (type.IsAbstract || type == securityActionType || !securityActionType.IsAssignableFrom(type) || list.ContainsKey(type.AssemblyQualifiedName))
                 {
                     continue;
                 }

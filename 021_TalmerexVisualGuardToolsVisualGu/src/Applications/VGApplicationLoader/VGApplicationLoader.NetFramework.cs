@@ -299,15 +299,15 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicati
         }
 
         /// <summary>
-        /// Edits an action with its editor, run in the application's domain; the action is given
-        /// back unchanged when the editor changed nothing.
+        /// Edits an action with its editor, run in the application's domain; null when the editor
+        /// changed nothing (Cancel), so nothing is stored.
         /// </summary>
         public VGGrantedAction EditAction(VGGrantedAction action, VGPermission permission, VGLanguages language)
         {
             byte[] result = Processor.EditAction(Serialize(action, permission), VGScripting.ConvertLanguageToString(language));
             if (result == null)
             {
-                return action;
+                return null;
             }
             object edited = serializationHelper.DeserializeAction(result);
             VGActionTransport transport = edited as VGActionTransport;
