@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 
 namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
@@ -15,32 +16,29 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
         protected Type myVal;
         public static string GetEnumDescription(Enum value)
         {            
-            // value must be a single named member. Without a Description attribute, the member
-            // name is returned.
-            DescriptionAttribute[] attributes   = (DescriptionAttribute[])value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
-
-            if (attributes.Length == 0)
+            // Members that share a value (aliases) are one value, and the Description may stand on
+            // any of them: it is looked for among all of them. Without one, the member name is
+            // returned.
+            foreach (FieldInfo fieldinfo in value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static))
             {
-                return value.ToString();
+                DescriptionAttribute[] attributes = (DescriptionAttribute[])fieldinfo.GetCustomAttributes(typeof(DescriptionAttribute), false);
+
+                if (attributes.Length != 0 && value.Equals(fieldinfo.GetValue(null)))
+                {
+                    return attributes[0].Description;
+                }
             }
 
-            return attributes[0].Description;
+            return value.ToString();
         }
         
         /// <summary>
-        /// name must be a member name of the enum type value. The description is returned, or name
-        /// itself when there is no attribute.
+        /// name must be a member name of the enum type value. The description of its value is
+        /// returned, or a member name of that value when there is no attribute.
         /// </summary>
         public static string GetEnumDescription(Type value, string name)
         {
-            DescriptionAttribute[] attributes = (DescriptionAttribute[])value.GetField(name).GetCustomAttributes(typeof(DescriptionAttribute), false);
-
-            if (attributes.Length == 0)
-            {
-                return name;
-            }
-
-            return attributes[0].Description;
+            return GetEnumDescription((Enum)Enum.Parse(value, name));
         }
 
         /// <summary>
@@ -71,6 +69,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
 
             // With no match, the input string is returned unchanged, not an enum value.
             return description;
+        }
+
+        /// <summary>Each value once: the aliases of a value are not offered again.</summary>
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return new StandardValuesCollection(base.GetStandardValues(context).Cast<object>().Distinct().ToArray());
         }
 
         public EnumDescConverter(Type type)

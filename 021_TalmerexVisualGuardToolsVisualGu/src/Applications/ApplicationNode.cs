@@ -785,6 +785,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
                 // next read.
                 securedAssembly = null;
                 objVGApplication.ApplicationType = value;
+                // As in the Add Application wizard, a Windows Forms application runs on the .NET
+                // Framework, the framework type its assembly loader is made for.
+                if (value == VGApplicationType.WinForms)
+                {
+                    objVGApplication.FrameworkType = VGApplicationFrameworkType.NetFramework;
+                }
                 Runtime.Application.UpdateApplication(objVGApplication);
 
                 UnloadAssembly(false);
@@ -1169,6 +1175,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
         /// </summary>
         /// <value>The frameworks used.</value>
         [SRPropertyAttribute("AppFrameworkTypePropertyName", Description = "AppFrameworkTypePropertyDesc", SortPrefix = 41)]
+        [TypeConverter(typeof(EnumDescConverter))]
         public VGApplicationFrameworkType FrameworkType
         {
             get
