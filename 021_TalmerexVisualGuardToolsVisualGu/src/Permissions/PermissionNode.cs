@@ -1919,12 +1919,21 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
             }
 
             // The copy is renamed to a name free in the same folder, saved, then added to the tree
-            // under the same folder and selected.
+            // under the same folder with its actions, the roles that grant this permission show
+            // their grant of the copy, and the copy is selected.
             var permission = Runtime.Permissions.Duplicate(objVGPermission, true);
             permission.Name = Application.GetDuplicatedPermissionName(this.Name, this.Folder, "3");
 
             Runtime.Permissions.UpdatePermission(permission);
-            this.Application.Add(permission, Folder).SelectNode();
+            var copy = this.Application.Add(permission, Folder);
+            copy.RefreshGrantedActionsForPermission();
+            foreach (var role in this.Nodes.OfType<RoleAssignedToPermission_LinkNode>().Select(l => (RoleNode)l.GetReferencedNode()).ToList())
+            {
+                role.RefreshGrantedPermissionsLinkNodesForRole();
+                role.PermissionNodeArraryRefreshNeeded();
+            }
+
+            copy.SelectNode();
         }
 
         /// <summary>Sets the granted permission.</summary>
