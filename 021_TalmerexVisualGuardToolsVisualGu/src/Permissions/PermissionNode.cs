@@ -1700,6 +1700,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
         /// <summary>Refreshes the granted actions of the permission.</summary>
         internal void RefreshGrantedActionsForPermission()
         {
+            // The rights are read again now that the node sits under its application (the
+            // constructor read them before), so its actions' menus are right from the start.
+            this.InitializeAuthorizationVariables();
+
             // All action children are copied before removal so the tree can change while looping;
             // actions are then rebuilt from the repository, skipping null entries.
             var enumerator = this.Nodes.OfType<ActionNode>();
