@@ -77,6 +77,22 @@ namespace Program.Tests.Console
         }
 
         [Fact]
+        public void APermissionsActionsMayBeEditedBeforeThePermissionsOwnMenuWasOpened()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                try
+                {
+                    Assert.True(Find<PermissionNode>(Northwind(scene), "Run a script").CanCreateAction);
+                }
+                finally
+                {
+                    DisposeTree(scene.Repository);
+                }
+            }
+        }
+
+        [Fact]
         public void ApplicationPropertiesOfferEachValueOnceInWordsAndAWindowsFormsTypeGetsTheNetFramework()
         {
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
