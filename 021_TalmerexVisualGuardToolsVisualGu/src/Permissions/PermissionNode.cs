@@ -1700,6 +1700,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
         /// <summary>Refreshes the granted actions of the permission.</summary>
         internal void RefreshGrantedActionsForPermission()
         {
+            // The rights are read again now that the node sits under its application (the
+            // constructor read them before), so its actions' menus are right from the start.
+            this.InitializeAuthorizationVariables();
+
             // All action children are copied before removal so the tree can change while looping;
             // actions are then rebuilt from the repository, skipping null entries.
             var enumerator = this.Nodes.OfType<ActionNode>();
@@ -1919,12 +1923,21 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
             }
 
             // The copy is renamed to a name free in the same folder, saved, then added to the tree
-            // under the same folder and selected.
+            // under the same folder with its actions, the roles that grant this permission show
+            // their grant of the copy, and the copy is selected.
             var permission = Runtime.Permissions.Duplicate(objVGPermission, true);
             permission.Name = Application.GetDuplicatedPermissionName(this.Name, this.Folder, "3");
 
             Runtime.Permissions.UpdatePermission(permission);
-            this.Application.Add(permission, Folder).SelectNode();
+            var copy = this.Application.Add(permission, Folder);
+            copy.RefreshGrantedActionsForPermission();
+            foreach (var role in this.Nodes.OfType<RoleAssignedToPermission_LinkNode>().Select(l => (RoleNode)l.GetReferencedNode()).ToList())
+            {
+                role.RefreshGrantedPermissionsLinkNodesForRole();
+                role.PermissionNodeArraryRefreshNeeded();
+            }
+
+            copy.SelectNode();
         }
 
         /// <summary>Sets the granted permission.</summary>
