@@ -248,7 +248,9 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 				string description = VGVersionHelper.GetDescription(action, this.TargetType, this.TargetType.Name, hashtable, base.ActionTransport.Permission);
 
 				VGGrantedAction newAction =
-					new VGGrantedAction(typeof(VGExecuteScriptAction).AssemblyQualifiedName, hashtable, "", this.TargetType.AssemblyQualifiedName, base.ActionTransport.Action.EventName, displayName, description);
+					new VGGrantedAction(typeof(VGExecuteScriptAction).AssemblyQualifiedName, hashtable, base.ActionTransport.Action.ConditionExpression, this.TargetType.AssemblyQualifiedName, base.ActionTransport.Action.EventName, displayName, description);
+				// The action keeps its script and class name, as it is stored and run.
+				newAction.SerializeArguments();
 				return new VGActionTransport(newAction, base.ActionTransport.Permission,
 					base.ActionTransport.ApplicationProcessorProvider);
 			}
@@ -461,39 +463,20 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 		// Select the first error line in VGScriptEditor
 		private void SelectError(CompilerError error)
 		{
-			int lineStart = -1;
-			int lineLength = 0;
+			// CompilerError.Line is 1-based and counts the lines of the script's text, not the
+			// lines the editor shows (long lines wrap on screen).
+			string[] lines = scriptEditor.Text.Split('\n');
 
-			// CompilerError.Line is 1-based while GetLineFromCharIndex is 0-based. The loop below
-			// counts characters up to the next line, so the whole error line is selected. It scans
-			// every character, so the time grows with the script length.
-			if (error.Line > 0)
-
+			if (error.Line > 0 && error.Line <= lines.Length)
 			{
-				int i, currentLine = error.Line - 1;
-				for (i = 0; i < scriptEditor.TextLength; i++)
+				int lineStart = 0;
+				for (int i = 0; i < error.Line - 1; i++)
 				{
-					if (scriptEditor.GetLineFromCharIndex(i) == currentLine)
-					{
-						lineStart = i;
-						currentLine++;
-						break;
-					}
+					lineStart += lines[i].Length + 1;
 				}
 
-				for (i = lineStart + 1; i < scriptEditor.TextLength; i++)
-				{
-					if (scriptEditor.GetLineFromCharIndex(i) < currentLine)
-					{
-						lineLength++;
-					}
-				}
-
-				if (lineStart >= 0)
-				{
-					scriptEditor.SelectionStart = lineStart;
-					scriptEditor.SelectionLength = lineLength;
-				}
+				scriptEditor.SelectionStart = lineStart;
+				scriptEditor.SelectionLength = lines[error.Line - 1].Length;
 			}
 		}
 	}

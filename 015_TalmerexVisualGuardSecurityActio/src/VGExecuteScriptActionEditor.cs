@@ -54,6 +54,9 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 			// The form is disposed explicitly because a dialog shown with ShowDialog is not
 			// disposed on close.
 			form.Dispose();
+			// The editor's domain has no message loop of its own: the closed window leaves the
+			// screen only once its pending window requests are processed.
+			Application.DoEvents();
 			return vgAction;
 		}
 	}

@@ -2541,11 +2541,10 @@ namespace Talmerex.VisualGuard.Security.Action.Design
                     description.AppendLine(text);
                 }
 
-                // Drops the final line break added by AppendLine; this assumes a two-char
-                // Environment.NewLine.
-                if (description.Length > 2)
+                // Drops the final line break added by AppendLine.
+                if (description.Length > Environment.NewLine.Length)
                 {
-                    description.Remove(description.Length - 2, 2);
+                    description.Remove(description.Length - Environment.NewLine.Length, Environment.NewLine.Length);
                 }
 
                 return description.ToString();

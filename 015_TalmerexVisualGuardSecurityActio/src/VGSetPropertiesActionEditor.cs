@@ -35,6 +35,9 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 					vgAction = form.Action;
 				}
 			}
+			// The editor's domain has no message loop of its own: the closed window leaves the
+			// screen only once its pending window requests are processed.
+			Application.DoEvents();
 			return vgAction;
 		}
 

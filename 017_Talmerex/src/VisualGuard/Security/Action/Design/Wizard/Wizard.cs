@@ -185,14 +185,6 @@ namespace Talmerex.VisualGuard.Security.Action.Design.Wizard
                     return;
                 }
             }
-            if (this.page.IsFinishPage)
-            {
-                Form form = FindForm();
-                if (form != null)
-                {
-                    form.DialogResult = DialogResult.OK;
-                }
-            }
             MoveNext();
         }
 
@@ -250,14 +242,20 @@ namespace Talmerex.VisualGuard.Security.Action.Design.Wizard
             this.page.OnCloseFromNext(e);
             if (e.Cancel)
             {
+                return;
+            }
+            // The form's result is given only once the last page lets it close: a modal form
+            // closes as soon as it has one.
+            if (this.page.IsFinishPage)
+            {
                 Form form = FindForm();
-                if (form != null && this.page.IsFinishPage)
+                if (form != null)
                 {
-                    form.DialogResult = DialogResult.None;
+                    form.DialogResult = DialogResult.OK;
                 }
                 return;
             }
-            if (this.page.IsFinishPage || e.Page == null)
+            if (e.Page == null)
             {
                 return;
             }
@@ -357,12 +355,10 @@ namespace Talmerex.VisualGuard.Security.Action.Design.Wizard
             if (this.page.IsFinishPage)
             {
                 this.nextButton.Text = Resources.FinishButtonText;
-                this.nextButton.DialogResult = DialogResult.OK;
             }
             else
             {
                 this.nextButton.Text = Resources.NextButtonText;
-                this.nextButton.DialogResult = DialogResult.None;
             }
         }
 
