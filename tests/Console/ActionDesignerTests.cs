@@ -3,10 +3,17 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action;
 using Talmerex.VisualGuard.Security.Action.Design;
+using Talmerex.VisualGuard.Security.Action.Design.Wizard;
 using Talmerex.VisualGuard.Security.Permission;
+using Talmerex.VisualGuard.Security.Scripting;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions;
 using Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader;
 using Xunit;
 
@@ -15,7 +22,8 @@ namespace Program.Tests.Console
     /// <summary>
     /// The action designer (015) as the application loader (024) opens it on the Northwind
     /// sample: an action of each kind is offered once, a stored set-properties action opens in
-    /// its editor on the properties page, and Cancel gives no action back.
+    /// its editor on the properties page with its values whole, Cancel gives no action back, the
+    /// console stores the script edited in the designer, and Finish waits for the last page.
     /// </summary>
     [Collection("Console windows")]
     public class ActionDesignerTests
@@ -38,7 +46,7 @@ namespace Program.Tests.Console
             stored.Properties["usersMenuItem.Visible"] = "false";
             byte[] data = new SerializationHelper(null).SerializeAction(new VGActionTransport(new VGGrantedAction(stored), null));
 
-            string title = null;
+            string title = null, modification = null;
             using (Timer timer = new Timer { Interval = 200 })
             {
                 timer.Tick += (sender, e) =>
@@ -48,6 +56,7 @@ namespace Program.Tests.Console
                     {
                         timer.Stop();
                         title = ConsoleDialogAnswers.Field<Control>(form, "lastWizardPageHeader").GetType().GetProperty("Title").GetValue(ConsoleDialogAnswers.Field<Control>(form, "lastWizardPageHeader")) as string;
+                        modification = ConsoleDialogAnswers.Field<ListView>(ConsoleDialogAnswers.Field<Control>(form, "actionControl"), "descriptionListView").Items[0].SubItems[1].Text;
                         form.Close();
                     }
                 };
@@ -55,6 +64,94 @@ namespace Program.Tests.Console
                 Assert.Null(processor.EditAction(data, "C#"));
             }
             Assert.Equal("Properties", title);
+            Assert.Equal("usersMenuItem.Visible=False", modification);
+        }
+
+        [Fact]
+        public void TheConsoleStoresTheScriptEditedInTheDesignerAndItCompiles()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                string applications = Path.Combine(scene.Folder, "NorthwindRepository", "applications.json");
+                JArray stored = JArray.Parse(File.ReadAllText(applications));
+                JObject northwind = stored.Cast<JObject>().Single(a => (string)a["Name"] == "Northwind sample");
+                northwind["ApplicationType"] = 1;
+                northwind["FrameworkType"] = 1;
+                // A copy without its configuration file beside the sample: the loader compares a
+                // configured application's name with the entry program's, which the test runner lacks.
+                string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NorthwindSampleToEdit.exe");
+                File.Copy(typeof(Talmerex.VisualGuard.NorthwindSample.MDIForm).Assembly.Location, sample, true);
+                northwind["SecuredAssemblyPath"] = sample;
+                File.WriteAllText(applications, stored.ToString());
+                Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
+                ApplicationNode application = scene.Repository.Nodes.Cast<Node>().OfType<ApplicationNode>().Single(a => a.Name == "Northwind sample");
+                typeof(ApplicationNode).GetMethod("RefreshApplication", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(application, null);
+                PermissionNode permission = Descendants(application).OfType<PermissionNode>().Single(p => p.Name == "Run a script");
+                ActionNode action = permission.Nodes.Cast<Node>().OfType<ActionNode>().Single();
+
+                // The designer runs in the application's domain: the edit is made there.
+                object loader = application.GetAssemblyLoader();
+                ConsoleDialogAnswers.Field<AppDomain>(loader, "applicationDomain").DoCallBack(EditTheScriptAndFinish);
+                action.MenuAction("EditActionAction");
+
+                JObject script = (JObject)JArray.Parse(File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", "permissions.json")))
+                    .Cast<JObject>().Single(p => (string)p["Name"] == "Run a script")["Actions"][0]["Script"];
+                Assert.Contains("\"Good day \"", (string)script["Source"]);
+                Assert.False(VGScripting.CompileScript(new VGScript((string)script["Source"], Talmerex.VisualGuard.Security.Common.VGLanguages.CSharp)).Errors.HasErrors);
+                foreach (Node node in Descendants(scene.Repository).ToList())
+                {
+                    node.Dispose();
+                }
+                File.Delete(sample);
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Node> Descendants(Node node)
+        {
+            return node.Nodes.Cast<Node>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        private static void EditTheScriptAndFinish()
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "VGEditActionForm");
+                if (form != null)
+                {
+                    timer.Stop();
+                    RichTextBox editor = ConsoleDialogAnswers.Field<RichTextBox>(ConsoleDialogAnswers.Field<Control>(form, "actionControl"), "scriptEditor");
+                    editor.Text = editor.Text.Replace("\"Hello \"", "\"Good day \"");
+                    ConsoleDialogAnswers.Field<Wizard>(form, "wizard").Next();
+                }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void FinishClosesTheModalDesignerOnlyOnceItsLastPageAccepts()
+        {
+            using (Form form = new Form())
+            {
+                Wizard wizard = new Wizard();
+                WizardPage last = new WizardPage { IsFinishPage = true };
+                form.Controls.Add(wizard);
+                wizard.Pages.Add(last);
+                int tries = 0;
+                bool openAfterRefusal = false;
+                last.CloseFromNext += (sender, e) => e.Cancel = ++tries == 1;
+                form.Shown += (sender, e) =>
+                {
+                    wizard.Start();
+                    wizard.Next();
+                    Timer timer = new Timer { Interval = 200 };
+                    timer.Tick += (s, a) => { timer.Stop(); openAfterRefusal = form.Visible; wizard.Next(); };
+                    timer.Start();
+                };
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                Assert.True(openAfterRefusal);
+                Assert.Equal(2, tries);
+            }
         }
     }
 }
