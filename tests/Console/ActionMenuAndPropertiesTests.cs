@@ -93,7 +93,7 @@ namespace Program.Tests.Console
         }
 
         [Fact]
-        public void ApplicationPropertiesOfferEachValueOnceInWordsAndAWindowsFormsTypeGetsTheNetFramework()
+        public void ApplicationPropertiesOfferEachValueOnceInWordsAndATypeGetsItsFramework()
         {
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
             {
@@ -107,6 +107,8 @@ namespace Program.Tests.Console
                     Assert.Single(types, t => (VGApplicationType)t == VGApplicationType.NetFramework);
                     Assert.Equal("C#", properties["Language"].Converter.ConvertToString(application.Language));
 
+                    application.ApplicationType = VGApplicationType.AspNetCoreWebApp;
+                    Assert.Equal(".NET Core", properties["FrameworkType"].Converter.ConvertToString(application.FrameworkType));
                     application.ApplicationType = (VGApplicationType)type.ConvertFromString(type.ConvertToString(VGApplicationType.WinForms));
                     Assert.Equal(".NET Framework", properties["FrameworkType"].Converter.ConvertToString(application.FrameworkType));
                     JObject stored = JArray.Parse(File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", "applications.json"))).Cast<JObject>().Single(a => (string)a["Name"] == "Northwind sample");

@@ -785,12 +785,15 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
                 // next read.
                 securedAssembly = null;
                 objVGApplication.ApplicationType = value;
-                // As in the Add Application wizard, a Windows Forms application runs on the .NET
-                // Framework, the framework type its assembly loader is made for.
-                if (value == VGApplicationType.WinForms)
+                // As in the Add Application wizard, the .NET Core types run on .NET Core and the
+                // other types it offers on the .NET Framework; the types it does not offer keep theirs.
+                objVGApplication.FrameworkType = value switch
                 {
-                    objVGApplication.FrameworkType = VGApplicationFrameworkType.NetFramework;
-                }
+                    VGApplicationType.NetCoreConsoleApp or VGApplicationType.AspNetCoreWebApp => VGApplicationFrameworkType.NetCore,
+                    VGApplicationType.WinForms or VGApplicationType.Neutral or VGApplicationType.AspDotnet20 or VGApplicationType.AspDotnet11
+                        or VGApplicationType.AspDotnet20WAP or VGApplicationType.AutomationPowerBuilder => VGApplicationFrameworkType.NetFramework,
+                    _ => objVGApplication.FrameworkType,
+                };
                 Runtime.Application.UpdateApplication(objVGApplication);
 
                 UnloadAssembly(false);
