@@ -17,7 +17,7 @@ namespace Talmerex.VisualGuard.Security.Action
     [JsonObject(MemberSerialization.OptIn)]
     [VGActionDisplayName("Set properties")]
     [VGActionEditor("Talmerex.VisualGuard.Security.Action.Design.VGSetPropertiesActionEditor, Talmerex.VisualGuard.Security.Action.Design")]
-    public class VGSecurityAction
+    public class VGSecurityAction : VGISupportCondition
     {
         /// <summary>
         /// False for the assemblies of the framework and of this runtime, whose types are not
@@ -233,6 +233,9 @@ namespace Talmerex.VisualGuard.Security.Action
             string condition = ConditionExpression;
             return string.IsNullOrEmpty(condition) || true.Equals(new VGRuntimeExpression(condition.StartsWith("@", StringComparison.Ordinal) ? condition.Substring(1) : condition.Replace("=", "==")).Evaluate(target, eventArgs, permission, principal));
         }
+
+        /// <summary>The boolean properties of the target type, each a condition as it stands.</summary>
+        public string[] GetPredefinedConditionList(Type targetType) => targetType == null ? new string[0] : Array.ConvertAll(Array.FindAll(targetType.GetProperties(), p => p.PropertyType == typeof(bool)), p => p.Name);
 
         /// <summary>A copy of the action, of its own kind, with a new identity and its own properties.</summary>
         public VGSecurityAction Copy()
