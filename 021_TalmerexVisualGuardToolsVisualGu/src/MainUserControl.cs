@@ -577,6 +577,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                 // Tag holds the log text, which listView_MouseMove uses as the tooltip. The
                 // tooltip code relies on every item having a non-null Tag.
                 item.Tag = node.Text;
+                item.SubItems.Add(node.Description);
                 item.SubItems.Add(node.Text);
                 if (node.LinkedNode.Parent != null)
                 {
