@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Editor;
 using Talmerex.VisualGuard.Common.UI.Nodes;
@@ -544,7 +545,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
                     // The node's action and repository entry are updated first, and only then does
                     // the permission rebuild its action nodes from that data.
                     this.RefreshGrantedActionForVGAction(grantedAction);
-                    this.Permission.RefreshGrantedActionsForPermission();
+                    PermissionNode permission = this.Permission;
+                    permission.RefreshGrantedActionsForPermission();
+                    // This node was among those rebuilt: the edited action's new node is selected in its place.
+                    permission.Nodes.OfType<ActionNode>().FirstOrDefault(node => node.objVGAction.Id == grantedAction.Id)?.SelectNode();
                 }
             }
         }
