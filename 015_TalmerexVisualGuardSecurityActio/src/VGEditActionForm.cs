@@ -149,6 +149,8 @@ namespace Talmerex.VisualGuard.Security.Action.Design
             // Navigation keys.
             this.AcceptButton = this.wizard.NextButton;
             this.CancelButton = this.wizard.CancelButton;
+            // The action control takes the focus once its page shows (not while the page is hidden), so Enter there is Finish.
+            this.lastWizardPage.AfterShowFromNext += (sender, e) => this.actionControl.Focus();
 
             // Disable Next button until we select a type
             this.wizard.NextButton.Enabled = false;
@@ -1272,8 +1274,6 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 
                 this.actionControl.ActionTransport = new VGActionTransport(this._action, this._actionTransport.Permission , _provider   );
             }
-
-            this.actionControl.Focus();
         }
 
         /// <summary>
