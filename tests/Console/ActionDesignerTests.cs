@@ -68,6 +68,33 @@ namespace Program.Tests.Console
         }
 
         [Fact]
+        public void FinishKeepsTheConditionOfAStoredAction()
+        {
+            VGNetFrameworkApplicationProcessor processor = new VGNetFrameworkApplicationProcessor(
+                new[] { typeof(VGSetPropertiesActionEditor).Assembly.GetName() }, typeof(VGSecurityAction).Assembly.GetName(),
+                new AssemblyName[0], (int)VGApplicationType.WinForms, new Version(0, 0), new string[0]);
+            processor.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), Guid.NewGuid());
+            VGSecurityAction stored = new VGSecurityAction { TargetType = "Talmerex.VisualGuard.NorthwindSample.MDIForm", ConditionExpression = "@#Principal.Identity.Name == 'rbrown'" };
+            stored.Properties["usersMenuItem.Visible"] = "false";
+            SerializationHelper serializer = new SerializationHelper(null);
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "VGEditActionForm");
+                    if (form != null)
+                    {
+                        timer.Stop();
+                        ConsoleDialogAnswers.Field<Wizard>(form, "wizard").Next();
+                    }
+                };
+                timer.Start();
+                VGGrantedAction edited = (VGGrantedAction)serializer.DeserializeAction(processor.EditAction(serializer.SerializeAction(new VGActionTransport(new VGGrantedAction(stored), null)), "C#"));
+                Assert.Equal(stored.ConditionExpression, edited.ConditionExpression);
+            }
+        }
+
+        [Fact]
         public void TheConsoleStoresTheScriptEditedInTheDesignerAndItCompiles()
         {
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
