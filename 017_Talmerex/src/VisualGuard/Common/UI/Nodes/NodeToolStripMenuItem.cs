@@ -46,6 +46,14 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
+            // The menu closes and lets the mouse go first: until the click returns it holds the mouse and stays painted,
+            // so a dialog the command shows would get no click.
+            ToolStripDropDown dropDown = this.Owner as ToolStripDropDown;
+            if (dropDown != null)
+            {
+                dropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
+                dropDown.Capture = false;
+            }
             this.menuItem.Execute();
         }
     }

@@ -244,6 +244,8 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             VGTreeNode treeNode = e.Node as VGTreeNode;
             if (this.DefaultActionEnabled && e.Button == MouseButtons.Left && treeNode != null && !treeNode.IsDisposed)
             {
+                // The tree holds the mouse until the button is released; a dialog the command shows would get no click.
+                this.Capture = false;
                 treeNode.Node.DoDefaultAction();
             }
         }
