@@ -38,10 +38,7 @@ namespace Program.Tests.Console
         [Fact]
         public void AStoredActionOpensOnItsPropertiesPageAndCancelGivesNothingBack()
         {
-            VGNetFrameworkApplicationProcessor processor = new VGNetFrameworkApplicationProcessor(
-                new[] { typeof(VGSetPropertiesActionEditor).Assembly.GetName() }, typeof(VGSecurityAction).Assembly.GetName(),
-                new AssemblyName[0], (int)VGApplicationType.WinForms, new Version(0, 0), new string[0]);
-            processor.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), Guid.NewGuid());
+            VGNetFrameworkApplicationProcessor processor = SampleProcessor();
             VGSecurityAction stored = new VGSecurityAction { TargetType = "Talmerex.VisualGuard.NorthwindSample.MDIForm" };
             stored.Properties["usersMenuItem.Visible"] = "false";
             byte[] data = new SerializationHelper(null).SerializeAction(new VGActionTransport(new VGGrantedAction(stored), null));
@@ -70,10 +67,7 @@ namespace Program.Tests.Console
         [Fact]
         public void FinishKeepsTheConditionOfAStoredAction()
         {
-            VGNetFrameworkApplicationProcessor processor = new VGNetFrameworkApplicationProcessor(
-                new[] { typeof(VGSetPropertiesActionEditor).Assembly.GetName() }, typeof(VGSecurityAction).Assembly.GetName(),
-                new AssemblyName[0], (int)VGApplicationType.WinForms, new Version(0, 0), new string[0]);
-            processor.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), Guid.NewGuid());
+            VGNetFrameworkApplicationProcessor processor = SampleProcessor();
             VGSecurityAction stored = new VGSecurityAction { TargetType = "Talmerex.VisualGuard.NorthwindSample.MDIForm", ConditionExpression = "@#Principal.Identity.Name == 'rbrown'" };
             stored.Properties["usersMenuItem.Visible"] = "false";
             SerializationHelper serializer = new SerializationHelper(null);
@@ -110,10 +104,8 @@ namespace Program.Tests.Console
                 File.Copy(typeof(Talmerex.VisualGuard.NorthwindSample.MDIForm).Assembly.Location, sample, true);
                 northwind["SecuredAssemblyPath"] = sample;
                 File.WriteAllText(applications, stored.ToString());
-                Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
-                ApplicationNode application = scene.Repository.Nodes.Cast<Node>().OfType<ApplicationNode>().Single(a => a.Name == "Northwind sample");
-                typeof(ApplicationNode).GetMethod("RefreshApplication", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(application, null);
-                PermissionNode permission = Descendants(application).OfType<PermissionNode>().Single(p => p.Name == "Run a script");
+                ApplicationNode application = PermissionNodeTests.Northwind(scene);
+                PermissionNode permission = PermissionNodeTests.Find<PermissionNode>(application, "Run a script");
                 ActionNode action = permission.Nodes.Cast<Node>().OfType<ActionNode>().Single();
 
                 // The designer runs in the application's domain: the edit is made there.
@@ -125,17 +117,19 @@ namespace Program.Tests.Console
                     .Cast<JObject>().Single(p => (string)p["Name"] == "Run a script")["Actions"][0]["Script"];
                 Assert.Contains("\"Good day \"", (string)script["Source"]);
                 Assert.False(VGScripting.CompileScript(new VGScript((string)script["Source"], Talmerex.VisualGuard.Security.Common.VGLanguages.CSharp)).Errors.HasErrors);
-                foreach (Node node in Descendants(scene.Repository).ToList())
-                {
-                    node.Dispose();
-                }
+                PermissionNodeTests.DisposeTree(scene.Repository);
                 File.Delete(sample);
             }
         }
 
-        private static System.Collections.Generic.IEnumerable<Node> Descendants(Node node)
+        /// <summary>The processor of the loader's domain, on the Northwind sample.</summary>
+        private static VGNetFrameworkApplicationProcessor SampleProcessor()
         {
-            return node.Nodes.Cast<Node>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+            VGNetFrameworkApplicationProcessor processor = new VGNetFrameworkApplicationProcessor(
+                new[] { typeof(VGSetPropertiesActionEditor).Assembly.GetName() }, typeof(VGSecurityAction).Assembly.GetName(),
+                new AssemblyName[0], (int)VGApplicationType.WinForms, new Version(0, 0), new string[0]);
+            processor.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), Guid.NewGuid());
+            return processor;
         }
 
         private static void EditTheScriptAndFinish()

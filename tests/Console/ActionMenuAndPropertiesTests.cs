@@ -20,40 +20,6 @@ namespace Program.Tests.Console
     [Collection("Console windows")]
     public class ActionMenuAndPropertiesTests
     {
-        private static ApplicationNode Northwind(ConsoleRepositoryScene scene)
-        {
-            Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
-            ApplicationNode application = scene.Repository.Nodes.Cast<Node>().OfType<ApplicationNode>().Single(a => a.Name == "Northwind sample");
-            typeof(ApplicationNode).GetMethod("RefreshApplication", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(application, null);
-            return application;
-        }
-
-        private static T Find<T>(Node node, string name) where T : Node
-        {
-            foreach (Node child in node.Nodes.Cast<Node>())
-            {
-                if (child is T && child.Name == name)
-                {
-                    return (T)child;
-                }
-                T found = Find<T>(child, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        private static void DisposeTree(Node node)
-        {
-            foreach (Node child in node.Nodes.Cast<Node>().ToList())
-            {
-                DisposeTree(child);
-            }
-            node.Dispose();
-        }
-
         [Fact]
         public void DuplicateActionsCopyShowsItsActionAndItsGrantsInTheRoles()
         {
@@ -61,17 +27,17 @@ namespace Program.Tests.Console
             {
                 try
                 {
-                    ApplicationNode application = Northwind(scene);
-                    RoleNode sales = Find<RoleNode>(application, "Sales");
-                    Find<PermissionNode>(application, "Run a script").MenuAction("DuplicateAction");
+                    ApplicationNode application = PermissionNodeTests.Northwind(scene);
+                    RoleNode sales = PermissionNodeTests.Find<RoleNode>(application, "Sales");
+                    PermissionNodeTests.Find<PermissionNode>(application, "Run a script").MenuAction("DuplicateAction");
 
-                    PermissionNode copy = Find<PermissionNode>(application, "Run a script 2");
+                    PermissionNode copy = PermissionNodeTests.Find<PermissionNode>(application, "Run a script 2");
                     Assert.Equal("Execute script", copy.Nodes.Cast<Node>().OfType<ActionNode>().Single().Name);
                     Assert.Contains(sales.Nodes.Cast<Node>().OfType<GrantedPermissionNode>(), g => g.GrantedPermission == copy);
                 }
                 finally
                 {
-                    DisposeTree(scene.Repository);
+                    PermissionNodeTests.DisposeTree(scene.Repository);
                 }
             }
         }
@@ -83,11 +49,11 @@ namespace Program.Tests.Console
             {
                 try
                 {
-                    Assert.True(Find<PermissionNode>(Northwind(scene), "Run a script").CanCreateAction);
+                    Assert.True(PermissionNodeTests.Find<PermissionNode>(PermissionNodeTests.Northwind(scene), "Run a script").CanCreateAction);
                 }
                 finally
                 {
-                    DisposeTree(scene.Repository);
+                    PermissionNodeTests.DisposeTree(scene.Repository);
                 }
             }
         }
@@ -99,7 +65,7 @@ namespace Program.Tests.Console
             {
                 try
                 {
-                    ApplicationNode application = Northwind(scene);
+                    ApplicationNode application = PermissionNodeTests.Northwind(scene);
                     PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(application);
                     TypeConverter type = properties["ApplicationType"].Converter;
                     object[] types = type.GetStandardValues().Cast<object>().ToArray();
@@ -116,7 +82,7 @@ namespace Program.Tests.Console
                 }
                 finally
                 {
-                    DisposeTree(scene.Repository);
+                    PermissionNodeTests.DisposeTree(scene.Repository);
                 }
             }
         }

@@ -22,7 +22,7 @@ namespace Program.Tests.Console
     [Collection("Console windows")]
     public class PermissionNodeTests
     {
-        private static ApplicationNode Northwind(ConsoleRepositoryScene scene)
+        internal static ApplicationNode Northwind(ConsoleRepositoryScene scene)
         {
             Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
             ApplicationNode application = scene.Repository.Nodes.Cast<Node>().OfType<ApplicationNode>().Single(a => a.Name == "Northwind sample");
@@ -30,7 +30,7 @@ namespace Program.Tests.Console
             return application;
         }
 
-        private static T Find<T>(Node node, string name) where T : Node
+        internal static T Find<T>(Node node, string name) where T : Node
         {
             foreach (Node child in node.Nodes.Cast<Node>())
             {
@@ -52,7 +52,7 @@ namespace Program.Tests.Console
             return JArray.Parse(File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", file)));
         }
 
-        private static void DisposeTree(Node node)
+        internal static void DisposeTree(Node node)
         {
             foreach (Node child in node.Nodes.Cast<Node>().ToList())
             {
