@@ -1272,11 +1272,11 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 					return;
 				}
 
-				// When the action type and the event-args parameter are the same, the tree is kept
+				// When the target type and the event-args parameter are the same, the tree is kept
 				// and only the stored transport changes. This check reads
 				// base.ActionTransport.Action, so the base transport must already be set before
 				// the first assignment.
-				if (this.TargetType == value.Action.RuntimeActionType
+				if (this.TargetType == value.Action.RuntimeTargetType
                     && VGReflectionHelper.GetEventArgsParameter(base.ActionTransport.Action.RuntimeTargetType, base.ActionTransport.Action.EventName) == VGReflectionHelper.GetEventArgsParameter(value.Action.RuntimeTargetType, value.Action.EventName))
 				{
 					base.ActionTransport = value;
