@@ -209,6 +209,11 @@ namespace Talmerex.VisualGuard.Security.Action.Design
         {
             // Clear current errors.
             e.Errors.Clear();
+            // An unticked box uses no condition: there is nothing to check.
+            if (!this.conditionCheckBox.Checked)
+            {
+                return;
+            }
 
             string testError;
             // The editor holds the expression without its marker, so "@" is added to check it in
@@ -1742,9 +1747,10 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 
         private void conditionCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            // Unchecking only disables the condition controls. The Condition property ignores
-            // their content while unchecked.
+            // Unchecking only disables the condition controls (the Condition property ignores
+            // their content while unchecked); the error list follows the box.
             this.conditionGroupBox.Enabled = this.conditionCheckBox.Checked;
+            this.expressionEditor.ReparseExpression();
         }
 
         private void selectEventWizardPage_CloseFromBack(object sender, PageEventArgs e)
