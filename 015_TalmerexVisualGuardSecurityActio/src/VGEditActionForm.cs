@@ -1706,6 +1706,9 @@ namespace Talmerex.VisualGuard.Security.Action.Design
             }
 
             form.Dispose();
+            // Mono hands the keyboard back to the owner only through a window manager: without
+            // one, the designer's keys would wait for a click.
+            this.selectEventButton.Focus();
         }
 
         private void VGEditActionForm_Shown(object sender, EventArgs e)
