@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Security.Action;
+using Talmerex.VisualGuard.Security.Action.Design;
+using Talmerex.VisualGuard.Security.Action.Design.Wizard;
+using Talmerex.VisualGuard.Security.Permission;
+using Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader;
+using Xunit;
+
+namespace Program.Tests.Console
+{
+    /// <summary>
+    /// The action designer on a stored set-properties action of the Northwind sample: going Back
+    /// then Next keeps the properties page as it was, and the condition editor reports nothing
+    /// while no condition is used.
+    /// </summary>
+    [Collection("Console windows")]
+    public class ActionDesignerFaultsTests
+    {
+        [Fact]
+        public void BackThenNextKeepsThePropertiesList()
+        {
+            object before = null, after = null;
+            Edit(form =>
+            {
+                ListView list = ConsoleDialogAnswers.Field<ListView>(ConsoleDialogAnswers.Field<Control>(form, "actionControl"), "descriptionListView");
+                before = list.Items[0];
+                Wizard wizard = ConsoleDialogAnswers.Field<Wizard>(form, "wizard");
+                wizard.Back();
+                wizard.Next();
+                after = list.Items[0];
+            });
+            Assert.Same(before, after);
+        }
+
+        [Fact]
+        public void TheConditionIsCheckedOnlyWhenItIsUsed()
+        {
+            int unused = -1, used = -1;
+            Edit(form =>
+            {
+                ConsoleDialogAnswers.Field<Wizard>(form, "wizard").Back();
+                ListView errors = ConsoleDialogAnswers.Field<ListView>(ConsoleDialogAnswers.Field<Control>(form, "expressionEditor"), "errorListView");
+                unused = errors.Items.Count;
+                ConsoleDialogAnswers.Field<CheckBox>(form, "conditionCheckBox").Checked = true;
+                used = errors.Items.Count;
+            });
+            Assert.Equal(0, unused);
+            Assert.Equal(1, used);
+        }
+
+        /// <summary>Opens the designer on a stored action without condition, runs the step on it, then closes it.</summary>
+        private static void Edit(Action<Form> step)
+        {
+            VGNetFrameworkApplicationProcessor processor = new VGNetFrameworkApplicationProcessor(
+                new[] { typeof(VGSetPropertiesActionEditor).Assembly.GetName() }, typeof(VGSecurityAction).Assembly.GetName(),
+                new AssemblyName[0], (int)VGApplicationType.WinForms, new Version(0, 0), new string[0]);
+            processor.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), Guid.NewGuid());
+            VGSecurityAction stored = new VGSecurityAction { TargetType = "Talmerex.VisualGuard.NorthwindSample.MDIForm" };
+            stored.Properties["myCategories.Enabled"] = "False";
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "VGEditActionForm");
+                    if (form != null)
+                    {
+                        timer.Stop();
+                        step(form);
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                processor.EditAction(new SerializationHelper(null).SerializeAction(new VGActionTransport(new VGGrantedAction(stored), null)), "C#");
+            }
+        }
+    }
+}
