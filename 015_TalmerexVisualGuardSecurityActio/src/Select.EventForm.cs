@@ -20,6 +20,11 @@ namespace Talmerex.VisualGuard.Security.Action.Design
         /// </summary>
         private VGGrantedAction action;
         private string error;
+        /// <summary>
+        /// The event chosen on OK, read by the designer once the form is closed: under Mono the
+        /// tree's selection does not outlive its window.
+        /// </summary>
+        private string chosenEventName;
 
         public SelectEventForm()
         {
@@ -263,6 +268,12 @@ namespace Talmerex.VisualGuard.Security.Action.Design
                 this.DialogResult = DialogResult.None;
                 return;
             }
+            this.chosenEventName = this.EventName;
+        }
+
+        internal string ChosenEventName
+        {
+            get { return this.chosenEventName; }
         }
 
         internal string EventName

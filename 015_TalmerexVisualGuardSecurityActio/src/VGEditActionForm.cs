@@ -1700,7 +1700,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design
                 Type targetType = this._action.RuntimeTargetType;
                 // The rebuilt action keeps the resolved target type, because a new instance would
                 // otherwise only know its name. This matters for generated VS990 types.
-                this._action = new VGGrantedAction(this._action.ActionType, this._action.Args, this._action.ConditionExpression, this._action.RuntimeTargetType.AssemblyQualifiedName, form.EventName, string.Empty, string.Empty);
+                this._action = new VGGrantedAction(this._action.ActionType, this._action.Args, this._action.ConditionExpression, this._action.RuntimeTargetType.AssemblyQualifiedName, form.ChosenEventName, string.Empty, string.Empty);
                 this._action.SetTargetType(targetType);
                 this.ReplaceEvent();
             }

@@ -15,8 +15,8 @@ namespace Program.Tests.Console
 {
     /// <summary>
     /// The action designer on a stored set-properties action of the Northwind sample: going Back
-    /// then Next keeps the properties page as it was, and the condition editor reports nothing
-    /// while no condition is used.
+    /// then Next keeps the properties page as it was, the condition editor reports nothing
+    /// while no condition is used, and the event chosen in the Select… window is kept.
     /// </summary>
     [Collection("Console windows")]
     public class ActionDesignerFaultsTests
@@ -51,6 +51,35 @@ namespace Program.Tests.Console
             });
             Assert.Equal(0, unused);
             Assert.Equal(1, used);
+        }
+
+        [Fact]
+        public void TheChosenEventIsKept()
+        {
+            string eventName = null;
+            Edit(form =>
+            {
+                ConsoleDialogAnswers.Field<Wizard>(form, "wizard").Back();
+                using (Timer pick = new Timer { Interval = 200 })
+                {
+                    pick.Tick += (sender, e) =>
+                    {
+                        SelectEventForm select = Application.OpenForms.OfType<SelectEventForm>().FirstOrDefault();
+                        if (select != null)
+                        {
+                            pick.Stop();
+                            ConsoleDialogAnswers.Field<RadioButton>(select, "eventRadioButton").Checked = true;
+                            TreeView tree = ConsoleDialogAnswers.Field<TreeView>(select, "eventTreeView");
+                            tree.SelectedNode = tree.Nodes[0].Nodes.OfType<ReflectionNode>().First(node => node.UndecoratedName == "Shown");
+                            ConsoleDialogAnswers.Field<Button>(select, "okButton").PerformClick();
+                        }
+                    };
+                    pick.Start();
+                    ConsoleDialogAnswers.Field<Button>(form, "selectEventButton").PerformClick();
+                }
+                eventName = ConsoleDialogAnswers.Field<VGGrantedAction>(form, "_action").EventName;
+            });
+            Assert.Equal("Shown", eventName);
         }
 
         /// <summary>Opens the designer on a stored action without condition, runs the step on it, then closes it.</summary>
