@@ -274,6 +274,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design
             this.descriptionListView.UseCompatibleStateImageBehavior = false;
             this.descriptionListView.View = System.Windows.Forms.View.Details;
             this.descriptionListView.SelectedIndexChanged += new System.EventHandler(this.descriptionListView_SelectedIndexChanged);
+            this.descriptionListView.VisibleChanged += new System.EventHandler(this.descriptionListView_VisibleChanged);
             // 
             // propertyNameColumnHeader
             // 

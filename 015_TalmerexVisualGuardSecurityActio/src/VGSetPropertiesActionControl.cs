@@ -1822,6 +1822,20 @@ namespace Talmerex.VisualGuard.Security.Action.Design
             }
         }
 
+        private void descriptionListView_VisibleChanged(object sender, EventArgs e)
+        {
+            // A list filled while its page was hidden (after another event or target) shows
+            // without its header row under Mono until it is laid out again, once it is shown.
+            if (this.descriptionListView.Visible && this.descriptionListView.IsHandleCreated)
+            {
+                this.descriptionListView.BeginInvoke((MethodInvoker)delegate
+                {
+                    this.descriptionListView.BeginUpdate();
+                    this.descriptionListView.EndUpdate();
+                });
+            }
+        }
+
         private void propertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
             this.RedrawPropertyVerb();
