@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Action;
@@ -85,10 +83,7 @@ namespace Program.Tests.Console
         /// <summary>Opens the designer on a stored action without condition, runs the step on it, then closes it.</summary>
         private static void Edit(Action<Form> step)
         {
-            VGNetFrameworkApplicationProcessor processor = new VGNetFrameworkApplicationProcessor(
-                new[] { typeof(VGSetPropertiesActionEditor).Assembly.GetName() }, typeof(VGSecurityAction).Assembly.GetName(),
-                new AssemblyName[0], (int)VGApplicationType.WinForms, new Version(0, 0), new string[0]);
-            processor.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talmerex.VisualGuard.NorthwindSample.exe"), Guid.NewGuid());
+            VGNetFrameworkApplicationProcessor processor = ActionDesignerTests.SampleProcessor();
             VGSecurityAction stored = new VGSecurityAction { TargetType = "Talmerex.VisualGuard.NorthwindSample.MDIForm" };
             stored.Properties["myCategories.Enabled"] = "False";
             using (Timer timer = new Timer { Interval = 200 })

@@ -123,7 +123,7 @@ namespace Program.Tests.Console
         }
 
         /// <summary>The processor of the loader's domain, on the Northwind sample.</summary>
-        private static VGNetFrameworkApplicationProcessor SampleProcessor()
+        internal static VGNetFrameworkApplicationProcessor SampleProcessor()
         {
             VGNetFrameworkApplicationProcessor processor = new VGNetFrameworkApplicationProcessor(
                 new[] { typeof(VGSetPropertiesActionEditor).Assembly.GetName() }, typeof(VGSecurityAction).Assembly.GetName(),
