@@ -314,12 +314,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
                     this.EditAction();
                     break;
                 case CheckActionAction:
-                    // For .NET applications whose assembly could not be loaded (default loader)
-                    // the check stops silently. Definition and PowerBuilder applications reach
+                    // For .NET applications without a loader (an empty path, which GetAssemblyLoader
+                    // reports) or whose assembly could not be loaded (default loader) the check
+                    // stops. Definition and PowerBuilder applications reach
                     // CheckAction, which returns false for them, so no success message appears.
                     if (this.Application.ApplicationType != Security.VGApplicationType.Definition
                         && this.Application.ApplicationType != Security.VGApplicationType.PowerBuilder
-                        && this.Application.GetAssemblyLoader().IsDefault())
+                        && (this.Application.GetAssemblyLoader()?.IsDefault() ?? true))
                     {
                         return;
                     }
@@ -497,8 +498,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
             {
                 VGIApplicationLoader loader = this.Application.GetAssemblyLoader();
 
-                // The default loader means no assembly is available, so editing stops quietly.
-                if (loader.IsDefault())
+                // No loader (an empty path, which GetAssemblyLoader reports) or the default loader
+                // means no assembly is available, so editing stops.
+                if (loader == null || loader.IsDefault())
                 {
                     return;
                 }
@@ -618,7 +620,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
             {
 
                 VGIApplicationLoader loader = this.Application.GetAssemblyLoader();
-                if (loader.IsDefault())
+                if (loader == null || loader.IsDefault())
                 {
                     return;
                 }
@@ -653,7 +655,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
             {
                 VGIApplicationLoader loader = this.Application.GetAssemblyLoader(true);
 
-                if (loader.IsDefault())
+                if (loader == null || loader.IsDefault())
                 {
                     return;
                 }
@@ -688,7 +690,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
             {
 
                 VGIApplicationLoader loader = this.Application.GetAssemblyLoader();
-                if (loader.IsDefault())
+                if (loader == null || loader.IsDefault())
                 {
                     return;
                 }
@@ -737,7 +739,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions
                  && this.Application.ApplicationType != Security.VGApplicationType.PowerBuilder)
             {
                 VGIApplicationLoader loader = this.Application.GetAssemblyLoader(false, false);
-                if (!loader.IsDefault())
+                if (loader != null && !loader.IsDefault())
                 {
                     try
                     {

@@ -3209,13 +3209,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
         public VGIApplicationLoader GetAssemblyLoader(bool silentMode, bool forceToLoad, bool async)
         {
             // NotVerifiable applications have no loader at all, so callers must accept null. An
-            // empty secured path also yields null below.
+            // empty secured path also yields null (below), with a message unless in silent mode.
             if (ApplicationType == VGApplicationType.NotVerifiable)
-            {
-                return null;
-            }
-
-            if (string.IsNullOrEmpty(SecuredAssemblyPath.Path))
             {
                 return null;
             }
@@ -3275,16 +3270,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
                 return assemblyLoader;
             }
 
-            // When the path is empty, the default loader is assigned before loading. The early
-            // return above already covers an empty path, so this is a second guard for the same
-            // state.
+            // Without a path there is nothing to load: the user is told so, unless in silent mode.
             if (SecuredAssemblyPath == null || SecuredAssemblyPath.Path.Length == 0)
             {
                 if (!silentMode)
                 {
                     this.ShowMessage(SR.EmptyAssemblyPath(ApplicationType == VGApplicationType.AspNet ? SR.SecuredApplicationPathPropertyName : SR.SecuredAssemblyPathPropertyName));
                 }
-                assemblyLoader = Repository.AssemblyLoaderManager.GetDefaultAssemblyloader();
+                return null;
             }
 
             // A synchronous load suppresses the next AssemblyLoaded event. OnAssemblyLoaded sees
