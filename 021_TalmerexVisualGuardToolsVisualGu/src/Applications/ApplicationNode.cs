@@ -1726,7 +1726,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
 
             // Actions are not checked while only the default loader is available, because it has
             // no real actions. PowerBuilder applications are checked without a loader.
-            if (ApplicationType != VGApplicationType.PowerBuilder && GetAssemblyLoader(false, true).IsDefault())
+            if (ApplicationType != VGApplicationType.PowerBuilder && (GetAssemblyLoader(false, true)?.IsDefault() ?? true))
                 return;
 
             IDisplayLogService logService = this.ServiceProvider.GetService(typeof(IDisplayLogService)) as IDisplayLogService;

@@ -1488,7 +1488,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
             }
 
             var assemblyLoader = Application.GetAssemblyLoader(false, true);
-            if (assemblyLoader.IsDefault())
+            if (assemblyLoader == null || assemblyLoader.IsDefault())
             {
                 return;
             }
