@@ -223,13 +223,15 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
         private void RedrawMenu()
         {
             // The loop walks backwards because RemoveAt shifts later items. Only items built from
-            // nodes are removed; the designer's fixed items stay.
+            // nodes are removed; the designer's fixed items stay. A removed item is disabled: under
+            // Mono its shortcut key stays in force, on the node it was built for, while it is enabled.
             for (int i = fileToolStripMenuItem.DropDownItems.Count - 1; i >= 0; --i)
             {
                 ToolStripItem item = fileToolStripMenuItem.DropDownItems[i];
                 if (item is NodeToolStripMenuItem || item is NodeToolStripSeparator)
                 {
                     fileToolStripMenuItem.DropDownItems.RemoveAt(i);
+                    item.Enabled = false;
                 }
             }
 
@@ -240,6 +242,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                 if (item is NodeToolStripMenuItem || item is NodeToolStripSeparator)
                 {
                     actionToolStripMenuItem.DropDownItems.RemoveAt(i);
+                    item.Enabled = false;
                 }
             }
 
@@ -249,6 +252,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
                 if (item is NodeToolStripMenuItem || item is NodeToolStripSeparator)
                 {
                     helpToolStripMenuItem.DropDownItems.RemoveAt(i);
+                    item.Enabled = false;
                 }
             }
 
