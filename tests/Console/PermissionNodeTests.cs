@@ -80,7 +80,10 @@ namespace Program.Tests.Console
                     Assert.Equal("The sales orders cannot be changed", (string)stored["Description"]);
                     Assert.Contains(permission.Id.ToString(), Read(scene, "roles.json").ToString());
 
-                    permission.MenuAction(Node.RemoveNodeAction);
+                    using (new ConsoleDialogAnswers(form => DialogResult.OK))
+                    {
+                        permission.MenuAction(Node.RemoveNodeAction);
+                    }
                     Assert.DoesNotContain(permission.Id.ToString(), Read(scene, "permissions.json").ToString());
                     Assert.DoesNotContain(permission.Id.ToString(), Read(scene, "roles.json").ToString());
                 }

@@ -647,7 +647,7 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
         }
 
         /// <summary>
-        /// Asks for confirmation when the node wants it, then removes the node, saving the change.
+        /// Removes the node the way its command "Remove" does, without asking.
         /// </summary>
         public virtual void Remove()
         {
@@ -655,19 +655,16 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             {
                 return;
             }
-            if (this.RemoveConfirmation && !AskRemoveConfirmation())
-            {
-                return;
-            }
-            RemoveNode(true, true);
+            RemoveFromMenuAction();
         }
 
         /// <summary>
-        /// The command "Remove" of the context menu.
+        /// The command "Remove" of the context menu, once the user confirmed: removes the node,
+        /// saving the change.
         /// </summary>
         public virtual void RemoveFromMenuAction()
         {
-            Remove();
+            RemoveNode(true, true);
         }
 
         /// <summary>
@@ -1353,7 +1350,10 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
                     }
                     break;
                 case RemoveNodeAction:
-                    RemoveFromMenuAction();
+                    if (this.IsDeletable && (!this.RemoveConfirmation || AskRemoveConfirmation()))
+                    {
+                        RemoveFromMenuAction();
+                    }
                     break;
                 case GenerateDocAction:
                     IGenerateReportService reportService = GetService<IGenerateReportService>();
