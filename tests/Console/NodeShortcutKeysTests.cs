@@ -33,7 +33,10 @@ namespace Program.Tests.Console
                     tree.SelectedNode = PermissionNodeTests.Find<PermissionNode>(scene.Repository, "Run a script");
 
                     Message key = Message.Create(tree.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero);
-                    tree.PreProcessMessage(ref key);
+                    using (new ConsoleDialogAnswers(question => DialogResult.OK))
+                    {
+                        tree.PreProcessMessage(ref key);
+                    }
 
                     string[] permissions = JArray.Parse(File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", "permissions.json"))).Select(p => (string)p["Name"]).ToArray();
                     Assert.DoesNotContain("Run a script", permissions);
