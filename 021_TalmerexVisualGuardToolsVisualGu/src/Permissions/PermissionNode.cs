@@ -1915,7 +1915,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
             if (this.Application.ApplicationType != VGApplicationType.PBApp)
             {
                 // An application without a loader (no secured assembly) duplicates all the same.
-                var assemblyLoader = this.Application.GetAssemblyLoader(false, true);
+                var assemblyLoader = this.Application.GetAssemblyLoader(true, true);
                 if (assemblyLoader is not null && assemblyLoader.IsDefault())
                 {
                     return;
