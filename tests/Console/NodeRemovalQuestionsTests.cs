@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
@@ -84,6 +85,8 @@ namespace Program.Tests.Console
                     Assert.Equal(1, Remove(role, DialogResult.OK));
                     Assert.DoesNotContain(id, Stored(scene));
                     Assert.True(role.IsDisposed);
+                    string log = File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", "log.jsonl"));
+                    Assert.Single(Regex.Matches(log, "Role deleted[^\\n]*Auditor").Cast<Match>());
                 }
                 finally
                 {

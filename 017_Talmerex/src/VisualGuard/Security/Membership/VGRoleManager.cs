@@ -284,7 +284,11 @@ namespace Talmerex.VisualGuard.Security.Membership
 
         public void DeleteRole(VGRole role)
         {
-            Storage.Roles.RemoveAll(r => r.RepositoryId == role.RepositoryId);
+            // A role already deleted is neither saved nor logged again.
+            if (Storage.Roles.RemoveAll(r => r.RepositoryId == role.RepositoryId) == 0)
+            {
+                return;
+            }
             foreach (VGGroup group in Storage.Groups)
             {
                 group.RoleIds.Remove(role.RepositoryId);
