@@ -71,6 +71,10 @@ namespace Program.Tests.Console
             ConsoleNodeCaches.ForgetEarlierScenes(this);
             Node.CommonServiceProvider = previousProvider;
             VGApplicationStorage.FileName = previousStorage;
+            // The console publishes its runtime to the whole process: the tests after it use the
+            // default runtime again.
+            typeof(RepositoryNode).Assembly.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.VGConsoleRuntimeProvider")
+                .GetProperty("CurrentRuntime").SetValue(null, null);
             try
             {
                 Directory.Delete(Folder, true);
