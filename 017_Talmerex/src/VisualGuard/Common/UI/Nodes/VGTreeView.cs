@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Talmerex.VisualGuard.Common.UI.Nodes
@@ -209,6 +210,17 @@ namespace Talmerex.VisualGuard.Common.UI.Nodes
             if (treeNode == null || treeNode.IsDisposed || treeNode.DoNotRefreshUI || !treeNode.Node.IsRenamable)
             {
                 e.CancelEdit = true;
+            }
+            else
+            {
+                // The edit is on the node's name, not on the display name the tree shows (a
+                // permission adds its arguments). Under Mono the label editor is a child text box
+                // that already holds the tree's text.
+                foreach (TextBox editor in this.Controls.OfType<TextBox>().Where(t => t.Visible))
+                {
+                    editor.Text = treeNode.Node.Name;
+                    editor.SelectAll();
+                }
             }
             base.OnBeforeLabelEdit(e);
         }
