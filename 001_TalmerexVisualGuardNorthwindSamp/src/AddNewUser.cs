@@ -49,7 +49,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 		/// </summary>
 		public AddNewUser(VGMembershipUser user)
 		{
-			// This constructor fills only the e-mail and question from an existing user. The role
+			// This constructor fills only the username, e-mail and question from an existing user. The role
 			// list and roleIds stay empty, and the username box is read-only.
 			if (user == null) {
 				throw new ArgumentNullException("user");
@@ -57,6 +57,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			InitializeComponent();
 			this._User = user;
 			usernameTextBox.ReadOnly = true;
+			usernameTextBox.Text = user.UserName;
 			emailTextBox.Text = user.Email;
 			questionTextBox.Text = user.PasswordQuestion;
 		}
