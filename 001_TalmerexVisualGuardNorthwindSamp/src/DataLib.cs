@@ -217,9 +217,14 @@ namespace Talmerex.VisualGuard.NorthwindSample {
                     d = new System.Data.SqlClient.SqlDataAdapter(strSQL, ConnectionString);
                 }
                 d.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-                // strDatasetName is not used. Fill adds its default table names to callerDataset,
-                // and this method returns true whenever Fill does not throw.
-                d.Fill(callerDataset);
+                // Fill adds the rows to the table named strDatasetName in callerDataset (or its
+                // default table names when no name is given), and this method returns true
+                // whenever Fill does not throw.
+                if (string.IsNullOrEmpty(strDatasetName)) {
+                    d.Fill(callerDataset);
+                } else {
+                    ((System.Data.Common.DbDataAdapter)d).Fill(callerDataset, strDatasetName);
+                }
                 return true;
             } catch (Exception e) {
                 throw new Exception("DataLib::FillDataSet --> " + e.Message, e);
@@ -257,10 +262,7 @@ namespace Talmerex.VisualGuard.NorthwindSample {
 
                 System.Data.IDbCommand objcmd = _mainConnection.CreateCommand();
                 objcmd.CommandText = strSQL;
-                // The command is executed once here before it is returned, so any statement runs
-                // one time even if the caller executes it again.
-                objcmd.ExecuteNonQuery();
-
+                // The command is returned without being executed here.
                 return objcmd;
             } catch (Exception e) {
                 throw new Exception("DataLib::GetSQLCommand --> " + e.Message, e);
