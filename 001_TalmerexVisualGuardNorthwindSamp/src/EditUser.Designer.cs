@@ -111,7 +111,8 @@ namespace Talmerex.VisualGuard.NorthwindSample
                     result = false;
                     return result;
                 }
-                if (string.CompareOrdinal(this.emailTextBox.Text.Trim(), this._User.Email)!= 0 && string.CompareOrdinal(Talmerex.VisualGuard.Security.Membership.VGMembership.GetUserNameByEmail(this.emailTextBox.Text.Trim()), this._User.UserName)!= 0)
+                string existingUserName = string.CompareOrdinal(this.emailTextBox.Text.Trim(), this._User.Email)!= 0 ? Talmerex.VisualGuard.Security.Membership.VGMembership.GetUserNameByEmail(this.emailTextBox.Text.Trim()) : null;
+                if (string.IsNullOrEmpty(existingUserName)==false && string.CompareOrdinal(existingUserName, this._User.UserName)!= 0)
                 {
                     this.errorProvider.SetError(this.emailTextBox, "the e-mail address must be unique in the repository");
                     result = false;
