@@ -407,6 +407,10 @@ namespace Talmerex.VisualGuard.NorthwindSample
                     }
                 }
             }
+            else
+            {
+                employee.Delete();
+            }
             return;
         }
 
