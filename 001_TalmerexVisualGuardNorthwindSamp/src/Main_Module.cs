@@ -76,7 +76,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
                 case "decimal":
                 {
                     Binding binding7 = new Binding("Text", RuntimeHelpers.GetObjectValue(thisDataSource), strFieldName);
-                    binding7.Format += StringToDouble;
+                    binding7.Parse += StringToDouble;
                     thisControl.DataBindings.Add(binding7);
                     break;
                 }
@@ -183,7 +183,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 
         public static long ShowCurrentRecordNumber(DataTable thisDataset, Form thisForm)
         {
-            return Conversions.ToLong("Record " + Conversions.ToString(checked(thisForm.BindingContext[thisDataset].Position + 1)) + " of " + Conversions.ToString(thisDataset.Rows.Count));
+            return checked(thisForm.BindingContext[thisDataset].Position + 1);
         }
 
         /// <summary>
