@@ -432,7 +432,10 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			{
 				// The grid's currency manager for its own source and member gives the row under
 				// the cursor. With no rows loaded there is no current item to read.
-				DataRow row = ((DataRowView)dgList.BindingContext[RuntimeHelpers.GetObjectValue(dgList.DataSource), dgList.DataMember].Current).Row;
+				BindingManagerBase manager = dgList.BindingContext[RuntimeHelpers.GetObjectValue(dgList.DataSource), dgList.DataMember];
+				if (manager.Count == 0 || manager.Position < 0)
+					return null;
+				DataRow row = ((DataRowView)manager.Current).Row;
 
 				if (row == null)
 					return null;
