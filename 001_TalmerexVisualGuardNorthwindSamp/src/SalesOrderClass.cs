@@ -119,9 +119,10 @@ namespace Talmerex.VisualGuard.NorthwindSample
             row.RequiredDate = DateTime.Now;
             row.ShippedDate = DateTime.Now;
             row.ShipVia = 0;
-            // The row is added to the shared Orders table but never assigned to m_row, so OrderID
-            // and the other properties on the returned object read a null row.
+            // The row is added to the shared Orders table and assigned to m_row, so OrderID
+            // and the other properties on the returned object read this row.
             NorthwindData.GetNorthwindData().Orders.AddOrdersRow(row);
+            m_row = row;
         }
 
         /// <summary>
