@@ -323,6 +323,8 @@ namespace Talmerex.VisualGuard.NorthwindSample
 
         private void cmdDelete_Click(object sender, EventArgs e)
         {
+            if (dgList.BindingContext[dgList.DataSource, dgList.DataMember].Count == 0)
+                return;
             ((DataRowView)dgList.BindingContext[dgList.DataSource, dgList.DataMember].Current).Row.Delete();
         }
 
