@@ -30,7 +30,7 @@ public class PasswordRecovery : System.Web.UI.Page
 
         // If no SMTP host is configured, recovery is cancelled before any user lookup, because no
         // mail could be sent.
-        if (client.Host.Trim().Length == 0)
+        if (string.IsNullOrEmpty(client.Host) || client.Host.Trim().Length == 0)
         {
             PasswordRecovery1.UserNameInstructionText = "Invalid SMTP settings in Web.Config file. You have to specify information about your SMTP server in the section \"mailSettings\"";
             e.Cancel = true;
