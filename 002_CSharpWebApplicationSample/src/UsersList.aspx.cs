@@ -257,6 +257,8 @@ public partial class UsersList : System.Web.UI.Page
 
             foreach (ListItem item in RolesGranted.Items)
             {
+                if (item.Value == "NULL")
+                    continue;
                 RolesAvailableID.Add(new System.Guid(item.Value));
             }
 
