@@ -75,8 +75,13 @@ public class OrdersList : System.Web.UI.Page
     /// </summary>
     protected void OrdersDataList_RowUpdated(object sender, GridViewUpdatedEventArgs e)
     {
+        if (e.Exception != null)
+        {
+            this.LabelConnection.Visible = true;
+            this.LabelConnection.Text = string.Format("An error occurs when calling the WebService: {0}", e.Exception.GetBaseException().Message);
+        }
         e.ExceptionHandled = true;
-        e.KeepInEditMode = false;     
+        e.KeepInEditMode = e.Exception != null;     
     }
 
     protected void OrdersDataList_RowDeleted(object sender, GridViewDeletedEventArgs e)
