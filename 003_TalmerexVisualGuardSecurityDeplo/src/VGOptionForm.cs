@@ -311,6 +311,7 @@ namespace Talmerex.VisualGuard.Security.Deployment
 						// repository settings stay, and the form stays open.
 						pathTextBox.Text = string.Empty;
 						pathTextBox.Focus();
+						this.DialogResult = DialogResult.None;
 					}
 					else
 					{
@@ -323,7 +324,9 @@ namespace Talmerex.VisualGuard.Security.Deployment
 				catch (Exception ex)
 				{
 					// Errors from login and import are traced and shown here; the wait cursor is
-					// not reset in this path, and DialogResult keeps the OK value from the button.
+					// reset in this path, and the dialog stays open.
+					this.UseWaitCursor = false;
+					this.DialogResult = DialogResult.None;
 					Common.VGTrace.TraceException(ex);
 					MessageBox.Show(ex.Message);
 					return;
