@@ -35,7 +35,7 @@ namespace Talmerex.VisualGuard.Security.Angular
                 {
                     if (context.Request.Path.Value.StartsWith(API_URL, StringComparison.OrdinalIgnoreCase))
                     {
-                        if (HasAnonymousRequestHeader(context))
+                        if (HasAnonymousRequestHeader(context) && !IsTestAPI(context))
                         {
                             VGTrace.WriteVerbose("VGAnonymous > OnAuthorization HasAnonymousRequestHeader() found true.");
                             return;
@@ -79,8 +79,8 @@ namespace Talmerex.VisualGuard.Security.Angular
                 return false;
             }
 
-            if (!context.Request.Path.Value.EndsWith(TestAPI_URL, StringComparison.OrdinalIgnoreCase) &&
-                !context.Request.Path.Value.EndsWith(TestAPI_URL2, StringComparison.OrdinalIgnoreCase))
+            if (!context.Request.Path.Value.TrimEnd('/').EndsWith(TestAPI_URL, StringComparison.OrdinalIgnoreCase) &&
+                !context.Request.Path.Value.TrimEnd('/').EndsWith(TestAPI_URL2, StringComparison.OrdinalIgnoreCase))
             {
                 return false;
             }
