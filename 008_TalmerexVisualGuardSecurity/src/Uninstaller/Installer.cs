@@ -344,9 +344,9 @@ namespace Talmerex.VisualGuard.Security.Uninstaller
                 try
                 {
                     // IIS
-                    KillProcess("WebDev.WebServer.EXE", VGFileSystem.ProgramDataSamplePath);
+                    KillProcess("WebDev.WebServer40", VGFileSystem.ProgramDataSamplePath);
                     // Custom WebService
-                    KillProcess("Sample.CSharpWebService.exe", VGFileSystem.ProgramDataSamplePath);
+                    KillProcess("Sample.CSharpWebService", VGFileSystem.ProgramDataSamplePath);
                 }
                 catch (Exception ex)
                 {
