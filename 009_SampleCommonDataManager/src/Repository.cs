@@ -101,8 +101,12 @@ namespace Sample.Common.DataManager
         // Add a new item ot the end of the list
         public void Create(T newItem)
         {
-            // Not overridden by the subclasses, so it assumes _items was already loaded by an
-            // earlier call.
+            // Not overridden by the subclasses, so it loads _items through GetAll when no
+            // earlier call has done so.
+            if (_items == null)
+            {
+                _items = GetAll() ?? new List<T>();
+            }
             _items.Add(newItem);
         }
     }
