@@ -193,7 +193,7 @@ namespace CSharpWPFSample.ViewModels
                 // A primary key on OrderID is needed for Rows.Find in DeleteOrder. The setter
                 // dereferences value, so assigning the null returned after a load error throws
                 // here.
-                if (!(salesOrdersTable.PrimaryKey.Count() > 0))
+                if (!(salesOrdersTable.PrimaryKey.Count() > 0) && salesOrdersTable.Columns.Contains("OrderID"))
                 {
                     salesOrdersTable.PrimaryKey = new DataColumn[] { salesOrdersTable.Columns["OrderID"] };
                 }
@@ -370,13 +370,15 @@ namespace CSharpWPFSample.ViewModels
                 {
                     using (new WaitCursor())
                     {
-                        // Because SalesOrdersTable reloads on each read, the row is found and
-                        // removed in separate fresh tables. The removal is local only and is never
+                        // The row is found and removed in the cached table last returned by
+                        // SalesOrdersTable. The removal is local only and is never
                         // sent to the service.
-                        DataRow row = SalesOrdersTable.Rows.Find(Convert.ToInt32(((DataRowView)SelectedOrder)["OrderID"]));
+                        DataTable table = salesOrdersTable;
+                        int orderId = Convert.ToInt32(((DataRowView)SelectedOrder)["OrderID"]);
+                        DataRow row = table == null ? null : table.Rows.Cast<DataRow>().FirstOrDefault(r => Convert.ToInt32(r["OrderID"]) == orderId);
                         if (row != null)
                         {
-                            SalesOrdersTable.Rows.Remove(row);
+                            table.Rows.Remove(row);
                         }
                     }
                 }
