@@ -164,7 +164,7 @@ namespace CSharpWPFSample.ViewModels
 
         public DateTime ShippedDate
         {
-            get { return Convert.ToDateTime(OrderRow["ShippedDate"]); }
+            get { return OrderRow["ShippedDate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(OrderRow["ShippedDate"]); }
             set
             {
                 OrderRow["ShippedDate"] = value;
