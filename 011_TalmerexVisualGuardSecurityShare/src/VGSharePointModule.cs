@@ -24,6 +24,7 @@ namespace Talmerex.VisualGuard.Security.SharePoint
 
         private static VGSecurityRuntime __runtime;
         private static object syncRoot = new object();
+        private static int __instanceCount;
 
         /// <summary>
         /// Register the VGSecurityModule to the Context HttpApplication
@@ -33,6 +34,11 @@ namespace Talmerex.VisualGuard.Security.SharePoint
         public void Init(HttpApplication context)
         {
             VGHttpModule.AttachTraceListener();
+
+            lock (syncRoot)
+            {
+                __instanceCount++;
+            }
 
             context.AuthenticateRequest += context_AuthenticateRequest;
             context.AuthorizeRequest += context_AuthorizeRequest;
@@ -643,9 +649,13 @@ namespace Talmerex.VisualGuard.Security.SharePoint
         /// </summary>
         public void Dispose()
         {
-            if (__runtime != null)
+            lock (syncRoot)
             {
-                __runtime = null;
+                __instanceCount--;
+                if (__instanceCount <= 0 && __runtime != null)
+                {
+                    __runtime = null;
+                }
             }
         }
 
