@@ -50,7 +50,7 @@ namespace Talmerex.VisualGuard.Security.WPF.MFA
             if (String.IsNullOrEmpty(address)) return;
             if (address.Equals("about:blank")) return;
             if (!address.StartsWith("http://") && !address.StartsWith("https://"))
-                address = "http://" + address;
+                address = "https://" + address;
             // Bad addresses and other errors from setting Source are traced, not rethrown, so the
             // dialog still opens.
             try
