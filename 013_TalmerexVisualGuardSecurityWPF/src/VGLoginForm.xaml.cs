@@ -122,6 +122,15 @@ namespace Talmerex.VisualGuard.Security.WPF
             // The window is shown without an icon.
             Talmerex.VisualGuard.Security.WPF.UIHelper.IconHelper.RemoveIcon(this);
         }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            runtime.UnableToSaveOffline -= new VGUnableToSaveOffline(runtime_UnableToSaveOffline);
+            runtime.PermissionsLoading -= new VGPermissionsLoadingEventHandler(runtime_PermissionsLoading);
+            runtime.GroupsLoading -= new VGGroupsLoadingEventHandler(runtime_GroupsLoading);
+            runtime.VGAuthenticationResponse -= new VGAuthenticationResponseEventHandler(runtime_VGAuthenticationResponse);
+            base.OnClosed(e);
+        }
         #endregion "Override Methods"
 
         #region "New Event Handler"
@@ -173,11 +182,19 @@ namespace Talmerex.VisualGuard.Security.WPF
                     {
                         case VGAuthenticationMode.Federation:
                             result = AuthenticateFederatedUser();
-                            break;
+                            if (result)
+                            {
+                                this.DialogResult = true;
+                            }
+                            return;
 
                         case VGAuthenticationMode.Custom:
                             result = AuthenticateCustomUser();
-                            break;
+                            if (result)
+                            {
+                                this.DialogResult = true;
+                            }
+                            return;
                         case VGAuthenticationMode.Other:
                             if (string.IsNullOrEmpty(this.txtUserName.Text.Trim()))
                             {
@@ -832,7 +849,7 @@ namespace Talmerex.VisualGuard.Security.WPF
                                 return;
                             }
                         }
-                        else
+                        else if (args.Roles.Length == 1)
                         {
                             // With exactly one role there is nothing to choose; that role is
                             // granted without a dialog.
@@ -1410,8 +1427,8 @@ namespace Talmerex.VisualGuard.Security.WPF
                     if (changePasswordResult != null && (bool)changePasswordResult)
                     {
                         this.Password = string.Empty;
-                        // Both outcomes set ValidUser. The runtime then continues from that status
-                        // instead of the original password-change flags.
+                        // A successful change sets ValidUser. The runtime then continues from that
+                        // status instead of the original password-change flags.
                         args.AuthenticationResponse.Status = VGAuthenticationStatus.ValidUser;
                         return;
                     }
@@ -1419,7 +1436,7 @@ namespace Talmerex.VisualGuard.Security.WPF
                     {
                         strMessage = SR.YouMustChangePassword;
                         MessageBox.Show(this, strMessage, this.Title);
-                        args.AuthenticationResponse.Status = VGAuthenticationStatus.ValidUser;
+                        args.AuthenticationResponse.Status = VGAuthenticationStatus.AccesDenied | VGAuthenticationStatus.ValidUser;
                     }
                 }
             }
@@ -1847,7 +1864,7 @@ namespace Talmerex.VisualGuard.Security.WPF
                 }
                 else if (cboAuthenticationType.Items.Contains(SR.WindowsAuthentication) || cboAuthenticationType.Items.Contains(SR.WindowsAuthenticationByCredential))
                 {
-                    this.SelectedAuthenticationMode = VGAuthenticationMode.WindowsGiven;
+                    this.SelectedAuthenticationMode = cboAuthenticationType.Items.Contains(SR.WindowsAuthentication) ? VGAuthenticationMode.WindowsGiven : VGAuthenticationMode.UserCredential;
                 }
                 else if (cboAuthenticationType.Items.Contains(SR.PasswordlessAuthentication))
                 {
