@@ -579,7 +579,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 
                         // A failed lookup leaves tempType null, and GetTargetType then throws. The
                         // catch below turns this into the error shown when the form first appears.
-                        VGActionTransferTypeDetails tempType = _provider.GetTypes(this.showAllCheckBox.Checked).Find(x => x.TypeFullName.Equals(this._action.TargetTypeName, System.StringComparison.InvariantCultureIgnoreCase));
+                        VGActionTransferTypeDetails tempType = _provider.GetTypes(!this.showAllCheckBox.Checked).Find(x => x.TypeFullName.Equals(this._action.TargetTypeName, System.StringComparison.InvariantCultureIgnoreCase));
                         targetType = this.GetTargetType(tempType);
 
                     }
