@@ -813,7 +813,7 @@ namespace Talmerex.VisualGuard.Security.Action.Design
 				return null;
 			}
 
-			if (node.Parent.NextNode != null && (node.Parent is PropertyNode))
+			if (node.Parent.NextNode != null && (node.Parent.NextNode is PropertyNode))
 			{
 				return (PropertyNode)node.Parent.NextNode;
 			}
