@@ -29,21 +29,21 @@ namespace CSharpMVCRazorApplicationSample.Controllers
             }
             string userName = Session["UserName"].ToString();
 
-            VGSecurityManager.PermissionsLoading += new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
+            VGSecurityManager.Runtime.PermissionsLoading += new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
             VGAuthorizationState state = VGSecurityManager.LoadSecurity(userName, VGAuthenticationMode.Domain, true);
-            VGSecurityManager.PermissionsLoading -= new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
+            VGSecurityManager.Runtime.PermissionsLoading -= new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
 
             if (state.IsFailed)
             {
                 Session["IsRoleSelected"] = false;
                 VGFormsAuthentication.SignOut();
-                RedirectToAction("LogOn", "Account");
+                Response.Redirect(Url.Action("LogOn", "Account"), false);
                 return;
             }
             Session["IsRoleSelected"] = false;
             VGFormsAuthentication.SignIn();
 
-            RedirectToAction("Index", "Home");
+            Response.Redirect(Url.Action("Index", "Home"), false);
         }
 
         // POST: /Account/LogOn
@@ -55,11 +55,16 @@ namespace CSharpMVCRazorApplicationSample.Controllers
             {
                 string selectedRoleIdToBeGrant = collection["lstRolesToGranted"];
                 Login(selectedRoleIdToBeGrant);
+                return new EmptyResult();
             }
             ViewBag.IsRoleSelection = false;
             string userName = model.UserName;
             string password = model.Password;
 
+            if (!ModelState.IsValid)
+            {
+                return View(model);
+            }
             if (ModelState.IsValid)
             {
                 VGAuthenticationState state = VGSecurityManager.Authenticate(userName, password, VGAuthenticationMode.Domain);
