@@ -109,6 +109,12 @@ namespace CSharpMVCRazorApplicationSample.Controllers
 
         public ActionResult Edit(string id)
         {
+            if (!string.IsNullOrEmpty(errorMessage))
+            {
+                ModelState.AddModelError(string.Empty, errorMessage);
+                errorMessage = string.Empty;
+            }
+
             VGMembershipUser user = VGSecurityManager.Runtime.Membership.GetUserById(id);
 
             UserModel model = new UserModel
@@ -230,6 +236,10 @@ namespace CSharpMVCRazorApplicationSample.Controllers
 
                 foreach (VGRole rl in (List<VGRole>)rolesNotToGet)
                 {
+                    if (rl.IsMembershipManagerRole)
+                    {
+                        continue;
+                    }
                     if (rl.IsSharedRole)
                     {
                         VGSecurityManager.Runtime.Roles.RemoveUserFromRole(user, rl);
@@ -261,9 +271,10 @@ namespace CSharpMVCRazorApplicationSample.Controllers
 
                 return RedirectToAction("Index");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return View();
+                errorMessage = ex.Message;
+                return RedirectToAction("Edit", new { id = collection["hdnUserName"] });
             }
         }
 
