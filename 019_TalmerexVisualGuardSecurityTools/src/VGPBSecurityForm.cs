@@ -331,11 +331,11 @@ namespace Talmerex.VisualGuard.Security.Tools.PBSecurityEditor
 
         public VGPBGrantedAction GetEditorInfo()
         {
-            // Only a message is shown when there is no action. The lines that follow still read
-            // its members.
+            // When there is no action, a message is shown and null is returned.
             if (_action == null)
             {
                 MessageBox.Show(SR.NullAction);
+                return null;
             }
             // The target in the display name is cut to 20 characters. Example: CallingObj
             // "w_main", Action "hide" and a 25-character target give "w_main.hide(" followed by
