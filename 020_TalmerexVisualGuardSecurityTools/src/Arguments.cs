@@ -24,7 +24,7 @@ namespace Talmerex.VisualGuard.Security.Tools.PBEditorCaller
 
             foreach( string Txt in Args )
             {
-                Parts = Spliter.Split(Txt,3) ;
+                Parts = ( Txt.StartsWith("-") || Txt.StartsWith("/") ) ? Spliter.Split(Txt,3) : new string[] { Txt } ;
                 
                 switch( Parts.Length )
                 {
