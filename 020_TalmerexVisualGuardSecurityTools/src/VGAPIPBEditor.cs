@@ -132,6 +132,7 @@ namespace Talmerex.VisualGuard.Security.Tools.PBEditorCaller
                 if (_action.ActionType == "event")
                 {
                     _action.EventToExecute = strAction[(int)VGPBActionInfo.EventToExecute];
+                    _action.Action = strAction[(int)VGPBActionInfo.EventToExecute];
                 }
                 else
                 {
