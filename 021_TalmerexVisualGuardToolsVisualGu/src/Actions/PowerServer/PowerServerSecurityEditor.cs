@@ -440,9 +440,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer
                 var rowObject = this.grdviewPowerServerSecurity.GetRow(row) as IVGPowerServerCRUDItemUI;
                 if(rowObject != null && rowObject.ItemType == VGPowerServerCRUDItemType.Table)
                 {
-                    // A table counts as configured if any one of its five rights is set. Each name
-                    // is added once.
-                    if (rowObject.CanCreate || rowObject.CanDelete || rowObject.CanExecute || rowObject.CanRead || rowObject.CanUpdate)
+                    // A table counts as configured if the right in the given column is set. Each
+                    // name is added once.
+                    if (Convert.ToBoolean(this.grdviewPowerServerSecurity.GetRowCellValue(row, column)))
                     {
                         //add it to the list
                         if (!tables.Contains(rowObject.Name))
@@ -530,7 +530,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer
 
             // The leading spaces leave room for the type image, which is drawn at x = 40 after the
             // text.
-            info.GroupText = string.Format("           {0}", rowData.ItemType.ToString());
+            info.GroupText = string.Format("           {0}", rowData?.ItemType.ToString());
             var gridGroupPainter = e.Painter as GridGroupRowPainter;
             // Background, button and text are painted first so the image drawn afterwards lies on
             // top of them.
@@ -539,7 +539,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer
             gridGroupPainter.ElementsPainter.GroupRow.DrawObject(e.Info);
 
             // Image still needs to get painted we are still using GDI+
-            e.Graphics.DrawImage(image, new Point(40, info.ButtonBounds.Y));
+            if (image != null)
+            {
+                e.Graphics.DrawImage(image, new Point(40, info.ButtonBounds.Y));
+            }
 
 
             e.Handled = true;
@@ -550,7 +553,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer
         /// For example, if table T maps to component C with a CRUD item that holds the short name
         /// of CanRead, checking Read on T records T as a source of C's read right and checks Read
         /// on C. Unchecking it removes T as a source and clears Read on C, unless another table
-        /// with any right set still grants read to C.
+        /// with Read set still grants read to C.
         /// </summary>
         private void grdviewPowerServerSecurity_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
@@ -584,7 +587,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer
             }
 
             string fieldValue = e.Column.FieldName;
-            // Lists the names of table rows that currently have at least one right set, after this
+            // Lists the names of table rows that currently have this column's right set, after this
             // change has been applied to the row.
             List<string> tablesConfigured = GetSelectedTables(fieldValue);
 
@@ -611,9 +614,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Actions.PowerServer
                             baseCRUD.RemoveItem(fieldValue, mappingResult.Name);
                         }
 
-                        // The current table is skipped explicitly because it stays in the list
-                        // while it keeps any other right set. Any other table whose mapping gives
-                        // this component the same short right keeps the right on.
+                        // The current table is skipped explicitly. Any other table whose mapping
+                        // gives this component the same short right keeps the right on.
                         foreach(var tableConfigured in tablesConfigured)
                         {
                             if (tableConfigured.Equals(mappingResult.Name))
