@@ -232,7 +232,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Adfs
                         strRelayingPartyURL = ResolveHostName(strDecomposeAdress[0]);
 
                         //Add relaying party
-                        strRelayingPartyURL = strRelayingPartyURL + "/" + strDecomposeAdress[1];
+                        strRelayingPartyURL = strRelayingPartyURL + "/" + string.Join("/", strDecomposeAdress, 1, strDecomposeAdress.Length - 1);
                         this.txtRelayingPartyURL.Text = strRelayingPartyURL;
                     }
                 }
