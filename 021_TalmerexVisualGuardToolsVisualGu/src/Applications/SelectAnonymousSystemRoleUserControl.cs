@@ -70,7 +70,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
 		void _allowAnonymousConsoleRole_CheckedChanged(object sender, EventArgs e)
 		{
 			_rolesListView.Enabled = _allowAnonymousConsoleRole.Checked;
-			if (_allowAnonymousConsoleRole.Checked)
+			if (_allowAnonymousConsoleRole.Checked && _rolesListView.SelectedItems.Count == 0 && _rolesListView.Items.Count > 0)
 				_rolesListView.Items[0].Selected = true;
 		}
 
