@@ -339,7 +339,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
 			// folderBrowserDialog
 			// 
 			resources.ApplyResources(this.folderBrowserDialog, "folderBrowserDialog");
-			this.folderBrowserDialog.RootFolder = System.Environment.SpecialFolder.Personal;
+			this.folderBrowserDialog.RootFolder = System.Environment.SpecialFolder.MyComputer;
 			this.folderBrowserDialog.ShowNewFolderButton = false;
 			// 
 			// addFolderButton
