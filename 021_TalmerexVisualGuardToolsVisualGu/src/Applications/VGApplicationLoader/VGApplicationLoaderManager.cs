@@ -29,6 +29,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicati
                     // other-assemblies paths, and skips loaders that are already disposed.
                     if (loader.ApplicationType == applicationNode.ApplicationType && string.Compare(loader.SecuredApplicationFilePath, applicationNode.SecuredAssemblyPath.Path, StringComparison.InvariantCultureIgnoreCase) == 0 && string.Compare(loader.OtherFilesPath, applicationNode.OtherAssemblies.Paths, StringComparison.InvariantCultureIgnoreCase) == 0 && !loader.IsDisposed)
                     {
+                        AddReference(applicationNode);
                         return loader;
                     }
                 }
@@ -144,6 +145,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicati
                 _referencedBy.Remove(app);
             }
 
+            if (_referencedBy.Exists(x => x.ApplicationType == assemblyLoader.ApplicationType && string.Compare(assemblyLoader.SecuredApplicationFilePath, x.SecuredAssemblyPath.Path, StringComparison.InvariantCultureIgnoreCase) == 0 && string.Compare(assemblyLoader.OtherFilesPath, x.OtherAssemblies.Paths, StringComparison.InvariantCultureIgnoreCase) == 0))
+            {
+                return;
+            }
+
             assemblyLoader.Dispose();
         }
 
@@ -153,7 +159,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicati
         /// </summary>
         public void Dispose()
         {
-            foreach (VGIApplicationLoader assemblyLoader in _lstAssemblyLoaders)
+            foreach (VGIApplicationLoader assemblyLoader in _lstAssemblyLoaders.ToArray())
             {
                 if (!assemblyLoader.IsDisposed)
                 {
@@ -169,8 +175,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicati
                         }
                     }
 
-                    // Disposing raises NewLoader_Disposed, which removes the loader from the list
-                    // while this foreach iterates over it.
+                    // Disposing raises NewLoader_Disposed, which removes the loader from the list;
+                    // this foreach iterates over a copy of it.
                     assemblyLoader.Dispose();
                 }
             }
