@@ -117,7 +117,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGRuntimeIn
                 return false;
             }
 
-            System.Version runtimeVersion;
+            System.Version runtimeVersion, runtimeFileVersion;
 
             // The runtime is inspected through a provider for .NET Core instead of loading it into
             // the console's own domain.
@@ -128,9 +128,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGRuntimeIn
 
                 try
                 {
-                    // The returned version is discarded; the call only proves that the assembly
-                    // can be read.
-                    provider.RuntimeInformationProvider.GetFileVersion(assemblyName);
+                    // The returned version is kept for comparison with minimumRuntimeSupported.
+                    runtimeFileVersion = provider.RuntimeInformationProvider.GetFileVersion(assemblyName);
                 }
                 catch (System.Exception e)
                 {
@@ -170,7 +169,15 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGRuntimeIn
                 return false;
             }
 
-            // minimumRuntimeSupported is not compared here, unlike in the .NET Framework checker.
+            if (minimumRuntimeSupported != null && runtimeFileVersion < minimumRuntimeSupported)
+            {
+                if (throwOnError)
+                {
+                    throw VGTrace.TraceException(new ArgumentException(SR.UnsupportedVersionOfRuntime(minimumRuntimeSupported)));
+                }
+                return false;
+            }
+
             return true;
         }
 
