@@ -311,9 +311,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
                 return false;
             }
 
-            // The duplicate check runs on the untrimmed text, while the create call uses the
+            // The duplicate check runs on the trimmed text, as the create call uses the
             // trimmed name.
-            if (IsPropertyNameExists(this.txtPropertyName.Text) == true)
+            if (IsPropertyNameExists(this.txtPropertyName.Text.Trim()) == true)
             {
                 MessageBox.Show(this, SR.PropertyNameAlreadyExist, this.txtPropertyName.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
@@ -331,7 +331,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
                 return false;
             }
 
-            if (cboDataTypeValue.SelectedIndex < 0)
+            if (IsEditMode == false && cboDataTypeValue.SelectedIndex < 0)
             {
                 MessageBox.Show(this, SR.PleaseSelectDatatype, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
@@ -400,9 +400,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
                     }
 
 
-                    // ValidateControls has already ensured an item is selected, so SelectedItem is
-                    // not null here.
-                    VGCommonProfileDataType profileDataType = (VGCommonProfileDataType)Enum.Parse(typeof(VGCommonProfileDataType), cboDataTypeValue.SelectedItem.ToString());
+                    // In add mode ValidateControls has already ensured an item is selected, so
+                    // SelectedItem is not null there; edit mode uses the stored data type.
+                    VGCommonProfileDataType profileDataType = IsEditMode ? objAttribute.DataTypeEnum : (VGCommonProfileDataType)Enum.Parse(typeof(VGCommonProfileDataType), cboDataTypeValue.SelectedItem.ToString());
 
                     if (IsEditMode)
                     {
@@ -544,7 +544,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
                 return false;
 
             // call OK_Click if Enter was pressed
-            if (keyData == Keys.Enter)
+            if (keyData == Keys.Enter && this.btnOK.Enabled)
             {
                 // Null sender and args are passed; neither handler reads them.
                 this.btnOK_Click(null, null);
