@@ -47,7 +47,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
             // 
             // dtFrom
             // 
-            this.dtFrom.CustomFormat = "MM/dd/yyyy hh:mm ";
+            this.dtFrom.CustomFormat = "MM/dd/yyyy hh:mm tt";
             this.dtFrom.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtFrom.Location = new System.Drawing.Point(127, 0);
             this.dtFrom.Name = "dtFrom";
