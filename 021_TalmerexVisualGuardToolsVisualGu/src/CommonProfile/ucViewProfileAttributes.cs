@@ -274,8 +274,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
         {
             // This assumes the grid is bound to a List<VGCommonProfileAttributeUI>, as
             // RefreshProfileAttributes sets it. Any other source, or a null one, makes the cast
-            // give null and the query below throws.
+            // give null and no categories are returned.
             var catNames = this.grdProfileAttibutes.DataSource as List<VGCommonProfileAttributeUI>;
+            if (catNames == null) return new List<string>();
 
             // Category names are distinct and sorted ascending. A null or empty GroupName forms
             // its own group and is skipped, so uncategorised attributes add no entry.
