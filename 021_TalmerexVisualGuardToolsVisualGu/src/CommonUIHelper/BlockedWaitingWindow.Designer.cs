@@ -49,7 +49,16 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper
         {
             var task = System.Threading.Tasks.Task.Factory
                 .StartNew(Worker)
-                .ContinueWith(t => { isOperationCompleted = true; this.Close(); }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
+                .ContinueWith(t =>
+                {
+                    isOperationCompleted = true;
+                    if (t.Exception != null)
+                    {
+                        MessageBox.Show(this, t.Exception.GetBaseException().Message, lblTitle.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        this.DialogResult = DialogResult.Abort;
+                    }
+                    this.Close();
+                }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         /// <summary>
