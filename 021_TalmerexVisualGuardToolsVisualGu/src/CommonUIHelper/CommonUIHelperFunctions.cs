@@ -107,10 +107,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonUIHelper
             get
             {
                 CultureInfo frFR = CultureInfo.GetCultureInfo("fr-FR");
-                // Compares against the cached fr-FR culture. Only exactly fr-FR gets day-first
+                // Compares the culture's name with fr-FR's. Only exactly fr-FR gets day-first
                 // order, and other French cultures such as fr-CA fall back to month-first. "hh"
                 // with "tt" gives a 12-hour clock.
-                if (CultureInfo.CurrentUICulture == frFR)
+                if (CultureInfo.CurrentUICulture.Name == frFR.Name)
                     return "dd/MM/yyyy hh:mm tt";
                 else
                     return "MM/dd/yyyy hh:mm tt";
