@@ -40,6 +40,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders
         /// </summary>
         /// <param name="objVGFolderUIInformationHolder">VGFolderUIInformationHolder instance for the 
         /// folder you want to create the FolderNode.</param>
+        public FolderNode(RepositoryNode repository, VGFolderUIInformationHolder objVGFolderUIInformationHolder, string internalPrefix)
+            : this(objVGFolderUIInformationHolder, internalPrefix)
+        {
+        }
+
         protected FolderNode(VGFolderUIInformationHolder objVGFolderUIInformationHolder, string internalPrefix)
             : base(internalPrefix)
         {
@@ -445,8 +450,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders
             }
 
             // folderType needs a constructor taking (RepositoryNode, VGFolderUIInformationHolder,
-            // string). FolderNode itself has no such constructor, so passing typeof(FolderNode)
-            // fails at run time.
+            // string).
             rep = (FolderNode)Activator.CreateInstance(folderType, new object[] { repository, folder, internalPrefix });
             rep.SetRepositoryNode(repository);
             rep.internalId = repUniqueId;
