@@ -386,8 +386,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
                 alRolesFromGroup.Remove(objVGRole);
             }
 
-            lstToBeRemoved = null;
-
             // Saving applies the difference between the stored roles and the working set. A role
             // is added when it is in the working set but not stored, and removed when it is stored
             // but not in the working set. Roles match by RepositoryId and ApplicationId through
@@ -395,11 +393,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
             List<VGRole> lstModRoles = lstDummyListSelectedRoles.Values.ToList();
             foreach (VGRole objVGRole in lstModRoles)
             {
-                if (!ContaintList(alRolesFromGroup, objVGRole))
+                if (!ContaintList(alRolesFromGroup, objVGRole) && !ContaintList(lstToBeRemoved, objVGRole))
                 {
                     _runtime.Groups.AddRoleToGroup(objVGRole, _group);
                 }
             }
+            lstToBeRemoved = null;
             foreach (VGRole objVGRole in alRolesFromGroup)
             {
                 if (!ContaintList(lstModRoles, objVGRole))
