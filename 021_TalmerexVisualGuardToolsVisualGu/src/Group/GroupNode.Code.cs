@@ -538,11 +538,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 
             VGGroup refreshedLoadingGroup = null;
             
-            // Name uniqueness is checked against the siblings of this node's group (root groups
-            // when there is no group parent), not against the new group's own siblings.
-            if (this.Parent != null && (this.Parent is GroupNode))
+            // Name uniqueness is checked against the groups under this node's group, where the new
+            // group is created (root groups when there is no group).
+            if (this.objVGGroup != null)
             {
-                refreshedLoadingGroup = ((GroupNode)this.Parent).objVGGroup;
+                refreshedLoadingGroup = this.objVGGroup;
             }
 
             if (refreshedLoadingGroup == null)
