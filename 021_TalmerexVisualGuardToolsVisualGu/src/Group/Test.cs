@@ -389,9 +389,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 
             // Adding an user to a group
             VGMembershipUser user_A = runtime.Membership.GetUser("jsmith");
-            runtime.Groups.AddUserToGroup(user_A, branchA);
-            // Removing an user from a group
-            runtime.Groups.RemoveUserFromGroup(user_A, branchA);
+            if (user_A != null)
+            {
+                runtime.Groups.AddUserToGroup(user_A, branchA);
+                // Removing an user from a group
+                runtime.Groups.RemoveUserFromGroup(user_A, branchA);
+            }
 
             // Managing Role management
             VGApplication application;
@@ -440,7 +443,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 
             // Get all roles of an user
             VGMembershipUser user2 = runtime.Membership.GetUser("jsmith");
-            List<VGRole> UserRoles = runtime.Roles.GetAllRolesForUser(user2);
+            List<VGRole> UserRoles = user2 != null ? runtime.Roles.GetAllRolesForUser(user2) : null;
 
             // Find roles by name
             runtime.Roles.FindRolesByName("Role_HROperations", application.Id);
@@ -453,9 +456,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 
             // Associate user to role
             VGMembershipUser user1 = runtime.Membership.GetUser("jsmith");
-            runtime.Roles.AddUserToRole(user1, roleHROperations);
-            // Remove user from role
-            runtime.Roles.RemoveUserFromRole(user1, roleHROperations);
+            if (user1 != null)
+            {
+                runtime.Roles.AddUserToRole(user1, roleHROperations);
+                // Remove user from role
+                runtime.Roles.RemoveUserFromRole(user1, roleHROperations);
+            }
 
             // Managing Permission Set Management
 
