@@ -615,24 +615,26 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group
 					}
 					if (e.TabPage == tbUsers)
 					{
-						// The rights check only cancels the switch. RefreshUsers still runs, and
-						// Users is still stored as the last visited tab.
+						// The rights check cancels the switch and stops here, so RefreshUsers does
+						// not run and Users is not stored as the last visited tab.
 						if (!CanReadUser)
 						{
 							MessageBox.Show(SR.NoRightsForReadUsers);
 							e.Cancel = true;
+							return;
 						}
 						RefreshUsers();
 						CommonUIHelperFunctions.GroupEditor_SelectedTab = GroupEditor_TabTypes.Users;
 					}
 					else if (e.TabPage == tbRoles)
 					{
-						// Same pattern as the Users tab: RefreshRolesGridview still runs and Roles
-						// is still recorded, even when the read right is missing.
+						// Same pattern as the Users tab: without the read right, RefreshRolesGridview
+						// does not run and Roles is not recorded.
 						if (!CanReadRole)
 						{
 							MessageBox.Show(SR.NoRightsForReadRoles);
 							e.Cancel = true;
+							return;
 						}
 						RefreshRolesGridview();
 						CommonUIHelperFunctions.GroupEditor_SelectedTab = GroupEditor_TabTypes.Roles;
