@@ -173,9 +173,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.IdentityServer
                     }
                     else
                     {
-                        // With no parameters this writes "CallAction<>(...)", an empty
-                        // type-argument list.
-                        sb.AppendLine(string.Format("{2}<{1}>(requestPipe.Runtime.CraftSystem.{0});", item.Name, sbParameters.ToString(), strMethod));
+                        // With no parameters the call is written without a type-argument list.
+                        sb.AppendLine(string.Format("{1}(requestPipe.Runtime.CraftSystem.{0});", item.Name, strMethod));
                     }
                     sb.AppendLine("response.Bytes = ByteString.Empty;");
                 }
@@ -390,10 +389,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.IdentityServer
         private void btnFind_Click(object sender, EventArgs e)
         {
             int index = richTextBox1.Find(txtFind.Text, oldindex, RichTextBoxFinds.None);
-            // A match at or before the previous offset, or no match (-1), resets the start to 0.
-            if (index > oldindex)
+            // A match before the start offset, or no match (-1), resets the start to 0.
+            if (index >= oldindex)
             {
-                oldindex = index;
+                oldindex = index + 1;
             }
             else
             {
