@@ -433,6 +433,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport
             {
                 MessageBox.Show(Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport.ResourceFiles.KayakoSupportResources.NotHaveInternetConnection, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
+                return;
             }
 
             KayakoHelper.InitializeKayakoApi();
@@ -468,6 +469,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport
                         {
                             this.Invoke(new MethodInvoker(() =>
                             {
+                                if (objGuid != this.guid)
+                                    return;
                                 pictureBox_Success.Visible = false;
                                 CurrentUser = null;
                                 picWarning.Visible = true;
@@ -490,6 +493,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.KayakoSupport
                         {
                             this.Invoke(new MethodInvoker(() =>
                             {
+                                if (objGuid != this.guid)
+                                    return;
                                 pictureBox_Success.Visible = true;
                                 // CurrentUser is the only source of user id, name and email when
                                 // the ticket is posted. If it is never set, posting fails at the
