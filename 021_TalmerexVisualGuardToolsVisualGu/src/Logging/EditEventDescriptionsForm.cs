@@ -304,10 +304,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
             using (new WaitCursor())
             {
                 // Check changes in previous list.
-                if (IsValueChanged)
+                if (IsValueChanged && SelectedItem != null)
                 {
-                    // Yes saves before switching, No discards, Cancel keeps the flag cleared but
-                    // leaves the new selection unloaded.
+                    // Yes saves before switching, No discards, Cancel keeps the edit and restores
+                    // the previous selection.
                     switch (MessageBox.Show(this, SR.EventDescriptionModified(SelectedItem.EventId), this.Text,
                                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                     {
@@ -319,7 +319,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
                             IsValueChanged = false;
                             break;
                         case DialogResult.Cancel:
-                            IsValueChanged = false;
+                            lstboxEvents.SelectedIndexChanged -= lstBoxEvents_SelectedIndexChanged;
+                            lstboxEvents.SelectedItem = SelectedItem;
+                            lstboxEvents.SelectedIndexChanged += lstBoxEvents_SelectedIndexChanged;
                             return;
                     }
                 }
@@ -337,6 +339,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Logging
                 txtDescription.Text = selectedItem.Description;
                 eventIdNumericUpDown.Value = selectedItem.EventId;
                 AttachHandler();
+                IsValueChanged = false;
             }
         }
 
