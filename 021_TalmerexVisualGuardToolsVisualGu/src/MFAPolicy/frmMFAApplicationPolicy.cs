@@ -48,11 +48,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.MFAPolicy
 			// setters select items by their resource string, and that only matches items already
 			// in the combo boxes.
 			getApplicationMFAPolicy();
-			// This runs after the policy is loaded. It sets the groups' Enabled state from the
+			// This runs only once the policy has loaded. It sets the groups' Enabled state from the
 			// toggle, then calls the three override handlers. Each handler refills its section
 			// from the application policy when its box is checked, or from the repository policy
 			// when it is not.
-			toggleIsEnabled_Toggled(null, null);
+			if (this.RepositoryPolicy != null && this.ApplicationPolicy != null)
+			{
+				toggleIsEnabled_Toggled(null, null);
+			}
 		}
 		#endregion
 
