@@ -171,14 +171,18 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
             // below, so a cleared selection also drops the node-specific menu items.
             if (e.Node != null && !e.Node.IsDisposed)
             {
-                // A negative index means the history is empty or every entry has been removed, so
-                // the list restarts from this node.
+                // A negative index means no entry is current, so this node is put at the front
+                // and any remaining entries become its back history.
                 if (historyIndex < 0)
                 {
                     ///<Note>
                     /// add node into the history and re-init the index pointer.
                     ///</Note>
-                    nodeHistory.Add(e.Node);
+                    if (nodeHistory.IndexOf(e.Node) < 0)
+                    {
+                        e.Node.Removed += OnNodeRemoved;
+                    }
+                    nodeHistory.Insert(0, e.Node);
                     historyIndex = 0;
                 }
                 else if (nodeHistory[historyIndex] != e.Node)
