@@ -889,7 +889,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
             {
                 // Series are cleared on every load, so each graph gets a new series with the
                 // current styling.
-                chart_Historical.Series.Clear();
+                this.Invoke(new MethodInvoker(() => chart_Historical.Series.Clear()));
                 VGMonitoringGraph monitoringGraph = null;
                 using (new WaitCursor())
                 {
