@@ -171,7 +171,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PBIntegration
                     // We can read the standard error of the process
                     StreamReader reader = process.StandardError;
                     StringBuilder errorMessage = new StringBuilder();
-                    string line = reader.ReadLine();
+                    string line = reader.ReadToEnd();
 
                     if (!string.IsNullOrEmpty(line))
                     {
