@@ -62,7 +62,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PBIntegration
             using (MemoryStream stream = new MemoryStream())
             {
                 Serialize(stream, info);
-                return stream.GetBuffer();
+                return stream.ToArray();
             }
         }
 
