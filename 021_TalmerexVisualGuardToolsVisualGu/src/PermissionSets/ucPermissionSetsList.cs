@@ -79,6 +79,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
                         // appear as one flat list.
                         this.grdcolApplicationName.GroupIndex = -1;
                     }
+                    else
+                    {
+                        this.grdcolApplicationName.GroupIndex = 0;
+                        this.grdcolApplicationName.SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                    }
 
                     var lstData = new List<PermissionSetGridItem>();
                     var lstPs = this._runtime.PermissionSets.GetPermissionSetInRole(vgRole).ToList();
