@@ -362,9 +362,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
 
                 PermissionSet.Save();
 
-                // The display name is recomputed from the permission's own attribute values after
-                // the save.
-                NodeDisplayValue = PermissionNode.CalculateDisplayName(Name, permission.Attributes);
+                // The display name is recomputed from the permission set's stored attribute values
+                // after the save.
+                ResetDisplayName();
 
                 OnChanged(new NodeChangedEventArgs(NodeChangedAction.Updated, this, this.PermissionSet, true));
                 return;
