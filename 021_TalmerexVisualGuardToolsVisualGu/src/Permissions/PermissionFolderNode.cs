@@ -131,9 +131,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
 
             foreach (Node nd in lstPermissionsNodesNotInDB)
             {
-                // Only nodes directly under this root are removed here; nodes collected from sub
-                // folders are not children of this collection.
-                this.Nodes.Remove(nd, false);
+                // Each node is removed from the collection of the folder that holds it.
+                nd.Parent.Nodes.Remove(nd, false);
             }
         }
 
@@ -199,6 +198,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
             // Only folders whose parent is the given id become children of this node; the
             // recursion below builds each deeper level in turn.
             List<VGPermissionFolder> subPF = lst.FindAll(p => p.Origin.Parent == parentGUID);
+            List<Node> staleNodes = new List<Node>();
            
             foreach (Node childNode in node.Nodes)
             {
@@ -208,9 +208,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
                 if (childNode is PermissionSubFolderNode && subPF.Find(pf => pf.Id == childNode.Id) == null)
                 {
 
-                        node.Nodes.Remove(childNode, false);
+                        staleNodes.Add(childNode);
 
                 }
+            }
+            foreach (Node staleNode in staleNodes)
+            {
+                node.Nodes.Remove(staleNode, false);
             }
             if (subPF.Count > 0)
             {
@@ -237,6 +241,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
                         // the new name and description.
                         pfNode.FolderInformation.SetVGPermissionFolder(vgFolder);
                         pfNode.ReloadData(pfNode.FolderInformation, false);
+                        if (pfNode.Parent != node)
+                            node.AddNode(pfNode, false);
                     }
 
                     GeneratePermissionFolderTree(pfNode, lst, vgFolder.Id);
