@@ -601,10 +601,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
                 CanCreatePBServerSecurity = Application.ApplicationType == VGApplicationType.PBApp && CanCreateAction;
                 var extensionProhibitPowerBuilder = objVGPermission.Extensions.FirstOrDefault(
                     x => x.Mode == VGPermissionExtensionMode.ProhibitPowerBuilder);
-                // This overwrites the value set just above, so the PowerServer flag depends only
-                // on whether a ProhibitPowerBuilder extension exists, and RefreshProperties is not
-                // called for this write.
-                canCreatePBServerSecurity = extensionProhibitPowerBuilder == null;
+                // This narrows the value set just above, so the PowerServer flag also requires that
+                // no ProhibitPowerBuilder extension exists, and RefreshProperties is not called for
+                // this write.
+                canCreatePBServerSecurity = canCreatePBServerSecurity && extensionProhibitPowerBuilder == null;
             }
             else
             {
@@ -864,13 +864,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
         protected override void OnAddMenuItems(bool allowsToRename, bool enablesGotoDefinition)
         {
             // Rights are re-read each time the menu is built so menu items reflect current
-            // administration rights; the IsDisposed check comes after because that call does not
-            // depend on the node being alive.
-            this.InitializeAuthorizationVariables();
+            // administration rights; the IsDisposed check comes first because that call reads the
+            // permission data.
             if (this.IsDisposed)
             {
                 return;
             }
+
+            this.InitializeAuthorizationVariables();
 
             base.OnAddMenuItems(allowsToRename, enablesGotoDefinition);
             var canChangeAttributeAction = false;
