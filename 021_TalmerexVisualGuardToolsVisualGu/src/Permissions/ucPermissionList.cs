@@ -61,6 +61,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
                         // empty name, since every item then has an empty ApplicationName.
                         this.grdcolApplicationName.GroupIndex = -1;
                     }
+                    else
+                    {
+                        this.grdcolApplicationName.GroupIndex = 0;
+                    }
                     List<PermissionGridItem> dataSource = new List<PermissionGridItem>();
                     // Iterates over a snapshot, so the loop does not depend on the live
                     // collection.
