@@ -125,7 +125,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
             {
                 _entity = entity;
                 _lstPermissions = _runtime.Auditing.GetPermissions(_entity);
-                CommonUIHelperFunctions.IsPermissionFilterExpanded = false;
 
                 if (CommonUIHelperFunctions.IsPermissionFilterExpanded == true)
                 {
@@ -702,7 +701,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
                 }
 
                 // Set the group caption
-                info.GroupText = string.Format("           {0}", item.ApplicationName);
+                info.GroupText = string.Format("           {0}", item != null ? item.ApplicationName : string.Empty);
 
                 // Draw group row
                 GridGroupRowPainter gp = e.Painter as GridGroupRowPainter;
@@ -713,7 +712,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Permissions
                 gp.ElementsPainter.GroupRow.DrawObject(e.Info);
 
                 // Draw Image
-                e.Graphics.DrawImage(groupImage, new Point(40, info.ButtonBounds.Y));
+                if (groupImage != null)
+                {
+                    e.Graphics.DrawImage(groupImage, new Point(40, info.ButtonBounds.Y));
+                }
 
 
                 // Calculate the position of the text
