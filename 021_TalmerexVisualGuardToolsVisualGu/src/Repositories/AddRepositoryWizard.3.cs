@@ -444,6 +444,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                     unhandExForm.MessageText = SR.DatabaseUnableToCreateRepository(generalException.Message);
                     unhandExForm.Text = SR.RepositoryCreationErrorCaption;
                     unhandExForm.ShowDialog(this);
+                    e.Cancel = true;
                 }
             }
         }
