@@ -50,7 +50,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories.Database
         {
             // This constructor chains only to the parameterless one, so the repository field is
             // not assigned at this point.
-            this.Text = String.Format(initialTitle, this.repository.DisplayName);
+            this.Text = String.Format(initialTitle, repositorytype);
             // Any type other than Oracle is named "SQLServer" in the label text. The label is
             // shown only for Oracle and SQLServer.
             string repoType = repositorytype == AddRepositoryWizard.RepositoryTypes.Oracle ? "Oracle" : "SQLServer";
