@@ -1344,7 +1344,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 				{
 					// Matching ignores case, unlike the Repository setter, which compares names
 					// exactly.
-					if (lvItem.Text.ToLower () == selectedRepositoryName.ToLower ())
+					if (selectedRepositoryName != null && lvItem.Text.ToLower () == selectedRepositoryName.ToLower ())
 					{
 						lvItem.Selected = true;
 						lvItem.EnsureVisible ();
