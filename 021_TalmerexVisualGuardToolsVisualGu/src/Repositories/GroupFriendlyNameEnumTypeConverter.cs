@@ -47,7 +47,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                 //If the instance is a repository node, standard values are supported.
                 return true;
             }
-            return base.GetStandardValuesSupported();
+            return base.GetStandardValuesSupported(context);
         }
 
         /// <summary>
