@@ -60,6 +60,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                         MessageBox.Show(SR.FileNotFound(txtConfigurationFilePath.Text));
                         return;
                     }
+                    configFileName = txtConfigurationFilePath.Text;
                     // OK is set only when the file exists. Close then ends the modal dialog with
                     // that result.
                     DialogResult = DialogResult.OK;
@@ -110,8 +111,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                     MessageBox.Show(SR.FileNotFound(ofd.FileName));
                     return;
                 }
-                // The field and the text box are both updated only here. Cancelling the browser
-                // keeps the earlier path.
+                // The field and the text box are both updated here; OK also copies a typed path
+                // into the field. Cancelling the browser keeps the earlier path.
                 configFileName = ofd.FileName;
                 txtConfigurationFilePath.Text = configFileName;
             }
