@@ -628,10 +628,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 
 		private void historyLengthUpDown_Leave(object sender, System.EventArgs e)
 		{
-			// This reads passwordPolicyData, so SetPasswordPolicyData must have run before focus
-			// can leave this spinner. Lowering the history length below the stored value asks for
+			// This reads passwordPolicyData, so there is nothing to compare with until a policy has
+			// been set. Lowering the history length below the stored value asks for
 			// confirmation, and answering No restores the stored length.
-			if ((decimal)this.passwordPolicyData.HistoryLength > this.historyLengthUpDown.Value)
+			if (this.passwordPolicyData != null && (decimal)this.passwordPolicyData.HistoryLength > this.historyLengthUpDown.Value)
 			{
 				if (MessageBox.Show(string.Format(SR.PasswordHistoryPreserveConfirmation, this.historyLengthUpDown.Value.ToString()), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 				{
@@ -922,12 +922,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 				else
 				{
 					this.graceLoginsComboBox.SelectedIndex = 1;
-					// A stored 2 is shown as 2, not 1, because this mode raises the spinner
-					// minimum to 2. Any other count is shown one lower, so a stored 5 shows as 4.
-					// Loading 2 and saving it back therefore gives 3.
+					// A count is shown one lower, so a stored 5 shows as 4. This mode raises the
+					// spinner minimum to 2, so for a stored 2 it is lowered to show 1 and the
+					// count is saved back unchanged.
 					if (value == 2)
 					{
-						this.graceLoginsAllowedNumericUpDown.Value = value;
+						this.graceLoginsAllowedNumericUpDown.Minimum = 1;
+						this.graceLoginsAllowedNumericUpDown.Value = value - 1;
 					}
 					else
 					{
