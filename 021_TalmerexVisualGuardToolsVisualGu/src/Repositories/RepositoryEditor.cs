@@ -55,6 +55,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
         public void OnConnected(object sender, NodeChangedEventArgs e)
         {
             this.propertyGrid.SelectedObject = node;
+            ShowConnectedControl();
 
             // The key is the repository id plus the list name, the same key SaveLastSelectedItem
             // writes, so each repository restores its own selection.
