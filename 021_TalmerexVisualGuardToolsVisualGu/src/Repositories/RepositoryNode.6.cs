@@ -175,9 +175,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
                         if (status == VGMembershipCreateStatus.Success)
                         {
                             SaveSelectedRolesForUser(vgUser, form.objVGUserRoles);
-                            // UserFolder is used here without the null check made in the other add
-                            // methods.
-                            UserFolder.GetEditor();
+                            if (UserFolder != null)
+                            {
+                                UserFolder.GetEditor();
+                            }
                         }
                         else
                         {
