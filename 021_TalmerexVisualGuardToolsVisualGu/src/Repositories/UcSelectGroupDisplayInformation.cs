@@ -91,7 +91,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 				cboGroupDisplayType.SelectedItem = VGGroupFriendlyType.ParentIdWithChildId.ToString();
 			else
 			{
-				cboGroupDisplayType.SelectedItem = GetDisplayType_String(GroupDisplayInformationUI._groupFriendlyInfo.GroupFriendlyType);
+				string currentDisplayType = GetDisplayType_String(GroupDisplayInformationUI._groupFriendlyInfo.GroupFriendlyType);
+				if (!cboGroupDisplayType.Items.Contains(currentDisplayType))
+					cboGroupDisplayType.Items.Add(currentDisplayType);
+				cboGroupDisplayType.SelectedItem = currentDisplayType;
 				if (cboGroupDisplayType.SelectedItem.ToString() == VGGroupFriendlyType._Deprecated_GroupProfileAttribute.ToString())
 					FillGroupProfileAttributes();
 			}
