@@ -399,7 +399,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
                 if (SelectedRole.IsSharedRole == true)
                 {
                     // The search is recursive and matches node Name, which holds the application
-                    // id; if no match is found the clone is silently dropped.
+                    // repository id; if no match is found the clone is silently dropped.
                     var searchNodeCollection = tvMoveTo.Nodes.Find(appID, true);
 
                     if (searchNodeCollection.Count() > 0)
@@ -531,9 +531,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
 
                     // TreeView1
                     TreeNode treeNode1 = new TreeNode(objVGApplication.Name);
-                    // The application id becomes the node name so Nodes.Find can locate the
+                    // The application repository id becomes the node name so Nodes.Find can locate the
                     // matching application in the other tree.
-                    treeNode1.Name = objVGApplication.ApplicationId.ToString();
+                    treeNode1.Name = objVGApplication.RepositoryId.ToString();
                     treeNode1.ToolTipText = objVGApplication.Comment;
                     treeNode1.Tag = objVGApplication;
 
