@@ -473,8 +473,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
         /// </summary>
         private void SelectNode(RoleNode node)
         {
-            // Adding requires the runtime to allow granting permission sets to this role.
-            if (!this.IsGrantButtonEnabledForRole(node))
+            // Adding requires the permission set to be able to grant this role and the runtime to
+            // allow granting permission sets to it.
+            if (!this.permSetRoles.PermissionSet.CanGrantRole(node) || !this.IsGrantButtonEnabledForRole(node))
             {
                 return;
             }
