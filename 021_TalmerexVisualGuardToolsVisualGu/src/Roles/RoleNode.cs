@@ -1938,11 +1938,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles
                     throw new ArgumentException("the role is not equal to the current role", "PermissionSets.Role");
                 }
 
-                // With doNotSave set the cached wrapper is not replaced either; the getter keeps
-                // returning the previous value.
+                // With doNotSave set only the cached wrapper is replaced; nothing is sent to the
+                // server.
                 if (doNotSave)
                 {
                     // do not save data since it's already updated on server
+                    this.permissionSets = value;
                     return;
                 }
 
