@@ -532,6 +532,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
 			catch (Exception ex)
 			{
 				VGTrace.TraceException(ex);
+				// Empty settings stand in for a file that cannot be read, and are not marked for
+				// saving, so the file is kept as it is.
+				this.securitySettings = new VGSecuritySettings();
 			}
 
 			if (null == securitySettings)
