@@ -188,6 +188,8 @@ namespace Talmerex.VisualGuard.Security.Installer
                                                        new FileSystemAccessRule(
                                                            new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null),
                                                            FileSystemRights.Modify,
+                                                           InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
+                                                           PropagationFlags.None,
                                                            AccessControlType.Allow),out modified
                                 );
                             directorySecurity.SetAccessControl(dSecurity);
