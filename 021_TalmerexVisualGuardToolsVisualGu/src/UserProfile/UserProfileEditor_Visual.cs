@@ -378,17 +378,18 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile
             // Find bothe attributes of interest
             int vgPA1NewView = attribute1.ViewOrder;
             int vgPA2NewView = attribute2.ViewOrder;
-            // The two attributes trade places by shifting each one by one step. For example,
-            // moving up an attribute at order 3 whose neighbour is at 2 writes 2 and 3. The result
-            // depends on the two orders being one apart.
+            // The two attributes trade places by exchanging their view orders. For example,
+            // moving up an attribute at order 5 whose neighbour is at 2 writes 2 and 5. Gaps
+            // between the orders are kept.
             if (IstoMoveUp)
             {
-                // An order is never taken below 0 or raised past totalattributesCount. At either
-                // edge that attribute keeps its current order.
-                if (attribute1.ViewOrder != 0)
-                    vgPA1NewView = attribute1.ViewOrder - 1;                                
-                if (attribute2.ViewOrder != totalattributesCount)
-                    vgPA2NewView = attribute2.ViewOrder + 1;                
+                // Each attribute takes the order its neighbour had.
+                vgPA1NewView = attribute2.ViewOrder;
+                vgPA2NewView = attribute1.ViewOrder;
+                // Two equal orders, as an attribute added after a deletion can get, are set
+                // one apart instead.
+                if (vgPA1NewView == vgPA2NewView)
+                    vgPA1NewView--;
                 
                 // Each attribute is written in a separate call. If the second call fails, the
                 // first change stays stored.
@@ -397,10 +398,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile
             }
             else
             {
-                if (attribute1.ViewOrder != totalattributesCount)
-                    vgPA1NewView = attribute1.ViewOrder + 1;                
-                if (attribute2.ViewOrder != 0)
-                    vgPA2NewView = attribute2.ViewOrder - 1;                
+                vgPA1NewView = attribute2.ViewOrder;
+                vgPA2NewView = attribute1.ViewOrder;
+                if (vgPA1NewView == vgPA2NewView)
+                    vgPA1NewView++;
                 
                 _runtime.Profile.UpdateProfileAttributeViewOrder(attribute1.objVGProfileAttribute.Id, vgPA1NewView);
                 _runtime.Profile.UpdateProfileAttributeViewOrder(attribute2.objVGProfileAttribute.Id, vgPA2NewView);
