@@ -163,12 +163,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile
                             case VGProfileDataType.BinaryData:
                                 break;
                             case VGProfileDataType.Integer:
-                                // Integer and Double defaults are saved as the text the user
-                                // typed, as it is, in the current UI culture.
+                                // Integer defaults are saved as the text the user typed, as it
+                                // is. Double defaults are read in the current UI culture and
+                                // saved in invariant form, as Initialize reads them back.
                                 defaultValueAsString = Convert.ToString(txtDefaultValue.Text.Trim(), CultureInfo.CurrentUICulture);
                                 break;
                             case VGProfileDataType.Double:
-                                defaultValueAsString = Convert.ToString(txtDefaultValue.Text.Trim(), CultureInfo.CurrentUICulture);
+                                var doubleText = txtDefaultValue.Text.Trim();
+                                defaultValueAsString = doubleText.Length == 0 ? doubleText : Convert.ToDouble(doubleText, CultureInfo.CurrentUICulture).ToString("R", CultureInfo.InvariantCulture);
                                 break;
                             case VGProfileDataType.Boolean:
                                 defaultValueAsString = chkboolDefaultValue.Checked.ToString();
