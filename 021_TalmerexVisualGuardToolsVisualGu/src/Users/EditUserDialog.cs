@@ -172,7 +172,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                 }
 
                 // These libraries must exist before FillUserDetails at the end. The catch block
-                // also uses them, so an earlier failure would give a null reference there.
+                // skips them if an earlier failure left them uncreated.
                 this.controlLibrary_Userdetails = new RuntimeControlCreationLibrary();
                 this.controlLibrary_UserProfiles = new RuntimeControlCreationLibrary();
 
@@ -220,8 +220,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
             }
             catch (Exception e)
             {
-                controlLibrary_UserProfiles.ClearControls();
-                controlLibrary_Userdetails.ClearControls();
+                controlLibrary_UserProfiles?.ClearControls();
+                controlLibrary_Userdetails?.ClearControls();
                 new UnhandledExceptionForm(e, true) { AllowsToQuit = false, MessageText = e.Message }.ShowDialog(this);
             }
         }
@@ -1007,9 +1007,12 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                             itemLayoutControlItem = CreateLayoutItem(SearchUserResource.lblMFAAllowed, layoutItemName, chkMFAAllowed, AccountDetailsGroup);
                             itemLayoutControlItem.StartNewLine = true;
                         }
-                        // This runs on the refresh pass as well. It then resizes whichever item
-                        // itemLayoutControlItem last held, because this branch does not look the
-                        // MFA item up by name.
+                        else
+                        {
+                            itemLayoutControlItem = (LayoutControlItem)AccountDetailsGroup.Items.FindByName(layoutItemName);
+                        }
+                        // This runs on the refresh pass as well, on the MFA item looked up by
+                        // name.
                         itemLayoutControlItem.Size = new System.Drawing.Size(80, 22);
                         itemLayoutControlItem.Control.MaximumSize = new System.Drawing.Size(235, 20);
                         itemLayoutControlItem.Control.MinimumSize = new System.Drawing.Size(235, 20);
@@ -1041,6 +1044,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                         {
                             itemLayoutControlItem.StartNewLine = true;
                         }
+                    }
+                    else
+                    {
+                        itemLayoutControlItem = (LayoutControlItem)AccountDetailsGroup.Items.FindByName(layoutItemName);
                     }
                     itemLayoutControlItem.MaxSize = itemLayoutControlItem.MinSize = new Size(140, 25);
                     itemLayoutControlItem.Size = new Size(150, 25);
@@ -1118,6 +1125,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                         }
 
                         txtAnswer.Text = strAnswer;
+                        flagIsQuestionAnswerChanged = false;
                         layoutItemName = GetLayoutItemName(txtAnswer);
                         if (isCreateLayoutItems)
                         {
@@ -1617,10 +1625,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                                         Image img = null;
                                         if (attributevalue != null)
                                         {
-                                            // This cast assumes image attributes are stored as
-                                            // Image. Any other type throws, and the per-item catch
-                                            // below skips that attribute.
-                                            img = (Image)attributevalue;
+                                            // Image attributes are expected to be stored as
+                                            // Image. Any other type shows as no image, so the
+                                            // control is still created.
+                                            img = attributevalue as Image;
                                         }
                                         InputParams inputParamImgType = new InputParams(attributePropControlName, null, isActive);
                                         inputParamImgType.SetParam(InputParameterTypes.ImageValue, img);
