@@ -401,11 +401,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
 			// With an empty list the button states are left as they were.
 			if (lvSelectedGroups.Items.Count > 0)
 			{
-				// The revoke permission is checked against the group selected in the tree, not the
-				// one selected in the list, so with no tree selection both buttons stay off.
-				if (tvAllGroups.SelectedNode != null)
+				// The revoke permission is checked against the group selected in the list, so with
+				// no list selection both buttons stay off.
+				if (lvSelectedGroups.SelectedItems.Count > 0)
 				{
-					VGGroup objGroup = (VGGroup)tvAllGroups.SelectedNode.Tag;
+					VGGroup objGroup = ((GroupListItem)lvSelectedGroups.SelectedItems[0]).VGGroup;
 					if (!this.Runtime.Administration.CanRevokeRoleToGroup(SelectedRole, objGroup))
 					{
 						this.btnAdd.Enabled = false;
