@@ -72,14 +72,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers {
                         userImage = icon.ToBitmap();
                     } else {
                         //For type of Module API not found; Back to previous Logic
-                        runtime.IdentityModules.GetIdentityModule(ModuleName).GetImage(principal, isAdmin);
+                        userIcon = runtime.IdentityModules.GetIdentityModule(ModuleName).GetImage(principal, isAdmin);
                         var icon = new Icon(userIcon, new Size(16, 16));
                         userImage = icon.ToBitmap();
                     }
                 } catch {
                     try {
                         //For Groups
-                        runtime.IdentityModules.GetIdentityModule(ModuleName).GetImage(principal, isAdmin);
+                        userIcon = runtime.IdentityModules.GetIdentityModule(ModuleName).GetImage(principal, isAdmin);
                         var icon = new Icon(userIcon, new Size(16, 16));
                         userImage = icon.ToBitmap();
                     } catch {
