@@ -68,7 +68,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
                 List<VGMembershipUser> UsersList = objSearchCriteria.Search(pagesize, pageindex, sortBy, sortOrder, out totalCount);
                 // This steps back only one page. If the result set shrank by more than a page, the
                 // grid can still show an empty page.
-                if ((totalCount == 0) && (pageindex > 0))
+                if ((UsersList.Count == 0) && (pageindex > 0))
                 {
                     pageindex--;
                     UsersList = objSearchCriteria.Search(pagesize, pageindex, sortBy, sortOrder, out totalCount);
