@@ -610,7 +610,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
                             VGMembershipUser engineUser = user.EngineMembershipUser;
                             // Matching RepositoryId marks the signed-in account. It is skipped
                             // without being counted as a success or a failure.
-                            if (currendUser.RepositoryId == engineUser.RepositoryId)
+                            if (engineUser != null && currendUser.RepositoryId == engineUser.RepositoryId)
                             {
                                 MessageBox.Show(SR.UnableToDeleteYourAccount, btnRemove.Text,MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 continue;
