@@ -347,16 +347,19 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
         private void btnOk_Click(object sender, EventArgs e)
         {
             // Application nodes carry a VGApplication tag, so only a role node sets
-            // selectedVGRole. Otherwise the field keeps its previous value, which is null on a
-            // fresh form.
+            // selectedVGRole. Otherwise the field is cleared and the dialog stays open.
             if (this.tvAllRoles.SelectedNode != null && this.tvAllRoles.SelectedNode.Tag is VGRole)
             {
                 this.selectedVGRole = this.tvAllRoles.SelectedNode.Tag as VGRole;
+                this.DialogResult = DialogResult.OK;
             }
-
-            // btnOk also has DialogResult.OK set in the designer, so the dialog closes with OK
-            // either way.
-            this.DialogResult = DialogResult.OK;
+            else
+            {
+                // btnOk also has DialogResult.OK set in the designer, so it is reset here to keep
+                // the dialog open.
+                this.selectedVGRole = null;
+                this.DialogResult = DialogResult.None;
+            }
         }
 
         /// <summary>
