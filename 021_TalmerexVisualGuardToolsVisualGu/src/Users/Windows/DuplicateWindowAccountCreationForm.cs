@@ -144,6 +144,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.Windows
                 if (_adFinder.ShowDialog(this) == DialogResult.OK)
                 {
                     this.usernameTextBox.Text = string.Empty;
+                    this.lstADEntities = null;
 
                     // Count is never negative, so this branch never runs. Any selection of more
                     // than one account aborts, because a duplicate needs exactly one source
