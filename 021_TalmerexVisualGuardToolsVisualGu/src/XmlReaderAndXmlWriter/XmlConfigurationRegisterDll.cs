@@ -194,7 +194,7 @@ namespace XmlReaderAndXmlWriter
                 if (xmlMainElement is null)
                 {
                     XmlNode xmlCreateConfigElement = xmlDoc.CreateNode(XmlNodeType.Element, strParentElementName, string.Empty);
-                    _ = xmlDoc.AppendChild(xmlCreateConfigElement);
+                    _ = (xmlDoc.DocumentElement ?? (XmlNode)xmlDoc).AppendChild(xmlCreateConfigElement);
                     // Each structural change is saved at once. If a later step throws, the file
                     // keeps what was already written, such as an empty providers element.
                     xmlDoc.Save(strFilePath);
