@@ -662,9 +662,10 @@ namespace Talmerex.VisualGuard.Security.CRM
 			QueryExpression businessUnitQuery = new QueryExpression
 			{
 				EntityName = entityName,
-				ColumnSet = new ColumnSet(columnSet),
-				Criteria = {Conditions = {expression}}
+				ColumnSet = new ColumnSet(columnSet)
 			};
+			if (expression != null)
+				businessUnitQuery.Criteria.Conditions.Add(expression);
 			return businessUnitQuery;
 		}
 		
