@@ -537,11 +537,11 @@ namespace Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader
                 if (IsVisiblePublicKeyToken(assName2))
                 {
                     Assembly otherAss = null;
-                    // Hitting the console runtime reference ends the whole loop, so references
-                    // listed after it are not visited from this assembly.
+                    // The console runtime reference is skipped; references listed after it are
+                    // still visited from this assembly.
                     if (assName2.Name == this.consoleRuntimeAssemblyRef.Name)
                     {
-                        break;
+                        continue;
                     }
                     try
                     {
