@@ -191,8 +191,10 @@ namespace Talmerex.VisualGuard.Security.PowerServer.PolicyHandler
         {
             if (_settings != null && _settings.ExcludeActions != null && _settings.ExcludeActions.Count > 0)
             {
-                _allowedActions.AddRange(_settings.ExcludeActions);
-                _allowedActions = _allowedActions.Distinct().ToList();
+                if (_settings.ExcludeActions.Contains(actionName, StringComparer.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
             }
 
             if (_allowedActions.Contains(actionName, StringComparer.OrdinalIgnoreCase))
