@@ -41,32 +41,39 @@ namespace Talmerex.VisualGuard.Security.PowerServer.Service
                 using (var responseBody = new MemoryStream())
                 {
                     context.Response.Body = responseBody;
-                    await _next(context);
-                    //need to check the variable context here, if Data has to be cleaned up, we need to remove the content from the response
-                    if (context.Items.ContainsKey("VGCleanUpData") && (bool)context.Items["VGCleanUpData"])
+                    try
                     {
-                        VGPSTrace.WriteVerbose("Need to clean up data");
-                        context.Response.Body.Seek(0, SeekOrigin.Begin);
-                        using (var reader = new StreamReader(
-                                    context.Response.Body, Encoding.UTF8, true, 1024, true))
+                        await _next(context);
+                        //need to check the variable context here, if Data has to be cleaned up, we need to remove the content from the response
+                        if (context.Items.ContainsKey("VGCleanUpData") && (bool)context.Items["VGCleanUpData"])
                         {
-                            var respString = reader.ReadToEndAsync().Result;
-                            //a refused request has no data to clean up (its response may have no body)
-                            var jObject = string.IsNullOrWhiteSpace(respString) ? null : JsonConvert.DeserializeObject(respString) as JObject;
-                            if (jObject != null && jObject.Property("content") != null && jObject.Property("content").Value.HasValues)
-                            {
-                                jObject.Property("content").Remove();
-                            }
-                            respString = jObject == null ? respString : jObject.ToString();
-                            var customReponse = new MemoryStream(Encoding.UTF8.GetBytes(respString));
+                            VGPSTrace.WriteVerbose("Need to clean up data");
                             context.Response.Body.Seek(0, SeekOrigin.Begin);
-                            await customReponse.CopyToAsync(originalBodyStream);
+                            using (var reader = new StreamReader(
+                                        context.Response.Body, Encoding.UTF8, true, 1024, true))
+                            {
+                                var respString = reader.ReadToEndAsync().Result;
+                                //a refused request has no data to clean up (its response may have no body)
+                                var jObject = string.IsNullOrWhiteSpace(respString) ? null : JsonConvert.DeserializeObject(respString) as JObject;
+                                if (jObject != null && jObject.Property("content") != null && jObject.Property("content").Value.HasValues)
+                                {
+                                    jObject.Property("content").Remove();
+                                }
+                                respString = jObject == null ? respString : jObject.ToString();
+                                var customReponse = new MemoryStream(Encoding.UTF8.GetBytes(respString));
+                                context.Response.Body.Seek(0, SeekOrigin.Begin);
+                                await customReponse.CopyToAsync(originalBodyStream);
+                            }
+                        }
+                        else
+                        {
+                            context.Response.Body.Seek(0, SeekOrigin.Begin);
+                            await responseBody.CopyToAsync(originalBodyStream);
                         }
                     }
-                    else
+                    finally
                     {
-                        context.Response.Body.Seek(0, SeekOrigin.Begin);
-                        await responseBody.CopyToAsync(originalBodyStream);
+                        context.Response.Body = originalBodyStream;
                     }
                 }
             }
