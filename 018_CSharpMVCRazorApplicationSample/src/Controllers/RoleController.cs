@@ -81,9 +81,9 @@ namespace CSharpMVCRazorApplicationSample.Controllers
             }
             
             string userName =  Session["UserName"].ToString();
-            VGSecurityManager.PermissionsLoading += new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
+            VGSecurityManager.Runtime.PermissionsLoading += new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
             VGAuthorizationState authenticationState = VGSecurityManager.LoadSecurity(userName, VGAuthenticationMode.Explicit, true);
-            VGSecurityManager.PermissionsLoading -= new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
+            VGSecurityManager.Runtime.PermissionsLoading -= new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
 
             if (!authenticationState.IsFailed)
             {
