@@ -215,9 +215,9 @@ public partial class Login : Page
 
     private void LoadSecurityAndCheckRoles(String userName)
     {
-        VGSecurityManager.PermissionsLoading += new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
+        VGSecurityManager.Runtime.PermissionsLoading += new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
         VGAuthorizationState authorizationState = VGSecurityManager.LoadSecurity(userName, VGAuthenticationMode.Hashed, true);
-        VGSecurityManager.PermissionsLoading -= new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
+        VGSecurityManager.Runtime.PermissionsLoading -= new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
 
         if (authorizationState.IsFailed)
         {
