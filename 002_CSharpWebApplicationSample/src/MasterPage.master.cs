@@ -77,9 +77,9 @@ public partial class MasterPage : System.Web.UI.MasterPage
     {
         this.rolesList = (DropDownList)sender;
 
-        VGSecurityManager.PermissionsLoading += new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
+        VGSecurityManager.Runtime.PermissionsLoading += new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
         VGAuthorizationState authorizationState = VGSecurityManager.LoadSecurity(VGSecurityManager.Principal.Identity.Name, VGAuthenticationMode.Hashed, true);
-        VGSecurityManager.PermissionsLoading -= new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
+        VGSecurityManager.Runtime.PermissionsLoading -= new VGPermissionsLoadingEventHandler(OnPermissionsLoading);
 
         if (!authorizationState.IsFailed)
         {
