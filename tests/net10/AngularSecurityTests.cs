@@ -16,6 +16,9 @@ namespace Program.AspNetCore.Tests
             {
                 string api = host.BaseAddress + "/api/vgangularsecurity/";
                 Assert.Equal(HttpStatusCode.Unauthorized, client.GetAsync(api + "getdata").Result.StatusCode);
+                HttpRequestMessage anonymous = new HttpRequestMessage(HttpMethod.Get, api + "getdata");
+                anonymous.Headers.Add("VGAnonymous", "1");
+                Assert.Equal(HttpStatusCode.Unauthorized, client.SendAsync(anonymous).Result.StatusCode);
 
                 HttpRequestMessage login = new HttpRequestMessage(HttpMethod.Post, api + "login") { Content = new StringContent("{\"userName\":\"rbrown\",\"password\":\"pwd\"}", Encoding.UTF8, "application/json") };
                 login.Headers.Add("VGAnonymous", "1");
