@@ -186,6 +186,12 @@ namespace Talmerex.VisualGuard.Security.WPF.MFA
         {
             IconHelper.RemoveIcon(this);
         }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            this._runtime.VGAuthenticationResponse -= _runtime_VGAuthenticationResponse;
+            base.OnClosed(e);
+        }
         #region link methods
 
         /// <summary>
