@@ -133,5 +133,22 @@ namespace Program.Tests.Console
                 Assert.Contains(address + "/northwind/", repository);
             }
         }
+
+        [Fact]
+        public void RelyingPartyAddressByIpKeepsItsWholePath()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
+                using (AddADFSServerForm form = new AddADFSServerForm(scene.Repository))
+                {
+                    TextBox relyingParty = ConsoleDialogAnswers.Field<TextBox>(form, "txtRelayingPartyURL");
+                    relyingParty.Text = "127.0.0.1/northwind/sales/";
+                    ConsoleDialogAnswers.Call(form, "txtRelayingPartyURL_Leave", form, EventArgs.Empty);
+
+                    Assert.Equal("localhost/northwind/sales", relyingParty.Text);
+                }
+            }
+        }
     }
 }

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Talmerex.VisualGuard.Security;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
+using Xunit;
+
+namespace Program.Tests.Console
+{
+    /// <summary>
+    /// The Northwind sample's administrator edits the application's properties: the anonymous
+    /// system role's drop-down, and the application's type once its secured assembly is loaded.
+    /// </summary>
+    [Collection("Console windows")]
+    public class ApplicationPropertyEditsTests
+    {
+        [Fact]
+        public void AnonymousRoleBoxIsTickedWhenNoRoleIsOffered()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
+                VGSecurityRuntime runtime = (VGSecurityRuntime)typeof(RepositoryNode).GetProperty("Runtime", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scene.Repository);
+                // The sample's console roles are all membership manager roles, which the list leaves out.
+                using (SelectAnonymousSystemRoleUserControl control = new SelectAnonymousSystemRoleUserControl(runtime, Guid.Empty, null))
+                {
+                    ConsoleDialogAnswers.Field<CheckBox>(control, "_allowAnonymousConsoleRole").Checked = true;
+
+                    Assert.Null(control.AnonymousSystemRole);
+                }
+            }
+        }
+
+        [Fact]
+        public void RepositoryDisconnectsAfterTheTypeOfALoadedApplicationChanged()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                string applications = Path.Combine(scene.Folder, "NorthwindRepository", "applications.json");
+                JArray stored = JArray.Parse(File.ReadAllText(applications));
+                // A copy beside the runtime, without the sample's configuration file (as in the designer's tests).
+                string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NorthwindSampleToRetype.exe");
+                File.Copy(typeof(Talmerex.VisualGuard.NorthwindSample.MDIForm).Assembly.Location, sample, true);
+                stored.Cast<JObject>().Single(a => (string)a["Name"] == "Northwind sample")["SecuredAssemblyPath"] = sample;
+                File.WriteAllText(applications, stored.ToString());
+                ApplicationNode application = PermissionNodeTests.Northwind(scene);
+                Assert.NotEqual("VGDefaultApplicationLoader", application.GetAssemblyLoader().GetType().Name);
+
+                application.ApplicationType = VGApplicationType.CustomApplication;
+                Assert.NotEqual("VGDefaultApplicationLoader", application.GetAssemblyLoader().GetType().Name);
+
+                ConsoleDialogAnswers.Call(scene.Repository, "DisconnectRepository");
+                Assert.False(scene.Repository.IsConnected);
+                File.Delete(sample);
+            }
+        }
+    }
+}
