@@ -36,7 +36,7 @@ namespace Talmerex.VisualGuard.Security.Tools.PBEditorCaller
             using( MemoryStream to = new MemoryStream() )
             {
                 Serialize( to, info );
-                return to.GetBuffer();
+                return to.ToArray();
             }
         }
 
