@@ -997,9 +997,7 @@ namespace Talmerex.VisualGuard.Tools.AppDomainAssemblyLoader
             using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
             {
                 formatter.Serialize(stream, action);
-                // GetBuffer returns the whole internal buffer, which can be longer than the
-                // written data and end in unused bytes.
-                return stream.GetBuffer();
+                return stream.ToArray();
             }
         }
     }
