@@ -66,7 +66,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
             {
                 return true;
             }
-            return base.GetStandardValuesSupported();
+            return base.GetStandardValuesSupported(context);
         }
 
         /// <summary>
