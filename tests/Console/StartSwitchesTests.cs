@@ -14,7 +14,8 @@ namespace Program.Tests.Console
 {
     /// <summary>
     /// A console started with /R (its tree's root not allowed to edit the repositories) does not
-    /// write a repository added to its tree into its configuration file.
+    /// write a repository added to its tree into its configuration file; a configuration file the
+    /// console cannot read at start is left as it is.
     /// </summary>
     [Collection("Console windows")]
     public class StartSwitchesTests : IDisposable
@@ -50,6 +51,22 @@ namespace Program.Tests.Console
 
             VGSecuritySettings saved = VGSecuritySettingsHelper.GetSecuritySettings(configuration);
             Assert.Equal(new[] { "Kept" }, saved.Repositories.Cast<VGRepositoryData>().Select(r => r.Name).ToArray());
+        }
+
+        [Fact]
+        public void ConfigurationThatCannotBeReadIsKeptAtStart()
+        {
+            VGSecuritySettings settings = new VGSecuritySettings();
+            settings.Repositories.Add(new VGFileRepositoryData("Kept", "/tmp/kept"));
+            VGSecuritySettingsHelper.SetSecuritySettings(configuration, settings);
+            // A value mistyped by hand, which the section cannot be read with.
+            string mistyped = File.ReadAllText(configuration).Replace("anonymousSession=\"false\"", "anonymousSession=\"no\"");
+            File.WriteAllText(configuration, mistyped);
+
+            RootNode root = new RootNode(null) { AllowsToEditRepository = true };
+            root.InitializeFromContext(ConfigurationManager.CreateContext(configuration));
+
+            Assert.Equal(mistyped, File.ReadAllText(configuration));
         }
     }
 }
