@@ -45,5 +45,34 @@ namespace Program.Tests.Console
                 Assert.True(runtime.PasswordPolicy.CheckNewPassword("longer-one"));
             }
         }
+
+        [Fact]
+        public void StoredLogOnsAfterExpiryAreSavedBackUnchanged()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                VGSecurityRuntime stored = scene.Repository.CreateRuntime();
+                stored.PasswordPolicy.GraceLoginsAllowed = 2;
+                stored.PasswordPolicy.Update();
+                Assert.False(scene.Connect("jsmith", "pwd").IsFailed);
+                ConsoleDialogAnswers.Call(scene.Repository, "InitializeAuthorizationVariables");
+                int shownCount = -1;
+                using (new ConsoleDialogAnswers(form =>
+                {
+                    PasswordPolicyControl policy = ConsoleDialogAnswers.Field<PasswordPolicyControl>(form, "passwordPolicyControl");
+                    shownCount = (int)ConsoleDialogAnswers.Field<NumericUpDown>(policy, "graceLoginsAllowedNumericUpDown").Value;
+                    ConsoleDialogAnswers.Call(form, "okButton_Click", form, System.EventArgs.Empty);
+                    form.DialogResult = DialogResult.OK;
+                    return DialogResult.OK;
+                }))
+                {
+                    ConsoleDialogAnswers.Call(scene.Repository, "EditPasswordPolicy");
+                }
+
+                // Shown one lower, as the repository's policy information counts them.
+                Assert.Equal(1, shownCount);
+                Assert.Equal(2, scene.Repository.CreateRuntime().PasswordPolicy.GraceLoginsAllowed);
+            }
+        }
     }
 }
