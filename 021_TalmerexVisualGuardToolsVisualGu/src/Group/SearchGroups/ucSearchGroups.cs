@@ -598,7 +598,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.SearchGroups
                         // last page emptied, for example after its groups were changed or removed.
                         // Step back one page and search again so the grid does not show an empty
                         // page while earlier pages still hold groups.
-                        if (totalGroups == 0 && pageIndex > 0)
+                        if (listOfGroups.Count == 0 && pageIndex > 0)
                         {
                             pageIndex--;
                             listOfGroups = this._searchBy.SearchGroups(pageSize, pageIndex, this.sortOrder, this.sortBy, out totalGroups);
