@@ -60,6 +60,35 @@ namespace Program.Tests.Console
         }
 
         [Fact]
+        public void PropertiesSavedAgainAfterANewQuestionKeepTheAnswerGivenWithIt()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGMembershipUser user = runtime.Membership.GetUser("rbrown");
+                object usersEditor = Enum.Parse(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers.ucType"), "UsersEditor");
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.EditUserDialog"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { user, scene.Repository, runtime, usersEditor }, null))
+                {
+                    dialog.Show();
+                    Button save = All(dialog).OfType<Button>().Single(b => b.Name == "btnCustomSave");
+                    All(dialog).OfType<TextBox>().Single(t => t.Name == "txtCustomQuestion").Text = "First pet?";
+                    All(dialog).OfType<TextBox>().Single(t => t.Name == "txtCustomAnswer").Text = "Rex";
+                    save.PerformClick();
+                    string answer = (string)Stored(scene, "users.json").Single(u => (string)u["UserName"] == "rbrown")["PasswordAnswerHash"];
+                    Assert.NotNull(answer);
+
+                    All(dialog).OfType<TextBox>().Single(t => t.Name == "txtCustomFirstName").Text = "Robin";
+                    save.PerformClick();
+                    JToken stored = Stored(scene, "users.json").Single(u => (string)u["UserName"] == "rbrown");
+                    Assert.Equal("Robin", (string)stored["FirstName"]);
+                    Assert.Equal(answer, (string)stored["PasswordAnswerHash"]);
+                }
+            }
+        }
+
+        [Fact]
         public void DuplicateDialogCopiesTheUsersRolesWhenItsChoiceIsLeftOn()
         {
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
