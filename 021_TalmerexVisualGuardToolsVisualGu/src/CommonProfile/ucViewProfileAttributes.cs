@@ -143,37 +143,25 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
             // unchanged.
             if ((attribute1.PropertyName == attribute2.PropertyName)) return; // similar attributes
 
-            // Each value starts as its current ViewOrder, so a bound that is already reached
-            // leaves that attribute's order as it is.
-            int IneitherToIncrementNorToDecrement = attribute1.ViewOrder;
-            int inEitherTOIncrementNoToDecrement = attribute2.ViewOrder;
+            // The two attributes exchange their view orders.
+            int IneitherToIncrementNorToDecrement = attribute2.ViewOrder;
+            int inEitherTOIncrementNoToDecrement = attribute1.ViewOrder;
 
-            // Example of moving up: the selected attribute has ViewOrder 3 and the one above has
-            // 2. The selected one is saved as 2 and the other as 3. At ViewOrder 0 the selected
-            // one stays at 0, and a neighbour already at the row count is not increased.
+            // Example of moving up: the selected attribute has ViewOrder 5 and the one above has
+            // 2. The selected one is saved as 2 and the other as 5. Two equal orders are set one
+            // apart instead.
             if (IstoMoveUp)
             {
-                //ViewOrder for Uppper Attribute should be one less
-                if (attribute1.ViewOrder != 0)
-                    IneitherToIncrementNorToDecrement = attribute1.ViewOrder - 1;
-
-                //ViewOrder for Lower Attribute should be one more
-                if (attribute2.ViewOrder != totalattributesCount)
-                    inEitherTOIncrementNoToDecrement = attribute2.ViewOrder + 1;
+                if (IneitherToIncrementNorToDecrement == inEitherTOIncrementNoToDecrement)
+                    IneitherToIncrementNorToDecrement--;
 
                 Operations.UpdateProfileAttributeForViewOrder(attribute1, IneitherToIncrementNorToDecrement);
                 Operations.UpdateProfileAttributeForViewOrder(attribute2, inEitherTOIncrementNoToDecrement);
             }
             else
             {
-
-                //ViewOrder for selected Attribute should be one more
-                if (attribute1.ViewOrder != totalattributesCount)
-                    IneitherToIncrementNorToDecrement = attribute1.ViewOrder + 1;
-
-                //ViewOrder for next Attribute should be one less
-                if (attribute2.ViewOrder != 0)
-                    inEitherTOIncrementNoToDecrement = attribute2.ViewOrder - 1;
+                if (IneitherToIncrementNorToDecrement == inEitherTOIncrementNoToDecrement)
+                    IneitherToIncrementNorToDecrement++;
 
                 Operations.UpdateProfileAttributeForViewOrder(attribute1, IneitherToIncrementNorToDecrement);
                 Operations.UpdateProfileAttributeForViewOrder(attribute2, inEitherTOIncrementNoToDecrement);
