@@ -510,9 +510,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile
                 return false;
             }
 
-            // Checks the untrimmed text, while the save trims it. The comparison is exact and
+            // Checks the trimmed text, as the save trims it. The comparison is exact and
             // case-sensitive.
-            if (IsPropertyNameExists(txtPropertyName.Text))
+            if (IsPropertyNameExists(txtPropertyName.Text.Trim()))
             {
                 MessageBox.Show(this, SR.PropertyNameAlreadyExist, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
