@@ -2810,12 +2810,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
             {
                 if (tabControl.SelectedTab == tbPageUser)
                 {
-                    btnCustomSave_Click(null, null);
+                    if (btnCustomSave.Enabled)
+                        btnCustomSave_Click(null, null);
                     return true;
                 }
                 else if (tabControl.SelectedTab == tbPageUserProfileDetails)
                 {
-                    btnUserprofileSave_Click(null, null);
+                    if (btnUserprofileSave.Enabled)
+                        btnUserprofileSave_Click(null, null);
                     return true;
 
                 }
