@@ -447,8 +447,8 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			customersRow.Fax = "";
 			customersRow.Phone = "";
 			customersRow.PostalCode = "";
-			// The row joins the table before the dialog opens and is not removed here when the
-			// dialog returns anything but OK.
+			// The row joins the table before the dialog opens and is removed again when the dialog
+			// returns anything but OK.
 			dsNorthwind.Customers.AddCustomersRow(customersRow);
 			IEnumerator enumerator = default(IEnumerator);
 			var frmCustomer = new Customer();
@@ -479,6 +479,10 @@ namespace Talmerex.VisualGuard.NorthwindSample
 						(enumerator as IDisposable).Dispose();
 					}
 				}
+			}
+			else
+			{
+				customersRow.Delete();
 			}
 		}
 		
