@@ -113,7 +113,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
             ProductsList productList = new ProductsList();
             productList.SelectOnly = true;
 
-            if (productList.ShowDialog() == DialogResult.OK)
+            if (productList.ShowDialog() == DialogResult.OK && productList.SelectedProduct != null)
             {
                 NorthwindDataset.OrderDetailsRow orderDetail = NorthwindData.GetNorthwindData().OrderDetails.NewOrderDetailsRow();
                 orderDetail.OrdersRow = m_Order.Data;
