@@ -118,6 +118,30 @@ namespace Program.Tests.Part001
         }
 
         [Fact]
+        public void ANewSalesOrderReadsTheRowItAdded()
+        {
+            using (Sample001Fixture f = new Sample001Fixture())
+            {
+                LogOn(f.Runtime, "jsmith", "pwd", "Administrator");
+                NorthwindDataset.OrdersDataTable orders = NorthwindData.GetNorthwindData().Orders;
+                try
+                {
+                    SalesOrderClass order = SalesOrderClass.CreateObject("ALFKI", 4);
+
+                    Assert.Equal("ALFKI", order.CustomerID);
+                    Assert.Equal(4, order.EmployeeID);
+                }
+                finally
+                {
+                    foreach (System.Data.DataRow added in orders.Select(null, null, System.Data.DataViewRowState.Added))
+                    {
+                        added.RejectChanges();
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void RestrictedMethodRefusesAUserWithoutTheRight()
         {
             using (Sample001Fixture f = new Sample001Fixture())

@@ -104,5 +104,16 @@ namespace Program.Tests.Part009
 				Assert.Equal("NEWCO", customers.GetAll().Last().CustomerID);
 			}
 		}
+
+		[Fact]
+		public void CreateAsTheFirstCallAddsToTheShippedCustomers()
+		{
+			using (var customers = new CustomerDataAccess())
+			{
+				customers.Create(new Customer { CustomerID = "NEWCO" });
+				Assert.Equal(5, customers.GetAll().Count);
+				Assert.NotNull(customers.Get(c => c.CustomerID == "NEWCO"));
+			}
+		}
 	}
 }
