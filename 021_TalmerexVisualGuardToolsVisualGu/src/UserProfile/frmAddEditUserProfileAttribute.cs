@@ -163,12 +163,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile
                             case VGProfileDataType.BinaryData:
                                 break;
                             case VGProfileDataType.Integer:
-                                // Integer and Double defaults are saved as the text the user
-                                // typed, as it is, in the current UI culture.
+                                // Integer defaults are saved as the text the user typed, as it
+                                // is. Double defaults are read in the current UI culture and
+                                // saved in invariant form, as Initialize reads them back.
                                 defaultValueAsString = Convert.ToString(txtDefaultValue.Text.Trim(), CultureInfo.CurrentUICulture);
                                 break;
                             case VGProfileDataType.Double:
-                                defaultValueAsString = Convert.ToString(txtDefaultValue.Text.Trim(), CultureInfo.CurrentUICulture);
+                                var doubleText = txtDefaultValue.Text.Trim();
+                                defaultValueAsString = doubleText.Length == 0 ? doubleText : Convert.ToDouble(doubleText, CultureInfo.CurrentUICulture).ToString("R", CultureInfo.InvariantCulture);
                                 break;
                             case VGProfileDataType.Boolean:
                                 defaultValueAsString = chkboolDefaultValue.Checked.ToString();
@@ -508,9 +510,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.UserProfile
                 return false;
             }
 
-            // Checks the untrimmed text, while the save trims it. The comparison is exact and
+            // Checks the trimmed text, as the save trims it. The comparison is exact and
             // case-sensitive.
-            if (IsPropertyNameExists(txtPropertyName.Text))
+            if (IsPropertyNameExists(txtPropertyName.Text.Trim()))
             {
                 MessageBox.Show(this, SR.PropertyNameAlreadyExist, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
