@@ -182,7 +182,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.CommonProfile
                     textToAddInTooltip = ProfileAttributeResource.RoleEntity;
                 }
                 
-            //Need to set tooltip for labels also.Fixed for Bug#28970:UI Tools Console-Attribute-Tooltip is not displayed for 'Need To SaveIn Log' and 'Is Read Only For Ui' attribute.
+            //Need to set tooltip for labels also. UI Tools Console-Attribute-Tooltip is not displayed for 'Need To SaveIn Log' and 'Is Read Only For Ui' attribute.
             toolTipController1.SetToolTipIconType(lblNeedtoSaveInLog, DevExpress.Utils.ToolTipIconType.Information);
             toolTipController1.SetToolTipIconType(chkNeedToSaveInLog, DevExpress.Utils.ToolTipIconType.Information);
 

@@ -131,7 +131,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
 
             if (graphType == VGGraphDurationTypes.HoursOfDay)
             {
-                // BUG 58764
                 if (ChartDiagram.AxisX.DateTimeScaleOptions.MeasureUnit != DateTimeMeasureUnit.Hour)
                 {
                     ChartDiagram.AxisX.DateTimeScaleOptions.MeasureUnit = DateTimeMeasureUnit.Hour;
@@ -141,7 +140,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
             }
             else if (graphType == VGGraphDurationTypes.DaysOfMonth)
             {
-                // BUG 58764
                 if (ChartDiagram.AxisX.DateTimeScaleOptions.MeasureUnit != DateTimeMeasureUnit.Day)
                 {
                     ChartDiagram.AxisX.DateTimeScaleOptions.MeasureUnit = DateTimeMeasureUnit.Day;
@@ -151,7 +149,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
             }
             else if (graphType == VGGraphDurationTypes.MonthsOfYear)
             {
-                // BUG 58764
                 if (ChartDiagram.AxisX.DateTimeScaleOptions.MeasureUnit != DateTimeMeasureUnit.Month)
                 {
                     ChartDiagram.AxisX.DateTimeScaleOptions.MeasureUnit = DateTimeMeasureUnit.Month;

@@ -61,7 +61,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
             }
 
             //tbGrantedPS
-            //Issue de la feuille de route : RFU 01.09.00
             if (node.Repository.Runtime.Administration.CanReadPermissionSet() == false)
             {
                 // Tabs the current user may not read are removed from the control, not hidden.

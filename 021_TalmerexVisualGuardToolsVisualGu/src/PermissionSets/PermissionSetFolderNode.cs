@@ -92,7 +92,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
                 // documents permission sets only.
                 DocumentationOptions = VGDocumentationItem.PermissionSets;
 
-                //Issue #VGCNODB-27 --> faire la différence entre les applications et les recalculs des autorisations pour les jeux de permissions.
+                //faire la différence entre les applications et les recalculs des autorisations pour les jeux de permissions.
                 CommonUIHelperFunctions.GenerateDocumentation(this.Repository.Runtime, filepath, Pagesize, DocumentationOptions, (VGIDocumentationMembershipObject)this.Application.objVGApplication);
             }
         }

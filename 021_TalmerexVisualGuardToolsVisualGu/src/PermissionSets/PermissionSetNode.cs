@@ -110,7 +110,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
         [VGEditorBrowsable(VGEditorBrowsableState.Never)]
         public bool CanBeGranted
         {
-            // BUG item 0188967: A readonly permission set should be grantable to any role
+            // A readonly permission set should be grantable to any role
             get { return this.canBeGranted; }
             set
             {
@@ -139,7 +139,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
         [SRProperty("PermissionSetRolesPropertyName", Description = "PermissionSetRolesPropertyDescription", SortPrefix = 2, IsVisibleInDoc = false)]
         public PermissionSetRolesArray Roles
         {
-            // BUG item 0188967: A readonly permission set should be grantable to any role
+            // A readonly permission set should be grantable to any role
             get
             {
                 if (this.permSetRoles == null)
@@ -678,7 +678,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
         public override bool CanReceiveDragDrop(DraggedItem dragItem, DragEventArgs e)
         {
             Node node = null;
-            // BUG item 0188967: A readonly permission set should be grantable to any role
+            // A readonly permission set should be grantable to any role
             if (this.Repository != null)
             {
                 // Drag checks reset IsReadOnly from the current update right each time, and
@@ -1024,7 +1024,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
         protected override void SetPropertyDescriptor(SRPropertyDescriptor prop)
         {
             base.SetPropertyDescriptor(prop);
-            // BUG item 0188967: A readonly permission set should be grantable to any role
+            // A readonly permission set should be grantable to any role
             if (prop.Name == "Roles")
             {
                 // Roles follows CanBeGranted alone and is set before the early return below, so it
@@ -1670,7 +1670,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.PermissionSets
                     this.DoNotRefreshUI = true;
                     this.RefreshSubPermissionSetLinkNodeForPermSet();
                     this.RefreshPermissionLinkNodeForPermSet();
-                    // BUG item 0188967: A readonly permission set should be grantable to any role
+                    // A readonly permission set should be grantable to any role
                     this.RefreshRoleLinkNodesForPermSet(lstAllRolesForApplication, lstVGSharedRolesForApplication);
                     this.DoNotRefreshUI = false;
                 }
