@@ -364,17 +364,17 @@ namespace Talmerex.VisualGuard.NorthwindSample
 				// A new delegate for the same method on the same instance compares equal to the
 				// one attached earlier. The -= therefore detaches the old handler, and swapping
 				// buttons never leaves two Click handlers.
-				EventHandler obj0 = new EventHandler(this.cmdDelete_Click);
+				EventHandler handler = new EventHandler(this.cmdDelete_Click);
 				Button _cmdDeleteLocal = this._cmdDelete;
 				if ((_cmdDeleteLocal != null))
 				{
-					_cmdDeleteLocal.Click -= obj0;
+					_cmdDeleteLocal.Click -= handler;
 				}
 				this._cmdDelete = value;
 				_cmdDeleteLocal = this._cmdDelete;
 				if ((_cmdDeleteLocal != null))
 				{
-					_cmdDeleteLocal.Click += obj0;
+					_cmdDeleteLocal.Click += handler;
 				}
 			}
 		}
@@ -388,17 +388,17 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj0 = new EventHandler(this.cmdCancel_Click);
+				EventHandler handler = new EventHandler(this.cmdCancel_Click);
 				Button _cmdCancelLocal = this._cmdCancel;
 				if ((_cmdCancelLocal != null))
 				{
-					_cmdCancelLocal.Click -= obj0;
+					_cmdCancelLocal.Click -= handler;
 				}
 				this._cmdCancel = value;
 				_cmdCancelLocal = this._cmdCancel;
 				if ((_cmdCancelLocal != null))
 				{
-					_cmdCancelLocal.Click += obj0;
+					_cmdCancelLocal.Click += handler;
 				}
 			}
 		}
@@ -412,17 +412,17 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj0 = new EventHandler(this.cmdSave_Click);
+				EventHandler handler = new EventHandler(this.cmdSave_Click);
 				Button _cmdSaveLocal = this._cmdSave;
 				if ((_cmdSaveLocal != null))
 				{
-					_cmdSaveLocal.Click -= obj0;
+					_cmdSaveLocal.Click -= handler;
 				}
 				this._cmdSave = value;
 				_cmdSaveLocal = this._cmdSave;
 				if ((_cmdSaveLocal != null))
 				{
-					_cmdSaveLocal.Click += obj0;
+					_cmdSaveLocal.Click += handler;
 				}
 			}
 		}

@@ -40,35 +40,35 @@ namespace Talmerex.VisualGuard.NorthwindSample
             }
             if (this.DialogResult == global::System.Windows.Forms.DialogResult.OK)
             {
-                Talmerex.VisualGuard.Security.Membership.VGRoleCollection vgroleCollection = new Talmerex.VisualGuard.Security.Membership.VGRoleCollection();
-                Talmerex.VisualGuard.Security.Membership.VGRoleCollection vgroleCollection2 = new Talmerex.VisualGuard.Security.Membership.VGRoleCollection();
-                global::System.Collections.ArrayList arrayList = new global::System.Collections.ArrayList();
-                global::System.Collections.ArrayList arrayList2 = new global::System.Collections.ArrayList();
-                int num = this.roleListBox.Items.Count - 1;
-                int num2 = 0;
-                while (num2<=num)
+                Talmerex.VisualGuard.Security.Membership.VGRoleCollection rolesToRevoke = new Talmerex.VisualGuard.Security.Membership.VGRoleCollection();
+                Talmerex.VisualGuard.Security.Membership.VGRoleCollection rolesToGrant = new Talmerex.VisualGuard.Security.Membership.VGRoleCollection();
+                global::System.Collections.ArrayList revokedRoleNames = new global::System.Collections.ArrayList();
+                global::System.Collections.ArrayList grantedRoleNames = new global::System.Collections.ArrayList();
+                int lastIndex = this.roleListBox.Items.Count - 1;
+                int index = 0;
+                while (index<=lastIndex)
                 {
-                    string text = this.roleListBox.Items[num2].ToString();
-                    string text2 = this.roleIds[text];
-                    Talmerex.VisualGuard.Security.Membership.VGRole vgrole = Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.GetRole(new global::System.Guid(text2), this.App.RepositoryId);
-                    bool flag = Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.IsUserInRole(this._User, vgrole);
-                    if (this.roleListBox.SelectedIndices.Contains(num2))
+                    string roleName = this.roleListBox.Items[index].ToString();
+                    string roleId = this.roleIds[roleName];
+                    Talmerex.VisualGuard.Security.Membership.VGRole vgrole = Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.GetRole(new global::System.Guid(roleId), this.App.RepositoryId);
+                    bool isInRole = Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.IsUserInRole(this._User, vgrole);
+                    if (this.roleListBox.SelectedIndices.Contains(index))
                     {
-                        if (flag==false)
+                        if (isInRole==false)
                         {
-                            arrayList2.Add(text);
-                            vgroleCollection2.Add(vgrole);
+                            grantedRoleNames.Add(roleName);
+                            rolesToGrant.Add(vgrole);
                         }
                     }
-                    else if (flag)
+                    else if (isInRole)
                     {
-                        arrayList.Add(text);
-                        vgroleCollection.Add(vgrole);
+                        revokedRoleNames.Add(roleName);
+                        rolesToRevoke.Add(vgrole);
                     }
-                    num2 = checked(num2 + 1);
+                    index = checked(index + 1);
                 }
-                string[] array = (string[])arrayList2.ToArray(typeof(string));
-                string[] array2 = (string[])arrayList.ToArray(typeof(string));
+                string[] grantedRoles = (string[])grantedRoleNames.ToArray(typeof(string));
+                string[] revokedRoles = (string[])revokedRoleNames.ToArray(typeof(string));
                 try
                 {
                     if (this._User.AuthenticationMode == Talmerex.VisualGuard.Security.VGAuthenticationMode.Application)
@@ -80,13 +80,13 @@ namespace Talmerex.VisualGuard.NorthwindSample
                     }
                     Talmerex.VisualGuard.Security.Membership.VGMembershipUserCollection vgmembershipUserCollection = new Talmerex.VisualGuard.Security.Membership.VGMembershipUserCollection();
                     vgmembershipUserCollection.Add(this._User);
-                    if (array2.Length > 0)
+                    if (revokedRoles.Length > 0)
                     {
-                        Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.RemoveUsersFromRoles(vgmembershipUserCollection, vgroleCollection);
+                        Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.RemoveUsersFromRoles(vgmembershipUserCollection, rolesToRevoke);
                     }
-                    if (array.Length>0)
+                    if (grantedRoles.Length>0)
                     {
-                        Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.AddUserToRoles(this._User, vgroleCollection2);
+                        Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.AddUserToRoles(this._User, rolesToGrant);
                     }
                 }
                 catch (global::System.Exception ex)
@@ -547,27 +547,27 @@ namespace Talmerex.VisualGuard.NorthwindSample
                 this.isapprovedCheckBox.Checked = this._User.IsApproved;
                 this.unlockUserButton.Enabled = this._User.IsLockedOut;
                 Talmerex.VisualGuard.Security.Membership.VGRoleCollection rolesForUser = Talmerex.VisualGuard.Security.VGSecurityManager.Runtime.Roles.GetRolesForUser(this._User);
-                int num = this.roleListBox.Items.Count - 1;
-                int num2 = 0;
-                while (num2<=num)
+                int lastIndex = this.roleListBox.Items.Count - 1;
+                int index = 0;
+                while (index<=lastIndex)
                 {
                     foreach (Talmerex.VisualGuard.Security.Membership.VGRole role in rolesForUser)
                     {
-                        if (string.CompareOrdinal(role.Name, this.roleListBox.Items[num2].ToString())==0)
+                        if (string.CompareOrdinal(role.Name, this.roleListBox.Items[index].ToString())==0)
                         {
                             if (role.IsSharedRole)
                             {
-                                this.roleListBox.SetSelected(num2, true);
+                                this.roleListBox.SetSelected(index, true);
                                 break;
                             }
                             if (role.ApplicationId == this.App.RepositoryId)
                             {
-                                this.roleListBox.SetSelected(num2, true);
+                                this.roleListBox.SetSelected(index, true);
                                 break;
                             }
                         }
                     }
-                    num2 = checked(num2 + 1);
+                    index = checked(index + 1);
                 }
             }
         }
@@ -576,15 +576,15 @@ namespace Talmerex.VisualGuard.NorthwindSample
         {
             get
             {
-                string[] array = new string[checked(this.roleListBox.SelectedIndices.Count + 1)];
-                int num = this.roleListBox.SelectedIndices.Count - 1;
-                int num2 = 0;
-                while (num2<=num)
+                string[] selectedIndices = new string[checked(this.roleListBox.SelectedIndices.Count + 1)];
+                int lastIndex = this.roleListBox.SelectedIndices.Count - 1;
+                int index = 0;
+                while (index<=lastIndex)
                 {
-                    array[num2] = this.roleListBox.SelectedIndices[num2].ToString();
-                    num2 = checked(num2 + 1);
+                    selectedIndices[index] = this.roleListBox.SelectedIndices[index].ToString();
+                    index = checked(index + 1);
                 }
-                return array;
+                return selectedIndices;
             }
         }
 
@@ -596,10 +596,10 @@ namespace Talmerex.VisualGuard.NorthwindSample
 
         private void resetPasswordButton_Click(object sender, global::System.EventArgs e)
         {
-            string text;
+            string newPassword;
             try
             {
-                text = this._User.ResetPassword();
+                newPassword = this._User.ResetPassword();
             }
             catch (global::System.Exception ex)
             {
@@ -609,7 +609,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
                 return;
             }
-            global::System.Windows.Forms.MessageBox.Show("The new password of the user is:" + global::System.Environment.NewLine + text);
+            global::System.Windows.Forms.MessageBox.Show("The new password of the user is:" + global::System.Environment.NewLine + newPassword);
         }
 
         private global::System.Windows.Forms.Button _cancel;

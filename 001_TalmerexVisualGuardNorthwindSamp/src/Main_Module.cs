@@ -21,8 +21,8 @@ namespace Talmerex.VisualGuard.NorthwindSample
         /// </summary>
         public static void SetFieldBindings(Control thisControl, object thisDataSource, string strFieldName, string strDataType)
         {
-            string text = Strings.LCase(strDataType);
-            switch (text)
+            string dataType = Strings.LCase(strDataType);
+            switch (dataType)
             {
                 case "boolean":
                 {
