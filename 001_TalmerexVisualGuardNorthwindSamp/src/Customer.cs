@@ -906,8 +906,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
-                MessageBox.Show(this, "Invalid data" + Environment.NewLine + ex1.Message);
+                MessageBox.Show(this, "Invalid data" + Environment.NewLine + ex.Message);
                 // cmdSave has no DialogResult of its own. Setting None keeps the dialog open so
                 // the user can correct the data.
                 this.DialogResult = DialogResult.None;

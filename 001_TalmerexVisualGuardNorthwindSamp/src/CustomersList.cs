@@ -426,8 +426,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				Main_Module.UIErrorMessage(this, ex2, "CustomersList_Delete");
+				Main_Module.UIErrorMessage(this, ex, "CustomersList_Delete");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -509,8 +508,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				Main_Module.UIErrorMessage(this, ex2, "CustomersList_Load");
+				Main_Module.UIErrorMessage(this, ex, "CustomersList_Load");
 				ProjectData.ClearProjectError();
 			}
 			finally
@@ -544,8 +542,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				Main_Module.UIErrorMessage(this, ex2, "CustomersList_cmdDetail_Click");
+				Main_Module.UIErrorMessage(this, ex, "CustomersList_cmdDetail_Click");
 				ProjectData.ClearProjectError();
 			}
 			finally

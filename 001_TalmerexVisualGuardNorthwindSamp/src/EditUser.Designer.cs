@@ -92,8 +92,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
                 catch (global::System.Exception ex)
                 {
                     global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                    global::System.Exception ex2 = ex;
-                    global::System.Windows.Forms.MessageBox.Show("Unable to update the user. The following error occured:" + global::System.Environment.NewLine + ex2.Message);
+                    global::System.Windows.Forms.MessageBox.Show("Unable to update the user. The following error occured:" + global::System.Environment.NewLine + ex.Message);
                     this.DialogResult = global::System.Windows.Forms.DialogResult.None;
                     global::Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
                 }
@@ -604,8 +603,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
             catch (global::System.Exception ex)
             {
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                global::System.Exception ex2 = ex;
-                global::System.Windows.Forms.MessageBox.Show("Unable to reset the password of the user. The following error occured:" + global::System.Environment.NewLine + ex2.Message);
+                global::System.Windows.Forms.MessageBox.Show("Unable to reset the password of the user. The following error occured:" + global::System.Environment.NewLine + ex.Message);
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
                 return;
             }

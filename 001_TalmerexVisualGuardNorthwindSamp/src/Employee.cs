@@ -938,8 +938,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			}
 			catch (Exception ex)
 			{
-				Exception ex2 = ex;
-				Main_Module.UIErrorMessage(this, ex2, "Employees_Load");
+				Main_Module.UIErrorMessage(this, ex, "Employees_Load");
 			}
 			finally
 			{
@@ -992,8 +991,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			}
 			catch (Exception ex)
 			{
-				Exception ex2 = ex;
-				Main_Module.UIErrorMessage(this, ex2, "Employees_Bind_Controls_Click");
+				Main_Module.UIErrorMessage(this, ex, "Employees_Bind_Controls_Click");
 				// A binding failure closes the dialog so no edit can run against half-bound
 				// fields.
 				base.Close();
@@ -1014,8 +1012,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			}
 			catch (Exception ex)
 			{
-				Exception ex2 = ex;
-				MessageBox.Show(this, "Unable to delete" + Environment.NewLine + ex2.Message);
+				MessageBox.Show(this, "Unable to delete" + Environment.NewLine + ex.Message);
 				// The designer gives Delete DialogResult.OK, which would close the dialog; None
 				// keeps it open after a failed delete.
 				base.DialogResult = DialogResult.None;
@@ -1051,8 +1048,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
 			}
 			catch (Exception ex)
 			{
-				Exception ex2 = ex;
-				MessageBox.Show(this, "Invalid data" + Environment.NewLine + ex2.Message);
+				MessageBox.Show(this, "Invalid data" + Environment.NewLine + ex.Message);
 				base.DialogResult = DialogResult.None;
 			}
 		}

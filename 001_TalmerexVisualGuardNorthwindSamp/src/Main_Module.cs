@@ -88,9 +88,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
         /// </summary>
         public static void BooleanToSmallInt(object sender, ConvertEventArgs e)
         {
-            bool num = true;
-            bool num2 = Conversions.ToBoolean(e.Value);
-            e.Value = ((num2 == num) ? 1 : 0);
+            e.Value = (Conversions.ToBoolean(e.Value) ? 1 : 0);
         }
 
         public static void DateToString(object sender, ConvertEventArgs e)
@@ -192,9 +190,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
         /// </summary>
         public static void SmallIntToBoolean(object sender, ConvertEventArgs e)
         {
-            int num = 1;
-            int num2 = Conversions.ToInteger(e.Value);
-            e.Value = ((num2 == num) ? true : false);
+            e.Value = (Conversions.ToInteger(e.Value) == 1);
         }
 
         /// <summary>
@@ -302,8 +298,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                throw new Exception("basP3::LoadListView--> " + ex2.Message, ex2);
+                throw new Exception("basP3::LoadListView--> " + ex.Message, ex);
             }
         }
 
@@ -414,8 +409,7 @@ namespace Talmerex.VisualGuard.NorthwindSample
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                throw new Exception("basP3::LoadListView--> " + ex2.Message, ex2);
+                throw new Exception("basP3::LoadListView--> " + ex.Message, ex);
             }
         }
 
