@@ -1572,7 +1572,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
                     int hour = rand.Next(10, 17);
                     int minutes = rand.Next(1, 59);
                     DateTime dtTmp = new DateTime(diret.Year, diret.Month, diret.Day, hour, minutes, 0);
-                    VGEventLogData logTmp = new VGEventLogData((VGPredefinedMessageId)10004);
+                    VGEventLogData logTmp = new VGEventLogData(VGPredefinedMessageId.CannotCreateToken);
                     VGLogEntry logEntry = new VGLogEntry(_runtime.Principal.RepositoryId, _runtime.Principal.RepositoryId, _runtime.ApplicationId.ToString(), Environment.MachineName, dtTmp,
                                                         (int)VGPredefinedMessageId.LogonAttemptSucceed, "Successfull logon attempt: EXAMPLEDOM\\testuser", "Successfull logon attempt: EXAMPLEDOM\\testuser",
                                                         TraceEventType.Information, new System.Collections.Specialized.StringDictionary(), logTmp);
@@ -1583,7 +1583,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Monitoring
                     int hour = rand.Next(10, 17);
                     int minutes = rand.Next(1, 59);
                     DateTime dtTmp = new DateTime(diret.Year, diret.Month, diret.Day, hour, minutes, 0);
-                    VGEventLogData logTmp = new VGEventLogData((VGPredefinedMessageId)10001);
+                    VGEventLogData logTmp = new VGEventLogData(VGPredefinedMessageId.LogonAttemptSucceed);
                     VGLogEntry logEntry = new VGLogEntry(_runtime.Principal.RepositoryId, _runtime.Principal.RepositoryId, _runtime.ApplicationId.ToString(), Environment.MachineName, dtTmp,
                                                         (int)VGPredefinedMessageId.LogonAttemptFailed, "Invalid logon attempt: EXAMPLEDOM\\testuser", "Invalid logon attempt: EXAMPLEDOM\\testuser",
                                                         TraceEventType.Information, new System.Collections.Specialized.StringDictionary(), logTmp);
