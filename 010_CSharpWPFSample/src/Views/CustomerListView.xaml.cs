@@ -13,9 +13,6 @@ namespace CSharpWPFSample.Views
         public CustomerListView()
         {
             InitializeComponent();
-            // Permissions are applied before the view model is attached and the columns are
-            // generated.
-            VGSecurityManager.SetSecurity(this);
 
             AllCustomersViewModel viewModel = AllCustomersViewModel.Instance;
 
@@ -23,6 +20,9 @@ namespace CSharpWPFSample.Views
             lstviewCustomer.View = viewModel.GenerateGridView();
 
             DataContext = viewModel;
+            // Permissions are applied once the view model is attached and the columns are
+            // generated, so they cover both.
+            VGSecurityManager.SetSecurity(this);
         }
 
         private void lstviewCustomer_MouseDoubleClick(object sender, MouseButtonEventArgs e)
