@@ -28,8 +28,8 @@ namespace CSharpWPFSample.RepositoryManagement
         }
 
         /// <summary>
-        /// Returns true only when CreateUser reports Success. Any other status, or an exception,
-        /// gives false.
+        /// Gives the created user the roles of lstRoles. Returns true only when CreateUser reports
+        /// Success. Any other status, or an exception, gives false.
         /// </summary>
         public static bool CreateUser(VGExtendedUser user, List<VGRole> lstRoles)
         {
@@ -39,7 +39,10 @@ namespace CSharpWPFSample.RepositoryManagement
                 VGMembershipUser tmpUser = VGSecurityManager.Runtime.Membership.CreateUser(user.UserName, user.Password, user.Email, user.PasswordQuestion, user.PasswordAnswer, user.IsApproved, user.Comment, ref status);
 
                 if (status == VGMembershipCreateStatus.Success)
-                    return true;               
+                {
+                    VGSecurityManager.Runtime.Roles.AddUserToRoles(tmpUser, lstRoles);
+                    return true;
+                }
 
                 return false;
             }
