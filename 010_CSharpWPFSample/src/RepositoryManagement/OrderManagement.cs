@@ -29,9 +29,9 @@ namespace CSharpWPFSample.RepositoryManagement
             List<Order_Detail_Model> ordermodellist = new List<Order_Detail_Model>();
             foreach (Sample.Common.DataManager.OrderDetails orderdetail in orderdetaillist)
             {
-                // Discount is converted to an integer, so a fractional discount such as 0.15
-                // becomes 0 in the model.
-                Order_Detail_Model dr = new Order_Detail_Model() { Discount = Convert.ToInt32(orderdetail.Discount), ItemTotal = orderdetail.ItemTotal == null ? null : (decimal?)orderdetail.ItemTotal, OrderID = orderdetail.OrderID, ProductID = orderdetail.ProductID, ProductName = orderdetail.ProductName, Quantity = orderdetail.Quantity, UnitPrice = orderdetail.UnitPrice };
+                // Discount stays the fraction it is stored as (0.15 for 15 %); a null discount
+                // becomes 0.
+                Order_Detail_Model dr = new Order_Detail_Model() { Discount = Convert.ToSingle(orderdetail.Discount), ItemTotal = orderdetail.ItemTotal == null ? null : (decimal?)orderdetail.ItemTotal, OrderID = orderdetail.OrderID, ProductID = orderdetail.ProductID, ProductName = orderdetail.ProductName, Quantity = orderdetail.Quantity, UnitPrice = orderdetail.UnitPrice };
                 ordermodellist.Add(dr);
             }
             return ordermodellist;
