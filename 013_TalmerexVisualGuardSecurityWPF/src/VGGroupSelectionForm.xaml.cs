@@ -101,10 +101,12 @@ namespace Talmerex.VisualGuard.Security.WPF
                     case Talmerex.VisualGuard.Security.App.VGGroupSelectionMode.Multiple:
                         this.lstBoxGroups.SelectionMode = System.Windows.Controls.SelectionMode.Multiple;
                         break;
-                    // None and Extended are accepted and stored but leave the ListBox selection
-                    // mode as it was.
-                    case Talmerex.VisualGuard.Security.App.VGGroupSelectionMode.None:
                     case Talmerex.VisualGuard.Security.App.VGGroupSelectionMode.Extended:
+                        this.lstBoxGroups.SelectionMode = System.Windows.Controls.SelectionMode.Extended;
+                        break;
+                    // None is accepted and stored but leaves the ListBox selection mode as it was
+                    // (a ListBox has no mode without selection).
+                    case Talmerex.VisualGuard.Security.App.VGGroupSelectionMode.None:
                         break;
                     default:
                         throw new VGInvalidOperationException("Selection mode Not supported for this value:" + System.Convert.ToString(value));
