@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using CSharpWPFSample.RepositoryManagement;
 using CSharpWPFSample.RepositoryManagement.CustomEntities;
@@ -45,6 +46,23 @@ namespace Program.Tests.Part010
                 VGMembershipUser saved = reopened.Membership.GetAllUsers().Cast<VGMembershipUser>().Single(u => u.UserName == "mjones");
                 Assert.Equal(new[] { "Administrator" }, reopened.Roles.GetRolesForUser(saved).Cast<VGRole>().Select(r => r.Name).ToArray());
                 Assert.False(reopened.Authenticate("mjones", "north1").IsFailed);
+            }
+        }
+
+        [Fact]
+        public void AUserCreatedWithRolesHoldsThemBesideTheDefaultRole()
+        {
+            using (Sample010Fixture f = new Sample010Fixture())
+            {
+                f.LogOn("demo.user", "pwd", "Administrator");
+                VGRole administrator = f.Runtime.Roles.GetAllRolesAsCollection().Single(r => r.Name == "Administrator" && r.ApplicationId == f.Runtime.ApplicationId);
+
+                Assert.True(UserManagement.CreateUser(new VGExtendedUser("mjones", "north1", true, "mjones@northwind.example", "", null, null), new List<VGRole> { administrator }));
+
+                VGSecurityRuntime reopened = f.Reopen();
+                VGMembershipUser saved = reopened.Membership.GetAllUsers().Cast<VGMembershipUser>().Single(u => u.UserName == "mjones");
+                // Sales, the application's default role, comes with every new user.
+                Assert.Equal(new[] { "Administrator", "Sales" }, reopened.Roles.GetRolesForUser(saved).Cast<VGRole>().Select(r => r.Name).OrderBy(n => n).ToArray());
             }
         }
 
