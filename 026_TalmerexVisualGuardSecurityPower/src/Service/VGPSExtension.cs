@@ -54,7 +54,7 @@ namespace Talmerex.VisualGuard.Security.PowerServer.Service
                     options.TokenValidationParameters = new TokenValidationParameters
                     {
                         ValidateAudience = false,
-                        ValidateIssuer = false,
+                        ValidateIssuer = true,
                         ValidateLifetime = true,
                         ClockSkew = TimeSpan.FromSeconds(300)
                     };
