@@ -20,13 +20,13 @@ namespace Program.AspNetCore.Tests
             return client.SendAsync(request).Result.StatusCode;
         }
 
-        private static string Token(HttpClient client, ExampleHost host, string userName)
+        private static string Token(HttpClient client, ExampleHost host, string userName, string address = null)
         {
             FormUrlEncodedContent form = new FormUrlEncodedContent(new Dictionary<string, string>
             {
                 ["grant_type"] = "password", ["client_id"] = "powerbuilder-client", ["client_secret"] = "powerbuilder-secret", ["username"] = userName, ["password"] = "pwd"
             });
-            return (string)JObject.Parse(client.PostAsync(host.BaseAddress + "/identity/connect/token", form).Result.Content.ReadAsStringAsync().Result)["access_token"];
+            return (string)JObject.Parse(client.PostAsync((address ?? host.BaseAddress) + "/identity/connect/token", form).Result.Content.ReadAsStringAsync().Result)["access_token"];
         }
 
         [Fact]
@@ -45,6 +45,20 @@ namespace Program.AspNetCore.Tests
                 Assert.Equal(HttpStatusCode.Forbidden, Post(client, host, rbrown, "RetrieveWithParm", retrieveOrders));
                 Assert.Equal(HttpStatusCode.OK, Post(client, host, rbrown, "RetrieveWithParm", "{\"content\":{\"retrieves\":[{\"properties\":[\"ds_2\",\"0\",\"d_products\"]}]}}"));
                 Assert.Equal(HttpStatusCode.Forbidden, Post(client, host, rbrown, "DataStoreUpdate", updateProducts));
+            }
+        }
+
+        [Fact]
+        public void ATokenOfAnotherIssuerIsNotAccepted()
+        {
+            using (ExampleHost host = new ExampleHost("026_TalmerexVisualGuardSecurityPower", "Talmerex.VisualGuard.Security.PowerServer.Example", b => new[] { "--VGPSConfiguration:IdentityServerUrl=" + b + "/identity" }))
+            using (HttpClient client = new HttpClient())
+            {
+                // The identity server names itself after the address it is called at, so a token
+                // taken at localhost has another issuer than the service's 127.0.0.1 authority.
+                string jsmith = Token(client, host, "jsmith", host.BaseAddress.Replace("127.0.0.1", "localhost"));
+
+                Assert.Equal(HttpStatusCode.Unauthorized, Post(client, host, jsmith, "RetrieveWithParm", "{\"content\":{\"retrieves\":[{\"properties\":[\"ds_1\",\"0\",\"d_orders\"]}]}}"));
             }
         }
     }
