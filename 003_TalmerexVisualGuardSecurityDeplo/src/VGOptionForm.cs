@@ -272,12 +272,14 @@ namespace Talmerex.VisualGuard.Security.Deployment
 					if (MessageBox.Show(SR.MustbeConectedToRepoistory, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 					{
 						this.UseWaitCursor = false;
+						this.DialogResult = DialogResult.None;
 						return;
 					}
 
 					if (loginForm.ShowDialog(this) == DialogResult.Cancel)
 					{
 						this.UseWaitCursor = false;
+						this.DialogResult = DialogResult.None;
 						return;
 					}
 
