@@ -13,7 +13,8 @@ namespace Program.Tests.Part003
 {
     /// <summary>
     /// The deployment tool's window importing a deployment file into a file repository: its
-    /// questions are answered Yes and its login dialog is filled in as a user would.
+    /// questions are answered Yes and its login dialog is filled in as a user would; No to the
+    /// log-on question, or Cancel at the log-on, imports nothing and keeps the dialog open.
     /// </summary>
     [Collection("VGSecurityManager")]
     public class DeploymentToolTests
@@ -47,6 +48,56 @@ namespace Program.Tests.Part003
                 }
 
                 Assert.NotNull(VGFileRepositoryStorage.Open(target).FindApplication(NorthwindId));
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void NoToTheLogOnQuestionOrCancelAtTheLogOnKeepsTheDialogOpen(bool cancelLogOn)
+        {
+            using (Sample001Fixture f = new Sample001Fixture())
+            {
+                string target = Path.Combine(f.Folder, "Target");
+                VGFileRepositoryStorage.Create(target, "Target", "admin", "pwd");
+                string deployment = Path.Combine(f.Folder, "deployment.config");
+                File.WriteAllText(deployment, "{}");
+
+                Type formType = Assembly.Load("VGDeploymentTool").GetType("Talmerex.VisualGuard.Security.Deployment.VGOptionForm", true);
+                DialogResult result;
+                using (Form form = (Form)Activator.CreateInstance(formType, true))
+                using (Timer user = new Timer { Interval = 100 })
+                {
+                    ((TextBox)Sample001Fixture.Get(form, "pathTextBox")).Text = deployment;
+                    ((TextBox)Sample001Fixture.Get(form, "connectionTextBox")).Text = target;
+                    // OK, Yes to the import question, No to the log-on question (or Yes, then Cancel at the
+                    // log-on); then Cancel on the dialog if it is still open.
+                    int answers = 0;
+                    form.Shown += (sender, e) => form.BeginInvoke((MethodInvoker)(() => ((Button)Sample001Fixture.Get(form, "okButton")).PerformClick()));
+                    user.Tick += (sender, e) =>
+                    {
+                        Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form);
+                        if (question is VGLoginForm)
+                        {
+                            answers++;
+                            ((Button)Sample001Fixture.Get(question, "cancelButton")).PerformClick();
+                        }
+                        else if (question != null)
+                        {
+                            question.Controls.OfType<Button>().First(b => b.Text == (answers++ == 0 || cancelLogOn ? "Yes" : "No")).PerformClick();
+                        }
+                        else if (answers == (cancelLogOn ? 3 : 2))
+                        {
+                            ((Button)Sample001Fixture.Get(form, "cancelButton")).PerformClick();
+                        }
+                    };
+                    user.Start();
+                    result = form.ShowDialog();
+                    user.Stop();
+                }
+
+                Assert.Equal(DialogResult.Cancel, result);
+                Assert.Null(VGFileRepositoryStorage.Open(target).FindApplication(NorthwindId));
             }
         }
 
