@@ -2697,8 +2697,8 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
 
         private void UnWireRole(RoleNode role)
         {
-            role.Removed -= new NodeChangedEventHandler(OnAnomymousRoleRemoved);
-            role.Renamed -= new NodeChangedEventHandler(OnAnomymousRoleRenamed);
+            role.Removed -= new NodeChangedEventHandler(OnDefaultRoleRemoved);
+            role.Renamed -= new NodeChangedEventHandler(OnDefaultRoleRenamed);
             role.Disposed -= new EventHandler(OnRoleDisposed);
         }
 
@@ -3008,6 +3008,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications
             this.ChangeId(_VGApp.ApplicationId);
 
             this.anonymousRole = null;
+            if (this.defaultRole != null && this.defaultRole.Role != null)
+            {
+                UnWireRole(this.defaultRole.Role);
+            }
             this.defaultRole = null;
 
             if (this.securedAssembly != null)    // ReloadData is also call by ctor
