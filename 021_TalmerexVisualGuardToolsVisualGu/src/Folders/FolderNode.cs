@@ -191,12 +191,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Folders
                         folder.BeginEditName();
                     }
                     break;
-                // These four commands share one branch. For role and permission-set folders every
-                // one of them generates documentation and returns. Other folders pass the command
-                // to the base node.
+                // Go to reference, remove and rename are the base node's. For role and
+                // permission-set folders generating documentation goes through their editor and
+                // returns; other folders pass it to the base node.
                 case "GoToReferenceAction":
                 case "RemoveNodeAction":
                 case "RenameAction":
+                    base.MenuAction(command);
+                    break;
                 case "GenerateDocAction":
                     if (this is RoleFolderNode)
                     {
