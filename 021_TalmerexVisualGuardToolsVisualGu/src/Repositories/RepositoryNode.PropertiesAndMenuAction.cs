@@ -154,10 +154,6 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 			{
 				parent.DefaultRepository = this;
 			}
-			else
-			{
-				parent.DefaultRepository = this;
-			}
 		}
 
 		/// <summary>
