@@ -159,6 +159,13 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications.VGApplicati
         /// </summary>
         public void Dispose()
         {
+            // The nodes still referenced are unsubscribed: one disposed after this call would
+            // otherwise reach TryToDispose on the lists set to null below.
+            foreach (ApplicationNode app in _referencedBy)
+            {
+                app.Disposed -= App_Disposed;
+            }
+
             foreach (VGIApplicationLoader assemblyLoader in _lstAssemblyLoaders.ToArray())
             {
                 if (!assemblyLoader.IsDisposed)
