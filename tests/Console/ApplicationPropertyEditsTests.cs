@@ -4,16 +4,19 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
+using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Roles;
 using Xunit;
 
 namespace Program.Tests.Console
 {
     /// <summary>
     /// The Northwind sample's administrator edits the application's properties: the anonymous
-    /// system role's drop-down, and the application's type once its secured assembly is loaded.
+    /// system role's drop-down, the application's type once its secured assembly is loaded, and
+    /// its default role; an application keeps or releases its loaded assembly with its repository.
     /// </summary>
     [Collection("Console windows")]
     public class ApplicationPropertyEditsTests
@@ -55,6 +58,61 @@ namespace Program.Tests.Console
 
                 ConsoleDialogAnswers.Call(scene.Repository, "DisconnectRepository");
                 Assert.False(scene.Repository.IsConnected);
+                File.Delete(sample);
+            }
+        }
+
+        [Fact]
+        public void DefaultRoleChosenInPlaceOfAnotherStaysWhenTheOtherRoleIsRemoved()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                try
+                {
+                    ApplicationNode application = PermissionNodeTests.Northwind(scene);
+                    RoleNode sales = PermissionNodeTests.Find<RoleNode>(application, "Sales");
+                    RoleNode administrator = PermissionNodeTests.Find<RoleNode>(application, "Administrator");
+                    Assert.Same(sales, application.DefaultRole.Role);
+                    // Refresh (F5) reloads the application from the repository.
+                    scene.Repository.MenuAction("RefreshAction");
+
+                    application.DefaultRole = new DefaultRole(application, administrator);
+                    using (new ConsoleDialogAnswers(form => DialogResult.OK))
+                    {
+                        sales.MenuAction(Node.RemoveNodeAction);
+                    }
+
+                    Assert.True(sales.IsDisposed);
+                    Assert.Same(administrator, application.DefaultRole.Role);
+                    JArray stored = JArray.Parse(File.ReadAllText(Path.Combine(scene.Folder, "NorthwindRepository", "applications.json")));
+                    Assert.Equal(administrator.Id, (Guid)stored.Cast<JObject>().Single(a => (string)a["Name"] == "Northwind sample")["DefaultRoleId"]);
+                }
+                finally
+                {
+                    PermissionNodeTests.DisposeTree(scene.Repository);
+                }
+            }
+        }
+
+        [Fact]
+        public void ApplicationWithALoadedAssemblyIsDisposedAfterItsRepositoryReleasedTheLoaders()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                string applications = Path.Combine(scene.Folder, "NorthwindRepository", "applications.json");
+                JArray stored = JArray.Parse(File.ReadAllText(applications));
+                string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NorthwindSampleToRelease.exe");
+                File.Copy(typeof(Talmerex.VisualGuard.NorthwindSample.MDIForm).Assembly.Location, sample, true);
+                stored.Cast<JObject>().Single(a => (string)a["Name"] == "Northwind sample")["SecuredAssemblyPath"] = sample;
+                File.WriteAllText(applications, stored.ToString());
+                ApplicationNode application = PermissionNodeTests.Northwind(scene);
+                Assert.NotEqual("VGDefaultApplicationLoader", application.GetAssemblyLoader().GetType().Name);
+
+                ((IDisposable)typeof(RepositoryNode).GetProperty("AssemblyLoaderManager", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scene.Repository)).Dispose();
+                application.Dispose();
+
+                Assert.True(application.IsDisposed);
+                PermissionNodeTests.DisposeTree(scene.Repository);
                 File.Delete(sample);
             }
         }

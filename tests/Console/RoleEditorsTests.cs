@@ -20,7 +20,8 @@ namespace Program.Tests.Console
     /// The roles of an application in the console: selecting the Roles folder loads its roles as
     /// nodes and lists them in its editor; a role editor's users grid keeps the users selected
     /// while a dialog (the revoke confirmation, the grant dialog) disables the window over it; the
-    /// grant dialog closes with Cancel; the duplicate dialog asks for a free name in words.
+    /// grant dialog closes with Cancel; the duplicate dialog asks for a free name in words; the
+    /// Roles and Permission Sets folders, which are neither removed nor renamed, open nothing.
     /// </summary>
     [Collection("Console windows")]
     public class RoleEditorsTests
@@ -118,6 +119,43 @@ namespace Program.Tests.Console
                     Assert.Contains("Please enter a role name!", messages[0]);
                     Assert.Contains("A role named \"Sales\" already exists.", messages[1]);
                 }
+            }
+        }
+
+        [Fact]
+        public void RolesAndPermissionSetsFoldersOpenNothingOnTheirDefaultActionRemoveOrRename()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                ApplicationNode app = scene.Repository.Nodes.OfType<ApplicationNode>().Single(a => a.Name == "Northwind sample");
+                Node roles = RoleFolder(scene);
+                Node sets = (Node)typeof(ApplicationNode).GetProperty("PermissionSetFolder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app);
+                List<string> opened = new List<string>();
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    // A window the commands open is noted and closed.
+                    timer.Tick += (sender, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            opened.Add(open.GetType().Name);
+                            open.Close();
+                        }
+                    };
+                    timer.Start();
+                    foreach (Node folder in new[] { roles, sets })
+                    {
+                        folder.DoDefaultAction();
+                        folder.MenuAction(Node.RemoveNodeAction);
+                        folder.MenuAction(Node.RenameAction);
+                    }
+                    timer.Stop();
+                }
+
+                Assert.Empty(opened);
+                Assert.False(roles.IsDisposed);
+                Assert.False(sets.IsDisposed);
             }
         }
 
