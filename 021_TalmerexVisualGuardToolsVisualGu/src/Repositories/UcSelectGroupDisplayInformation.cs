@@ -176,6 +176,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories
 			{
 				lstviewGroupAttributes.Enabled = false;
 				VGGroupFriendlyType newGroupFriendlyType = GetEnumValueForDisplayType(cboGroupDisplayType.SelectedItem.ToString());
+				// Without friendly info yet (a new one), one is made to hold the choice.
+				if (GroupDisplayInformationUI._groupFriendlyInfo == null)
+					GroupDisplayInformationUI._groupFriendlyInfo = new VGSecurity.Membership.VGGroupFriendlyInfo();
 				GroupDisplayInformationUI._groupFriendlyInfo.GroupFriendlyType = newGroupFriendlyType;
 				_service.CloseDropDown();
 			}
