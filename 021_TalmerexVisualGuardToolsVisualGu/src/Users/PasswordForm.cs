@@ -207,12 +207,18 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                     }
                     #endregion
 
+                    // A locked account takes no new password, so the unlock asked for comes first.
+                    if (this.chkunlock.Checked)
+                        this.Runtime.Membership.UnlockUser(CurrentUser);
                     VGPasswordModificationStatus status = this.Runtime.Membership.ForcePassword(CurrentUser, newPassword);
                     
                     // Every status other than PasswordChanged keeps the dialog open. Statuses not
                     // listed get the generic failure message.
                     if (status == VGPasswordModificationStatus.PasswordChanged)
                     {
+                        // ForcePassword always asks for a change at next logon; the box decides it.
+                        CurrentUser.MustChangePasswordAtNextLogon = this.chkmustChangePassword.Checked;
+                        this.Runtime.Membership.UpdateUser(CurrentUser);
                         this.Message = SR.ResetPasswordSuccessful;
                         DialogResult = DialogResult.OK;
                     }
