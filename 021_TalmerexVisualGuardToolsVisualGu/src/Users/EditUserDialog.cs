@@ -2170,10 +2170,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                 if (_listprofileAttributes == null)
                 {
                     _listprofileAttributes = runtime.Profile.GetAllProfileAttributes();
-                    // Needs IdentityInformation to be non-null. The constructor calls
-                    // FillUserDetails, which reads this property, so a user without it fails at
-                    // construction.
-                    runtime.Membership.MemberShipUserSupported.SupportedSetProfileAttributeValue(CurrentUser.IdentityInformation.ModuleName, _listprofileAttributes);
+                    // A user without identity information has no module to mark them for, as
+                    // RefreshUserImage allows.
+                    if (CurrentUser.IdentityInformation != null)
+                        runtime.Membership.MemberShipUserSupported.SupportedSetProfileAttributeValue(CurrentUser.IdentityInformation.ModuleName, _listprofileAttributes);
                 }
                 return _listprofileAttributes;
             }
@@ -2581,7 +2581,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                     #region  Check Duplicate email
                     // The uniqueness check uses the email from the identity information, not the
                     // one in the details tab. Accounts are compared by RepositoryId.
-                    if ((CurrentUser.IdentityInformation.IsSupportedEmail()) && (runtime.RequiresUniqueEmail))
+                    if ((CurrentUser.IdentityInformation?.IsSupportedEmail() == true) && (runtime.RequiresUniqueEmail))
                     {
                         string email = CurrentUser.IdentityInformation.GetEmail();
                         if (string.IsNullOrEmpty(email))
