@@ -6,12 +6,14 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Newtonsoft.Json.Linq;
 using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Security.Membership;
+using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
 using Xunit;
 
 namespace Program.Tests.Console
@@ -23,6 +25,7 @@ namespace Program.Tests.Console
     /// grid and removed (its confirmation answered Yes) leaves it, and the role moved to the granted list and
     /// confirmed is stored with the group. The Groups folder offers Assign users (closed with Cancel)
     /// and Edit roles (grant, then revoke) on the group selected in its list; the group's window closes with Escape.
+    /// The group display choice, made where none was stored yet, is kept.
     /// </summary>
     [Collection("Console windows")]
     public class GroupMembersAndRolesTests
@@ -198,6 +201,32 @@ namespace Program.Tests.Console
                     Assert.Equal(DialogResult.Cancel, result);
                 }
             }
+        }
+
+        [Fact]
+        public void GroupDisplayChoiceIsKeptWhereNoneWasStored()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                DropDown service = new DropDown();
+                using (ucSelectGroupDisplayInformation choice = new ucSelectGroupDisplayInformation(new VGGroupFriendlyNameInformationUI(null, scene.Repository), service))
+                {
+                    ComboBox types = All(choice).OfType<ComboBox>().Single();
+                    types.SelectedItem = types.Items.Cast<string>().Single(t => t != Talmerex.VisualGuard.Security.Common.VGGroupFriendlyType.ParentIdWithChildId.ToString());
+                    Assert.Equal(Talmerex.VisualGuard.Security.Common.VGGroupFriendlyType.ChildNameWithParentChildId, choice.GroupDisplayInformationUI._groupFriendlyInfo.GroupFriendlyType);
+                    Assert.True(service.Closed);
+                }
+            }
+        }
+
+        /// <summary>The property grid's drop-down, as far as the choice control uses it.</summary>
+        private sealed class DropDown : IWindowsFormsEditorService
+        {
+            public bool Closed;
+            public void CloseDropDown() { Closed = true; }
+            public void DropDownControl(Control control) { }
+            public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
         }
 
         /// <summary>Runs the action while a timer hands the console's dialog of that type, once shown, to the answer.</summary>

@@ -15,7 +15,8 @@ namespace Program.Tests.Console
     /// <summary>
     /// The users editor's dialogs on a connected copy of the Northwind repository: the user's
     /// properties (names and e-mail saved with the dialog's own Save button, which lies inside the
-    /// window, beside labels a user reads), the duplicate-user dialog (its group and role choices
+    /// window, beside labels a user reads), the password dialog (its unlock and must-change choices
+    /// taken with the new password), the duplicate-user dialog (its group and role choices
     /// load, and the new user takes the copied user's roles) and the new-user dialog's roles, each
     /// named with its application, filling their box.
     /// </summary>
@@ -85,6 +86,38 @@ namespace Program.Tests.Console
                     Assert.Equal("Robin", (string)stored["FirstName"]);
                     Assert.Equal(answer, (string)stored["PasswordAnswerHash"]);
                 }
+            }
+        }
+
+        [Fact]
+        public void PasswordDialogUnlocksTheAccountAndKeepsTheMustChangeChoice()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGMembershipUser user = runtime.Membership.GetUser("rbrown");
+                Assert.True(runtime.Membership.LockUser(user));
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.PasswordForm"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { runtime, user }, null))
+                {
+                    dialog.Show();
+                    Set(dialog, "txtNewPassword", "Secret#2026");
+                    Set(dialog, "txtConfirmationPwd", "Secret#2026");
+                    ConsoleDialogAnswers.Field<CheckBox>(dialog, "chkunlock").Checked = true;
+                    Assert.False(ConsoleDialogAnswers.Field<CheckBox>(dialog, "chkmustChangePassword").Checked);
+
+                    Button ok = ConsoleDialogAnswers.Field<Button>(dialog, "btnOk");
+                    List<string> messages = ConsoleDialogAnswers.AnsweringMessageBoxes(dialog, () => ok.PerformClick());
+                    Assert.Empty(messages);
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+
+                JToken stored = Stored(scene, "users.json").Single(u => (string)u["UserName"] == "rbrown");
+                Assert.False((bool)stored["IsLockedOut"]);
+                Assert.False((bool)stored["MustChangePasswordAtNextLogon"]);
+                VGSecurityRuntime reader = new VGSecurityRuntime(Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage.Open(Path.Combine(scene.Folder, "NorthwindRepository")), Guid.Empty);
+                Assert.False(reader.Authenticate("rbrown", "Secret#2026").IsCredentialInvalid);
             }
         }
 
