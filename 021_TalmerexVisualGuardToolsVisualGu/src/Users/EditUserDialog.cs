@@ -2497,6 +2497,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
             {
                 if (objPasswordForm.ShowDialog() == DialogResult.OK)
                 {
+                    // The password dialog may have unlocked the account or set the change at next
+                    // logon. The two boxes are set from the user as a refresh sets them (not taken
+                    // for an edit), so Save does not write the old values back.
+                    bool isSupportedUpdateProperty = runtime.Administration.CanUpdateUser(CurrentUser);
+                    if (controlLibrary_Userdetails.lstControls.ContainsKey(CustomUserType_Controls.CHK_LOCKED))
+                        controlLibrary_Userdetails.CreateControl(RuntimeControlCreationLibrary.ControlType.VGCheckbox, new InputParams(CustomUserType_Controls.CHK_LOCKED, CurrentUser.IsLockedOut, isSupportedUpdateProperty));
+                    if (controlLibrary_Userdetails.lstControls.ContainsKey(CustomUserType_Controls.CHK_MUSTCHANGEPASSWORD))
+                        controlLibrary_Userdetails.CreateControl(RuntimeControlCreationLibrary.ControlType.VGCheckbox, new InputParams(CustomUserType_Controls.CHK_MUSTCHANGEPASSWORD, CurrentUser.MustChangePasswordAtNextLogon, isSupportedUpdateProperty));
                     ucMessageBar_UserDetails.SetMessage(SR.ResetPasswordSuccessful);
                 }
             }
