@@ -16,9 +16,9 @@ namespace Program.Tests.Console
     /// The users editor's dialogs on a connected copy of the Northwind repository: the user's
     /// properties (names and e-mail saved with the dialog's own Save button, which lies inside the
     /// window, beside labels a user reads), the password dialog (its unlock and must-change choices
-    /// taken with the new password), the duplicate-user dialog (its group and role choices
-    /// load, and the new user takes the copied user's roles) and the new-user dialog's roles, each
-    /// named with its application, filling their box.
+    /// taken with the new password, and kept by the properties' Save after it), the duplicate-user
+    /// dialog (its group and role choices load, and the new user takes the copied user's roles) and
+    /// the new-user dialog's roles, each named with its application, filling their box.
     /// </summary>
     [Collection("Console windows")]
     public class UserDialogsTests
@@ -118,6 +118,49 @@ namespace Program.Tests.Console
                 Assert.False((bool)stored["MustChangePasswordAtNextLogon"]);
                 VGSecurityRuntime reader = new VGSecurityRuntime(Talmerex.VisualGuard.Security.Files.Repository.VGFileRepositoryStorage.Open(Path.Combine(scene.Folder, "NorthwindRepository")), Guid.Empty);
                 Assert.False(reader.Authenticate("rbrown", "Secret#2026").IsCredentialInvalid);
+            }
+        }
+
+        [Fact]
+        public void SaveAfterANewPasswordThatUnlockedTheAccountKeepsItUnlocked()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGMembershipUser user = runtime.Membership.GetUser("rbrown");
+                Assert.True(runtime.Membership.LockUser(user));
+                object usersEditor = Enum.Parse(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers.ucType"), "UsersEditor");
+                using (Form dialog = (Form)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.EditUserDialog"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { user, scene.Repository, runtime, usersEditor }, null))
+                {
+                    dialog.Show();
+                    Assert.True(All(dialog).OfType<CheckBox>().Single(c => c.Name == "chkCustomLocked").Checked);
+
+                    // The password dialog, once shown, is answered with a new password and Unlock ticked.
+                    using (Timer timer = new Timer { Interval = 100 })
+                    {
+                        timer.Tick += (sender, e) =>
+                        {
+                            Form password = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "PasswordForm" && f.Visible);
+                            if (password != null)
+                            {
+                                timer.Stop();
+                                Set(password, "txtNewPassword", "Secret#2026");
+                                Set(password, "txtConfirmationPwd", "Secret#2026");
+                                ConsoleDialogAnswers.Field<CheckBox>(password, "chkunlock").Checked = true;
+                                ConsoleDialogAnswers.Field<Button>(password, "btnOk").PerformClick();
+                            }
+                        };
+                        timer.Start();
+                        All(dialog).OfType<Button>().Single(b => b.Name == "btnCustomChangePwd").PerformClick();
+                    }
+                    Assert.False((bool)Stored(scene, "users.json").Single(u => (string)u["UserName"] == "rbrown")["IsLockedOut"]);
+
+                    All(dialog).OfType<Button>().Single(b => b.Name == "btnCustomSave").PerformClick();
+                }
+
+                Assert.False((bool)Stored(scene, "users.json").Single(u => (string)u["UserName"] == "rbrown")["IsLockedOut"]);
             }
         }
 
