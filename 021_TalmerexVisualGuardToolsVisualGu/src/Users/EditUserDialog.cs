@@ -2170,10 +2170,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                 if (_listprofileAttributes == null)
                 {
                     _listprofileAttributes = runtime.Profile.GetAllProfileAttributes();
-                    // Needs IdentityInformation to be non-null. The constructor calls
-                    // FillUserDetails, which reads this property, so a user without it fails at
-                    // construction.
-                    runtime.Membership.MemberShipUserSupported.SupportedSetProfileAttributeValue(CurrentUser.IdentityInformation.ModuleName, _listprofileAttributes);
+                    // A user without identity information has no module to mark them for, as
+                    // RefreshUserImage allows.
+                    if (CurrentUser.IdentityInformation != null)
+                        runtime.Membership.MemberShipUserSupported.SupportedSetProfileAttributeValue(CurrentUser.IdentityInformation.ModuleName, _listprofileAttributes);
                 }
                 return _listprofileAttributes;
             }
@@ -2497,6 +2497,14 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
             {
                 if (objPasswordForm.ShowDialog() == DialogResult.OK)
                 {
+                    // The password dialog may have unlocked the account or set the change at next
+                    // logon. The two boxes are set from the user as a refresh sets them (not taken
+                    // for an edit), so Save does not write the old values back.
+                    bool isSupportedUpdateProperty = runtime.Administration.CanUpdateUser(CurrentUser);
+                    if (controlLibrary_Userdetails.lstControls.ContainsKey(CustomUserType_Controls.CHK_LOCKED))
+                        controlLibrary_Userdetails.CreateControl(RuntimeControlCreationLibrary.ControlType.VGCheckbox, new InputParams(CustomUserType_Controls.CHK_LOCKED, CurrentUser.IsLockedOut, isSupportedUpdateProperty));
+                    if (controlLibrary_Userdetails.lstControls.ContainsKey(CustomUserType_Controls.CHK_MUSTCHANGEPASSWORD))
+                        controlLibrary_Userdetails.CreateControl(RuntimeControlCreationLibrary.ControlType.VGCheckbox, new InputParams(CustomUserType_Controls.CHK_MUSTCHANGEPASSWORD, CurrentUser.MustChangePasswordAtNextLogon, isSupportedUpdateProperty));
                     ucMessageBar_UserDetails.SetMessage(SR.ResetPasswordSuccessful);
                 }
             }
@@ -2581,7 +2589,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users
                     #region  Check Duplicate email
                     // The uniqueness check uses the email from the identity information, not the
                     // one in the details tab. Accounts are compared by RepositoryId.
-                    if ((CurrentUser.IdentityInformation.IsSupportedEmail()) && (runtime.RequiresUniqueEmail))
+                    if ((CurrentUser.IdentityInformation?.IsSupportedEmail() == true) && (runtime.RequiresUniqueEmail))
                     {
                         string email = CurrentUser.IdentityInformation.GetEmail();
                         if (string.IsNullOrEmpty(email))
