@@ -155,11 +155,11 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
             
             if (cboCriteria.SelectedItem.ToString() == SearchUserResource.SearchByBetween)
             {
-                // String attributes use the same text boxes as numbers and are validated as
+                // Decimal and integer attributes share the text boxes and are validated as
                 // numbers. Other data types show no input beyond the combo box.
                 switch (ProfileAttribute.DataType)
                 {
-                    case VGProfileDataType.String:
+                    case VGProfileDataType.Decimal:
                     case VGProfileDataType.Number:                        
                         lblAnd.Visible = true;
                         txtTo.Visible = true;
@@ -180,7 +180,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
             {
                 switch (ProfileAttribute.DataType)
                 {
-                    case VGProfileDataType.String:
+                    case VGProfileDataType.Decimal:
                     case VGProfileDataType.Number:
                         txtFrom.Visible = true;
                         break;
@@ -206,7 +206,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
             {
                 switch (ProfileAttribute.DataType)
                 {
-                    case VGProfileDataType.String:
+                    case VGProfileDataType.Decimal:
                     case VGProfileDataType.Number:
                         if (string.IsNullOrEmpty(txtFrom.Text))
                         {
@@ -286,7 +286,7 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
             {
                 switch (ProfileAttribute.DataType)
                 {
-                    case VGProfileDataType.String:
+                    case VGProfileDataType.Decimal:
                     case VGProfileDataType.Number:
                         if (string.IsNullOrEmpty(txtFrom.Text))
                         {
