@@ -149,10 +149,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 				// usually after the last users on it were removed; fall back one page so the grid
 				// is not left empty. For example, removing the only user on page index 2 reloads
 				// page index 1.
-				if (totalResults == 0 && ucPagingAllUsers.PageIndex > 0)
+				if (lstUsersOfSelectedGrp.Count == 0 && ucPagingAllUsers.PageIndex > 0)
 				{
 					int loadPageIndex = ucPagingAllUsers.PageIndex - 1;
-					lstUsersOfSelectedGrp = runtime.Groups.GetUsersFromGroup(selectedGroup, loadPageIndex, ucPagingAllUsers.PageSize, ref totalResults);
+					lstUsersOfSelectedGrp = runtime.Groups.GetUsersFromGroup(selectedGroup, loadPageIndex, ucPagingAllUsers.PageSize, sortBy, sortOrder, out totalResults);
 					// CurrentPage is one-based while PageIndex is zero-based, so page index 1 is
 					// shown as page 2.
 					ucPagingAllUsers.CurrentPage = loadPageIndex + 1;
