@@ -176,10 +176,10 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole.Users.SearchUsers
 
 				// An empty later page means the operator revoked the last users shown on it; step
 				// back one page rather than show an empty grid.
-				if (totalResults == 0 && ucPagingAllUsers.PageIndex > 0)
+				if (lstUsersWithRole.Count == 0 && ucPagingAllUsers.PageIndex > 0)
 				{
 					int loadPageIndex = ucPagingAllUsers.PageIndex - 1;
-					lstUsersWithRole = runtime.Roles.GetUsersInRole(selectedRole, loadPageIndex, ucPagingAllUsers.PageSize, out totalResults);
+					lstUsersWithRole = runtime.Roles.GetUsersInRole(selectedRole, loadPageIndex, ucPagingAllUsers.PageSize, sortBy, sortOrder, out totalResults);
 					// CurrentPage is one-based, hence the +1 on the zero-based index.
 					ucPagingAllUsers.CurrentPage = loadPageIndex + 1;
 				}
