@@ -21,7 +21,8 @@ namespace Program.Tests.Console
     /// members from the group's assign-users dialog and its roles from its roles dialog: the users
     /// checked in the dialog's grid join the group, a member selected in the group editor's users
     /// grid and removed (its confirmation answered Yes) leaves it, and the role moved to the granted list and
-    /// confirmed is stored with the group. The Groups folder offers Assign users (closed with Cancel)
+    /// confirmed is stored with the group; removing the members of the group editor's last page shows the page
+    /// before it. The Groups folder offers Assign users (closed with Cancel)
     /// and Edit roles (grant, then revoke) on the group selected in its list; the group's window closes with Escape.
     /// </summary>
     [Collection("Console windows")]
@@ -120,6 +121,48 @@ namespace Program.Tests.Console
                 string jsmith = (string)Stored(scene, "users.json").Single(u => (string)u["UserName"] == "jsmith")["Id"];
                 JToken stored = Stored(scene, "groups.json").Single(g => (string)g["Name"] == "Buyers");
                 Assert.Equal(new[] { jsmith }, stored["Members"].Select(m => (string)m));
+            }
+        }
+
+        [Fact]
+        public void GroupEditorShowsThePreviousPageOnceTheLastUsersOfALaterPageAreRemoved()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGMembershipCreateStatus status = VGMembershipCreateStatus.ProviderError;
+                for (int i = 1; i <= 18; i++)
+                {
+                    runtime.Membership.CreateUser("member" + i.ToString("00"), "Secret42", null, null, null, true, null, ref status);
+                }
+                // 21 members, ten a page: demo.user, jsmith, member01-08 | member09-18 | rbrown.
+                VGGroup group = runtime.Groups.CreateGroup("Buyers");
+                runtime.Groups.AddUsersToGroup(runtime.Membership.GetAllUsers().Cast<VGMembershipUser>().ToList(), group);
+                Node folder = scene.Repository.Nodes.Cast<Node>().Single(n => n.GetType().Name == "GroupFolderNode");
+                Node node = (Node)Activator.CreateInstance(Console.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.Group.GroupNode"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { folder, group }, null);
+                folder.Nodes.Add(node);
+
+                using (Form window = new Form())
+                {
+                    Control editor = node.GetEditor();
+                    editor.Dock = DockStyle.Fill;
+                    window.Controls.Add(editor);
+                    window.Show();
+                    Application.DoEvents();
+                    Control users = All(editor).Single(c => c.GetType().Name == "ucSearchUsers");
+                    ConsoleDialogAnswers.Call(users, "RefreshUsersList");
+                    Control paging = ConsoleDialogAnswers.Field<Control>(users, "ucPagingAllUsers");
+                    ConsoleDialogAnswers.Call(paging, "btnLast_Click", paging, EventArgs.Empty);
+                    GridView grid = (GridView)All(users).OfType<GridControl>().Single(g => g.Name == "grdAllUsers").MainView;
+                    Assert.Equal(new[] { "rbrown" }, Rows(grid));
+                    ConsoleDialogAnswers.Field<IList>(users, "lst_SELECTED_USERS").Add(grid.GetRow(0));
+
+                    ConsoleDialogAnswers.AnsweringMessageBoxes(window,
+                        () => ConsoleDialogAnswers.Call(users, "btnRemoveUsersFromGroup_Click", users, EventArgs.Empty));
+                    Assert.Equal(Enumerable.Range(9, 10).Select(i => "member" + i.ToString("00")), Rows(grid));
+                }
             }
         }
 
@@ -230,6 +273,11 @@ namespace Program.Tests.Console
                     yield return d;
                 }
             }
+        }
+
+        private static IEnumerable<string> Rows(GridView grid)
+        {
+            return Enumerable.Range(0, grid.RowCount).Select(h => (string)grid.GetRowCellValue(h, "UserName")).ToList();
         }
 
         private static VGSecurityRuntime Runtime(ConsoleRepositoryScene scene)

@@ -20,7 +20,8 @@ namespace Program.Tests.Console
     /// The roles of an application in the console: selecting the Roles folder loads its roles as
     /// nodes and lists them in its editor; a role editor's users grid keeps the users selected
     /// while a dialog (the revoke confirmation, the grant dialog) disables the window over it; the
-    /// grant dialog closes with Cancel; the duplicate dialog asks for a free name in words.
+    /// grant dialog closes with Cancel; revoking the users of its last page shows the page before
+    /// it; the duplicate dialog asks for a free name in words.
     /// </summary>
     [Collection("Console windows")]
     public class RoleEditorsTests
@@ -76,6 +77,45 @@ namespace Program.Tests.Console
         }
 
         [Fact]
+        public void RoleEditorShowsThePreviousPageOnceTheLastUsersOfALaterPageAreRevoked()
+        {
+            using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
+            using (Form window = new Form())
+            {
+                scene.Connect("jsmith", "pwd");
+                VGSecurityRuntime runtime = Runtime(scene);
+                VGMembershipCreateStatus status = VGMembershipCreateStatus.ProviderError;
+                for (int i = 1; i <= 18; i++)
+                {
+                    runtime.Membership.CreateUser("member" + i.ToString("00"), "Secret42", null, null, null, true, null, ref status);
+                }
+                // 21 users hold Sales, ten a page: demo.user, jsmith, member01-08 | member09-18 | rbrown.
+                runtime.Roles.AddUsersToRole(runtime.Membership.GetAllUsers().Cast<VGMembershipUser>().ToList(),
+                    runtime.Roles.GetAllRolesAsCollection().Cast<VGRole>().Single(r => r.Name == "Sales"));
+                Node roles = RoleFolder(scene);
+                roles.Refresh();
+                VGEditor editor = roles.Nodes.OfType<RoleNode>().Single(r => r.Name == "Sales").GetEditor();
+                window.Controls.Add(editor);
+                window.Show();
+                TabControl tabs = All(editor).OfType<TabControl>().First();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "tbUsers");
+                Application.DoEvents();
+
+                Control users = All(editor).Single(c => c.GetType().Name == "ucSearchUsers");
+                ConsoleDialogAnswers.Call(users, "RefreshUsersList");
+                Control paging = ConsoleDialogAnswers.Field<Control>(users, "ucPagingAllUsers");
+                ConsoleDialogAnswers.Call(paging, "btnLast_Click", paging, EventArgs.Empty);
+                GridView grid = (GridView)All(users).OfType<GridControl>().Single(g => g.Name == "grdAllUsers").MainView;
+                Assert.Equal(new[] { "rbrown" }, Rows(grid));
+                ConsoleDialogAnswers.Field<IList>(users, "lst_SELECTED_USERS").Add(grid.GetRow(0));
+
+                ConsoleDialogAnswers.AnsweringMessageBoxes(window,
+                    () => ConsoleDialogAnswers.Call(users, "btnRevokeRoles_Click", users, EventArgs.Empty));
+                Assert.Equal(Enumerable.Range(9, 10).Select(i => "member" + i.ToString("00")), Rows(grid));
+            }
+        }
+
+        [Fact]
         public void GrantRoleToUsersDialogClosesWithCancelWithoutGranting()
         {
             using (ConsoleRepositoryScene scene = new ConsoleRepositoryScene())
@@ -119,6 +159,11 @@ namespace Program.Tests.Console
                     Assert.Contains("A role named \"Sales\" already exists.", messages[1]);
                 }
             }
+        }
+
+        private static IEnumerable<string> Rows(GridView grid)
+        {
+            return Enumerable.Range(0, grid.RowCount).Select(h => (string)grid.GetRowCellValue(h, "UserName")).ToList();
         }
 
         private static VGSecurityRuntime Runtime(ConsoleRepositoryScene scene)
