@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Talmerex.VisualGuard.Common.UI;
 using Talmerex.VisualGuard.Common.UI.Nodes;
@@ -10,6 +11,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
     {
 
         private WaitingForDelegate start;
+
+        // What start threw, kept for ShowDialog to throw again once the form has closed.
+        private Exception error;
 
         public WaitForm(WaitingForDelegate start, string message)
         {
@@ -29,6 +33,20 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
 
             // Resize this form appropriately.
             this.Width += this.label.Width - initialWidth;
+        }
+
+        /// <summary>
+        /// Shows the form while start runs. An exception start threw is thrown again here, with
+        /// its own stack, so the caller meets it as if start had run on its thread.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            DialogResult result = base.ShowDialog();
+            if (this.error != null)
+            {
+                ExceptionDispatchInfo.Capture(this.error).Throw();
+            }
+            return result;
         }
 
         private void WaitForm_Load(object sender, EventArgs e)
@@ -54,8 +72,9 @@ namespace Talmerex.VisualGuard.Tools.VisualGuardConsole
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // This is raised on the UI thread. The form closes even when start threw, and the
-            // error is not rethrown here.
+            // This is raised on the UI thread. The form closes even when start threw; ShowDialog
+            // then throws the error to its caller.
+            this.error = e.Error;
             this.Close();
         }
     }
