@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
+using Talmerex.VisualGuard.Common.UI.Nodes;
 using Talmerex.VisualGuard.Security;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Applications;
 using Talmerex.VisualGuard.Tools.VisualGuardConsole.Repositories;
@@ -13,7 +14,8 @@ namespace Program.Tests.Console
 {
     /// <summary>
     /// The Northwind sample's administrator edits the application's properties: the anonymous
-    /// system role's drop-down, and the application's type once its secured assembly is loaded.
+    /// system role's drop-down, and the application's type once its secured assembly is loaded; an
+    /// error of the work the console's wait window runs (as it loads an assembly) reaches its caller.
     /// </summary>
     [Collection("Console windows")]
     public class ApplicationPropertyEditsTests
@@ -32,6 +34,19 @@ namespace Program.Tests.Console
 
                     Assert.Null(control.AnonymousSystemRole);
                 }
+            }
+        }
+
+        [Fact]
+        public void WorkUnderTheConsolesWaitWindowHandsItsErrorToTheCaller()
+        {
+            // The console's window runs a node's work (a secured assembly's loading) under its wait window.
+            using (Control window = (Control)Activator.CreateInstance(typeof(RepositoryNode).Assembly.GetType("Talmerex.VisualGuard.Tools.VisualGuardConsole.MainUserControl"), true))
+            {
+                Node root = ConsoleDialogAnswers.Field<Node>(window, "root");
+                InvalidOperationException error = Assert.Throws<InvalidOperationException>(
+                    () => root.ShowWaitingFor(() => { throw new InvalidOperationException("The secured assembly could not be read."); }, "Loading"));
+                Assert.Equal("The secured assembly could not be read.", error.Message);
             }
         }
 
