@@ -84,7 +84,13 @@ namespace Program.Tests.Part003
                         }
                         else if (question != null)
                         {
-                            question.Controls.OfType<Button>().First(b => b.Text == (answers++ == 0 || cancelLogOn ? "Yes" : "No")).PerformClick();
+                            // A message box is answered once its buttons are there.
+                            Button answer = question.Controls.OfType<Button>().FirstOrDefault(b => b.Text == (answers == 0 || cancelLogOn ? "Yes" : "No"));
+                            if (answer != null)
+                            {
+                                answers++;
+                                answer.PerformClick();
+                            }
                         }
                         else if (answers == (cancelLogOn ? 3 : 2))
                         {
