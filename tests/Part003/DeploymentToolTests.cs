@@ -76,7 +76,8 @@ namespace Program.Tests.Part003
                     form.Shown += (sender, e) => form.BeginInvoke((MethodInvoker)(() => ((Button)Sample001Fixture.Get(form, "okButton")).PerformClick()));
                     user.Tick += (sender, e) =>
                     {
-                        Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form);
+                        // Forms other tests left hidden are not the tool's.
+                        Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form && open.Visible);
                         if (question is VGLoginForm)
                         {
                             answers++;
@@ -112,7 +113,7 @@ namespace Program.Tests.Part003
         {
             foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (open == tool)
+                if (open == tool || !open.Visible)
                 {
                     continue;
                 }
