@@ -174,10 +174,10 @@ namespace Program.Tests.Console
                 List<string> opened = new List<string>();
                 using (Timer timer = new Timer { Interval = 100 })
                 {
-                    // A window the commands open is noted and closed.
+                    // A window the commands open is noted and closed (forms other tests left hidden are not theirs).
                     timer.Tick += (sender, e) =>
                     {
-                        foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
                         {
                             opened.Add(open.GetType().Name);
                             open.Close();
